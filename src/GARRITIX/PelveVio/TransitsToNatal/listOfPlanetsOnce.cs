@@ -1,0 +1,61 @@
+namespace GARRITIX.PelveVio.TransitsToNatal
+{
+/// <summary>
+/// This has the same shape as listOfPlanets, with a key, a position value, a speed, and a house
+/// position.
+/// </summary>
+internal class listOfPlanetsOnce
+{
+private int _KeyCount;
+private double _PlanetValue;
+private double _PlanetSpeed;
+private double _PlanetHousePosition;
+public int KeyCount
+{
+get
+{
+return _KeyCount;
+}
+set
+{
+_KeyCount = value;
+}
+}
+
+public double PlanetValue
+{
+get
+{
+return _PlanetValue;
+}
+set
+{
+_PlanetValue = value;
+}
+}
+
+public double PlanetSpeed
+{
+get
+{
+return _PlanetSpeed;
+}
+set
+{
+_PlanetSpeed = value;
+}
+}
+
+public double PlanetHousePosition
+{
+get
+{
+return _PlanetHousePosition;
+}
+set
+{
+_PlanetHousePosition = value;
+}
+}
+}
+}
