@@ -40,11 +40,11 @@ namespace ChartDirector
 
         internal virtual void setDefaultColor(int color)
         {
-            for (int x = 0; x < this.af.Count; x++)
+            for (int x = 0; x < this.dataSets.Count; x++)
             {
-                if (this.getDataSet(x).f == -1)
+                if (this.getDataSet(x).dataColor == -1)
                 {
-                    this.getDataSet(x).f = color;
+                    this.getDataSet(x).dataColor = color;
                 }
             }
         }
@@ -52,19 +52,19 @@ namespace ChartDirector
         internal override void paint()
         {
             // Nothing is drawn without items or with fewer than two data sets.
-            if (this.aj <= 0 || this.af.Count < 2)
+            if (this.dataItemCount <= 0 || this.dataSets.Count < 2)
             {
                 return;
             }
             this.ComputeBoxWidth();
-            for (int x = 0; x < this.aj; x++)
+            for (int x = 0; x < this.dataItemCount; x++)
             {
                 double y = this.getXValue(x);
                 if (y != 1.7E+308)
                 {
                     int z = this.getXCoor(y);
                     // A fresh drawer per item gives per-item bounds that the label placement uses.
-                    BaseBoxLayer.BoxDrawer aa = new BaseBoxLayer.BoxDrawer(this.r, this.z);
+                    BaseBoxLayer.BoxDrawer aa = new BaseBoxLayer.BoxDrawer(this.drawArea, this.swapXY);
                     this.drawItem(aa, x, z);
                     TextBoxImpl ab = this.getDataLabelStyle(0, x);
                     if (ab != null)
@@ -76,7 +76,7 @@ namespace ChartDirector
                             int ae = ac.Y;
                             // The label text is drawn once, bound to the first data set with a
                             // value for this item.
-                            for (int aq = 0; aq < this.af.Count; aq++)
+                            for (int aq = 0; aq < this.dataSets.Count; aq++)
                             {
                                 double x2 = this.getDataValue(aq, x);
                                 if (x2 != 1.7E+308)
@@ -105,7 +105,7 @@ namespace ChartDirector
             }
             double num = -1.7E+308;
             double num2 = 1.7E+308;
-            for (int i = 0; i < this.af.Count; i++)
+            for (int i = 0; i < this.dataSets.Count; i++)
             {
                 double dataValue = this.getDataValue(i, dataItem);
                 if (dataValue != 1.7E+308)
@@ -120,8 +120,8 @@ namespace ChartDirector
                 return null;
             }
             int xCoor = this.getXCoor(xValue);
-            int num3 = this.getYCoor(num, this.getDataSet(0).j);
-            int num4 = this.getYCoor(num2, this.getDataSet(0).j);
+            int num3 = this.getYCoor(num, this.getDataSet(0).yAxis);
+            int num4 = this.getYCoor(num2, this.getDataSet(0).yAxis);
             // Hotspots shorter than minImageMapSize grow to that size, split across both ends;
             // e.g. a gap of 3 with size 5 adds 1 to one end and 2 to the other.
             int num5 = this.minImageMapSize - Math.Abs(num3 - num4);
@@ -142,16 +142,16 @@ namespace ChartDirector
             // The box is clipped to the plot area horizontally before any axis swap.
             int[] array = new int[]
             {
-                Math.Max(this.t, xCoor - this.LeftOffset),
+                Math.Max(this.plotLeft, xCoor - this.LeftOffset),
                 num3,
-                Math.Min(this.t + this.v, xCoor + this.RightOffset),
+                Math.Min(this.plotLeft + this.plotWidth, xCoor + this.RightOffset),
                 num4
             };
-            if (!this.z)
+            if (!this.swapXY)
             {
                 return array;
             }
-            return AngleMath.b(array);
+            return AngleMath.SwapCoordinatePairs(array);
         }
 
         internal virtual bool formatExtraAttrs(AttributeSink p, string[] dsNames, string attr, int dataItem)
@@ -160,7 +160,7 @@ namespace ChartDirector
             {
                 if (attr.Equals(dsNames[i]))
                 {
-                    p.a(s.b(p.c(), this.getDataValue(i, dataItem)));
+                    p.SetReplacement(valueFormatter.FormatValue(p.GetValue(), this.getDataValue(i, dataItem)));
                     return true;
                 }
             }
@@ -174,7 +174,7 @@ namespace ChartDirector
             {
                 // Width per item is the span covering every item plus half a slot each side,
                 // reduced by the gap fraction and divided by the item count, never below 1 pixel.
-                num = (int)(Math.Abs((double)(this.getXCoor(this.m() + 0.5) - this.getXCoor(this.e() - 0.5))) * (1.0 - this.dataGap) / (double)this.aj);
+                num = (int)(Math.Abs((double)(this.getXCoor(this.getMaxXValue() + 0.5) - this.getXCoor(this.getMinXValue() - 0.5))) * (1.0 - this.dataGap) / (double)this.dataItemCount);
                 if (num <= 0)
                 {
                     num = 1;
@@ -183,7 +183,7 @@ namespace ChartDirector
                 this.RightOffset = this.LeftOffset;
                 // An even width cannot be centred; the extra pixel goes left unless the low bit of
                 // the line width is set.
-                if ((this.aa & 1) != 0 || (num & 1) != 0)
+                if ((this.lineWidth & 1) != 0 || (num & 1) != 0)
                 {
                     return;
                 }

@@ -674,7 +674,7 @@ namespace ChartDirector
             }
 
             // Create the metal color table
-            return d.k(d.a(Chart.MetalShadingTable, null, MetalBaseColor(d, c & 0xffff), 45 * (c >> 16 & 0x3), 1,
+            return d.ApplyColorStep(d.AngularGradientColor(Chart.MetalShadingTable, null, MetalBaseColor(d, c & 0xffff), 45 * (c >> 16 & 0x3), 1,
                 0), texture);
         }
 

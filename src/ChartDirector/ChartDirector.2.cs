@@ -32,12 +32,12 @@ namespace ChartDirector
 
         public virtual void setBoxColor(int item, int boxColor)
         {
-            // Items at or past aj are ignored; aj also sets the length the colour array grows to.
-            if (item >= aj)
+            // Items at or past dataItemCount are ignored; dataItemCount also sets the length the colour array grows to.
+            if (item >= dataItemCount)
                 return;
 
-            // Grows the array to aj entries, with -1 meaning "use the default box colour".
-            m_boxColors = extendIntArray(m_boxColors, aj, -1);
+            // Grows the array to dataItemCount entries, with -1 meaning "use the default box colour".
+            m_boxColors = extendIntArray(m_boxColors, dataItemCount, -1);
             m_boxColors[item] = boxColor;
         }
 
@@ -77,7 +77,7 @@ namespace ChartDirector
             // -1, or an index past the end of the array, falls back to the first data set's
             // colour.
             if (m_boxColors == null || m_boxColors.Length <= item || m_boxColors[item] == -1)
-                return getDataSet(0).f;
+                return getDataSet(0).dataColor;
             else
                 return m_boxColors[item];
         }
@@ -85,14 +85,14 @@ namespace ChartDirector
         private int getBoxEdgeColor(int item)
         {
             if (!m_perItemBoxColor)
-                return getDataSet(1).f;
+                return getDataSet(1).dataColor;
             else
-                return r.adjustBrightness(m_boxColors[item], m_whiskerBrightness);
+                return drawArea.adjustBrightness(m_boxColors[item], m_whiskerBrightness);
         }
 
         private int getAdjacentEdgeColor(int dataSetNum, int item)
         {
-            int c = getDataSet(dataSetNum).f;
+            int c = getDataSet(dataSetNum).dataColor;
             // -2 is the marker layoutLegend sets for per-item mode, and it means the mark takes
             // the item's edge colour.
             return c == -2 ? getBoxEdgeColor(item) : c;
@@ -104,31 +104,31 @@ namespace ChartDirector
             {
                 // Every item without a colour gets an auto colour before the legend is built, so
                 // GetBoxColor returns an item colour in per-item mode.
-                m_boxColors = extendIntArray(m_boxColors, aj, -1);
+                m_boxColors = extendIntArray(m_boxColors, dataItemCount, -1);
                 for (int i = 0; i < m_boxColors.Length; ++i)
                     if (m_boxColors[i] == -1)
-                        m_boxColors[i] = q.autoColor();
+                        m_boxColors[i] = chart.autoColor();
 
                 DataSet ds = getDataSet(0);
-                if (ds != null && ds.f == -1)
-                    ds.f = (aj > 0) ? m_boxColors[0] : unchecked((int)0xff000000);
+                if (ds != null && ds.dataColor == -1)
+                    ds.dataColor = (dataItemCount > 0) ? m_boxColors[0] : unchecked((int)0xff000000);
 
-                for (int j = 1; j < af.Count; ++j)
+                for (int j = 1; j < dataSets.Count; ++j)
                 {
-                    ds = (DataSet)af[j];
-                    if (ds.f == -1)
-                        ds.f = -2;
+                    ds = (DataSet)dataSets[j];
+                    if (ds.dataColor == -1)
+                        ds.dataColor = -2;
                 }
             }
-            else if (af.Count > 1)
+            else if (dataSets.Count > 1)
             {
-                if (getDataSet(0).f == -1)
-                    getDataSet(0).f = q.autoColor();
+                if (getDataSet(0).dataColor == -1)
+                    getDataSet(0).dataColor = chart.autoColor();
 
-                if (getDataSet(1).f == -1)
-                    getDataSet(1).f = r.halfColor(getDataSet(0).f);
+                if (getDataSet(1).dataColor == -1)
+                    getDataSet(1).dataColor = drawArea.halfColor(getDataSet(0).dataColor);
 
-                setDefaultColor(getDataSet(1).f);
+                setDefaultColor(getDataSet(1).dataColor);
             }
 
             base.layoutLegend();
@@ -138,7 +138,7 @@ namespace ChartDirector
         {
             if (m_perItemBoxColor)
             {
-                LegendBox legend = q.getLegend();
+                LegendBox legend = chart.getLegend();
                 for (int i = 0; i < m_boxColors.Length; ++i)
                     if (m_boxColorNames != null && i < m_boxColorNames.Length && 
                         m_boxColorNames[i] != null && m_boxColorNames[i].Length > 0)
@@ -152,25 +152,25 @@ namespace ChartDirector
         {
             if (m_perItemBoxColor)
             {
-                if (dataSetNo < 0 || dataSetNo >= aj)
+                if (dataSetNo < 0 || dataSetNo >= dataItemCount)
                     return null;
 
                 if (m_keyIcons != null && dataSetNo < m_keyIcons.Length && m_keyIcons[dataSetNo] != null)
                     return m_keyIcons[dataSetNo];
                 else
                 {
-                    // The icon cache is filled lazily and grows to aj entries, so each item's icon
+                    // The icon cache is filled lazily and grows to dataItemCount entries, so each item's icon
                     // is registered only once.
                     if (m_keyIcons == null)
-                        m_keyIcons = new string[aj];
+                        m_keyIcons = new string[dataItemCount];
                     else if (m_keyIcons.Length <= dataSetNo)
                     {
-                        string[] a = new string[aj];
+                        string[] a = new string[dataItemCount];
                         Array.Copy(m_keyIcons, 0, a, 0, m_keyIcons.Length);
                         m_keyIcons = a;
                     }
 
-                    int n = q.e.a(new BoxWhiskerLayer.LegendIconDrawer(getDataSet(0), dataSetNo));
+                    int n = chart.e.RegisterShape(new BoxWhiskerLayer.LegendIconDrawer(getDataSet(0), dataSetNo));
                     return m_keyIcons[dataSetNo] = "<*img=@@" + n + "*>";
                 }
             }
@@ -181,15 +181,15 @@ namespace ChartDirector
         private string substituteItem(ChartDirector.Internal.AttributeSink p, int dataItem)
         {
             string a;
-            while ((a = p.b()) != null)
+            while ((a = p.ProcessDirectives()) != null)
             {
                 if (a.Equals("label") || a.Equals("dataSetName"))
-                    p.a((m_boxColorNames == null || m_boxColorNames.Length <= dataItem) ? "" : m_boxColorNames[dataItem]);
+                    p.SetReplacement((m_boxColorNames == null || m_boxColorNames.Length <= dataItem) ? "" : m_boxColorNames[dataItem]);
                 else
                     formatAttr(p, a, 0, dataItem, getDataValue(0, dataItem));
             }
 
-            return p.a(s);
+            return p.Render(valueFormatter);
         }
 
         //
@@ -203,17 +203,17 @@ namespace ChartDirector
             double minValue = getDataValue(3, itemNo);
             DataSet d = getDataSet(0);
 
-            r.l(GetBoxColor(itemNo), -65529);
+            drawArea.SetPaletteEntry(GetBoxColor(itemNo), -65529);
 
             //validate input
             int topCoor, bottomCoor;
             if (maxValue != Chart.NoValue && minValue != Chart.NoValue)
             {
-                topCoor = getYCoor(maxValue, d.j);
-                bottomCoor = getYCoor(minValue, d.j);
-                // The XOR with z handles an inverted axis, so the whisker always runs from topCoor
+                topCoor = getYCoor(maxValue, d.yAxis);
+                bottomCoor = getYCoor(minValue, d.yAxis);
+                // The XOR with swapXY handles an inverted axis, so the whisker always runs from topCoor
                 // to bottomCoor in a fixed screen order.
-                if (topCoor < bottomCoor ^ z) //swap the coordinates if max value is smaller than min value for non-inverted y axis
+                if (topCoor < bottomCoor ^ swapXY) //swap the coordinates if max value is smaller than min value for non-inverted y axis
                 {
                     int tempCoor = topCoor;
                     topCoor = bottomCoor;
@@ -221,25 +221,25 @@ namespace ChartDirector
                 }
 
                 //whisker
-                helper.DrawLine(xCoor, topCoor, xCoor, bottomCoor, getBoxEdgeColor(itemNo), aa);
+                helper.DrawLine(xCoor, topCoor, xCoor, bottomCoor, getBoxEdgeColor(itemNo), lineWidth);
             }
 
             //draw the box
             if (top != Chart.NoValue && bottom != Chart.NoValue)
-                helper.DrawRect(xCoor - LeftOffset, getYCoor(top, d.j),
-                    xCoor + RightOffset, getYCoor(bottom, d.j), d.h, -65529,
-                    ac);
+                helper.DrawRect(xCoor - LeftOffset, getYCoor(top, d.yAxis),
+                    xCoor + RightOffset, getYCoor(bottom, d.yAxis), d.edgeColor, -65529,
+                    borderLightingEffect);
 
             //draw the horizontal marks for the max, min and median values
-            for (int i = 2; i < af.Count; ++i)
+            for (int i = 2; i < dataSets.Count; ++i)
             {
                 double v = getDataValue(i, itemNo);
                 if (v != Chart.NoValue)
                 {
-                    int y = getYCoor(v, d.j);
+                    int y = getYCoor(v, d.yAxis);
                     int x1 = xCoor - LeftOffset;
                     int x2 = xCoor + RightOffset;
-                    if (x1 > x2 ^ z)
+                    if (x1 > x2 ^ swapXY)
                     {
                         int t = x1;
                         x1 = x2;
@@ -247,7 +247,7 @@ namespace ChartDirector
                     }
 
                     helper.DrawLine(x1, y, x2, y, getAdjacentEdgeColor(i, itemNo),
-                        aa);
+                        lineWidth);
                 }
             }
         }
@@ -284,7 +284,7 @@ namespace ChartDirector
             this.itemNo = itemNo;
         }
 
-        internal override string GetText(string text, int mode)
+        internal override string formatLegendText(string text, int mode)
         {
             return layer.substituteItem(new ChartDirector.Internal.AttributeSink(text, mode), itemNo);
         }
@@ -302,10 +302,10 @@ namespace ChartDirector
             this.itemNo = itemNo;
         }
 
-        internal override void DrawIcon(DrawArea d, int x, int y)
+        internal override void Draw(DrawArea d, int x, int y)
         {
-            BoxWhiskerLayer layer = (BoxWhiskerLayer)cmj.aop;
-            c().a(d, x, y, layer.GetBoxColor(itemNo), 0, (ChartDirector.Internal.IIconSource)null, (TTFText)null, -16777216);
+            BoxWhiskerLayer layer = (BoxWhiskerLayer)dataSet.layer;
+            getLegend().a(d, x, y, layer.GetBoxColor(itemNo), 0, (ChartDirector.Internal.IIconSource)null, (TTFText)null, -16777216);
         }
     }
     
@@ -627,11 +627,11 @@ namespace ChartDirector
             if (url != null && url.Equals("{disable}"))
                 return null;
 
-            queryFormat = ChartDirector.Internal.AngleMath.b(queryFormat, getDefaultQueryFormat());
-            url = ChartDirector.Internal.AngleMath.a(url, "{none}", "");
-            queryFormat = ChartDirector.Internal.AngleMath.a(queryFormat, "{none}", "");
-            extraAttr = ChartDirector.Internal.AngleMath.a(extraAttr, "{none}", "");
-            url = ChartDirector.Internal.AngleMath.c(url, queryFormat);
+            queryFormat = ChartDirector.Internal.AngleMath.ReplaceDefaultPlaceholder(queryFormat, getDefaultQueryFormat());
+            url = ChartDirector.Internal.AngleMath.ReplaceText(url, "{none}", "");
+            queryFormat = ChartDirector.Internal.AngleMath.ReplaceText(queryFormat, "{none}", "");
+            extraAttr = ChartDirector.Internal.AngleMath.ReplaceText(extraAttr, "{none}", "");
+            url = ChartDirector.Internal.AngleMath.AppendQueryParam(url, queryFormat);
 
             StringBuilder result = new StringBuilder();
             ChartDirector.Internal.AttributeSink sink = new ChartDirector.Internal.AttributeSink(null, 0);
@@ -643,7 +643,7 @@ namespace ChartDirector
                 ThreeDScatterGroup g = (ThreeDScatterGroup)m_scatterGroups[p.groupIndex];
                 int[] coor = g.a(projector.b(p.akj), projector.a(p.akk));
                 if (coor != null)
-                    ChartDirector.Internal.AngleMath.a(result, coor, offsetX, offsetY,
+                    ChartDirector.Internal.AngleMath.AppendAreaElement(result, coor, offsetX, offsetY,
                         formatTemplate(sink, url, p, 2), formatTemplate(sink, extraAttr, p, 1));
             }
 
@@ -652,7 +652,7 @@ namespace ChartDirector
 
         private string formatTemplate(ChartDirector.Internal.AttributeSink sink, string template, ScatterPoint p, int mode)
         {
-            sink.a(template, mode);
+            sink.Reset(template, mode);
             return formatPoint(sink, p);
         }
 
@@ -666,10 +666,10 @@ namespace ChartDirector
         private string formatPoint(ChartDirector.Internal.AttributeSink sink, ScatterPoint p)
         {
             string attr;
-            while ((attr = sink.b()) != null)
+            while ((attr = sink.ProcessDirectives()) != null)
                 substituteAttr(sink, p, attr);
 
-            return sink.a(f);
+            return sink.Render(f);
         }
 
         private void substituteAttr(ChartDirector.Internal.AttributeSink sink, ScatterPoint p, string attr)
@@ -693,7 +693,7 @@ namespace ChartDirector
                     return;
                 if (attr.Equals("dataSetName") || attr.Equals("name"))
                 {
-                    sink.a(((ThreeDScatterGroup)m_scatterGroups[p.groupIndex]).ana);
+                    sink.SetReplacement(((ThreeDScatterGroup)m_scatterGroups[p.groupIndex]).ana);
                     return;
                 }
                 if (formatValue(sink, attr, "dataItem", p.dataItemIndex))
@@ -711,7 +711,7 @@ namespace ChartDirector
             if (!attr.Equals(name))
                 return false;
 
-            sink.a(f.b(sink.c(), value));
+            sink.SetReplacement(f.FormatValue(sink.GetValue(), value));
             return true;
         }
 
@@ -720,7 +720,7 @@ namespace ChartDirector
             if (!attr.Equals(name))
                 return false;
 
-            sink.a(axis.b(sink.c(), value));
+            sink.SetReplacement(axis.b(sink.GetValue(), value));
             return true;
         }
 
@@ -881,7 +881,7 @@ namespace ChartDirector
 
             double[] col = m_table[colNo];
             for (int i = 0; i < col.Length; ++i)
-                col[i] = m_random.a(maxValue - minValue) + minValue;
+                col[i] = m_random.NextScaled(maxValue - minValue) + minValue;
         }
 
         //set a column to a random walk based on minDelta to maxDelta range. minDelta and maxDelta can be 
@@ -1089,7 +1089,7 @@ namespace ChartDirector
             // nearest limit.
             for (int i = 0; i < 10; ++i) 
             {
-                r = v + m_random.a(maxDelta - minDelta) + minDelta;
+                r = v + m_random.NextScaled(maxDelta - minDelta) + minDelta;
                 if ((r >= lowerLimit) && (r <= upperLimit))
                     break;
             }

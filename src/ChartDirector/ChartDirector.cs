@@ -61,10 +61,10 @@ public class StepLineLayer: LineLayer
             leftX--;
             rightX++;
         }
-        // With depth the hotspot comes from b() along midY; otherwise it is a rectangle of
+        // With depth the hotspot comes from build3DSegmentArea along midY; otherwise it is a rectangle of
         // ±ImageMapHalfWidth around midY.
         if ((depthX != 0) || (depthY != 0))
-            return b(leftX, midY, rightX, midY);
+            return build3DSegmentArea(leftX, midY, rightX, midY);
         else
             return ClipRect(leftX, midY - ImageMapHalfWidth, rightX, midY + ImageMapHalfWidth);
     }

@@ -42,7 +42,7 @@ namespace ChartDirector
             }
             else
             {
-                FilterKernel windowFunction = this.CreateShapeByKind(ft);
+                FilterKernel windowFunction = CreateShapeByKind(ft);
                 IndexedValue[][] numArray = new IndexedValue[num4 - num3][];
                 // When shrinking (scale < 1), the kernel is widened by 1/scale, so each output
                 // pixel averages over every source pixel it covers. Example: a width going from
@@ -196,7 +196,7 @@ namespace ChartDirector
                         }
                         // Channels are repacked as A,R,G,B from bits 24, 16, 8 and 0, the same
                         // layout they were read in.
-                        d.pixel(k + x, j + y, (((ToChannel(num34) << 0x18) | (ToChannel(num35) << 0x10)) | (ToChannel(num36) << 8)) | ToChannel(num37));
+                        d.pixel(k + x, j + y, (((ClampToByte(num34) << 0x18) | (ClampToByte(num35) << 0x10)) | (ClampToByte(num36) << 8)) | ClampToByte(num37));
                     }
                 }
             }
@@ -326,7 +326,7 @@ namespace ChartDirector
             // The integer-offset fast path is taken only when both offsets are whole and the
             // kernel support is at most about one pixel. Otherwise the shift needs true resampling
             // through the affine path.
-            if (((xOffset == Math.Floor(xOffset)) && (yOffset == Math.Floor(yOffset))) && ((this.CreateShapeByKind(ft).GetRadius() * blur) <= 1.001))
+            if (((xOffset == Math.Floor(xOffset)) && (yOffset == Math.Floor(yOffset))) && ((CreateShapeByKind(ft).GetRadius() * blur) <= 1.001))
             {
                 int num5 = (int) Math.Floor(xOffset);
                 int num6 = (int) Math.Floor(yOffset);
@@ -382,7 +382,7 @@ namespace ChartDirector
                 }
                 // Pixels uncovered by the shift are filled with bgColor outside the kept
                 // rectangle.
-                this.FillOutsideRect(num, num2, num3, num4, bgColor);
+                this.FillOutsideRange(num, num2, num3, num4, bgColor);
             }
             else
             {
@@ -419,7 +419,7 @@ namespace ChartDirector
             }
             else
             {
-                if ((this.CreateShapeByKind(ft).GetRadius() * blur) <= 1.001)
+                if ((CreateShapeByKind(ft).GetRadius() * blur) <= 1.001)
                 {
                     double num3;
                     int num5;
@@ -453,7 +453,7 @@ namespace ChartDirector
                             int num8 = (int) Math.Min(Math.Ceiling((double) (this.Width - 1 - cx)), Math.Ceiling(cx));
                             num9 = (int) Math.Max(Math.Floor(cx - num8), 0.0);
                             num10 = (int) Math.Min((double) (this.Width - 1), Math.Floor(cx + num8));
-                            this.FillOutsideRect(num9, num10, num6, num7, bgColor);
+                            this.FillOutsideRange(num9, num10, num6, num7, bgColor);
                             for (int j = num6; j <= num7; j++)
                             {
                                 int num20 = (j * this.Width) + num9;
@@ -664,8 +664,8 @@ namespace ChartDirector
             {
                 newHeight = this.Height;
             }
-            x -= this.ScaleByMode(newWidth, align);
-            y -= this.ScaleByOtherMode(newHeight, align);
+            x -= ScaleByMode(newWidth, align);
+            y -= ScaleByOtherMode(newHeight, align);
             this.ResampleInto(d, x, y, newWidth, newHeight, ft, blur);
             // The recorder is told about the copy only when the destination has one. It receives
             // this canvas's recorder, which may be null.
@@ -722,7 +722,7 @@ namespace ChartDirector
                     }
                     else
                     {
-                        this.Pixels[index] = this.MergePixel(num3, c, x, y);
+                        this.Pixels[index] = this.BlendPixel2(num3, c, x, y);
                     }
                 }
             }
@@ -795,7 +795,7 @@ namespace ChartDirector
                     {
                         this.FreeBlock(pixel);
                     }
-                    this.Pixels[index] = this.BlendWithAlpha(pixel, c, alpha);
+                    this.Pixels[index] = this.BlendWeighted(pixel, c, alpha);
                 }
             }
         }
@@ -900,7 +900,7 @@ namespace ChartDirector
 
         internal int SampleColor(double cx, double cy, int textureId, double textureScale, double blur)
         {
-            FilterKernel windowFunction = this.CreateShapeByKind(textureId);
+            FilterKernel windowFunction = CreateShapeByKind(textureId);
             double num = windowFunction.GetRadius() * textureScale;
             int num2 = (int) Math.Ceiling((double) (cx - num));
             if (num2 >= this.Width)
@@ -998,7 +998,7 @@ namespace ChartDirector
             {
                 return -16777216;
             }
-            return (((ToChannel(num11) << 0x18) | (ToChannel(num12) << 0x10)) | (ToChannel(num13) << 8)) | ToChannel(num14);
+            return (((ClampToByte(num11) << 0x18) | (ClampToByte(num12) << 0x10)) | (ClampToByte(num13) << 8)) | ClampToByte(num14);
         }
 
         /// <param name="x1"> The x-pixel coordinate of the first end point. </param>
@@ -1022,7 +1022,7 @@ namespace ChartDirector
                 x2 = (int) Math.Min(x2, this.clipRight);
                 if (x1 <= x2)
                 {
-                    this.FillHLine(x1, x2, y, c);
+                    this.FillHorizontalSpan(x1, x2, y, c);
                 }
             }
         }
@@ -1048,7 +1048,7 @@ namespace ChartDirector
                 y2 = (int) Math.Min(y2, this.clipBottom);
                 if (y1 <= y2)
                 {
-                    this.FillVLine(y1, y2, x, c);
+                    this.FillVerticalSpan(y1, y2, x, c);
                 }
             }
         }

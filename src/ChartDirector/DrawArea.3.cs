@@ -139,7 +139,7 @@ namespace ChartDirector
 				// Bresenham error term rebuilt for the clipped start from the offset to the
 				// original start; with no clipping it reduces to 2*dy - dx.
 				i16 = 2 * ((x1 - i0) * i5 + i8 * (i1 - y1) * i7 + i5) - i7;
-				i15.Plot(this, x1, y1, color);
+				i15.DrawSpan(this, x1, y1, color);
 				while (x1 < x2)
 				{
 					x1 += 1;
@@ -152,7 +152,7 @@ namespace ChartDirector
 						y1 += i8;
 						i16 += i18;
 					}
-					i15.Plot(this, x1, y1, color);
+					i15.DrawSpan(this, x1, y1, color);
 				}
 			}
 			else
@@ -161,7 +161,7 @@ namespace ChartDirector
 				// pixel choices match drawing in the original direction; the test i19 - i18 < i17
 				// mirrors the forward rule.
 				int i19 = 2 * ((x2 - i0) * i5 + i8 * (i1 - y2) * i7 + i5) - i7;
-				i15.Plot(this, x2, y2, color);
+				i15.DrawSpan(this, x2, y2, color);
 				while (x1 < x2)
 				{
 					x2 -= 1;
@@ -174,7 +174,7 @@ namespace ChartDirector
 					{
 						i19 -= i17;
 					}
-					i15.Plot(this, x2, y2, color);
+					i15.DrawSpan(this, x2, y2, color);
 				}
 			}
 		}
@@ -269,7 +269,7 @@ namespace ChartDirector
 				double d23 = 2 * ((d15 - x1) * d6 + d9 * (y1 - d16) * d8 + d6) - d8;
 				// The last flag marks the line ends so the stepper can treat the end caps apart
 				// from the inner pixels.
-				d14.Plot(this, d15, d16, color, (d23 + d22) * d21, true);
+				d14.DrawLine(this, d15, d16, color, (d23 + d22) * d21, true);
 				while (d15 < d17)
 				{
 					d15 += 1;
@@ -282,13 +282,13 @@ namespace ChartDirector
 						d16 += d9;
 						d23 += d20;
 					}
-					d14.Plot(this, d15, d16, color, (d23 + d22) * d21, d15 == d17);
+					d14.DrawLine(this, d15, d16, color, (d23 + d22) * d21, d15 == d17);
 				}
 			}
 			else
 			{
 				double d24 = 2 * ((d17 - x1) * d6 + d9 * (y1 - d18) * d8 + d6) - d8;
-				d14.Plot(this, d17, d18, color, (d24 + d22) * d21, true);
+				d14.DrawLine(this, d17, d18, color, (d24 + d22) * d21, true);
 				while (d15 < d17)
 				{
 					d17 -= 1;
@@ -301,7 +301,7 @@ namespace ChartDirector
 					{
 						d24 -= d19;
 					}
-					d14.Plot(this, d17, d18, color, (d24 + d22) * d21, d15 == d17);
+					d14.DrawLine(this, d17, d18, color, (d24 + d22) * d21, d15 == d17);
 				}
 			}
 		}
@@ -339,8 +339,8 @@ namespace ChartDirector
 				d5 = 0;
 			}
 			PolygonFiller filler = PolygonFiller.Create(this, 0x3);
-			filler.AddArc(cx, cy, rx, ry, a1, a2, d2, d3, d4, d5, c, false);
-			filler.Fill(-16777216, false, false);
+			filler.AddCurve(cx, cy, rx, ry, a1, a2, d2, d3, d4, d5, c, false);
+			filler.AddRun(-16777216, false, false);
 		}
 		public virtual void rect(int x1, int y1, int x2, int y2, int edgeColor, int fillColor, int raisedEffect)
 		{
@@ -401,16 +401,16 @@ namespace ChartDirector
 					switch (t7)
 					{
 						case 1:
-							t8 = this.AngledGradientColor(DrawArea.PatternRamp, null, fillColor, 270, (x2 - x1 + 1) / 256d, x2, 0);
+							t8 = this.AngularGradientColor(DrawArea.PatternRamp, null, fillColor, 270, (x2 - x1 + 1) / 256d, x2, 0);
 							break;
 						case 2:
-							t8 = this.AngledGradientColor(DrawArea.PatternRamp, null, fillColor, 0, (y2 - y1 + 1) / 256d, 0, y1);
+							t8 = this.AngularGradientColor(DrawArea.PatternRamp, null, fillColor, 0, (y2 - y1 + 1) / 256d, 0, y1);
 							break;
 						case 3:
-							t8 = this.AngledGradientColor(DrawArea.PatternRamp, null, fillColor, 90, (x2 - x1 + 1) / 256d, x1, 0);
+							t8 = this.AngularGradientColor(DrawArea.PatternRamp, null, fillColor, 90, (x2 - x1 + 1) / 256d, x1, 0);
 							break;
 						default:
-							t8 = this.AngledGradientColor(DrawArea.PatternRamp, null, fillColor, 180, (y2 - y1 + 1) / 256d, 0, y2);
+							t8 = this.AngularGradientColor(DrawArea.PatternRamp, null, fillColor, 180, (y2 - y1 + 1) / 256d, 0, y2);
 							break;
 					}
 				}
@@ -548,12 +548,12 @@ namespace ChartDirector
 				if (4 == t1)
 				{
 					int[] t0 = Chart.BuildSphereShadingTable(shading, (y2 - y1) / 2 + 1, 0);
-					fillColor = this.LinePatternColor(t0, null, fillColor, 0, y1, 0, y2);
+					fillColor = this.LinearGradientFill(t0, null, fillColor, 0, y1, 0, y2);
 				}
 				else
 				{
 					int[] t2 = Chart.BuildSphereShadingTable(shading, (x2 - x1) / 2 + 1, 0);
-					fillColor = this.LinePatternColor(t2, null, fillColor, x1, 0, x2, 0);
+					fillColor = this.LinearGradientFill(t2, null, fillColor, x1, 0, x2, 0);
 				}
 			}
 			this.DrawUniformBorder(x1, y1, x2, y2, topLeft, topRight, bottomRight, bottomLeft, edgeColor, fillColor);
@@ -673,44 +673,44 @@ namespace ChartDirector
 				}
 				return;
 			}
-			PolygonFiller filler = PolygonFiller.CreateShape(this, 8);
-			filler.AddEdge(x1, y2 - bottomLeft, x1, y1 + topLeft, leftColor, true);
+			PolygonFiller filler = PolygonFiller.Create(this, 8);
+			filler.AddLine(x1, y2 - bottomLeft, x1, y1 + topLeft, leftColor, true);
 			if (topLeft > 0)
 			{
 				PolygonFiller filler0 = filler;
 				int t5 = x1 + topLeft, t6 = y1 + topLeft, t7 = topLeft, t8 = topLeft;
 				double t9 = -topLeft, t10 = 0, t11 = 0, t12 = topLeft;
 				int t13 = (topColor != leftColor) ? this.gradientColor(0, y1, 0, y1 + topLeft, topColor, leftColor) : leftColor;
-				filler0.AddCorner(t5, t6, t7, t8, t9, t10, t11, t12, t13);
+				filler0.AddEllipse(t5, t6, t7, t8, t9, t10, t11, t12, t13);
 			}
-			filler.AddEdge(x1 + topLeft, y1, x2 - topRight, y1, topColor, true);
+			filler.AddLine(x1 + topLeft, y1, x2 - topRight, y1, topColor, true);
 			if (topRight > 0)
 			{
 				PolygonFiller filler1 = filler;
 				int t14 = x2 - topRight, t15 = y1 + topRight, t16 = topRight, t17 = topRight;
 				double t18 = 0, t19 = topRight, t20 = topRight, t21 = 0;
 				int t22 = (topColor != rightColor) ? this.gradientColor(0, y1, 0, y1 + topRight, topColor, rightColor) : topColor;
-				filler1.AddCorner(t14, t15, t16, t17, t18, t19, t20, t21, t22);
+				filler1.AddEllipse(t14, t15, t16, t17, t18, t19, t20, t21, t22);
 			}
-			filler.AddEdge(x2, y1 + topRight, x2, y2 - bottomRight, rightColor, true);
+			filler.AddLine(x2, y1 + topRight, x2, y2 - bottomRight, rightColor, true);
 			if (bottomRight > 0)
 			{
 				PolygonFiller filler2 = filler;
 				int t23 = x2 - bottomRight, t24 = y2 - bottomRight, t25 = bottomRight, t26 = bottomRight;
 				double t27 = bottomRight, t28 = 0, t29 = 0, t30 = -bottomRight;
 				int t31 = (rightColor != bottomColor) ? this.gradientColor(0, y2, 0, y2 - bottomRight, bottomColor, rightColor) : rightColor;
-				filler2.AddCorner(t23, t24, t25, t26, t27, t28, t29, t30, t31);
+				filler2.AddEllipse(t23, t24, t25, t26, t27, t28, t29, t30, t31);
 			}
-			filler.AddEdge(x2 - bottomRight, y2, x1 + bottomLeft, y2, bottomColor, true);
+			filler.AddLine(x2 - bottomRight, y2, x1 + bottomLeft, y2, bottomColor, true);
 			if (bottomLeft > 0)
 			{
 				PolygonFiller filler3 = filler;
 				int t32 = x1 + bottomLeft, t33 = y2 - bottomLeft, t34 = bottomLeft, t35 = bottomLeft;
 				double t36 = 0, t37 = -bottomLeft, t38 = -bottomLeft, t39 = 0;
 				int t40 = (leftColor != bottomColor) ? this.gradientColor(0, y2, 0, y2 - bottomLeft, bottomColor, leftColor) : leftColor;
-				filler3.AddCorner(t32, t33, t34, t35, t36, t37, t38, t39, t40);
+				filler3.AddEllipse(t32, t33, t34, t35, t36, t37, t38, t39, t40);
 			}
-			filler.Fill(fillColor, true, false);
+			filler.AddRun(fillColor, true, false);
 		}
 		internal void DrawBevelBox(int top, int right, int bottom, int left, int color)
 		{
@@ -753,10 +753,10 @@ namespace ChartDirector
 					t5.setSize(t4, t4, 128);
 					t5.setAntiAlias(this.antiAlias2, this.antiAliasLevel);
 					PolygonFiller filler0 = PolygonFiller.Create(t5, 0x3);
-					filler0.AddCorner(t4, t4, t4, t4, t4 * -1, 0, 0, t4, 0);
-					filler0.AddEdge(t4, 0, t4, t4, 0, true);
-					filler0.AddEdge(t4, t4, 0, t4, 0, true);
-					filler0.Fill(0, false, false);
+					filler0.AddEllipse(t4, t4, t4, t4, t4 * -1, 0, 0, t4, 0);
+					filler0.AddLine(t4, 0, t4, t4, 0, true);
+					filler0.AddLine(t4, t4, 0, t4, 0, true);
+					filler0.AddRun(0, false, false);
 				}
 				this.BlitMask(t5.Pixels, t5.Width, t5.Height, color, t1[t3]);
 				t2[t3] = t5;

@@ -357,16 +357,16 @@ namespace ChartDirector
 									bool flag6 = num9 == 0;
 									if (flag6)
 									{
-										num7 = this.BlendOver(num7, A_4, num5, num6);
+										num7 = this.BlendPixel2(num7, A_4, num5, num6);
 									}
 									else
 									{
-										num7 = this.BlendOver(num7, this.ApplyAlpha(num9, this.getARGBColor(A_4, A_6, A_7)), num5, num6);
+										num7 = this.BlendPixel2(num7, this.ApplyAlpha(num9, this.getARGBColor(A_4, A_6, A_7)), num5, num6);
 									}
 								}
 							}
 						}
-						this.Pixels[num + j] = this.BlendOver(num7, num3, num5, num6);
+						this.Pixels[num + j] = this.BlendPixel2(num7, num3, num5, num6);
 					}
 				}
 			}
@@ -472,11 +472,11 @@ namespace ChartDirector
 						double num3 = y[num - 1];
 						for (int i = 0; i < num; i++)
 						{
-							filler.AddEdge(num2, num3, x[i], y[i], edgeColor, false);
+							filler.AddLine(num2, num3, x[i], y[i], edgeColor, false);
 							num2 = x[i];
 							num3 = y[i];
 						}
-						filler.Fill(fillColor, false, false);
+						filler.AddRun(fillColor, false, false);
 					}
 				}
 			}
@@ -587,8 +587,8 @@ namespace ChartDirector
 				}
 				double num18 = A_0 + 0.5 + ((double)num15 - A_1) * num12;
 				double num19 = A_0 + 0.5 + ((double)num15 - A_1) * num14;
-				ToPixel(Math.Floor(Math.Min(A_0, condition ? A_3 : A_6)));
-				ToPixel(Math.Ceiling(Math.Max(A_0, condition ? A_6 : A_3)));
+				ClampToInt(Math.Floor(Math.Min(A_0, condition ? A_3 : A_6)));
+				ClampToInt(Math.Ceiling(Math.Max(A_0, condition ? A_6 : A_3)));
 				for (int i = num15; i <= num17; i++)
 				{
 					// On the row through the middle vertex the short side moves to the last edge,
@@ -611,7 +611,7 @@ namespace ChartDirector
 							num12 = num20;
 							num12 = NumericUtil.ClampDouble(-10000000.0, num12, 1E+07);
 							num18 = A_3 + 0.5 + ((double)i - A_4) * num12;
-							ToPixel(Math.Floor(Math.Min(A_3, A_6)));
+							ClampToInt(Math.Floor(Math.Min(A_3, A_6)));
 						}
 						else
 						{
@@ -627,11 +627,11 @@ namespace ChartDirector
 							num14 = num21;
 							num14 = NumericUtil.ClampDouble(-10000000.0, num14, 1E+07);
 							num19 = A_3 + 0.5 + ((double)i - A_4) * num14;
-							ToPixel(Math.Ceiling(Math.Max(A_3, A_6)));
+							ClampToInt(Math.Ceiling(Math.Max(A_3, A_6)));
 						}
 					}
-					int num22 = ToPixel(Math.Round(num18, 6));
-					int num23 = ToPixel(Math.Round(num19, 6));
+					int num22 = ClampToInt(Math.Round(num18, 6));
+					int num23 = ClampToInt(Math.Round(num19, 6));
 					// The span is half-open, from num22 up to but not including num23, and clipped
 					// to the clip box.
 					bool flag9 = num22 < num23 && i <= A_7;

@@ -339,17 +339,17 @@ namespace ChartDirector
                 // offset. For example, depthX=10 and depthY=5 give Bit12/2. Integer division
                 // truncates the weight.
                 int xWeight = antiAlias && (depthX != 0) ? (depthY * Bit12 / depthX) : Bit12;
-                color1 = getLinearGradientColor(edgeColor, Bit12, 0, 0, xWeight, Bit12, -(int)(xWeight * x1));
+                color1 = ResolveColor(edgeColor, Bit12, 0, 0, xWeight, Bit12, -(int)(xWeight * x1));
                 // A second gradient is built only when the fill color differs from the edge color,
                 // so that no extra color is allocated.
-                color2 = (edgeColor != fillColor) ? getLinearGradientColor(fillColor, Bit12, 0, 0, xWeight, Bit12,
+                color2 = (edgeColor != fillColor) ? ResolveColor(fillColor, Bit12, 0, 0, xWeight, Bit12,
                     -(int)(xWeight * x1)) : color1;
             }
             else
             {
                 int yWeight = antiAlias && (depthY != 0) ? (depthX * Bit12 / depthY) : Bit12;
-                color1 = getLinearGradientColor(edgeColor, Bit12, yWeight, -(int)(yWeight * y1), 0, Bit12, 0);
-                color2 = (edgeColor != fillColor) ? getLinearGradientColor(fillColor, Bit12, yWeight,
+                color1 = ResolveColor(edgeColor, Bit12, yWeight, -(int)(yWeight * y1), 0, Bit12, 0);
+                color2 = (edgeColor != fillColor) ? ResolveColor(fillColor, Bit12, yWeight,
                     -(int)(yWeight * y1), 0, Bit12, 0) : color1;
             }
 
@@ -429,16 +429,16 @@ namespace ChartDirector
             xc2 = (!(System.Math.Abs(xc2) < 0.01)) ? xc2 : 0;
             yc2 = (!(System.Math.Abs(yc2) < 0.01)) ? yc2 : 0;
 
-            PolygonFiller obj = PolygonFiller.create(this, 8);
+            PolygonFiller obj = PolygonFiller.Create(this, 8);
 
             // The four pieces form one closed outline: the front arc, a side line, the back arc
             // traced in reverse, and the other side line. This order is what makes the filler
             // close the path.
-            obj.ellipticalArc(cx, cy, rx, ry, a1, a2, xc1, yc1, xc2, yc2, edgeColor, false);
-            obj.line(cx + xc2, cy - yc2, cx + xc2 + depthX, cy - yc2 + depthY, edgeColor, true);
-            obj.ellipticalArc(cx + depthX, cy + depthY, rx, ry, a1, a2, xc1, yc1, xc2, yc2, edgeColor, true);
-            obj.line(cx + xc1 + depthX, cy - yc1 + depthY, cx + xc1, cy - yc1, edgeColor, true);
-            obj.fill(fillColor, false, false);
+            obj.AddCurve(cx, cy, rx, ry, a1, a2, xc1, yc1, xc2, yc2, edgeColor, false);
+            obj.AddLine(cx + xc2, cy - yc2, cx + xc2 + depthX, cy - yc2 + depthY, edgeColor, true);
+            obj.AddCurve(cx + depthX, cy + depthY, rx, ry, a1, a2, xc1, yc1, xc2, yc2, edgeColor, true);
+            obj.AddLine(cx + xc1 + depthX, cy - yc1 + depthY, cx + xc1, cy - yc1, edgeColor, true);
+            obj.AddRun(fillColor, false, false);
         }
 
         internal void DrawArcSector(int cx, int cy, int rx, int ry, int depthX, int depthY, double a1, double a2,
@@ -486,14 +486,14 @@ namespace ChartDirector
                 return;
             }
 
-            PolygonFiller obj = PolygonFiller.create(this, BlockSize, true, false);
+            PolygonFiller obj = PolygonFiller.Create(this, BlockSize, true, false);
 
             // For thin-edge or no-edge drawing, each side of the segment is drawn with its own
             // color in one pass.
             if (antiAlias <= 1)
             {
                 DrawRingSegment(obj, cx, cy, rx, ry, depthX, depthY, a1, a2, e0, e1, e2, e3);
-                obj.fill(fillColor, false, false);
+                obj.AddRun(fillColor, false, false);
                 return;
             }
 
@@ -530,7 +530,7 @@ namespace ChartDirector
             {
                 DrawRingSegment(obj, cx, cy, rx, ry, depthX, depthY, a1, a2, borderColor, borderColor, borderColor,
                     borderColor);
-                obj.fill(borderColor, false, false);
+                obj.AddRun(borderColor, false, false);
                 return;
             }
 
@@ -547,7 +547,7 @@ namespace ChartDirector
             double y0 = (d * cos1 - antiAlias * sin1) * cosT;
             double x2 = d * sin2 - antiAlias * cos2;
             double y2 = (d * cos2 + antiAlias * sin2) * cosT;
-            obj.ellipticalArc(cx, cy, adjrx, y1, ChartDirector.Internal.NumericUtil.Atan2Degrees(x1, y0),
+            obj.AddCurve(cx, cy, adjrx, y1, ChartDirector.Internal.NumericUtil.Atan2Degrees(x1, y0),
                 ChartDirector.Internal.NumericUtil.Atan2Degrees(x2, y2), x1, y0, x2, y2, borderColor, false);
 
             // For a narrow wedge, or for a pie with no hole, the inset sides meet at a point
@@ -558,8 +558,8 @@ namespace ChartDirector
             {
                 double mx = xr * System.Math.Sin(reentrantAngle);
                 double my = xr * cosT * System.Math.Cos(reentrantAngle);
-                obj.line(cx + x2, cy - y2, cx + mx, cy - my, borderColor, true);
-                obj.line(cx + mx, cy - my, cx + x1, cy - y0, borderColor, true);
+                obj.AddLine(cx + x2, cy - y2, cx + mx, cy - my, borderColor, true);
+                obj.AddLine(cx + mx, cy - my, cx + x1, cy - y0, borderColor, true);
             }
             else
             {
@@ -574,21 +574,21 @@ namespace ChartDirector
                 double y11 = (d1 * cos1 - antiAlias * sin1) * cosT2;
                 double x21 = d1 * sin2 - antiAlias * cos2;
                 double y21 = (d1 * cos2 + antiAlias * sin2) * cosT2;
-                obj.line(cx + x2, cy - y2, cx + x21, cy - y21, borderColor, true);
-                obj.ellipticalArc(cx, cy, adjdepthX, adjdepthY, ChartDirector.Internal.NumericUtil.Atan2Degrees(x11, y11),
+                obj.AddLine(cx + x2, cy - y2, cx + x21, cy - y21, borderColor, true);
+                obj.AddCurve(cx, cy, adjdepthX, adjdepthY, ChartDirector.Internal.NumericUtil.Atan2Degrees(x11, y11),
                     ChartDirector.Internal.NumericUtil.Atan2Degrees(x21, y21), x11, y11, x21, y21, borderColor, true);
-                obj.line(cx + x11, cy - y11, cx + x1, cy - y0, borderColor, true);
+                obj.AddLine(cx + x11, cy - y11, cx + x1, cy - y0, borderColor, true);
             }
 
             // The region inset by the band is filled first with the fill color. The third argument
             // of fill presumably keeps the outline for the band pass, but that call is not shown
             // here.
             if (isTranslucent(borderColor))
-                obj.fill(fillColor, false, true);
+                obj.AddRun(fillColor, false, true);
 
             DrawRingSegment(obj, cx, cy, rx, ry, depthX, depthY, a1, a2, borderColor, borderColor, borderColor,
                 borderColor);
-            obj.fill(borderColor, false, false);
+            obj.AddRun(borderColor, false, false);
         }
 
         /// <summary>
@@ -624,15 +624,15 @@ namespace ChartDirector
             xc4 = (!(System.Math.Abs(xc4) < 0.01)) ? xc4 : 0;
             yc4 = (!(System.Math.Abs(yc4) < 0.01)) ? yc4 : 0;
 
-            obj.ellipticalArc(cx, cy, rx, ry, a1, a2, xc1, yc1, xc2, yc2, edgeColor2, false);
-            obj.line(cx + xc2, cy - yc2, cx + xc4, cy - yc4, edgeColor1, true);
+            obj.AddCurve(cx, cy, rx, ry, a1, a2, xc1, yc1, xc2, yc2, edgeColor2, false);
+            obj.AddLine(cx + xc2, cy - yc2, cx + xc4, cy - yc4, edgeColor1, true);
             // A zero inner radius is just the center point, so the inner arc is skipped and the
             // side lines meet at the center.
             if ((depthX != 0) || (depthY != 0))
             {
-                obj.ellipticalArc(cx, cy, depthX, depthY, a1, a2, xc3, yc3, xc4, yc4, edgeColor3, true);
+                obj.AddCurve(cx, cy, depthX, depthY, a1, a2, xc3, yc3, xc4, yc4, edgeColor3, true);
             }
-            obj.line(cx + xc3, cy - yc3, cx + xc1, cy - yc1, edgeColor0, true);
+            obj.AddLine(cx + xc3, cy - yc3, cx + xc1, cy - yc1, edgeColor0, true);
         }
 
         /// <summary>
@@ -742,17 +742,17 @@ namespace ChartDirector
         private void DrawEllipseQuads(int cx, int cy, int rx, int ry, int innerRx, int innerRy, int c1, int c2, int c3,
             bool antiAlias)
         {
-            PolygonFiller obj = PolygonFiller.create(this, 4);
-            obj.ellipticalArc(cx, cy, rx, ry, 0, ry, 0, -ry, c1);
-            obj.ellipticalArc(cx, cy, rx, ry, 0, -ry, 0, ry, c1);
+            PolygonFiller obj = PolygonFiller.Create(this, 4);
+            obj.AddEllipse(cx, cy, rx, ry, 0, ry, 0, -ry, c1);
+            obj.AddEllipse(cx, cy, rx, ry, 0, -ry, 0, ry, c1);
 
             if ((innerRx > 0) || (innerRy > 0))
             {
-                obj.ellipticalArc(cx, cy, innerRx, innerRy, 0, innerRy, 0, -innerRy, c2);
-                obj.ellipticalArc(cx, cy, innerRx, innerRy, 0, -innerRy, 0, innerRy, c2);
+                obj.AddEllipse(cx, cy, innerRx, innerRy, 0, innerRy, 0, -innerRy, c2);
+                obj.AddEllipse(cx, cy, innerRx, innerRy, 0, -innerRy, 0, innerRy, c2);
             }
 
-            obj.fill(c3, antiAlias, false);
+            obj.AddRun(c3, antiAlias, false);
         }
 
         /// <summary>
@@ -780,7 +780,7 @@ namespace ChartDirector
                 return;
             }
 
-            floodFill(x, y, color, borderColor);
+            FloodFillSpan(x, y, color, borderColor);
         }
 
         /// <summary>
@@ -815,7 +815,7 @@ namespace ChartDirector
                 return;
             }
 
-            floodFillRegion(x, y, color, Pixels[pixelAddr]);
+            ReplaceRunColor(x, y, color, Pixels[pixelAddr]);
         }
 
         internal TTFText RenderText(string str, string font, int fontIndex, double fontHeight, double fontWidth,
@@ -1101,7 +1101,7 @@ namespace ChartDirector
                         if (newColor == 0)
                             Pixels[toPix + sx] = pixelValue;
                         else
-                            Pixels[toPix + sx] = AlphaBlend(Pixels[toPix + sx], pixelValue, x + sx, y + sy);
+                            Pixels[toPix + sx] = BlendPixel2(Pixels[toPix + sx], pixelValue, x + sx, y + sy);
                     }
                 }
             }
@@ -1224,7 +1224,7 @@ namespace ChartDirector
 
             f.Seek(0, System.IO.SeekOrigin.Begin);
             ChartDirector.Internal.PngDecoder png = new ChartDirector.Internal.PngDecoder(f);
-            png.Decode();
+            png.ReadAllChunks();
 
             ApplyCanvas(png.GetWidth(), png.GetHeight(), png.GetPixels());
         }
@@ -1328,13 +1328,13 @@ namespace ChartDirector
         public virtual bool load(string filename)
         {
             // determine the image type from the extension, and load the image with the corresponding method
-            if (HasExtension(filename, ".gif"))
+            if (EndsWithIgnoreCase(filename, ".gif"))
                 return loadGIF(filename);
-            else if (HasExtension(filename, ".jpg") || HasExtension(filename, ".jpeg"))
+            else if (EndsWithIgnoreCase(filename, ".jpg") || EndsWithIgnoreCase(filename, ".jpeg"))
                 return loadJPG(filename);
-            else if (HasExtension(filename, ".png"))
+            else if (EndsWithIgnoreCase(filename, ".png"))
                 return loadPNG(filename);
-            else if (HasExtension(filename, ".wbmp") || HasExtension(filename, ".wmp"))
+            else if (EndsWithIgnoreCase(filename, ".wbmp") || EndsWithIgnoreCase(filename, ".wmp"))
                 return loadWMP(filename);
             else
                 return loadGIF(filename);

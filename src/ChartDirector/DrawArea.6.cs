@@ -845,7 +845,7 @@ namespace ChartDirector
                 // resolves to 0xFF000000.
                 if (halfColorEntry >= clipY)
                     return unchecked((int)0xFF000000);
-                c = layers[halfColorEntry].GetPixelColor(x, y);
+                c = layers[halfColorEntry].colorAt(x, y);
             }
             return c;
         }

@@ -105,8 +105,8 @@ namespace ChartDirector
 		private int fontNameCount;
 		private byte[] imageBytes;
 		private byte[] imageBytesB;
-		private fx.FontEntry[] glyphsA;
-		private fx.FontEntry[] glyphsB;
+		private DrawArea.Edge.FontEntry[] glyphsA;
+		private DrawArea.Edge.FontEntry[] glyphsB;
 
 		private int[] pixelBuffer = new int[128];
 		private IZoneColorCallback[] layers = new IZoneColorCallback[128];

@@ -36,14 +36,14 @@ namespace ChartDirector
 
         internal override void layoutLegend()
         {
-            if (this.af.Count > 0)
+            if (this.dataSets.Count > 0)
             {
                 // Data sets with no colour take the first set's colour, auto-assigned if it has
                 // none, so the bars draw uniformly.
-                int f = this.getDataSet(0).f;
+                int f = this.getDataSet(0).dataColor;
                 if (f == -1)
                 {
-                    f = this.q.autoColor();
+                    f = this.chart.autoColor();
                 }
                 this.setDefaultColor(f);
             }
@@ -92,34 +92,34 @@ namespace ChartDirector
             }
             default:
             {
-                num = dataSet.f;
+                num = dataSet.dataColor;
                 break;
             }
             }
             // -65529 is the per-item colour slot that the lines below draw with.
-            this.r.l(num, -65529);
+            this.drawArea.SetPaletteEntry(num, -65529);
             if (dataValue != 1.7E+308 && dataValue2 != 1.7E+308)
             {
-                int yCoor = this.getYCoor(dataValue, dataSet.j);
-                int yCoor2 = this.getYCoor(dataValue2, dataSet.j);
+                int yCoor = this.getYCoor(dataValue, dataSet.yAxis);
+                int yCoor2 = this.getYCoor(dataValue2, dataSet.yAxis);
                 // Orders the end points so the line is drawn in one direction whatever the value
                 // or axis orientation.
-                if (yCoor < yCoor2 != this.z)
+                if (yCoor < yCoor2 != this.swapXY)
                 {
                     int num3 = yCoor;
                     yCoor = yCoor2;
                     yCoor2 = num3;
                 }
-                p.DrawLine(xCoor, yCoor, xCoor, yCoor2, -65529, this.aa);
+                p.DrawLine(xCoor, yCoor, xCoor, yCoor2, -65529, this.lineWidth);
             }
             if (dataValue3 != 1.7E+308)
             {
-                int yCoor3 = this.getYCoor(dataValue3, dataSet.j);
+                int yCoor3 = this.getYCoor(dataValue3, dataSet.yAxis);
                 int num4 = xCoor;
                 int num5;
                 // The open tick goes to the left of the bar unless exactly one of axis swap or a
                 // reversed x axis applies, which flips it.
-                if (!(this.z ^ this.q.xAxis().o()))
+                if (!(this.swapXY ^ this.chart.xAxis().o()))
                 {
                     num5 = -this.LeftOffset;
                 }
@@ -128,7 +128,7 @@ namespace ChartDirector
                     num5 = this.RightOffset;
                 }
                 int num6 = xCoor + num5;
-                if ((num4 > num6) != this.z)
+                if ((num4 > num6) != this.swapXY)
                 {
                     int num7 = num4;
                     num4 = num6;
@@ -136,14 +136,14 @@ namespace ChartDirector
                 }
                 // With colour methods the ticks share the item colour; otherwise each uses its
                 // data set's colour.
-                p.DrawLine(num4, yCoor3, num6, yCoor3, (this.colorMethod != 0) ? -65529 : dataSet2.f, this.aa);
+                p.DrawLine(num4, yCoor3, num6, yCoor3, (this.colorMethod != 0) ? -65529 : dataSet2.dataColor, this.lineWidth);
             }
             if (dataValue4 != 1.7E+308)
             {
-                int yCoor4 = this.getYCoor(dataValue4, dataSet.j);
+                int yCoor4 = this.getYCoor(dataValue4, dataSet.yAxis);
                 int num8 = xCoor;
                 int num9;
-                if (!(this.z ^ this.q.xAxis().o()))
+                if (!(this.swapXY ^ this.chart.xAxis().o()))
                 {
                     num9 = this.RightOffset;
                 }
@@ -152,13 +152,13 @@ namespace ChartDirector
                     num9 = -this.LeftOffset;
                 }
                 int num10 = xCoor + num9;
-                if ((num8 > num10) != this.z)
+                if ((num8 > num10) != this.swapXY)
                 {
                     int num11 = num8;
                     num8 = num10;
                     num10 = num11;
                 }
-                p.DrawLine(num8, yCoor4, num10, yCoor4, (this.colorMethod != 0) ? -65529 : dataSet3.f, this.aa);
+                p.DrawLine(num8, yCoor4, num10, yCoor4, (this.colorMethod != 0) ? -65529 : dataSet3.dataColor, this.lineWidth);
             }
         }
 

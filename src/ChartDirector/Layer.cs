@@ -776,13 +776,13 @@ namespace ChartDirector
 			set3D(-1, 0);
 		}
 		public virtual void moveFront(Layer layer) {
-			chart.getPlotArea().a(this, layer);
+			chart.getPlotArea().MoveLayerBefore(this, layer);
 		}
 		public virtual void moveFront() {
 			moveFront(null);
 		}
 		public virtual void moveBack(Layer layer) {
-			chart.getPlotArea().b(this, layer);
+			chart.getPlotArea().MoveLayerAfter(this, layer);
 		}
 		public virtual void moveBack() {
 			moveBack(null);
@@ -1556,7 +1556,7 @@ namespace ChartDirector
 					ds.shadowEdgeColor = chart.halfColor(ds.edgeColor);
 				if (ds.lineWidth == -1)
 					ds.lineWidth = lineWidth;
-				ds.symbolStyle.a(drawArea);
+				ds.symbolStyle.Prepare(drawArea);
 			}
 			// Legend order 2 adds no legend keys.
 			if (legendDataSetOrder != 2 && chart.getLegend() != null)
@@ -1568,7 +1568,7 @@ namespace ChartDirector
 				DataSet ds =
 					getDataSet(index);
 				chart.setColor(-65529, ds.dataColor);
-				ds.symbolStyle.a(drawArea, ds.dataColor, ds.edgeColor);
+				ds.symbolStyle.ResolveColors(drawArea, ds.dataColor, ds.edgeColor);
 			}
 		}
 		internal double[] normalizeXData(double[] data) {
@@ -1647,13 +1647,13 @@ namespace ChartDirector
 			internal LegendBox getLegend() {
 				return dataSet.layer.chart.getLegend();
 			}
-			internal override int getWidth2() {
+			internal override int GetWidth() {
 				return getLegend().b();
 			}
-			internal override int getHeight() {
+			internal override int GetHeight() {
 				return getLegend().c();
 			}
-			internal override void draw(DrawArea area, int x, int y) {
+			internal override void Draw(DrawArea area, int x, int y) {
 				getLegend().a(area, x, y, dataSet.dataColor, 0, null, null, -16777216);
 			}
 		}

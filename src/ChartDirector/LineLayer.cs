@@ -701,21 +701,21 @@ namespace ChartDirector {
 						v = zDataX[dataItem];
 					else if ((zDataY != null) && (zDataY.Length > dataItem))
 						v = zDataY[dataItem];
-					p.SetReplacement(valueFormatter.b(p.GetValue(), v));
+					p.SetReplacement(valueFormatter.FormatValue(p.GetValue(), v));
 					return;
 				}
 				if (attr.Equals("zx")) {
 					v = 0;
 					if ((zDataX != null) && (zDataX.Length > dataItem))
 						v = zDataX[dataItem];
-					p.SetReplacement(valueFormatter.b(p.GetValue(), v));
+					p.SetReplacement(valueFormatter.FormatValue(p.GetValue(), v));
 					return;
 				}
 				if (attr.Equals("zy")) {
 					v = 0;
 					if ((zDataY != null) && (zDataY.Length > dataItem))
 						v = zDataY[dataItem];
-					p.SetReplacement(valueFormatter.b(p.GetValue(), v));
+					p.SetReplacement(valueFormatter.FormatValue(p.GetValue(), v));
 					return;
 				}
 			}
@@ -1180,7 +1180,7 @@ namespace ChartDirector {
 							// Draw the data symbol
 							//
 							if ((symbolSizeX > 0) && (symbolSizeY > 0))
-								ds.symbolStyle.c(drawArea, xx, yy, symbolSizeX, symbolSizeY);
+								ds.symbolStyle.Draw(drawArea, xx, yy, symbolSizeX, symbolSizeY);
 
 							//
 							// Draw the text label
@@ -1256,7 +1256,7 @@ namespace ChartDirector {
 			// Built once on first use; later changes to the plot area are not seen.
 			if (marginClipper == null) {
 				marginClipper = new LineClipper();
-				int[] cartesianArea = chart.getPlotArea().l();
+				int[] cartesianArea = chart.getPlotArea().GetClipBounds();
 				// Without a cartesian plot area the whole chart is the clip region.
 				if (cartesianArea == null)
 					marginClipper.SetClipBounds(0, 0, chart.getWidth(), chart.getHeight());
@@ -1646,7 +1646,7 @@ namespace ChartDirector {
 			internal LineLegendIcon(DataSet ds) : base(ds) {
 			}
 
-			internal override void draw(DrawArea d, int x, int y) {
+			internal override void Draw(DrawArea d, int x, int y) {
 				DrawArea symbol = dataSet.getSymbol();
 				LegendBox legend = getLegend();
 				legend.a(d, x, y, dataSet.dataColor, dataSet.lineWidth,

@@ -166,7 +166,7 @@ namespace ChartDirector
 
         private class LinearMeterZone : TextBoxImpl2 {
             public LinearMeterZone(LinearMeter parent, double startValue, double endValue, int color, string label) :
-                base(parent.Chart) {
+                base(parent.e) {
                 this.m_meter = parent;
                 this.m_startValue = startValue;
                 this.m_endValue = endValue;
@@ -229,7 +229,7 @@ namespace ChartDirector
         /// Interpolate the pixel coordinate for a given value.
         /// </summary>
         override internal double getExactCoor(double v) {
-            double x = (v - startValue) / (endValue - startValue);
+            double x = (v - MinValue) / (MaxValue - MinValue);
             // Vertical meters grow upwards, so the fraction is flipped unless reversed is also
             // set, which cancels the flip. Example: a scale of 0..100, v=25 on a vertical meter
             // gives x=0.75, which sits near the bottom.
@@ -337,40 +337,40 @@ namespace ChartDirector
         /// <param name="pos">The data value of the label.</param>
         override internal void drawLabel(DrawArea d, TextBoxImpl t, double pos) {
             int dist = 0;
-            // labelStep goes through the same tick translation, so a marker value places the label
+            // MajorTickLength goes through the same tick translation, so a marker value places the label
             // relative to the meter's depth.
-            int len = translateTickLen(labelStep);
-            // Outer labels step past a tick that sticks out (len < 0) by labelPos more; inner
-            // labels step past a tick that points inward (len > 0). Otherwise only labelPos is
+            int len = translateTickLen(MajorTickLength);
+            // Outer labels step past a tick that sticks out (len < 0) by LabelOffset more; inner
+            // labels step past a tick that points inward (len > 0). Otherwise only LabelOffset is
             // used.
-            if (outerLabel)
-                dist = (len < 0) ? (len - labelPos) : (-labelPos);
+            if (!LabelInside)
+                dist = (len < 0) ? (len - LabelOffset) : (-LabelOffset);
             else
-                dist = (len > 0) ? (len + labelPos) : labelPos;
+                dist = (len > 0) ? (len + LabelOffset) : LabelOffset;
 
             switch (axisPos) {
                 case Chart.Top:
                     t.setPos(getCoor(pos) + t.getXAdj(), topY - dist + t.getYAdj());
                     if (t.getAlignment() == -1)
-                        t.setAlignment(outerLabel ? Chart.TopCenter : Chart.BottomCenter);
+                        t.setAlignment(!LabelInside ? Chart.TopCenter : Chart.BottomCenter);
                     break;
 
                 case Chart.Bottom:
                     t.setPos(getCoor(pos) + t.getXAdj(), topY + linearHeight + dist + t.getYAdj());
                     if (t.getAlignment() == -1)
-                        t.setAlignment(outerLabel ? Chart.BottomCenter : Chart.TopCenter);
+                        t.setAlignment(!LabelInside ? Chart.BottomCenter : Chart.TopCenter);
                     break;
 
                 case Chart.Right:
                     t.setPos(leftX + linearWidth + dist + t.getXAdj(), getCoor(pos) + t.getYAdj());
                     if (t.getAlignment() == -1)
-                        t.setAlignment(outerLabel ? Chart.Right : Chart.Left);
+                        t.setAlignment(!LabelInside ? Chart.Right : Chart.Left);
                     break;
 
                 default:
                     t.setPos(leftX - dist + t.getXAdj(), getCoor(pos) + t.getYAdj());
                     if (t.getAlignment() == -1)
-                        t.setAlignment(outerLabel ? Chart.Left : Chart.Right);
+                        t.setAlignment(!LabelInside ? Chart.Left : Chart.Right);
                     break;
             }
 

@@ -462,7 +462,7 @@ namespace ChartDirector
             {
                 if (str.Equals("value"))
                 {
-                    sink.SetReplacement(base.f.b(sink.GetValue(), value));
+                    sink.SetReplacement(base.f.FormatValue(sink.GetValue(), value));
                 }
             }
             return sink.Render(base.f);
@@ -977,7 +977,7 @@ namespace ChartDirector
         internal override void onPaint()
         {
             // Fewer than three points draw nothing.
-            if (this.k >= 3)
+            if (this.PointCount >= 3)
             {
                 System.Collections.ArrayList points = new System.Collections.ArrayList();
                 this.CollectSplinePoints(points);
@@ -989,7 +989,7 @@ namespace ChartDirector
                     xCoords[index] = point.a;
                     yCoords[index] = point.b;
                 }
-                this.anz.polygon(xCoords, yCoords, this.m, this.l);
+                this.Area.polygon(xCoords, yCoords, this.BorderColor, this.Color);
             }
         }
 
@@ -1004,7 +1004,7 @@ namespace ChartDirector
             this.getSplinePoints(points, d, d, d);
             // Passes the last two points and the first two, so the curve closes from the last
             // point back to the first.
-            this.getSplinePoints(points, d, this.h[this.k - 2], this.i[this.k - 2], this.h[this.k - 1], this.i[this.k - 1], this.h[0], this.i[0], this.h[1], this.i[1], ((this.j[this.k - 1] != (this.f.Length - 1)) || (this.j[0] != 0)) ? true : false);
+            this.getSplinePoints(points, d, this.XCoors[this.PointCount - 2], this.YCoors[this.PointCount - 2], this.XCoors[this.PointCount - 1], this.YCoors[this.PointCount - 1], this.XCoors[0], this.YCoors[0], this.XCoors[1], this.YCoors[1], ((this.PointIndices[this.PointCount - 1] != (this.Values.Length - 1)) || (this.PointIndices[0] != 0)) ? true : false);
         }
     }
 }

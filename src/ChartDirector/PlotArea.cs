@@ -1509,14 +1509,14 @@ namespace ChartDirector
 							break;
 
 						case 4:
-							axis.a(0, 0, 0);
+							axis.a(0.0, 0.0, 0.0);
 							break;
 
 						default:
 							if (axis.p() ^ swapXY)
 								axis.a(0.1, 0.1, 0.8);
 							else
-								axis.a(0, 0, 0);
+								axis.a(0.0, 0.0, 0.0);
 							break;
 					}
 				}

@@ -155,8 +155,8 @@ namespace ChartDirector
         {
             for (int i = 0; i < PointCount; ++i)
             {
-                int x = Internal.NumericUtil.RoundHalfUp(XCoors[i]);
-                int y = Internal.NumericUtil.RoundHalfUp(YCoors[i]);
+                int x = (int)Internal.NumericUtil.RoundHalfUp(XCoors[i]);
+                int y = (int)Internal.NumericUtil.RoundHalfUp(YCoors[i]);
                 int i0 = PointIndices[i];
 
                 SymbolSize symbolDimension = getSymbolDimension(i0);
@@ -244,8 +244,8 @@ namespace ChartDirector
                         double aCoor = i;
                         if ((Angles != null) && (Angles.Length > i))
                             aCoor = Angles[i];
-                        samp = chart.angularAxis().c(aCoor + samp / 2) - 
-                            chart.angularAxis().c(aCoor - samp / 2);
+                        samp = chart.angularAxis().ValueToAngle(aCoor + samp / 2) - 
+                            chart.angularAxis().ValueToAngle(aCoor - samp / 2);
                         break;
                     case RadialAxisScale:
                         double rCoor = Values[i];
@@ -253,7 +253,7 @@ namespace ChartDirector
                             chart.radialAxis().j(rCoor + samp / 2);
                         break;
                 }
-                symbolWidth = Internal.NumericUtil.RoundHalfUp(Math.Abs(samp));
+                symbolWidth = (int)Internal.NumericUtil.RoundHalfUp(Math.Abs(samp));
             }
 
             if (symbolWidth < 0)
@@ -431,7 +431,7 @@ namespace ChartDirector
                         else
                             v = Angles[i];
                     }
-                    parser.SetReplacement(chart.angularAxis().d(v));
+                    parser.SetReplacement(chart.angularAxis().GetTickLabel(v));
                     return;
                 }
                 else if (attr.Equals("z"))
@@ -915,7 +915,7 @@ namespace ChartDirector
                 layer = owner;
             }
 
-            internal override string a(string template, int flags)
+            internal override string formatLegendText(string template, int flags)
             {
                 // Legend text has no data item, so -1 is passed.
                 return layer.formatLabel(new Internal.AttributeSink(template, flags), -1);

@@ -38,29 +38,29 @@ namespace ChartDirector
         internal override void onPaint()
         {
             // Each segment is coloured by whether the two points are adjacent in the original
-            // data; j holds those original indices.
-            anz.ResetLastPoint();
-            for (int x = 0; x < k - 1; ++x)
+            // data; PointIndices holds those original indices.
+            Area.ResetLastPoint();
+            for (int x = 0; x < PointCount - 1; ++x)
             {
                 // Non-consecutive indices mean points were skipped between them, so the segment
                 // bridges a gap and takes the gap colour and width.
-                if (j[x] + 1 != j[x + 1])
-                    anz.DrawLineSegment(h[x], i[x], h[x + 1], i[x + 1], GapColor, GapWidth);
+                if (PointIndices[x] + 1 != PointIndices[x + 1])
+                    Area.DrawLineSegment(XCoors[x], YCoors[x], XCoors[x + 1], YCoors[x + 1], GapColor, GapWidth);
                 else
-                    anz.DrawLineSegment(h[x], i[x], h[x + 1], i[x + 1], l, n);
+                    Area.DrawLineSegment(XCoors[x], YCoors[x], XCoors[x + 1], YCoors[x + 1], Color, LineWidth);
             }
 
             // Needs at least two points; the closing segment counts as a gap unless both the first
             // and last data points are present.
-            if ((k > 1) && (CloseLoop))
+            if ((PointCount > 1) && (CloseLoop))
             {
                 //close the loop
-                if ((j[0] != 0) || (j[k - 1] != f.Length - 1))
-                    anz.DrawLineSegment(h[k - 1], i[k - 1], h[0], i[0],
+                if ((PointIndices[0] != 0) || (PointIndices[PointCount - 1] != Values.Length - 1))
+                    Area.DrawLineSegment(XCoors[PointCount - 1], YCoors[PointCount - 1], XCoors[0], YCoors[0],
                         GapColor, GapWidth);
                 else
-                    anz.DrawLineSegment(h[k - 1], i[k - 1], h[0], i[0],
-                        l, n);
+                    Area.DrawLineSegment(XCoors[PointCount - 1], YCoors[PointCount - 1], XCoors[0], YCoors[0],
+                        Color, LineWidth);
             }
         }
 

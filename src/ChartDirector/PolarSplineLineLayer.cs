@@ -31,7 +31,7 @@ public class PolarSplineLineLayer : PolarLineLayer {
         // At least 3 data points are need for a spline curve. If there are only two data points,
         // use straight lines.
         //
-        if (dataSetCount < 3) {
+        if (PointCount < 3) {
             base.onPaint();
             return;
         }
@@ -45,18 +45,18 @@ public class PolarSplineLineLayer : PolarLineLayer {
         //
         // Connect the spline points with lines
         //
-        d.ResetLastPoint();
+        Area.ResetLastPoint();
         for (int i = 0; i < (pts.Count - 1); ++i)
         {
             SplinePoint currPt = (SplinePoint)pts[i];
             SplinePoint nextPt = (SplinePoint)pts[i + 1];
             if (currPt.isGap)
             {
-                d.DrawLineSegment(currPt.x, currPt.y, nextPt.x, nextPt.y, GapColor, GapWidth);
+                Area.DrawLineSegment(currPt.x, currPt.y, nextPt.x, nextPt.y, GapColor, GapWidth);
             }
             else
             {
-                d.DrawLineSegment(currPt.x, currPt.y, nextPt.x, nextPt.y, lineColor, lineWidth);
+                Area.DrawLineSegment(currPt.x, currPt.y, nextPt.x, nextPt.y, Color, LineWidth);
             }
         }
     }
@@ -76,14 +76,14 @@ public class PolarSplineLineLayer : PolarLineLayer {
         {
             // data points form a data ring if the data series are closed.
             getSplinePoints(pts, multipliers, multipliers, multipliers);
-            getSplinePoints(pts, multipliers, xData[dataSetCount - 2], yData[dataSetCount - 2],
-                xData[dataSetCount - 1], yData[dataSetCount - 1], xData[0], yData[0],
-                xData[1], yData[1], (positions
-                    [dataSetCount - 1] != (ticks.Length - 1)) || (positions
+            getSplinePoints(pts, multipliers, XCoors[PointCount - 2], YCoors[PointCount - 2],
+                XCoors[PointCount - 1], YCoors[PointCount - 1], XCoors[0], YCoors[0],
+                XCoors[1], YCoors[1], (PointIndices
+                    [PointCount - 1] != (Values.Length - 1)) || (PointIndices
                     [0] != 0));
 
             // the first point of the curve is added to close the ring
-            pts.Add(new SplinePoint(xData[0], yData[0], true));
+            pts.Add(new SplinePoint(XCoors[0], YCoors[0], true));
         }
         else
         {
@@ -91,7 +91,7 @@ public class PolarSplineLineLayer : PolarLineLayer {
             getSplinePoints(pts, multipliers, multipliers, multipliers);
 
             // the last data point ends the curve
-            pts.Add(new SplinePoint(xData[dataSetCount - 1], yData[dataSetCount - 1], true));
+            pts.Add(new SplinePoint(XCoors[PointCount - 1], YCoors[PointCount - 1], true));
         }
     }
 }

@@ -52,7 +52,7 @@ namespace ChartDirector
 
         public virtual void setArrowHead(int[] polygon)
         {
-            this.arrow.b(polygon);
+            this.arrow.SetPoints(polygon);
         }
 
         public virtual void setArrowHead2(int[] polygon)
@@ -62,7 +62,7 @@ namespace ChartDirector
 
         public virtual void setArrowHead(int width, int height)
         {
-            this.arrow.b(width, height);
+            this.arrow.Configure(width, height);
         }
 
         public virtual void setArrowHead(int size)
@@ -72,7 +72,7 @@ namespace ChartDirector
 
         public virtual void setArrowStem(int[] polygon)
         {
-            this.arrow.a(polygon);
+            this.arrow.SetAltPoints(polygon);
         }
 
         public virtual void setArrowAlignment(int alignment)
@@ -105,7 +105,7 @@ namespace ChartDirector
 
         public virtual void setIconSize(int height, int width)
         {
-            this.arrow.a(height, width);
+            this.arrow.SetScale(height, width);
         }
 
         public virtual void setIconSize(int size)
@@ -117,12 +117,12 @@ namespace ChartDirector
         {
             if (attr.Equals("dir"))
             {
-                p.a(base.c.b(p.c(), this.GetDirection(i)));
+                p.SetReplacement(NumberFormatter.FormatValue(p.GetValue(), this.GetDirection(i)));
                 return;
             }
             if (attr.Equals("len"))
             {
-                p.a(base.c.b(p.c(), this.GetLength(i)));
+                p.SetReplacement(NumberFormatter.FormatValue(p.GetValue(), this.GetLength(i)));
                 return;
             }
             base.formatAttr(p, i, attr);
@@ -177,12 +177,12 @@ namespace ChartDirector
 
         internal override void layoutLegend()
         {
-            if (base.m == -1)
+            if (BorderColor == -1)
             {
-                base.m = base.l;
+                BorderColor = Color;
             }
-            o.a(this.anz);
-            if (this.any.getLegend() != null && !NumericUtil.IsEmptyArray(base.d))
+            SymbolSet.Prepare(Area);
+            if (chart.getLegend() != null && !NumericUtil.IsNullOrEmptyString(SeriesName))
             {
                 this.AddLegendEntry();
             }
@@ -190,33 +190,33 @@ namespace ChartDirector
 
         private void AddLegendEntry()
         {
-            this.any.getLegend().a(this.getLegendZ(), new PolarLayer.b(this), base.l, 0, this.arrow.a(this.n, base.l, base.m, base.l, base.m));
+            chart.getLegend().a(this.getLegendZ(), new PolarLayer.LabelCallback(this), Color, 0, this.arrow.CreateElement(LineWidth, Color, BorderColor, Color, BorderColor));
         }
 
         internal override void onPaint()
         {
             // Draw only items that have both a radius and, when angles are given, an angle; the
             // shorter array sets the count.
-            int x = NumericUtil.ArrayLength(base.f);
-            if (!NumericUtil.IsEmptyArray(base.g))
+            int x = NumericUtil.ArrayLength(Values);
+            if (!NumericUtil.IsEmptyArray(Angles))
             {
-                x = Math.Min(x, base.g.Length);
+                x = Math.Min(x, Angles.Length);
             }
             for (int y = 0; y < x; y++)
             {
                 if (this.ComputeVector(y))
                 {
-                    this.arrow.a(this.anz, this.arrowX, this.arrowY, this.arrowDirection, this.arrowLength, this.n, base.l, base.m, base.l, base.m);
+                    this.arrow.Draw(Area, this.arrowX, this.arrowY, this.arrowDirection, this.arrowLength, LineWidth, Color, BorderColor, Color, BorderColor);
                 }
             }
         }
 
         internal override void drawLabels()
         {
-            int x = NumericUtil.ArrayLength(base.f);
-            if (!NumericUtil.IsEmptyArray(base.g))
+            int x = NumericUtil.ArrayLength(Values);
+            if (!NumericUtil.IsEmptyArray(Angles))
             {
-                x = Math.Min(x, base.g.Length);
+                x = Math.Min(x, Angles.Length);
             }
             for (int y = 0; y < x; y++)
             {
@@ -250,7 +250,7 @@ namespace ChartDirector
                         {
                             // Records whether the style asked for the opposite side, so the chosen
                             // position can be mirrored afterwards.
-                            bool flag = ab == 8 || AngleMath.d(ab);
+                            bool flag = ab == 8 || AngleMath.IsRightColumn(ab);
                             // Folding to 0-180 treats an arrow and its reverse alike, since only
                             // the shaft's slant matters here.
                             aa %= 180.0;
@@ -276,7 +276,7 @@ namespace ChartDirector
                             }
                             if (flag)
                             {
-                                ab = AngleMath.a(ab);
+                                ab = AngleMath.RotateKeypad180(ab);
                             }
                         }
                     }
@@ -291,7 +291,7 @@ namespace ChartDirector
             {
                 return null;
             }
-            return AngleMath.a(this.arrow.a(this.arrowX, this.arrowY, this.arrowLength, this.arrowDirection), offsetX, offsetY);
+            return AngleMath.BuildAreaCoords(this.arrow.GetCorners(this.arrowX, this.arrowY, this.arrowLength, this.arrowDirection), offsetX, offsetY);
         }
 
         private double GetDirection(int A_0)
@@ -300,7 +300,7 @@ namespace ChartDirector
             // arrow joins consecutive data points.
             if (this.lengthScale == 3 && NumericUtil.IsEmptyArray(this.directions))
             {
-                return NumericUtil.GetOrDefault(base.g, A_0 + 1, (double)(A_0 + 1));
+                return NumericUtil.GetOrDefault(Angles, A_0 + 1, (double)(A_0 + 1));
             }
             return NumericUtil.GetOrDefault(this.directions, A_0, 1.7E+308);
         }
@@ -311,7 +311,7 @@ namespace ChartDirector
             // point, which yields the missing marker.
             if (this.lengthScale == 3 && NumericUtil.IsEmptyArray(this.lengths))
             {
-                return NumericUtil.GetOrDefault(base.f, A_0 + 1, 1.7E+308);
+                return NumericUtil.GetOrDefault(Values, A_0 + 1, 1.7E+308);
             }
             return NumericUtil.GetOrDefault(this.lengths, A_0, 1.7E+308);
         }
@@ -319,8 +319,8 @@ namespace ChartDirector
         private bool ComputeVector(int A_0)
         {
             // A missing angle defaults to the item index, matching the layer's default x values.
-            double x = NumericUtil.GetOrDefault(base.g, A_0, (double)A_0);
-            double y = NumericUtil.GetOrDefault(base.f, A_0, 1.7E+308);
+            double x = NumericUtil.GetOrDefault(Angles, A_0, (double)A_0);
+            double y = NumericUtil.GetOrDefault(Values, A_0, 1.7E+308);
             this.arrowDirection = this.GetDirection(A_0);
             this.arrowLength = this.GetLength(A_0);
             // Any missing input hides the vector rather than drawing it at a bogus place.
@@ -328,16 +328,16 @@ namespace ChartDirector
             {
                 return false;
             }
-            this.arrowY = this.any.getYCoor(y, x);
-            this.arrowX = this.any.getXCoor(y, x);
+            this.arrowY = chart.getYCoor(y, x);
+            this.arrowX = chart.getXCoor(y, x);
             double z;
             double aa;
             if (this.lengthScale == 3)
             {
                 // Convert the endpoint to pixels and recover the pixel length and screen direction
                 // from the offset.
-                z = (double)(this.any.getXCoor(this.arrowLength, this.arrowDirection) - this.arrowX);
-                aa = (double)(this.arrowY - this.any.getYCoor(this.arrowLength, this.arrowDirection));
+                z = (double)(chart.getXCoor(this.arrowLength, this.arrowDirection) - this.arrowX);
+                aa = (double)(this.arrowY - chart.getYCoor(this.arrowLength, this.arrowDirection));
                 this.arrowLength = Math.Sqrt(z * z + aa * aa);
                 this.arrowDirection = NumericUtil.Atan2Degrees(z, aa);
             }
@@ -350,8 +350,8 @@ namespace ChartDirector
             {
                 // Axis-unit lengths become pixels by measuring the distance from the point to the
                 // point with the length added to its radius.
-                double ab = (double)this.arrowX - this.any.getExactXCoor(y + this.arrowLength, x);
-                double ac = (double)this.arrowY - this.any.getExactYCoor(y + this.arrowLength, x);
+                double ab = (double)this.arrowX - chart.getExactXCoor(y + this.arrowLength, x);
+                double ac = (double)this.arrowY - chart.getExactYCoor(y + this.arrowLength, x);
                 this.arrowLength = Math.Sqrt(ab * ab + ac * ac);
             }
             this.arrowLength = Math.Abs(this.arrowLength);
@@ -380,19 +380,19 @@ namespace ChartDirector
 
         private double GetRadiusBound(bool A_0)
         {
-            if (this.maxRadius < this.minRadius && base.f != null)
+            if (this.maxRadius < this.minRadius && Values != null)
             {
-                for (int x = 0; x < base.f.Length; x++)
+                for (int x = 0; x < Values.Length; x++)
                 {
-                    double y = NumericUtil.GetOrDefault(base.f, x, 1.7E+308);
-                    double z = NumericUtil.GetOrDefault(base.g, x, (double)x);
+                    double y = NumericUtil.GetOrDefault(Values, x, 1.7E+308);
+                    double z = NumericUtil.GetOrDefault(Angles, x, (double)x);
                     double aa = NumericUtil.GetOrDefault(this.directions, x, 1.7E+308);
                     double ab = NumericUtil.GetOrDefault(this.lengths, x, 1.7E+308);
                     if (z != 1.7E+308 && y != 1.7E+308 && aa != 1.7E+308 && ab != 1.7E+308)
                     {
                         // Convert the angle value to the angular units that UpdateRadiusBound
                         // compares with the vector direction.
-                        z = this.any.angularAxis().c(z);
+                        z = chart.angularAxis().ValueToAngle(z);
                         if (this.alignment == 8)
                         {
                             this.UpdateRadiusBound(y, z, -ab, aa);

@@ -80,7 +80,7 @@ public class PyramidLayer {
 	//
 	internal void drawLayers(ChartDirector.Internal.Projection projection, DrawArea drawArea, bool inverted, bool skipLabel) {
 		// Use the layer color as the main color
-		drawArea.SetColorAlias(getFillColor(), unchecked((int)0xffff0007));
+		drawArea.SetPaletteEntry(getFillColor(), unchecked((int)0xffff0007));
 
 		// The border width
 		int n = getLayerBorderWidth();

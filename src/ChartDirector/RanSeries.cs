@@ -35,7 +35,7 @@ namespace ChartDirector
 			double[] ret = new double[len];
 			int i;
 			for (i = 0; i < len; ++i)
-				ret[i] = impl.a(maxValue - minValue) + minValue;
+				ret[i] = impl.NextScaled(maxValue - minValue) + minValue;
 			return ret;
 		}
 
@@ -247,7 +247,7 @@ namespace ChartDirector
 				// we calculate 10 times. We are happy if the new value is within the minLimit and
 				// maxLimit, but if it can't find one after 10 times, we clip the value to the
 				// limits.
-				newVal = val + impl.a(maxDelta - minDelta) + minDelta;
+				newVal = val + impl.NextScaled(maxDelta - minDelta) + minDelta;
 				// Both limits are inclusive, so a value exactly on a limit is accepted at once.
 				if ((newVal >= minLimit) && (newVal <= maxLimit))
 					break;

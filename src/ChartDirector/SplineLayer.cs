@@ -65,22 +65,22 @@ namespace ChartDirector
             internal override void AddPoint(double x, double y, int dataIndex)
             {
                 base.AddPoint(x, y, dataIndex);
-                // dataIndices is padded so it stays aligned one-to-one with cnn even when the base
+                // dataIndices is padded so it stays aligned one-to-one with points even when the base
                 // call adds more than one point.
-                while (dataIndices.Count < cnn.Count)
+                while (dataIndices.Count < points.Count)
                 {
                     dataIndices.Add(dataIndex);
                 }
             }
 
-            internal override void AddSegmentAndLayout(int first, int second, int third, int fourth)
+            internal override void SetOffset(int first, int second, int third, int fourth)
             {
-                base.AddSegmentAndLayout(first, second, third, fourth);
+                base.SetOffset(first, second, third, fourth);
                 BuildSpline();
             }
 
             /// <summary>
-            /// Returns a fractional cnn position halfway along the polyline arc between two
+            /// Returns a fractional points position halfway along the polyline arc between two
             /// indices, measured by length. For example, between 0 and 2 with segment lengths 1 and
             /// 3, the result is 1 + 1/3. Zero-length paths return startIndex.
             /// </summary>
@@ -106,10 +106,10 @@ namespace ChartDirector
                 double num5;
                 while (num2 < endIndex)
                 {
-                    segmentStart = (LinePoint)cnn[num2];
-                    segmentEnd = (LinePoint)cnn[num2 + 1];
-                    num4 = segmentEnd.a - segmentStart.a;
-                    num5 = segmentEnd.b - segmentStart.b;
+                    segmentStart = (LinePoint)points[num2];
+                    segmentEnd = (LinePoint)points[num2 + 1];
+                    num4 = segmentEnd.X - segmentStart.X;
+                    num5 = segmentEnd.Y - segmentStart.Y;
                     num += Math.Sqrt(num4 * num4 + num5 * num5);
                     num2++;
                 }
@@ -121,10 +121,10 @@ namespace ChartDirector
                 int num7 = startIndex;
                 while (num7 < endIndex)
                 {
-                    LinePoint p0 = (LinePoint)cnn[num7];
-                    LinePoint p1 = (LinePoint)cnn[num7 + 1];
-                    double num8 = p1.a - p0.a;
-                    double num9 = p1.b - p0.b;
+                    LinePoint p0 = (LinePoint)points[num7];
+                    LinePoint p1 = (LinePoint)points[num7 + 1];
+                    double num8 = p1.X - p0.X;
+                    double num9 = p1.Y - p0.Y;
                     double num10 = Math.Sqrt(num8 * num8 + num9 * num9);
                     if (num10 >= num6)
                     {
@@ -140,59 +140,59 @@ namespace ChartDirector
             {
                 // With fewer than 3 points the polyline is left straight, and indexMap stays null,
                 // so hotspots fall back to the base layer.
-                if (cnn.Count < 3)
+                if (points.Count < 3)
                 {
                     return;
                 }
                 // Clipping bounds are the plot size plus a 20-pixel margin. They are swapped when
                 // the chart is drawn with axes exchanged.
-                maxX = layer.q.aia + 20;
-                maxY = layer.q.d + 20;
-                if (layer.z)
+                maxX = layer.plotWidth + 20;
+                maxY = layer.plotHeight + 20;
+                if (layer.swapXY)
                 {
                     double num = maxX;
                     maxX = maxY;
                     maxY = num;
                 }
-                LinePoint[] array = new LinePoint[cnn.Count];
+                LinePoint[] array = new LinePoint[points.Count];
                 for (int i = 0; i < array.Length; i++)
                 {
-                    array[i] = (LinePoint)cnn[i];
+                    array[i] = (LinePoint)points[i];
                 }
-                // The original points are copied out first because cnn is rebuilt in place with
+                // The original points are copied out first because points is rebuilt in place with
                 // the subdivided curve.
-                cnn.Clear();
+                points.Clear();
                 // indexMap is sized by the larger of the first and last data index, so either
                 // ascending or descending input fits. Unused slots stay -1.
                 indexMap = new int[Math.Max((int)dataIndices[0], (int)dataIndices[dataIndices.Count - 1]) + 1];
                 NumericUtil.FillInt(indexMap, -1);
-                cnn.Add(array[0]);
-                // Each data index maps to the position of its point in the rebuilt cnn, which is
+                points.Add(array[0]);
+                // Each data index maps to the position of its point in the rebuilt points, which is
                 // the last point emitted for its segment.
-                indexMap[(int)dataIndices[0]] = cnn.Count - 1;
+                indexMap[(int)dataIndices[0]] = points.Count - 1;
                 AddCurveSegment(null, array[0], array[1], array[2]);
-                indexMap[(int)dataIndices[1]] = cnn.Count - 1;
+                indexMap[(int)dataIndices[1]] = points.Count - 1;
                 for (int i = 1; i < array.Length - 2; i++)
                 {
                     AddCurveSegment(array[i - 1], array[i], array[i + 1], array[i + 2]);
-                    indexMap[(int)dataIndices[i + 1]] = cnn.Count - 1;
+                    indexMap[(int)dataIndices[i + 1]] = points.Count - 1;
                 }
                 AddCurveSegment(array[array.Length - 3], array[array.Length - 2], array[array.Length - 1], null);
-                indexMap[(int)dataIndices[array.Length - 1]] = cnn.Count - 1;
+                indexMap[(int)dataIndices[array.Length - 1]] = points.Count - 1;
             }
 
             private void AddCurveSegment(LinePoint previous, LinePoint start, LinePoint end, LinePoint next)
             {
                 // A zero-width step along a monotonic axis is drawn as a straight join, because
                 // the weight formulas would otherwise divide 0 by 0.
-                if (IsMonotonicX() && start.a == end.a)
+                if (IsMonotonicX() && start.X == end.X)
                 {
-                    cnn.Add(end);
+                    points.Add(end);
                     return;
                 }
-                if (IsMonotonicY() && start.b == end.b)
+                if (IsMonotonicY() && start.Y == end.Y)
                 {
-                    cnn.Add(end);
+                    points.Add(end);
                     return;
                 }
                 // 1.7E+308 marks an end with no neighbour. Such a tangent is later solved from the
@@ -209,12 +209,12 @@ namespace ChartDirector
                         // side pulls harder, so the tangent cannot overshoot past a neighbour. For
                         // example, previous gap 2 and next gap 6 give weight 0.25 on the outgoing
                         // chord.
-                        num = Math.Abs(start.a - previous.a) / (Math.Abs(end.a - start.a) + Math.Abs(start.a - previous.a));
+                        num = Math.Abs(start.X - previous.X) / (Math.Abs(end.X - start.X) + Math.Abs(start.X - previous.X));
                         num3 = num;
                     }
                     if (next != null)
                     {
-                        num2 = Math.Abs(end.a - start.a) / (Math.Abs(next.a - end.a) + Math.Abs(end.a - start.a));
+                        num2 = Math.Abs(end.X - start.X) / (Math.Abs(next.X - end.X) + Math.Abs(end.X - start.X));
                         num4 = num2;
                     }
                 }
@@ -222,11 +222,11 @@ namespace ChartDirector
                 {
                     if (previous != null)
                     {
-                        num3 = Math.Abs(start.b - previous.b) / (Math.Abs(end.b - start.b) + Math.Abs(start.b - previous.b));
+                        num3 = Math.Abs(start.Y - previous.Y) / (Math.Abs(end.Y - start.Y) + Math.Abs(start.Y - previous.Y));
                     }
                     if (next != null)
                     {
-                        num4 = Math.Abs(end.b - start.b) / (Math.Abs(next.b - end.b) + Math.Abs(end.b - start.b));
+                        num4 = Math.Abs(end.Y - start.Y) / (Math.Abs(next.Y - end.Y) + Math.Abs(end.Y - start.Y));
                     }
                     // When only Y is monotonic, the X tangents use the Y-derived weights too, so
                     // both coordinates follow one parameterization.
@@ -240,35 +240,35 @@ namespace ChartDirector
                 // Hermite tangent at the start is a blend of the incoming and outgoing chords,
                 // scaled by (1 - tension). Tension 0 with weight 0.5 gives the Catmull-Rom
                 // average, and tension 1 flattens the tangent to zero.
-                double num6 = ((num == 1.7E+308) ? 1.7E+308 : ((num * (end.a - start.a) + (1.0 - num) * (start.a - previous.a)) * num5));
-                double num7 = ((num2 == 1.7E+308) ? 1.7E+308 : ((num2 * (next.a - end.a) + (1.0 - num2) * (end.a - start.a)) * num5));
+                double num6 = ((num == 1.7E+308) ? 1.7E+308 : ((num * (end.X - start.X) + (1.0 - num) * (start.X - previous.X)) * num5));
+                double num7 = ((num2 == 1.7E+308) ? 1.7E+308 : ((num2 * (next.X - end.X) + (1.0 - num2) * (end.X - start.X)) * num5));
                 if (num6 == 1.7E+308)
                 {
                     // Natural end condition: with the far tangent t1 and chord d, t0 = 1.5d -
                     // 0.5t1. For example, chord 10 and t1 = 8 gives t0 = 11.
-                    num6 = -0.5 * num7 + 1.5 * end.a - 1.5 * start.a;
+                    num6 = -0.5 * num7 + 1.5 * end.X - 1.5 * start.X;
                 }
                 if (num7 == 1.7E+308)
                 {
-                    num7 = -0.5 * num6 + 1.5 * end.a - 1.5 * start.a;
+                    num7 = -0.5 * num6 + 1.5 * end.X - 1.5 * start.X;
                 }
-                double num8 = ((num3 == 1.7E+308) ? 1.7E+308 : ((num3 * (end.b - start.b) + (1.0 - num3) * (start.b - previous.b)) * num5));
-                double num9 = ((num4 == 1.7E+308) ? 1.7E+308 : ((num4 * (next.b - end.b) + (1.0 - num4) * (end.b - start.b)) * num5));
+                double num8 = ((num3 == 1.7E+308) ? 1.7E+308 : ((num3 * (end.Y - start.Y) + (1.0 - num3) * (start.Y - previous.Y)) * num5));
+                double num9 = ((num4 == 1.7E+308) ? 1.7E+308 : ((num4 * (next.Y - end.Y) + (1.0 - num4) * (end.Y - start.Y)) * num5));
                 if (num8 == 1.7E+308)
                 {
-                    num8 = -0.5 * num9 + 1.5 * end.b - 1.5 * start.b;
+                    num8 = -0.5 * num9 + 1.5 * end.Y - 1.5 * start.Y;
                 }
                 if (num9 == 1.7E+308)
                 {
-                    num9 = -0.5 * num8 + 1.5 * end.b - 1.5 * start.b;
+                    num9 = -0.5 * num8 + 1.5 * end.Y - 1.5 * start.Y;
                 }
                 // Every generated point inherits the start point's flag. Only the last generated
                 // point takes the end point's flag, so gap styling changes exactly at data points.
-                segmentFlag = start.c;
-                SubdivideBezier(start.a, end.a, num6, num7, start.b, end.b, num8, num9, 10);
-                if (cnn.Count > 0)
+                segmentFlag = start.IsGap;
+                SubdivideBezier(start.X, end.X, num6, num7, start.Y, end.Y, num8, num9, 10);
+                if (points.Count > 0)
                 {
-                    ((LinePoint)cnn[cnn.Count - 1]).c = end.c;
+                    ((LinePoint)points[points.Count - 1]).IsGap = end.IsGap;
                 }
             }
 
@@ -287,7 +287,7 @@ namespace ChartDirector
                 // keeps point counts bounded for far out-of-range data.
                 if (depth <= 0 || Math.Max(num2 * num2, num3 * num3) + Math.Max(num5 * num5, num6 * num6) <= 4.0 || (x0 < -20.0 && x1 < -20.0 && x0 + dx0 / 3.0 < -20.0 && x1 - dx1 / 3.0 < -20.0) || (y0 < -20.0 && y1 < -20.0 && y0 + dy0 / 3.0 < -20.0 && y1 - dy1 / 3.0 < -20.0) || (x0 > maxX && x1 > maxX && x0 + dx0 / 3.0 > maxX && x1 - dx1 / 3.0 > maxX) || (y0 > maxY && y1 > maxY && y0 + dy0 / 3.0 > maxY && y1 - dy1 / 3.0 > maxY))
                 {
-                    cnn.Add(new LinePoint(x1, y1, segmentFlag));
+                    points.Add(new LinePoint(x1, y1, segmentFlag));
                 }
                 else
                 {
@@ -309,7 +309,7 @@ namespace ChartDirector
         internal SplineLayer()
         {
             setGapColor(-65529, -1);
-            apr = true;
+            UseNeighborPoints = true;
         }
 
         public virtual void setTension(double tension)
@@ -337,7 +337,7 @@ namespace ChartDirector
             int num = monotonicMode;
             if (num == 4)
             {
-                ArrayList cnn = line.cnn;
+                ArrayList cnn = line.points;
                 if (cnn == null || cnn.Count <= 2)
                 {
                     num = 0;
@@ -354,7 +354,7 @@ namespace ChartDirector
                         LinePoint cur = (LinePoint)cnn[i];
                         if (flag)
                         {
-                            int num4 = NumericUtil.Sign(cur.a - prev.a);
+                            int num4 = NumericUtil.Sign(cur.X - prev.X);
                             if (num4 != 0)
                             {
                                 if (num2 == 0)
@@ -369,7 +369,7 @@ namespace ChartDirector
                         }
                         if (flag2)
                         {
-                            int num5 = NumericUtil.Sign(cur.b - prev.b);
+                            int num5 = NumericUtil.Sign(cur.Y - prev.Y);
                             if (num5 != 0)
                             {
                                 if (num3 == 0)
@@ -423,13 +423,13 @@ namespace ChartDirector
                 return null;
             }
             // Searches for the nearest mapped neighbour on each side. The search stops at the
-            // first unmapped slot when app equals -16777216, so hotspots do not span gaps. Without
+            // first unmapped slot when gapColor equals -16777216, so hotspots do not span gaps. Without
             // a neighbour, the point's own position is used.
             int num2 = -1;
             for (int num3 = dataItem - 1; num3 >= 0; num3--)
             {
                 num2 = array[num3];
-                if (num2 >= 0 || app == -16777216)
+                if (num2 >= 0 || gapColor == -16777216)
                 {
                     break;
                 }
@@ -442,7 +442,7 @@ namespace ChartDirector
             for (int i = dataItem + 1; i < array.Length; i++)
             {
                 num4 = array[i];
-                if (num4 >= 0 || app == -16777216)
+                if (num4 >= 0 || gapColor == -16777216)
                 {
                     break;
                 }
@@ -453,35 +453,35 @@ namespace ChartDirector
             }
             // The hotspot covers the curve from halfway toward the previous point to halfway
             // toward the next, by arc length. The two fractional ends are interpolated between the
-            // surrounding cnn points.
+            // surrounding points.
             double num5 = splineLine.GetArcPosition(num, num2);
             double num6 = splineLine.GetArcPosition(num, num4);
             int num7 = (int)Math.Ceiling(num5);
             int num8 = (int)Math.Floor(num6);
-            // Array size is the whole cnn points strictly inside the span plus the two
+            // Array size is the whole points strictly inside the span plus the two
             // interpolated ends.
             int num9 = num8 - num7 + 3;
             double[] array2 = new double[num9];
             double[] array3 = new double[num9];
-            LinePoint before = (LinePoint)splineLine.cnn[(int)Math.Floor(num5)];
-            LinePoint first = (LinePoint)splineLine.cnn[num7];
-            array2[0] = first.a + (before.a - first.a) * ((double)num7 - num5);
-            array3[0] = first.b + (before.b - first.b) * ((double)num7 - num5);
+            LinePoint before = (LinePoint)splineLine.points[(int)Math.Floor(num5)];
+            LinePoint first = (LinePoint)splineLine.points[num7];
+            array2[0] = first.X + (before.X - first.X) * ((double)num7 - num5);
+            array3[0] = first.Y + (before.Y - first.Y) * ((double)num7 - num5);
             int num10 = 1;
             for (int num11 = num7; num11 <= num8; num11++)
             {
-                LinePoint point = (LinePoint)splineLine.cnn[num11];
-                array2[num10] = point.a;
-                array3[num10] = point.b;
+                LinePoint point = (LinePoint)splineLine.points[num11];
+                array2[num10] = point.X;
+                array3[num10] = point.Y;
                 num10++;
             }
-            LinePoint last = (LinePoint)splineLine.cnn[num8];
-            LinePoint after = (LinePoint)splineLine.cnn[(int)Math.Ceiling(num6)];
-            array2[num10] = last.a + (after.a - last.a) * (num6 - (double)num8);
-            array3[num10] = last.b + (after.b - last.b) * (num6 - (double)num8);
+            LinePoint last = (LinePoint)splineLine.points[num8];
+            LinePoint after = (LinePoint)splineLine.points[(int)Math.Ceiling(num6)];
+            array2[num10] = last.X + (after.X - last.X) * (num6 - (double)num8);
+            array3[num10] = last.Y + (after.Y - last.Y) * (num6 - (double)num8);
             // Without depth offsets, a flat outline is used. Otherwise the curve is swept through
             // depth.
-            if (x == 0 && y == 0)
+            if (depthX == 0 && depthY == 0)
             {
                 return GetPolylineImageMap(array2, array3);
             }
@@ -490,8 +490,8 @@ namespace ChartDirector
 
         private int[] GetPolylineImageMap(double[] xCoords, double[] yCoords)
         {
-            AngleMath.a(xCoords, yCoords, 0, xCoords.Length - 1, Math.Max(2.0, apo * 0.5));
-            int num = AngleMath.a(xCoords, yCoords, 0, xCoords.Length - 1);
+            AngleMath.SimplifyPolyline(xCoords, yCoords, 0, xCoords.Length - 1, Math.Max(2.0, ImageMapHalfWidth * 0.5));
+            int num = AngleMath.CompactValidPoints(xCoords, yCoords, 0, xCoords.Length - 1);
             if (num == 2)
             {
                 int num2 = (int)NumericUtil.RoundHalfUp(xCoords[0]);
@@ -500,11 +500,11 @@ namespace ChartDirector
                 int num5 = (int)NumericUtil.RoundHalfUp(yCoords[1]);
                 int num6 = (num2 + num4) / 2;
                 int num7 = (num3 + num5) / 2;
-                // A 2-point path whose ends lie within apo of their midpoint becomes a square of
-                // half-size apo.
-                if (Math.Abs(num2 - num6) < (double)apo && Math.Abs(num4 - num6) < (double)apo && Math.Abs(num3 - num7) < (double)apo && Math.Abs(num5 - num7) < (double)apo)
+                // A 2-point path whose ends lie within ImageMapHalfWidth of their midpoint becomes a square of
+                // half-size ImageMapHalfWidth.
+                if (Math.Abs(num2 - num6) < (double)ImageMapHalfWidth && Math.Abs(num4 - num6) < (double)ImageMapHalfWidth && Math.Abs(num3 - num7) < (double)ImageMapHalfWidth && Math.Abs(num5 - num7) < (double)ImageMapHalfWidth)
                 {
-                    return c((double)num6 - apo, (double)num7 - apo, (double)num6 + apo, (double)num7 + apo);
+                    return ClipRect(num6 - ImageMapHalfWidth, num7 - ImageMapHalfWidth, num6 + ImageMapHalfWidth, num7 + ImageMapHalfWidth);
                 }
             }
             double[] array = new double[num * 4];
@@ -539,23 +539,23 @@ namespace ChartDirector
                 double[] array2 = array;
                 int num17 = num8;
                 num8 = num17 + 1;
-                array2[num17] = xCoords[i] + num14 * (double)apo;
+                array2[num17] = xCoords[i] + num14 * (double)ImageMapHalfWidth;
                 double[] array3 = array;
                 int num18 = num8;
                 num8 = num18 + 1;
-                array3[num18] = yCoords[i] + num15 * (double)apo;
-                array[array.Length - num8] = xCoords[i] - num14 * (double)apo;
-                array[array.Length - num8 + 1] = yCoords[i] - num15 * (double)apo;
+                array3[num18] = yCoords[i] + num15 * (double)ImageMapHalfWidth;
+                array[array.Length - num8] = xCoords[i] - num14 * (double)ImageMapHalfWidth;
+                array[array.Length - num8 + 1] = yCoords[i] - num15 * (double)ImageMapHalfWidth;
             }
-            return b(array);
+            return ClipPolyline(array);
         }
 
         private int[] GetDepthImageMap(double[] xCoords, double[] yCoords)
         {
             // Per-layer depth step is the total depth divided among the layers, at least 1 pixel.
-            int num = Math.Max(1, x / af.Count);
-            int num2 = Math.Max(1, y / af.Count);
-            if (z)
+            int num = Math.Max(1, depthX / dataSets.Count);
+            int num2 = Math.Max(1, depthY / dataSets.Count);
+            if (swapXY)
             {
                 int num3 = num;
                 num = 0 - num2;
@@ -647,7 +647,7 @@ namespace ChartDirector
                 }
                 num5 = num8 - 1;
                 num6 = num9;
-                array = c(array, array2);
+                array = IntersectConvexPolygons(array, array2);
                 // The final step also gets its own quadrilateral so the last piece of the curve is
                 // covered.
                 if (num8 == num4 - 1)
@@ -662,10 +662,10 @@ namespace ChartDirector
                     array3[6] = xCoords[num8 - 1] + (double)num;
                     array3[7] = yCoords[num8 - 1] - (double)num2;
                     double[] array4 = array3;
-                    array = c(array, array4);
+                    array = IntersectConvexPolygons(array, array4);
                 }
             }
-            return b(array);
+            return ClipPolyline(array);
         }
     }
 }

@@ -162,7 +162,7 @@ namespace ChartDirector
 		/// </summary>
 		internal static string FormatNumber(string text, int precision, double factor, double minValue, double maxValue)
 		{
-			return NumberFormatter.b(text, precision, factor, minValue, maxValue);
+			return NumberFormatter.DescribeFont(text, precision, factor, minValue, maxValue);
 		}
 	}
 }

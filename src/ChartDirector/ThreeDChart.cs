@@ -838,7 +838,7 @@ namespace ChartDirector
 			{
 				if (mark.IsInRange() && mark.HasVisibleLine() && !mark.drawOnTop)
 				{
-					drawXGridLine(mark.amp, origin, mark.lineColor, mark.lineWidth);
+					drawXGridLine(mark.value, origin, mark.lineColor, mark.lineWidth);
 				}
 			}
 
@@ -846,7 +846,7 @@ namespace ChartDirector
 			{
 				if (mark.IsInRange() && mark.HasVisibleLine() && !mark.drawOnTop)
 				{
-					drawZGridLine(mark.amp, origin, mark.lineColor, mark.lineWidth);
+					drawZGridLine(mark.value, origin, mark.lineColor, mark.lineWidth);
 				}
 			}
 
@@ -854,7 +854,7 @@ namespace ChartDirector
 			{
 				if (mark.IsInRange() && mark.HasVisibleLine() && !mark.drawOnTop)
 				{
-					drawYGridLine(mark.amp, origin, mark.lineColor, mark.lineWidth);
+					drawYGridLine(mark.value, origin, mark.lineColor, mark.lineWidth);
 				}
 			}
 

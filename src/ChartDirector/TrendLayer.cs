@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using ChartDirector.Internal;
 namespace ChartDirector {
 /// <summary>
 /// A TrendLayer is used to represent a trend line in the XYChart. You can obtain a TrendLayer object
@@ -41,7 +42,7 @@ public class TrendLayer : Layer {
 		confidenceInterval = null;
 		// Default hotspot half-width in pixels on each side of the trend line.
 		imageMapWidth = 5;
-		layerZ = 0;
+		dataCombineMethod = 0;
 	}
 	//
 	// Public interface
@@ -143,7 +144,7 @@ public class TrendLayer : Layer {
 		Axis xAxis = chart.xAxis();
 		// Only the first data set's y-axis is used, so every data set in the layer is fitted
 		// against that axis.
-		Axis yAxis = getYAxis(getDataSet(0).usedAxis);
+		Axis yAxis = resolveAxis(getDataSet(0).yAxis);
 		// On a log scale 0 cannot be mapped, so the origin uses the sign of the axis maximum (1 or
 		// -1) instead.
 		int xMax = xAxis.isUsingLogScale() ? ChartDirector.Internal.NumericUtil.Sign(xAxis.getMaxValue()) : 0;
@@ -155,24 +156,24 @@ public class TrendLayer : Layer {
 		//
 		// Add all data points in pixel coordinates
 		//
-		for (int i = 0; i < data.Count; ++i) {
+		for (int i = 0; i < dataSets.Count; ++i) {
 			DataSet d = getDataSet(i);
 			// A data set with null data adds no points.
-			int len = (null == d.data) ? 0 : d.data.Length;
+			int len = (null == d.values) ? 0 : d.values.Length;
 			for (int j = 0; j < len; ++j) {
 				double xBefore = getXValue(j);
-				double yBefore = d.data[j];
+				double yBefore = d.values[j];
 				// Points with a missing x or y value are skipped, not treated as zero.
 				if ((xBefore != Chart.NoValue) && (yBefore != Chart.NoValue))
 					bestFitFunction.AddPoint(getExactXCoor(xBefore), getExactYCoor(
-						yBefore, d.usedAxis));
+						yBefore, d.yAxis));
 			}
 		}
 
 		//
 		// Set up the trend line
 		//
-		regressionLine.setCurve(topX, topY, bestFitFunction);
+		regressionLine.setCurve(plotLeft, plotTop, bestFitFunction);
 	}
 
 	//
@@ -180,13 +181,13 @@ public class TrendLayer : Layer {
 	//
 	internal override void paint() {
 		// Without data the fit was never fed, so there is nothing to draw.
-		if (dataCount <= 0)
+		if (dataItemCount <= 0)
 			return;
 
 		DataSet dataSet = getDataSet(0);
 		// Maps the shared layer-color alias to this data set's color so fills that use the alias
 		// pick it up.
-		drawArea.SetColorAlias(dataSet.dataColor, unchecked((int)0xffff0007));
+		drawArea.SetPaletteEntry(dataSet.dataColor, unchecked((int)0xffff0007));
 
 		//
 		// Represent the band area 
@@ -195,19 +196,19 @@ public class TrendLayer : Layer {
 		Layer.Painter pBand = getPainter(depthX, depthY);
 		// In 3D the layer is shifted by the depth, and an inverted chart swaps the sign of that
 		// shift.
-		int baseXDisplacement = topX + (inverted ? -depthX : depthX);
-		int baseYDisplacement = topY + (inverted ? depthY : -depthY);
+		int baseXDisplacement = plotLeft + (swapXY ? -depthX : depthX);
+		int baseYDisplacement = plotTop + (swapXY ? depthY : -depthY);
 
 		// The bands are only drawn if the regression model has data
 		if (bestFitFunction.DegreesOfFreedom() > 0) {
 			//
 			// Get the base line of the regression
 			//
-			Axis yAxis = getYAxis(getDataSet(0).usedAxis);
+			Axis yAxis = resolveAxis(getDataSet(0).yAxis);
 			double lineYZero = getExactYCoor(yAxis.isUsingLogScale() ? ChartDirector.Internal.NumericUtil.Sign(yAxis.getMaxValue()) : 0, yAxis);
 
-			double[] endPoint = new double[drawWidth];
-			double[] startPoint = new double[drawWidth];
+			double[] endPoint = new double[plotWidth];
+			double[] startPoint = new double[plotWidth];
 
 			// Bands are painted in reverse order, so the first band added ends up on top.
 			for (int i = bandSpecs.Count - 1; i >= 0; --i) {
@@ -219,17 +220,17 @@ public class TrendLayer : Layer {
 				double sample = ChartDirector.Internal.NumericUtil.ChiSquareQuantile(
 					((1.0 + b.Confidence) / 2.0), bestFitFunction.DegreesOfFreedom());
 
-				for (int j = 0; j < drawWidth; ++j) {
-					double y = bestFitFunction.Predict((double)(j + topX));
+				for (int j = 0; j < plotWidth; ++j) {
+					double y = bestFitFunction.Predict((double)(j + plotLeft));
 					double interval;
 					if (b.IsConfidence)
 						// Confidence intervals
 						interval = bestFitFunction.ConfidenceInterval((double)
-							(j + topX)) * sample;
+							(j + plotLeft)) * sample;
 					else
 						// Prediction intervals
 						interval = bestFitFunction.PredictionInterval((double)
-							(j + topX)) * sample;
+							(j + plotLeft)) * sample;
 					// Exponential fits use a multiplicative interval around the baseline:
 					// e^interval scales the distance above and below lineYZero symmetrically in
 					// log space.
@@ -259,19 +260,19 @@ public class TrendLayer : Layer {
 				// can take different colors.
 				LineObj.draw(pBand, upper, getLine(),
 					b.UpperFillColor, b.UpperFillColor, baseXDisplacement, baseYDisplacement,
-					drawWidth, drawHeight);
+					plotWidth, plotHeight);
 				// Draw the upper edge with upper color
 				LineObj.draw(pBand, upper, b.UpperEdgeColor, b.UpperLineWidth, baseXDisplacement,
-					baseYDisplacement, drawWidth, drawHeight);
+					baseYDisplacement, plotWidth, plotHeight);
 
 				// Fill the lower band with the lower fill color
 				BandEdgeLine lower = new BandEdgeLine(startPoint);
 				LineObj.draw(pBand, lower, getLine(),
 					b.LowerFillColor, b.LowerFillColor, baseXDisplacement, baseYDisplacement,
-					drawWidth, drawHeight);
+					plotWidth, plotHeight);
 				// Draw the lower with lower color 
 				LineObj.draw(pBand, lower, b.LowerEdgeColor, b.LowerLineWidth, baseXDisplacement,
-					baseYDisplacement, drawWidth, drawHeight);
+					baseYDisplacement, plotWidth, plotHeight);
 			}
 		}
 
@@ -289,21 +290,21 @@ public class TrendLayer : Layer {
 			// In flat charts the line is clipped to the plot area; the 3D branch draws without an
 			// explicit clip.
 			if (depthX == 0 && depthY == 0) {
-				int[] oldClip = pBand.setClip(baseXDisplacement, baseYDisplacement, drawWidth, drawHeight);
+				int[] oldClip = pBand.clipTo(baseXDisplacement, baseYDisplacement, plotWidth, plotHeight);
 				pBand.drawLine(lineRange.StartX, lineRange.StartY, lineRange.EndX, lineRange.EndY,
 					dataSet.dataColor, dataSet.lineWidth);
 				pBand.restoreClip(oldClip);
 				return;
 			}
 
-			pBand.drawLine3D(lineRange.StartX, lineRange.StartY, lineRange.EndX, lineRange.EndY,
+			pBand.drawSurface(lineRange.StartX, lineRange.StartY, lineRange.EndX, lineRange.EndY,
 				dataSet.edgeColor, dataSet.dataColor);
 			return;
 		}
 
 		// Draw the curve as a line series
 		LineObj.draw(pBand, regressionLine, dataSet.dataColor, dataSet.lineWidth
-			, baseXDisplacement, baseYDisplacement, drawWidth, drawHeight);
+			, baseXDisplacement, baseYDisplacement, plotWidth, plotHeight);
 	}
 
 	//
@@ -314,19 +315,19 @@ public class TrendLayer : Layer {
 		// Template fields {slope}, {intercept}, {corr}, {stderr} and {coeffN} are served from the
 		// statistics model.
 		if (attr.Equals("slope"))
-			p.setResult(ValueFormatter.format(p.getFormat(), getSlope()));
+			p.SetReplacement(valueFormatter.FormatValue(p.GetValue(), getSlope()));
 		else if (attr.Equals("intercept"))
-			p.setResult(ValueFormatter.format(p.getFormat(), getIntercept()));
+			p.SetReplacement(valueFormatter.FormatValue(p.GetValue(), getIntercept()));
 		else if (attr.Equals("corr"))
-			p.setResult(ValueFormatter.format(p.getFormat(), getCorrelation()));
+			p.SetReplacement(valueFormatter.FormatValue(p.GetValue(), getCorrelation()));
 		else if (attr.Equals("stderr"))
-			p.setResult(ValueFormatter.format(p.getFormat(), getStdError()));
+			p.SetReplacement(valueFormatter.FormatValue(p.GetValue(), getStdError()));
 		else {
 			// Returns a negative value when the attribute is not a "coeff" field with an index, so
 			// other fields fall through to the base layer.
-			int parm = ChartDirector.Internal.AngleMath.ParseIndexSuffix(attr, "coeff");
+			int parm = ChartDirector.Internal.AngleMath.ParseSuffixNumber(attr, "coeff");
 			if (0 <= parm)
-				p.setResult(ValueFormatter.format(p.getFormat(), getCoefficient(parm)));
+				p.SetReplacement(valueFormatter.FormatValue(p.GetValue(), getCoefficient(parm)));
 			else
 				base.formatAttr(p, attr, dataSet, dataItem, v);
 		}
@@ -358,7 +359,7 @@ public class TrendLayer : Layer {
 	//
 
 	internal override int onGetIcon(int dataSetNo) {
-		return chart.context.registerIcon(new LegendIcon(getDataSet(dataSetNo)));
+		return chart.context.RegisterShape(new LegendIcon(getDataSet(dataSetNo)));
 	}
 
 	//
@@ -401,9 +402,9 @@ public class TrendLayer : Layer {
 				return null;
 			// The hotspot width is doubled because imageMapWidth is applied to each side of the
 			// line.
-			int[] ret = ChartDirector.Internal.AngleMath.GetLineHotSpot(hotSpot.StartX, hotSpot.StartY, hotSpot.EndX, hotSpot.EndY, imageMapWidth * 2);
-			if (inverted)
-				return ChartDirector.Internal.AngleMath.SwapXY(ret);
+			int[] ret = ChartDirector.Internal.AngleMath.ComputeThickLineCoords(hotSpot.StartX, hotSpot.StartY, hotSpot.EndX, hotSpot.EndY, imageMapWidth * 2);
+			if (swapXY)
+				return ChartDirector.Internal.AngleMath.SwapCoordinatePairs(ret);
 			return ret;
 		}
 
@@ -412,21 +413,21 @@ public class TrendLayer : Layer {
 		//
 
 		// Calcuate the points in the regression line that lies within the plot area
-		double[] xArray = new double[drawWidth];
-		double[] yArray = new double[drawWidth];
+		double[] xArray = new double[plotWidth];
+		double[] yArray = new double[plotWidth];
 		// Predictions are clamped to the plot area so the hotspot never extends past it.
-		int yEnd = (int)(topY + drawHeight - 1);
-		for (int i = 0; i < drawWidth; ++i) {
+		int yEnd = (int)(plotTop + plotHeight - 1);
+		for (int i = 0; i < plotWidth; ++i) {
 			xArray[i] = i;
 			yArray[i] = ChartDirector.Internal.NumericUtil.ClampDouble(
-				(double)topY, bestFitFunction.Predict((double)(topX + i)), (double)yEnd);
+				(double)plotTop, bestFitFunction.Predict((double)(plotLeft + i)), (double)yEnd);
 		}
 		// Simplification tolerance grows with the hotspot width, but is at least 2 pixels, which
 		// keeps the polygon small.
-		ChartDirector.Internal.AngleMath.SimplifyPolyline(xArray, yArray, 0, drawWidth - 1,
+		ChartDirector.Internal.AngleMath.SimplifyPolyline(xArray, yArray, 0, plotWidth - 1,
 			System.Math.Max(2.0, imageMapWidth * 0.75));
 
-		int numElements = ChartDirector.Internal.AngleMath.CompactPoints(xArray, yArray, 0, drawWidth - 1);
+		int numElements = ChartDirector.Internal.AngleMath.CompactValidPoints(xArray, yArray, 0, plotWidth - 1);
 		// Each point adds one (x, y) pair on each side: the forward side fills from the front, the
 		// return side from the back, so the result is one closed polygon.
 		int[] mapCoor = new int[numElements * 4];
@@ -456,12 +457,12 @@ public class TrendLayer : Layer {
 			yDelta3 /= len;
 
 			// The hotspot polygon extends imageMapWidth pixels on both sides of the line.
-			mapCoor[elementCount * 2] = (int)System.Math.Ceiling(topX + xArray[i] + xDelta3 *
+			mapCoor[elementCount * 2] = (int)System.Math.Ceiling(plotLeft + xArray[i] + xDelta3 *
 				imageMapWidth);
 			mapCoor[(elementCount * 2) + 1] = (int)System.Math.Ceiling(yArray[i] + yDelta3 *
 				imageMapWidth);
 			// Pre-increment writes the mirror point from the end: for i = 0 it sets the last pair.
-			mapCoor[mapCoor.Length - (++elementCount * 2)] = (int)System.Math.Ceiling(topX +
+			mapCoor[mapCoor.Length - (++elementCount * 2)] = (int)System.Math.Ceiling(plotLeft +
 				xArray[i] - xDelta3 * imageMapWidth);
 			mapCoor[mapCoor.Length - (elementCount * 2) + 1] = (int)System.Math.Ceiling(yArray[
 				i] - yDelta3 * imageMapWidth);
@@ -491,9 +492,9 @@ public class TrendLayer : Layer {
 		}
 
 		// The coordinates were computed unswapped, so inverted charts swap x and y at the end.
-		if (!inverted)
+		if (!swapXY)
 			return mapCoor;
-		return ChartDirector.Internal.AngleMath.SwapXY(mapCoor);
+		return ChartDirector.Internal.AngleMath.SwapCoordinatePairs(mapCoor);
 	}
 
 	//
@@ -507,42 +508,42 @@ public class TrendLayer : Layer {
 		double yt = bestFitFunction.GetCoefficient(0);
 		if (xt == Chart.NoValue) {
 			// The x-range is out of the regression line range
-			if ((yt < topX) || (yt >= (topX + drawWidth)))
+			if ((yt < plotLeft) || (yt >= (plotLeft + plotWidth)))
 				return null;
 			// Vertical line
 			int xx = (int)ChartDirector.Internal.NumericUtil.RoundHalfUp(yt);
-			return new ClipRange(xx, topY, xx, topY + drawHeight);
+			return new ClipRange(xx, plotTop, xx, plotTop + plotHeight);
 		}
 
 		// Clip against the left boundary
-		int xLeft = (int)ChartDirector.Internal.NumericUtil.RoundHalfUp((topX * xt) + yt);
+		int xLeft = (int)ChartDirector.Internal.NumericUtil.RoundHalfUp((plotLeft * xt) + yt);
 		// Clip against the right boundary
-		int xRight = (int)ChartDirector.Internal.NumericUtil.RoundHalfUp(((topX + drawWidth) * xt) + yt);
+		int xRight = (int)ChartDirector.Internal.NumericUtil.RoundHalfUp(((plotLeft + plotWidth) * xt) + yt);
 		// Both ends above the area, or both below, means the line never crosses it.
-		if ((xLeft < topY) && (xRight < topY))
+		if ((xLeft < plotTop) && (xRight < plotTop))
 			return null;
-		if ((xLeft >= (topY + drawHeight)) && (xRight >= (topY + drawHeight)))
+		if ((xLeft >= (plotTop + plotHeight)) && (xRight >= (plotTop + plotHeight)))
 			return null;
 
-		int x0 = topX;
+		int x0 = plotLeft;
 		// An end outside the area is moved to the boundary, and its x is solved from y = slope * x
 		// + intercept.
-		if (xLeft < topY) {
-			xLeft = topY;
+		if (xLeft < plotTop) {
+			xLeft = plotTop;
 			x0 = (int)ChartDirector.Internal.NumericUtil.RoundHalfUp((xLeft - yt) / xt);
 		}
-		if (xLeft > (topY + drawHeight)) {
-			xLeft = (topY + drawHeight);
+		if (xLeft > (plotTop + plotHeight)) {
+			xLeft = (plotTop + plotHeight);
 			x0 = (int)ChartDirector.Internal.NumericUtil.RoundHalfUp((xLeft - yt) / xt);
 		}
 		// X coordinate of the right end point
-		int xExit = topX + drawWidth;
-		if (xRight < topY) {
-			xRight = topY;
+		int xExit = plotLeft + plotWidth;
+		if (xRight < plotTop) {
+			xRight = plotTop;
 			xExit = (int)ChartDirector.Internal.NumericUtil.RoundHalfUp((xRight - yt) / xt);
 		}
-		if (xRight > (topY + drawHeight)) {
-			xRight = (topY + drawHeight);
+		if (xRight > (plotTop + plotHeight)) {
+			xRight = (plotTop + plotHeight);
 			xExit = (int)ChartDirector.Internal.NumericUtil.RoundHalfUp((xRight - yt) / xt);
 		}
 		return new ClipRange(x0, xLeft, xExit, xRight);
@@ -564,16 +565,16 @@ public class TrendLayer : Layer {
 			//
 			// Calculate confidence interval using all data points
 			//
-			if (data.Count > 0) {
+			if (dataSets.Count > 0) {
 				bool logX = chart.xAxis().isUsingLogScale();
-				bool logY = getYAxis(getDataSet(0).usedAxis).isUsingLogScale();
+				bool logY = resolveAxis(getDataSet(0).yAxis).isUsingLogScale();
 
-				for (int d = 0; d < data.Count; ++d) {
+				for (int d = 0; d < dataSets.Count; ++d) {
 					DataSet dataSet = getDataSet(d);
-					int len = (null == dataSet.data) ? 0 : dataSet.data.Length;
+					int len = (null == dataSet.values) ? 0 : dataSet.values.Length;
 					for (int j = 0; j < len; ++j) {
 						double xBefore = getXValue(j);
-						double yBefore = dataSet.data[j];
+						double yBefore = dataSet.values[j];
 						if ((xBefore != Chart.NoValue) && (yBefore != Chart.NoValue)) {
 							// On log axes, points are fitted on the log of the absolute value, so
 							// signs are ignored.
@@ -657,8 +658,8 @@ public class TrendLayer : Layer {
 	//
 	private class LegendIcon : Layer.LegendIconBase {
 		internal LegendIcon(DataSet dataSet) : base(dataSet) {}
-		internal override void draw(DrawArea d, int x, int y) {
-			getDataSet().drawLegendIcon(d, x, y, dataSet.dataColor, dataSet.lineWidth,
+		internal override void Draw(DrawArea d, int x, int y) {
+			getLegend().a(d, x, y, dataSet.dataColor, dataSet.lineWidth,
 				null, null, unchecked((int)0xff000000));
 		}
 	}

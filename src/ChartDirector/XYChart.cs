@@ -47,7 +47,7 @@ namespace ChartDirector
 			// XY charts support the following properties
 			//
 			if ((propertyId & 0xffffff00L) == 0x200)
-				return plotArea.b(propertyId);
+				return plotArea.EdgeCoordinate(propertyId);
 			else
 				return base.getProperty(propertyId);
 		}
@@ -77,7 +77,7 @@ namespace ChartDirector
 			case 6:
 			case 8:
 			case 2: {
-				Axis ret = plotArea.v();
+				Axis ret = plotArea.AddAxis();
 				ret.b(align);
 				switch (align) {
 				case 2:     // Bottom axis
@@ -110,7 +110,7 @@ namespace ChartDirector
 		/// <returns>The default Y-axis object</returns>
 		public virtual Axis yAxis() 
 		{
-			return plotArea.w();
+			return plotArea.PrimaryXAxis();
 		}
 
 		/// <summary>
@@ -119,7 +119,7 @@ namespace ChartDirector
 		/// <returns>The second Y-axis object.</returns>
 		public virtual Axis yAxis2() 
 		{
-			return plotArea.n();
+			return plotArea.SecondaryXAxis();
 		}
 
 		/// <summary>
@@ -153,7 +153,7 @@ namespace ChartDirector
 		/// rather than the left.</param>
 		public virtual void setYAxisOnRight(bool b) 
 		{
-			plotArea.b(b);
+			plotArea.SetReverseX(b);
 		}
 
 		public virtual void setYAxisOnRight() 
@@ -167,7 +167,7 @@ namespace ChartDirector
 		/// <returns>The default X-axis object.</returns>
 		public virtual Axis xAxis() 
 		{
-			return plotArea.u();
+			return plotArea.PrimaryYAxis();
 		}
 
 
@@ -177,7 +177,7 @@ namespace ChartDirector
 		/// <returns>The second X-axis object.</returns>
 		public virtual Axis xAxis2() 
 		{
-			return plotArea.s();
+			return plotArea.SecondaryYAxis();
 		}
 
 		/// <summary>
@@ -187,7 +187,7 @@ namespace ChartDirector
 		/// than the bottom.</param>
 		public virtual void setXAxisOnTop(bool b) 
 		{
-			plotArea.a(b);
+			plotArea.SetReverseY(b);
 		}
 
 		public virtual void setXAxisOnTop() 
@@ -202,7 +202,7 @@ namespace ChartDirector
 		/// <param name="b">True to swap the x and y axes, false otherwise.</param>
 		public virtual void swapXY(bool b) 
 		{
-			plotArea.d(b);
+			plotArea.SetSwapXY(b);
 		}
 
 		public virtual void swapXY() 
@@ -217,7 +217,7 @@ namespace ChartDirector
 		/// <param name="symmetryMode">Whether the axes should be symmetrical.</param>
 		public virtual void setAxisAtOrigin(int originMode, int symmetryMode) 
 		{
-			plotArea.b(originMode, symmetryMode);
+			plotArea.SetAxisModes(originMode, symmetryMode);
 		}
     
 		public virtual void setAxisAtOrigin(int originMode) 
@@ -290,22 +290,22 @@ namespace ChartDirector
 
 		internal double XValueToCoor(double value) 
 		{
-			return plotArea.a(value);
+			return plotArea.DataXToPixel(value);
 		}
 
 		internal double YValueToCoor(double value, Axis axis) 
 		{
-			return plotArea.b(value, axis);
+			return plotArea.DataYToPixel(value, axis);
 		}
 
 		internal double CoorToXValue(double coor) 
 		{
-			return plotArea.b(coor);
+			return plotArea.ScaleValue(coor);
 		}
 
 		internal double CoorToYValue(double coor, Axis axis) 
 		{
-			return plotArea.a(coor, axis);
+			return plotArea.ScaleValueOnAxis(coor, axis);
 		}
 
 		/// <summary>
@@ -352,10 +352,10 @@ namespace ChartDirector
 			ChartDirector.Internal.IZoneColorCallback ret = new ChartDirector.Internal.ZoneColorCallback(this, layer, axis, 
 				threshold, belowColor, aboveColor);
 			// The color is registered first so the returned id is valid. The extra recording step
-			// runs only when e.af is set.
+			// runs only when e.recorder is set.
 			int id = e.dynamicColor(ret);
-			if (e.af != null)
-				e.af.a(id, this, layer, axis, 
+			if (e.recorder != null)
+				e.recorder.a(id, this, layer, axis, 
 					threshold, belowColor, aboveColor);
 			return id;
 		}
@@ -445,7 +445,7 @@ namespace ChartDirector
 		public virtual void packPlotArea(int leftX, int topY, int rightX, int bottomY,
 			int minWidth, int minHeight) 
 		{
-			plotArea.a(leftX, topY, rightX, bottomY, minWidth, minHeight);
+			plotArea.SetBounds(leftX, topY, rightX, bottomY, minWidth, minHeight);
 		}
 
 		public virtual void packPlotArea(int leftX, int topY, int rightX, int bottomY,
@@ -465,7 +465,7 @@ namespace ChartDirector
 		/// <param name="margin">The plot area margin</param>
 		public virtual void setClipping(int margin) 
 		{
-			plotArea.f(margin);
+			plotArea.SetClipMargin(margin);
 		}
     
 		public virtual void setClipping() 
@@ -532,7 +532,7 @@ namespace ChartDirector
     
 		internal Layer RegisterLayer(Layer layer) 
 		{
-			return plotArea.a(layer);
+			return plotArea.AddLayer(layer);
 		}
 
 		/// <summary>
@@ -878,7 +878,7 @@ namespace ChartDirector
 			InitBoxLayer(ret);
 			// Created without data, so the four data sets must be added by the caller in high,
 			// low, open, close order.
-			plotArea.e(3);
+			plotArea.SetAxisMode(3);
 			return ret;
 		}    
 
@@ -929,7 +929,7 @@ namespace ChartDirector
 			if (colorMode != 0)
 				ret.setColorMethod(colorMode, upColor, downColor, leadValue);
         
-			plotArea.e(3);
+			plotArea.SetAxisMode(3);
 			return ret;
 		}
 		
@@ -1024,7 +1024,7 @@ namespace ChartDirector
 			ret.setDataGap(0.1);
 			ret.getDataSet(0).setDataColor(riseColor, edgeColor);
 			ret.getDataSet(1).setDataColor(fallColor, edgeColor);
-			plotArea.e(3);
+			plotArea.SetAxisMode(3);
 			return ret;
 		}
 		
@@ -1214,7 +1214,7 @@ namespace ChartDirector
 			// setting zero-length x values.
 			if (null != xData && xData.Length > 0)
 				ret.setXData(xData);
-			plotArea.e(1);
+			plotArea.SetAxisMode(1);
 			// The edge color goes to the symbol. The -1 argument leaves the third color parameter
 			// at its default.
 			ret.addDataSet(yData, fillColor, name).setDataSymbol(symbol, symbolSize,
@@ -1484,7 +1484,7 @@ namespace ChartDirector
 			ret.setVector(lengths, directions, lengthScale);
 			// A lengthScale of 3 skips the plot area call made for the other scales.
 			if (lengthScale != 3)
-				plotArea.e(2);
+				plotArea.SetAxisMode(2);
 			return ret;
 		}
     
@@ -1519,13 +1519,13 @@ namespace ChartDirector
 			ret.addDataSet(yData);
 			ret.setXData(xData);
 			ret.setZData(zData);
-			plotArea.e(4);
+			plotArea.SetAxisMode(4);
 			return ret;
 		}
 
 		public virtual void layoutAxes() 
 		{
-			plotArea.p();
+			plotArea.Layout();
 		}
 
 		/// <summary>
@@ -1536,7 +1536,7 @@ namespace ChartDirector
 		/// <returns>The layer at the given index.</returns>
 		public virtual Layer getLayer(int i) 
 		{
-			return plotArea.c(i);
+			return plotArea.GetLayerInOrder(i);
 		}
     
 		/// <summary>
@@ -1547,7 +1547,7 @@ namespace ChartDirector
 		/// <returns>The ith layer in the vertical index.</returns>
 		public virtual Layer getLayerByZ(int i) 
 		{
-			return plotArea.d(i);
+			return plotArea.GetLayerFromTop(i);
 		}
     
 		/// <summary>
@@ -1556,7 +1556,7 @@ namespace ChartDirector
 		/// <returns>The number of layers in the chart.</returns>
 		public virtual int getLayerCount() 
 		{
-			return plotArea.x();
+			return plotArea.LayerCount();
 		}
     
 		/// <summary>
@@ -1599,43 +1599,43 @@ namespace ChartDirector
 		internal override string onGetHTMLImageMap(string url, string queryFormat,
 			string extraAttr, int offsetX,int offsetY) 
 		{
-			return plotArea.a(url, queryFormat, extraAttr, offsetX, offsetY);
+			return plotArea.GetHtmlImageMap(url, queryFormat, extraAttr, offsetX, offsetY);
 		}
 
 		/// <super> BaseChart.onJSONize </super>
 		internal override void onJSONize(ChartDirector.Internal.JsonWriter writer) 
 		{
 			writer.BeginObject();
-			getPlotArea().a(writer);
+			getPlotArea().Serialize(writer);
 			writer.EndObject();
 		}
 
 		/// <super> BaseChart.onLayoutLegend </super>
 		internal override void onLayoutLegend() 
 		{
-			plotArea.t();
+			plotArea.LayoutLegends();
 		}
 
 		/// <super> BaseChart.onLayoutChart </super>
 		internal override void onLayoutChart() 
 		{
-			plotArea.r();
+			plotArea.UpdateLayout();
 		}
 
 		/// <super> BaseChart.onPaint </super>
 		internal override void onPaint() 
 		{
-			plotArea.q();
+			plotArea.PaintBackground();
 			// Extra objects are drawn in two passes with different masks, placed between the plot
 			// area steps. Changing the order changes what is painted on top.
 			drawExtraObjs(0x1fff);
-			plotArea.c(false);
-			plotArea.o();
-			// This second pass comes after the first c(false) and o() steps and before c(true), so
+			plotArea.PaintLayers(false);
+			plotArea.PaintFrame();
+			// This second pass comes after the first PaintLayers(false) and PaintFrame() steps and before PaintLayers(true), so
 			// these objects sit between those layers in the image.
 			drawExtraObjs(0xfffe);
-			plotArea.c(true);
-			plotArea.m();
+			plotArea.PaintLayers(true);
+			plotArea.DrawBorder();
 		}
 	}
 }

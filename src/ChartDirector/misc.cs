@@ -139,7 +139,7 @@ namespace ChartDirector {
                 int[] rect = new int[4];
                 // A mark that is off the axis range reports an empty area at the origin, so no hot
                 // spot is made for it.
-                return ChartDirector.Internal.AngleMath.a(rect, 0, 0);
+                return ChartDirector.Internal.AngleMath.BuildAreaCoords(rect, 0, 0);
             }
         }
     };

@@ -682,7 +682,7 @@ namespace ChartDirector
 	    internal void writeJson(JsonWriter writer, int[] order) {
 		    writer.BeginObject().WriteStringProperty("id", dataName).WriteIntProperty("g", groupId)
 			    .WriteIntProperty("color", layer.drawArea.getARGBColor(dataColor))
-			    .WriteIntProperty("axis", layer.chart.getPlotArea().getAxisIndex(getUseYAxis()));
+			    .WriteIntProperty("axis", layer.chart.getPlotArea().IndexOfAxis(getUseYAxis()));
 		    // With no order or no values, the values are written as they are, including null.
 		    if (order == null || values == null)
 			    writer.WriteNumberArrayProperty("data", values);

@@ -17,7 +17,7 @@ namespace ChartDirector.Internal
 			opacity = opacityValue;
 		}
 
-		internal override int GetPixelColor(int x, int y)
+		internal override int colorAt(int x, int y)
 		{
 			int argbColor = drawArea.getARGBColor(color, x, y);
 			return ApplyOpacity(argbColor, opacity);

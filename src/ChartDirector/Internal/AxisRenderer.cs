@@ -208,7 +208,7 @@ namespace ChartDirector.Internal
 				Mark mark = (Mark)(this.marks[i]);
 				if ((mark.isDefaultAlignment || this.Reversed) && mark.IsInRange())
 				{
-					this.DrawTick(area, axis.d(mark.amp), this.tickLength, mark.tickColor, mark.lineWidth);
+					this.DrawTick(area, axis.d(mark.value), this.tickLength, mark.tickColor, mark.lineWidth);
 					if (mark.HasVisibleText())
 						mark.a(area, this.GetLabelAlignment((TextBoxImpl2)mark, flip, horizontal));
 				}
@@ -222,7 +222,7 @@ namespace ChartDirector.Internal
 				Mark mark = (Mark)(this.marks[i]);
 				if (mark.IsInRange())
 				{
-					this.DrawAngledTick(area, axis.j(mark.amp), sin, cos, this.tickLength, mark.tickColor, mark.lineWidth);
+					this.DrawAngledTick(area, axis.j(mark.value), sin, cos, this.tickLength, mark.tickColor, mark.lineWidth);
 					if (mark.HasVisibleText())
 						mark.a(area, this.GetAngledLabelAlignment((TextBoxImpl2)mark, gap));
 				}
@@ -236,7 +236,7 @@ namespace ChartDirector.Internal
 				Mark mark = (Mark)(this.marks[i]);
 				if (mark.IsInRange() && mark.HasVisibleText())
 				{
-					this.DrawProjectedTick(projection, area, (double)axis.d(mark.amp), this.tickLength, mark.tickColor, mark.lineWidth);
+					this.DrawProjectedTick(projection, area, (double)axis.d(mark.value), this.tickLength, mark.tickColor, mark.lineWidth);
 					mark.paint(area);
 				}
 			}
@@ -381,7 +381,7 @@ namespace ChartDirector.Internal
 					{
 						int sideAlignment = (this.direction < 0) ? 3 : 1;
 						if (upward)
-							sideAlignment = AngleMath.b(sideAlignment);
+							sideAlignment = AngleMath.FlipKeypadVertical(sideAlignment);
 						box.a((int)NumericUtil.RoundHalfUp(projection.b(anchor.akj) + NumericUtil.Sign((double)this.direction) * this.labelGap),
 							(int)NumericUtil.RoundHalfUp(projection.a(anchor.akk)), sideAlignment);
 						return;
@@ -393,7 +393,7 @@ namespace ChartDirector.Internal
 					int dx = (int)NumericUtil.RoundHalfUp(6 * cosine * sine + this.labelGap * sine);
 					int cornerAlignment = (this.direction < 0) ? 9 : 7;
 					if (upward)
-						cornerAlignment = AngleMath.b(cornerAlignment);
+						cornerAlignment = AngleMath.FlipKeypadVertical(cornerAlignment);
 					box.a((int)NumericUtil.RoundHalfUp(projection.b(anchor.akj) + NumericUtil.Sign((double)this.direction) * dx),
 						(int)NumericUtil.RoundHalfUp(projection.a(anchor.akk) - dy), cornerAlignment);
 					return;
@@ -519,7 +519,7 @@ namespace ChartDirector.Internal
 				// With no thresholds the title follows the axis side, mirrored on a reversed
 				// renderer. With thresholds it goes to whichever end IsTitleAtFarEnd chooses.
 				if (this.threshold1 == Int32.MaxValue && this.threshold2 == Int32.MaxValue)
-					alignment = !this.Reversed ? this.direction : AngleMath.c(this.direction);
+					alignment = !this.Reversed ? this.direction : AngleMath.FlipKeypadHorizontal(this.direction);
 				else
 					alignment = !this.IsTitleAtFarEnd(axis) ? 8 : 2;
 			}
@@ -636,7 +636,7 @@ namespace ChartDirector.Internal
 			if (alignment == -1)
 			{
 				if (this.threshold1 == Int32.MaxValue && this.threshold2 == Int32.MaxValue)
-					alignment = !this.Reversed ? this.direction : AngleMath.b(this.direction);
+					alignment = !this.Reversed ? this.direction : AngleMath.FlipKeypadVertical(this.direction);
 				else
 					alignment = !this.IsTitleAtFarEnd(axis) ? 3 : 1;
 			}
@@ -768,7 +768,7 @@ namespace ChartDirector.Internal
 						alignment = (this.direction < 0) ? 9 : 7;
 					}
 					if (moveY < 0)
-						alignment = AngleMath.b(alignment);
+						alignment = AngleMath.FlipKeypadVertical(alignment);
 					Point3D start = this.ProjectPoint(projection, new Point3D(0, 0, 0));
 					Point3D end = this.ProjectPoint(projection, this.GetAxisVector().a((double)axis.z()));
 					x = (int)NumericUtil.RoundHalfUp(projection.b((start.akj + end.akj) / 2) + moveX);
@@ -797,7 +797,7 @@ namespace ChartDirector.Internal
 						bool below = (axisDirection.akk <= 0) ^ (axisDirection.akl < 0);
 						alignment = (projection.b(this.GetTickVector(projection)).akj >= 0) ? 1 : 3;
 						if (below)
-							alignment = AngleMath.b(alignment);
+							alignment = AngleMath.FlipKeypadVertical(alignment);
 						Point3D end = this.ProjectPoint(projection, this.GetAxisVector().a((double)((axisDirection.akl >= 0) ? axis.z() : 0)));
 						x = (int)projection.b(end.akj);
 						y = (int)projection.a(end.akk);
@@ -968,7 +968,7 @@ namespace ChartDirector.Internal
 					// label offset according to their own alignment.
 					if (mark.isDefaultAlignment)
 					{
-						this.PlaceAxisLabel(axis, (TextBoxImpl2)mark, axis.d(mark.amp), labelOffset, flip, horizontal);
+						this.PlaceAxisLabel(axis, (TextBoxImpl2)mark, axis.d(mark.value), labelOffset, flip, horizontal);
 					}
 					else
 					{
@@ -980,7 +980,7 @@ namespace ChartDirector.Internal
 							// line edge and the label offset. Left-aligned groups (1, 4, 7) flip
 							// to the near side, and the centre group sits on the line's midpoint.
 							int x = Math.Max(Math.Max(0, lineOffset), labelOffset);
-							int y = -axis.d(mark.amp);
+							int y = -axis.d(mark.value);
 							switch (alignment)
 							{
 								case 1:
@@ -994,11 +994,11 @@ namespace ChartDirector.Internal
 									x = lineOffset / 2;
 									break;
 							}
-							this.PlaceBox((TextBoxImpl2)mark, x, y, AngleMath.a(alignment));
+							this.PlaceBox((TextBoxImpl2)mark, x, y, AngleMath.RotateKeypad180(alignment));
 						}
 						else
 						{
-							int x = axis.d(mark.amp);
+							int x = axis.d(mark.value);
 							int y = Math.Max(Math.Max(0, lineOffset), labelOffset);
 							switch (alignment)
 							{
@@ -1013,7 +1013,7 @@ namespace ChartDirector.Internal
 									y = Math.Min(Math.Min(0, lineOffset), labelOffset);
 									break;
 							}
-							this.PlaceBox((TextBoxImpl2)mark, x, y, AngleMath.a(alignment));
+							this.PlaceBox((TextBoxImpl2)mark, x, y, AngleMath.RotateKeypad180(alignment));
 						}
 					}
 					this.IncludeBox(bounds, (TextBoxImpl2)mark);
@@ -1391,7 +1391,7 @@ namespace ChartDirector.Internal
 				Mark mark = (Mark)(this.marks[i]);
 				if (mark.isDefaultAlignment && mark.IsInRange() && mark.HasVisibleText())
 				{
-					double pos = axis.j(mark.amp);
+					double pos = axis.j(mark.value);
 					this.PlaceAngledAxisLabel(axis, (TextBoxImpl2)mark, (int)(pos * sin + offsetX), (int)(-pos * cos + offsetY), this.labelGap);
 				}
 			}
@@ -1478,7 +1478,7 @@ namespace ChartDirector.Internal
 				Mark mark = (Mark)(this.marks[i]);
 				if (mark.IsInRange() && mark.HasVisibleText())
 				{
-					this.PlaceProjectedLabel(projection, axis, (TextBoxImpl2)mark, (double)axis.d(mark.amp), (double)tickLabelOffset, extra);
+					this.PlaceProjectedLabel(projection, axis, (TextBoxImpl2)mark, (double)axis.d(mark.value), (double)tickLabelOffset, extra);
 					this.IncludeProjectedBox(bounds, (TextBoxImpl2)mark, startX, startY, dirY, dirX);
 				}
 			}
@@ -1762,7 +1762,7 @@ namespace ChartDirector.Internal
 		internal Mark AddMark(DrawArea area, Axis axis, double value, int color, string text, string fontStyle, double fontSize)
 		{
 			Mark mark = new Mark(area, axis);
-			mark.amp = value;
+			mark.value = value;
 			mark.setMarkColor(color);
 			mark.setText(text);
 			mark.setFontStyle(fontStyle);
@@ -1807,7 +1807,7 @@ namespace ChartDirector.Internal
 				Mark mark = (Mark)(this.marks[i]);
 				if (mark.drawOnTop == onTop && mark.IsInRange())
 				{
-					int markY = y - axis.d(mark.amp);
+					int markY = y - axis.d(mark.value);
 					if (mark.HasVisibleLine())
 					{
 						if (!onTop)
@@ -1846,7 +1846,7 @@ namespace ChartDirector.Internal
 							labelX += depthX;
 							labelY += depthY;
 						}
-						align = AngleMath.b(align);
+						align = AngleMath.FlipKeypadVertical(align);
 						mark.a(labelX, labelY, align);
 						mark.a(area, align);
 					}
@@ -1861,7 +1861,7 @@ namespace ChartDirector.Internal
 				Mark mark = (Mark)(this.marks[i]);
 				if (mark.drawOnTop == onTop && mark.IsInRange())
 				{
-					int markX = x + axis.d(mark.amp);
+					int markX = x + axis.d(mark.value);
 					if (mark.HasVisibleLine())
 					{
 						if (!onTop)
@@ -1898,7 +1898,7 @@ namespace ChartDirector.Internal
 							labelX += depthX;
 							labelY -= depthY;
 						}
-						align = AngleMath.c(align);
+						align = AngleMath.FlipKeypadHorizontal(align);
 						mark.a(labelX, labelY, align);
 						mark.a(area, align);
 					}
@@ -1913,7 +1913,7 @@ namespace ChartDirector.Internal
 				Mark mark = (Mark)(this.marks[i]);
 				if (mark.drawOnTop == onTop && mark.IsInRange())
 				{
-					RadialAxis.DrawRadialOutline(area, centerX, centerY, axis.d(mark.amp), angles, mark.lineColor, mark.lineWidth);
+					RadialAxis.DrawRadialOutline(area, centerX, centerY, axis.d(mark.value), angles, mark.lineColor, mark.lineWidth);
 				}
 			}
 		}
@@ -1969,8 +1969,8 @@ namespace ChartDirector.Internal
 			{
 				return null;
 			}
-			queryFormat = AngleMath.b(queryFormat, DefaultQueryFormat);
-			url = AngleMath.c(url, queryFormat);
+			queryFormat = AngleMath.ReplaceDefaultPlaceholder(queryFormat, DefaultQueryFormat);
+			url = AngleMath.AppendQueryParam(url, queryFormat);
 			if (axis.getLabelTable() != null)
 			{
 				return this.FormatTableLabels(axis, url, toolTip, offsetX, offsetY);
@@ -1982,7 +1982,7 @@ namespace ChartDirector.Internal
 				TextBoxImpl2 textBoxImpl = axis.e(ticks[i]).GetOwner();
 				if (textBoxImpl != null)
 				{
-					AngleMath.a(stringBuilder, AngleMath.a(textBoxImpl.q(), offsetX, offsetY), axis.a(url, ticks[i], 2), axis.a(toolTip, ticks[i], 1));
+					AngleMath.AppendAreaTag(stringBuilder, AngleMath.BuildAreaCoords(textBoxImpl.q(), offsetX, offsetY), axis.a(url, ticks[i], 2), axis.a(toolTip, ticks[i], 1));
 				}
 			}
 			return stringBuilder.ToString();
@@ -2011,7 +2011,7 @@ namespace ChartDirector.Internal
 						{
 							double value = NumericUtil.ParseDouble(s.Substring(2));
 							TextBoxImpl2 textBoxImpl = (TextBoxImpl2)labelTable.getCell(i, row);
-							AngleMath.a(stringBuilder, AngleMath.a(textBoxImpl.q(), offsetX, offsetY), axis.a(url, value, 2), axis.a(toolTip, value, 1));
+							AngleMath.AppendAreaTag(stringBuilder, AngleMath.BuildAreaCoords(textBoxImpl.q(), offsetX, offsetY), axis.a(url, value, 2), axis.a(toolTip, value, 1));
 						}
 					}
 				}
@@ -2033,7 +2033,7 @@ namespace ChartDirector.Internal
 						{
 							double value = NumericUtil.ParseDouble(s.Substring(2));
 							TextBoxImpl2 textBoxImpl = (TextBoxImpl2)labelTable.getCell(col, i);
-							AngleMath.a(stringBuilder, AngleMath.a(textBoxImpl.q(), offsetX, offsetY), axis.a(url, value, 2), axis.a(toolTip, value, 1));
+							AngleMath.AppendAreaTag(stringBuilder, AngleMath.BuildAreaCoords(textBoxImpl.q(), offsetX, offsetY), axis.a(url, value, 2), axis.a(toolTip, value, 1));
 						}
 					}
 				}
@@ -2055,8 +2055,8 @@ namespace ChartDirector.Internal
 			{
 				return null;
 			}
-			queryFormat = AngleMath.b(queryFormat, DefaultQueryFormat);
-			url = AngleMath.c(url, queryFormat);
+			queryFormat = AngleMath.ReplaceDefaultPlaceholder(queryFormat, DefaultQueryFormat);
+			url = AngleMath.AppendQueryParam(url, queryFormat);
 			double length = axis.z();
 			double tolerance;
 			if (axis.ac() != 2)
@@ -2069,7 +2069,7 @@ namespace ChartDirector.Internal
 				double start = length * i / segments;
 				double end = length * (i + 1.0) / segments;
 				double value = NumericUtil.SnapToNearestInteger(axis.h((start + end) / 2), tolerance);
-				AngleMath.a(stringBuilder, AngleMath.a(this.GetSegmentCoordinates(start, end, size), offsetX, offsetY), axis.a(url, value, 2), axis.a(toolTip, value, 1));
+				AngleMath.AppendAreaTag(stringBuilder, AngleMath.BuildAreaCoords(this.GetSegmentCoordinates(start, end, size), offsetX, offsetY), axis.a(url, value, 2), axis.a(toolTip, value, 1));
 			}
 			return stringBuilder.ToString();
 		}
@@ -2089,17 +2089,17 @@ namespace ChartDirector.Internal
 				endPos = (int)NumericUtil.RoundHalfUp(end);
 				if (this.IsVerticalAxis() || ((this.IsAngularAxis() && normalized == 0)))
 				{
-					return AngleMath.a(0, -startPos, 0, -endPos, size);
+					return AngleMath.ComputeThickLineCoords(0, -startPos, 0, -endPos, size);
 				}
 				if (this.IsHorizontalAxis() || ((this.IsAngularAxis() && normalized == 90)))
 				{
-					return AngleMath.a(startPos, 0, endPos, 0, size);
+					return AngleMath.ComputeThickLineCoords(startPos, 0, endPos, 0, size);
 				}
 				if (normalized == 180)
 				{
-					return AngleMath.a(0, startPos, 0, endPos, size);
+					return AngleMath.ComputeThickLineCoords(0, startPos, 0, endPos, size);
 				}
-				return AngleMath.a(-startPos, 0, -endPos, 0, size);
+				return AngleMath.ComputeThickLineCoords(-startPos, 0, -endPos, 0, size);
 			}
 			normalized = NumericUtil.DegreesToRadians(normalized);
 			double sin = Math.Sin(normalized);
@@ -2108,7 +2108,7 @@ namespace ChartDirector.Internal
 			int startY = (int)NumericUtil.RoundHalfUp(-start * cos);
 			int endX = (int)NumericUtil.RoundHalfUp(end * sin);
 			int endY = (int)NumericUtil.RoundHalfUp(-end * cos);
-			return AngleMath.a(startX, startY, endX, endY, size);
+			return AngleMath.ComputeThickLineCoords(startX, startY, endX, endY, size);
 		}
 
 		private class Band

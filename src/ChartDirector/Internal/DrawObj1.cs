@@ -258,12 +258,12 @@ namespace ChartDirector.Internal
 				this.FillColor = dp;
 			}
 
-			internal override int Width()
+			internal override int GetWidth()
 			{
 				return Length + 1;
 			}
 
-			internal override int Height()
+			internal override int GetHeight()
 			{
 				return Span + 1;
 			}

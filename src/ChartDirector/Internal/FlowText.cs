@@ -23,7 +23,7 @@ namespace ChartDirector.Internal
         private int leftMargin;
         private int rightMargin;
         private double lineSpacing;
-        private TextDirection direction;
+        private BidiClass direction;
         private int width;
         private int imageH;
         private int ascender;
@@ -83,7 +83,7 @@ namespace ChartDirector.Internal
                 // The block is drawn unrotated into a buffer of the unrotated box plus side
                 // padding, then rotated into the parent. The padding keeps glyph edges from being
                 // clipped by the rotation.
-                DrawArea buffer = area.j(lineW + leftPad + rightPad, lineH);
+                DrawArea buffer = area.CreateSubArea(lineW + leftPad + rightPad, lineH);
                 drawText(buffer, leftPad, 0, color, alignment);
                 double radians = NumericUtil.DegreesToRadians(angle);
                 double sin = Math.Sin(radians);
@@ -101,7 +101,7 @@ namespace ChartDirector.Internal
         }
 
         private void drawText(DrawArea drawArea, int x, int y, int color, int align) {
-            bool reversed = direction == TextDirection.c;
+            bool reversed = direction == BidiClass.c;
             // Only alignment 7 draws items at their laid-out X. Any other value re-aligns every
             // line inside lineW.
             bool alignLines = align != 7;
@@ -325,7 +325,7 @@ namespace ChartDirector.Internal
 
         internal FlowText(DrawArea area, string text, string fontName, int fontIndex, double fontHeight, double fontWidth, double textAngle, bool reverseEffect, int alignment) {
             TextStyle tmp = new TextStyle(text);
-            tmp.n = textAngle;
+            tmp.angle = textAngle;
             // Some alignments are replaced when the angle is not a multiple of 90 or 360 degrees.
             if (alignment == 2 && textAngle % 90.0 != 0.0) {
                 alignment = 1;
@@ -347,45 +347,45 @@ namespace ChartDirector.Internal
 
         private void generate(DrawArea area, TextStyle textParser, FontSpec currentTagRender, bool reverseEffect, bool isOblique) {
             targetArea = area;
-            fixedWidth = textParser.j;
-            fixedHeight = textParser.k;
-            flowWidth = textParser.l;
-            flowLines = textParser.m;
-            angle = NumericUtil.PositiveModuloDouble(textParser.n, 360.0);
-            vAlign = textParser.h;
-            hAlign = textParser.i;
-            bgColor = textParser.o;
-            edgeColor = textParser.p;
-            topMargin = textParser.q;
-            bottomMargin = textParser.r;
-            leftMargin = textParser.s;
-            rightMargin = textParser.t;
-            lineSpacing = textParser.u;
-            direction = textParser.x;
+            fixedWidth = textParser.width;
+            fixedHeight = textParser.height;
+            flowWidth = textParser.maxWidth;
+            flowLines = textParser.truncateAt;
+            angle = NumericUtil.PositiveModuloDouble(textParser.angle, 360.0);
+            vAlign = textParser.verticalAlign;
+            hAlign = textParser.horizontalAlign;
+            bgColor = textParser.color;
+            edgeColor = textParser.edgeColor;
+            topMargin = textParser.marginTop;
+            bottomMargin = textParser.marginBottom;
+            leftMargin = textParser.marginLeft;
+            rightMargin = textParser.marginRight;
+            lineSpacing = textParser.lineSpacing;
+            direction = textParser.direction;
             int lineNo = 1;
             // Item count at the start of the current source line, used to detect lines that stayed
             // empty.
             int text_pure_type = items.Count;
 
             while(true) {
-                string text = textParser.a();
+                string text = textParser.NextSegment();
                 if (!NumericUtil.IsNullOrEmptyString(text)) {
-                    currentTagRender.a(text);
-                    items.Add(new LineItem(lineNo, new TextLine(area, currentTagRender, direction, reverseEffect, textParser.v == '>' && isOblique)));
+                    currentTagRender.SetText(text);
+                    items.Add(new LineItem(lineNo, new TextLine(area, currentTagRender, direction, reverseEffect, textParser.nextBreak == '>' && isOblique)));
                 }
 
-                if (textParser.v == '<') {
-                    // The nested block reads the parser up to its own closing mark. Resetting v
+                if (textParser.nextBreak == '<') {
+                    // The nested block reads the parser up to its own closing mark. Resetting nextBreak
                     // stops that mark from also ending this block.
                     items.Add(new LineItem(lineNo, new FlowText(area, textParser, (FontSpec) currentTagRender.Clone(), reverseEffect)));
-                    textParser.v = ' ';
-                } else if (textParser.v == 'i') {
-                    items.Add(new LineItem(lineNo, new ImageBlock(area, textParser.w, textParser.j, textParser.k, textParser.o, textParser.p)));
-                } else if (textParser.v == '\n' || textParser.v == '>') {
+                    textParser.nextBreak = ' ';
+                } else if (textParser.nextBreak == 'i') {
+                    items.Add(new LineItem(lineNo, new ImageBlock(area, textParser.imagePath, textParser.width, textParser.height, textParser.color, textParser.edgeColor)));
+                } else if (textParser.nextBreak == '\n' || textParser.nextBreak == '>') {
                     // An empty source line gets a single-space item, so the line still has height
                     // and spacing.
                     if (text_pure_type == items.Count) {
-                        currentTagRender.a(" ");
+                        currentTagRender.SetText(" ");
                         items.Add(new LineItem(lineNo, new TextLine(area, currentTagRender, direction, reverseEffect, false)));
                     }
 
@@ -393,7 +393,7 @@ namespace ChartDirector.Internal
                     text_pure_type = items.Count;
                 }
 
-                if (textParser.v == '>') {
+                if (textParser.nextBreak == '>') {
                     return;
                 }
             }
@@ -485,7 +485,7 @@ namespace ChartDirector.Internal
             lines = items;
         }
 
-        public override string DescribeLines() {
+        public override string ToString() {
             string text = "[";
             for (int i = 0; i < lines.Count; ++i) {
                 text += lines[i].ToString();
@@ -508,7 +508,7 @@ namespace ChartDirector.Internal
                 Text = text;
             }
 
-            public string ToString2() {
+            public override string ToString() {
                 return 
                     "(lineNo=" + 
                     LineNumber + 

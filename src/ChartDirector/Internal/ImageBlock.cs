@@ -334,7 +334,7 @@ namespace ChartDirector.Internal
             // applied to it.
             if (customShapeObj != null)
             {
-                return customShapeObj.a();
+                return customShapeObj.GetWidth();
             }
             else
             {
@@ -349,7 +349,7 @@ namespace ChartDirector.Internal
         {
             if (customShapeObj != null)
             {
-                return customShapeObj.b();
+                return customShapeObj.GetHeight();
             }
             else
             {
@@ -416,7 +416,7 @@ namespace ChartDirector.Internal
                 //
                 // draw the custom shape
                 //
-                customShapeObj.a(target, x - DrawArea.ScaleByMode(getWidth(), alignment),
+                customShapeObj.Draw(target, x - DrawArea.ScaleByMode(getWidth(), alignment),
                     y - DrawArea.ScaleByOtherMode(getHeight(), alignment));
             }
         }

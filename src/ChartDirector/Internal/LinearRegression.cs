@@ -30,7 +30,7 @@ internal class LinearRegression : IRegression
     /// <summary>
     /// Internal interface implementation
     /// </summary>
-    void  IRegression.a(double x, double y)
+    void  IRegression.SetOrigin(double x, double y)
     {
         // Hook only: points given through this path are never added to the sums, so they have no
         // effect on the fit.
@@ -59,7 +59,7 @@ internal class LinearRegression : IRegression
     /// <summary>
     /// Internal interface implementation
     /// </summary>
-    void  IRegression.b(double x, double y)
+    void  IRegression.AddPoint(double x, double y)
     {
         AddPoint(x, y);
     }
@@ -93,7 +93,7 @@ internal class LinearRegression : IRegression
     /// <summary>
     /// Internal interface implementation
     /// </summary>
-    double IRegression.a(double x)
+    double IRegression.Predict(double x)
     {
         return Predict(x);
     }
@@ -109,7 +109,7 @@ internal class LinearRegression : IRegression
     /// <summary>
     /// Internal interface implementation
     /// </summary>
-    int IRegression.a()
+    int IRegression.DegreesOfFreedom()
     {
         return DegreesOfFreedom();
     }
@@ -203,7 +203,7 @@ internal class LinearRegression : IRegression
     /// <summary>
     /// Internal interface implementation
     /// </summary>
-    double IRegression.b()
+    double IRegression.Correlation()
     {
         return Correlation();
     }
@@ -236,7 +236,7 @@ internal class LinearRegression : IRegression
     /// <summary>
     /// Internal interface implementation
     /// </summary>
-    double IRegression.c()
+    double IRegression.StandardError()
     {
         return StandardError();
     }
@@ -264,7 +264,7 @@ internal class LinearRegression : IRegression
     /// <summary>
     /// Internal interface implementation
     /// </summary>
-    double IRegression.b(double x)
+    double IRegression.ConfidenceInterval(double x)
     {
         return ConfidenceBand(x);
     }
@@ -294,7 +294,7 @@ internal class LinearRegression : IRegression
     /// <summary>
     /// Internal interface implementation
     /// </summary>
-    double IRegression.c(double x)
+    double IRegression.PredictionInterval(double x)
     {
         return PredictionBand(x);
     }

@@ -626,7 +626,7 @@ namespace ChartDirector.Internal
     /// which is (0,0) unless set. 1.7e+308 is returned wherever a value cannot be formed, and
     /// callers must test for it exactly.
     /// </summary>
-    class LinearRegression2 : IRegression
+    class ConstrainedLinearRegression : IRegression
     {
         private double sumX;
 
@@ -775,7 +775,7 @@ namespace ChartDirector.Internal
             return this.Correlation();
         }
 
-        public double ResidualStandardError()
+        public double StandardError()
         {
             double variance = this.ResidualVariance();
             if (variance != 1.7e+308)
@@ -785,7 +785,7 @@ namespace ChartDirector.Internal
             return 1.7e+308;
         }
 
-        public double ConfidenceHalfWidth(double x)
+        public double ConfidenceInterval(double x)
         {
             x -= this.originX;
             double variance = this.ResidualVariance();
@@ -812,7 +812,7 @@ namespace ChartDirector.Internal
             return 1.7e+308;
         }
 
-        double IRegression.PredictionError(double x)
+        double IRegression.PredictionInterval(double x)
         {
             return this.PredictionError(x);
         }

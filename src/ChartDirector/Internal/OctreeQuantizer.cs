@@ -204,7 +204,7 @@ namespace ChartDirector.Internal
             return this.lastFoundIndex;
         }
 
-        int DrawArea.IPaletteSource.a(int A_0)
+        int DrawArea.IPaletteSource.IndexOf(int A_0)
         {
             return this.FindIndex(A_0);
         }
@@ -216,7 +216,7 @@ namespace ChartDirector.Internal
         /// <param name="green">the green component of the color, range 0 to 255</param>
         /// <param name="blue">the blue component of the color, range 0 to 255</param>
         /// <returns>the index of the closest palette color in the oct tree</returns>
-        public int FindIndexRgb(int red, int green, int blue)
+        public int IndexOf(int red, int green, int blue)
         {
             return this.FindIndex(red << 16 | green << 8 | blue);
         }
@@ -277,7 +277,7 @@ namespace ChartDirector.Internal
             return this.palette;
         }
 
-        int[] DrawArea.IPaletteSource.a()
+        int[] DrawArea.IPaletteSource.Colors()
         {
             return this.BuildPalette();
         }
@@ -289,7 +289,7 @@ namespace ChartDirector.Internal
             return this.reservedColors + leafCount;
         }
 
-        int DrawArea.IPaletteSource.b()
+        int DrawArea.IPaletteSource.Count()
         {
             return this.ColorCount();
         }

@@ -56,7 +56,7 @@ internal class PolynomialRegression : IRegression
     /// <summary>
     /// Internal interface implementation
     /// </summary>
-    void  IRegression.a(double x, double y)
+    void  IRegression.SetOrigin(double x, double y)
     {
         OnPointAdded(x, y);
     }
@@ -80,7 +80,7 @@ internal class PolynomialRegression : IRegression
     /// <summary>
     /// Internal interface implementation
     /// </summary>
-    void  IRegression.b(double x, double y)
+    void  IRegression.AddPoint(double x, double y)
     {
         AddPoint(x, y);
     }
@@ -107,7 +107,7 @@ internal class PolynomialRegression : IRegression
     /// <summary>
     /// Internal interface implementation
     /// </summary>
-    double IRegression.a(double x)
+    double IRegression.Predict(double x)
     {
         return Predict(x);
     }
@@ -126,7 +126,7 @@ internal class PolynomialRegression : IRegression
     /// <summary>
     /// Internal interface implementation
     /// </summary>
-    int IRegression.a()
+    int IRegression.DegreesOfFreedom()
     {
         return DegreesOfFreedom();
     }
@@ -171,7 +171,7 @@ internal class PolynomialRegression : IRegression
     /// <summary>
     /// Internal interface implementation
     /// </summary>
-    double IRegression.b()
+    double IRegression.Correlation()
     {
         return Correlation();
     }
@@ -191,7 +191,7 @@ internal class PolynomialRegression : IRegression
     /// <summary>
     /// Internal interface implementation
     /// </summary>
-    double IRegression.c()
+    double IRegression.StandardError()
     {
         return StandardError();
     }
@@ -232,7 +232,7 @@ internal class PolynomialRegression : IRegression
     /// <summary>
     /// Internal interface implementation
     /// </summary>
-    double IRegression.b(double x)
+    double IRegression.ConfidenceInterval(double x)
     {
         return ConfidenceBand(x);
     }
@@ -250,7 +250,7 @@ internal class PolynomialRegression : IRegression
     /// <summary>
     /// Internal interface implementation
     /// </summary>
-    double IRegression.c(double x)
+    double IRegression.PredictionInterval(double x)
     {
         return PredictionBand(x);
     }

@@ -6,7 +6,7 @@ namespace ChartDirector.Internal {
 		private ThreeDScatterGroup group;
 		private int index;
 		/// <summary>
-		/// The sort key passed in at construction, returned by GetSortKey and passed on to the
+		/// The sort key passed in at construction, returned by GetHeight and passed on to the
 		/// group when drawing.
 		/// </summary>
 		private int sortKey;
@@ -20,11 +20,11 @@ namespace ChartDirector.Internal {
 			this.sortKey = sortKey;
 		}
 
-		internal override int GetIndex() {
+		internal override int GetWidth() {
 			return index;
 		}
 
-		internal override int GetSortKey() {
+		internal override int GetHeight() {
 			return sortKey;
 		}
 

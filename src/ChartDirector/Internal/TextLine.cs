@@ -46,14 +46,14 @@ namespace ChartDirector.Internal
 			return descender;
 		}
 
-		internal TextLine(DrawArea area, TextRunReader reader, BidiClass direction, bool vertical, bool glyphBounds)
+		internal TextLine(DrawArea area, FontSpec reader, BidiClass direction, bool vertical, bool glyphBounds)
 		{
 			drawArea = area;
 
 			// Parse the text string into corresponding array of characters, and their text attributes
 			ParseRuns(reader);
 
-			if (reader.q) // auto detect
+			if (reader.hasCombining) // auto detect
 			{
 				// Run the bidi algorithm to determine the embedding level of each char
 				ResolveLevels(direction);
@@ -87,12 +87,12 @@ namespace ChartDirector.Internal
 		}
 
 		// Parse the text into an array of Unicode characters and corresponding attribute such as font, color, etc.
-		void ParseRuns(TextRunReader reader)
+		void ParseRuns(FontSpec reader)
 		{
 			runs = new ArrayList();
 			while (true)
 			{
-				string text = reader.f();
+				string text = reader.NextToken();
 				if (text == null)
 				{
 					break;
@@ -107,18 +107,18 @@ namespace ChartDirector.Internal
 		}
 
 		// Add a run without text carrying any pending offsets, then reset them
-		void FlushPending(TextRunReader reader)
+		void FlushPending(FontSpec reader)
 		{
-			if (reader.m > 0 || reader.n > 0)
+			if (reader.advance > 0 || reader.advanceTo > 0)
 			{
-				runs.Add(new TextRun(null, reader.a(drawArea), reader.l, reader.i, reader.j, reader.k, reader.m, reader.n));
-				reader.m = reader.n = 0;
+				runs.Add(new TextRun(null, reader.GetFont(drawArea), reader.charSpacing, reader.color, reader.bgColor, reader.underline, reader.advance, reader.advanceTo));
+				reader.advance = reader.advanceTo = 0;
 			}
 		}
 
-		void AddChar(TextRunReader reader, string text)
+		void AddChar(FontSpec reader, string text)
 		{
-			runs.Add(new TextRun(text, reader.a(drawArea), reader.l, reader.i, reader.j, reader.k, reader.o, reader.p));
+			runs.Add(new TextRun(text, reader.GetFont(drawArea), reader.charSpacing, reader.color, reader.bgColor, reader.underline, reader.xOffset, reader.yOffset));
 		}
 
 		void ResolveLevels(BidiClass direction)
@@ -793,7 +793,7 @@ namespace ChartDirector.Internal
 			}
 		}
 
-		public override string GetQuotedText()
+		public override string ToString()
 		{
 			// The text is wrapped in double quotes. Runs with null text add nothing.
 			string text = "\"";

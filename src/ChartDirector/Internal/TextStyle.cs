@@ -28,7 +28,7 @@ namespace ChartDirector.Internal {
 		internal double lineSpacing = 1d;
 		internal char nextBreak = '>';
 		internal string imagePath;
-		internal TextDirection direction;
+		internal BidiClass direction;
 		private string text;
 		private int position;
 		internal TextStyle(string text) {
@@ -126,7 +126,7 @@ namespace ChartDirector.Internal {
 			this.marginBottom = 0;
 			this.marginLeft = 0;
 			this.marginTop = 0;
-			this.direction = TextDirection.Auto;
+			this.direction = BidiClass.a;
 			if (end - start > 1 && this.text[end - 2] == '*' && this.text[end - 1] == '>') {
 				end = end - 2;
 			}
@@ -182,11 +182,11 @@ namespace ChartDirector.Internal {
 					// Auto.
 					int rtl = NumericUtil.ParseIntWithBase(value, 10);
 					if (rtl == 0) {
-						this.direction = TextDirection.LeftToRight;
+						this.direction = BidiClass.b;
 					} else if (rtl > 0) {
-						this.direction = TextDirection.RightToLeft;
+						this.direction = BidiClass.c;
 					} else {
-						this.direction = TextDirection.Auto;
+						this.direction = BidiClass.a;
 					}
 				}
 			}

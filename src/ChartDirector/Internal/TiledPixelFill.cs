@@ -6,7 +6,7 @@ namespace ChartDirector.Internal
     //
     ///////////////////////////////////////////////////////////////////////////////////////////
 
-    internal class TiledPixelFill : PixelSource
+    internal class TiledPixelFill : IZoneColorCallback
     {
         private int[] pixels;
         private int height;
@@ -37,7 +37,7 @@ namespace ChartDirector.Internal
             }
         }
 
-        internal override int GetPixel(int x, int y)
+        internal override int colorAt(int x, int y)
         {
             if (pixels == null) return unchecked((int)0xff000000);
             x = x - this.offsetX;

@@ -472,7 +472,7 @@ namespace ChartDirector.Internal
 			this.initialized = false;
 		}
 
-		internal override int SelectValue(int x, int y)
+		internal override int colorAt(int x, int y)
 		{
 			// The coordinate and value order are computed once, on the first call. Later changes
 			// to the chart's scale are not seen.

@@ -221,7 +221,7 @@ namespace ChartDirector.Internal
     /**
      * A fill that draws a repeating dash pattern in a given color.
      */
-    class PatternFill : PixelSource
+    class PatternFill : IZoneColorCallback
     {
         private int color;
         private bool[] pattern;
@@ -271,7 +271,7 @@ namespace ChartDirector.Internal
             }
         }
 
-        internal override int GetPixel(int tx, int ty)
+        internal override int colorAt(int tx, int ty)
         {
             // Calling again for the same pixel does not advance the pattern.
             if ((this.lastX != tx) || (this.lastY != ty))

@@ -204,7 +204,8 @@ namespace GARRITIX.PelveVio
         /// local application data folder. Because it is readonly and set when the type is first
         /// used, the path is fixed for the whole run.
         /// </summary>
-        internal static readonly string AcPersonalConnString = @"Data Source = " + System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData) + @"\PelveVio\PelveVio.db3";
+        internal static readonly string AcPersonalDbFile = System.IO.Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData), "PelveVio", "PelveVio.db3");
+        internal static readonly string AcPersonalConnString = @"Data Source = " + AcPersonalDbFile;
         /// <summary>
         /// Ends with a backslash, so callers can append a file name directly.
         /// </summary>

@@ -144,6 +144,7 @@ namespace GARRITIX.PelveVio
 
         internal enum planets
         {
+            SE_ECL_NUT = -1,
             Sun,
             SE_MOON,
             SE_MERCURY,
@@ -256,6 +257,14 @@ namespace GARRITIX.PelveVio
             Glyph147 = 3,
             Glyph148 = 3,
             Glyph149 = 3
+        }
+
+        /// <summary>
+        /// Rounds a value to the given number of decimal places.
+        /// </summary>
+        internal static double RoundIt(double value, double places)
+        {
+            return Math.Round(value, (int)places);
         }
 
         /// <summary>

@@ -8,7 +8,7 @@ using Telerik.WinControls;
 using Telerik.WinControls.UI;
 using static GARRITIX.PelveVio.astroFinance;
 using static GARRITIX.PelveVio.astroGlobals;
-using static GARRITIX.PelveVio.astroMain;
+using GARRITIX.PelveVio.astroMain;
 
 namespace GARRITIX.PelveVio
 {

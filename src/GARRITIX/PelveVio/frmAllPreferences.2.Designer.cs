@@ -1590,6 +1590,7 @@ namespace GARRITIX.PelveVio {
             this.ShapeContainer1.Location = new System.Drawing.Point(2, 18);
             this.ShapeContainer1.Margin = new System.Windows.Forms.Padding(0);
             this.ShapeContainer1.Name = "ShapeContainer1";
+            this.ShapeContainer1.Shapes.AddRange(new Microsoft.VisualBasic.PowerPacks.Shape[] { this.LineShape4, this.LineShape3, this.LineShape2, this.LineShape1 });
             this.ShapeContainer1.Size = new System.Drawing.Size(613, 321);
             this.ShapeContainer1.TabIndex = 260;
             this.ShapeContainer1.TabStop = false;

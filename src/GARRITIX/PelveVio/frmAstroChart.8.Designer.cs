@@ -215,7 +215,7 @@ namespace GARRITIX.PelveVio
 
             var twInstanceList = new List<TransitsToNatal.combinationTransitsToNatal>();
                 twInstanceList = astroFinance.InstanceOfAspectsTransitToNatalCombination.FindAll(
-                    tw);
+                    tw => tw.NatalPointValueIdentifier == 130);
                 foreach (var combination in twInstanceList)
                 {
                     _ptsSelected = (int[]) Utils.CopyArray((Array) _ptsSelected, new int[location + 1]);
@@ -360,7 +360,7 @@ namespace GARRITIX.PelveVio
 
             var twInstanceList = new List<TransitsToNatal.combinationTransitsToNatal>();
             twInstanceList = astroFinance.InstanceOfAspectsTransitToNatalCombination.FindAll(
-                tz);
+                tz => tz.AspectPointUserValueIdentifier == 140);
     foreach (var tw in twInstanceList)
     {
         _aspectSelected = (double[]) Utils.CopyArray((Array) _aspectSelected,

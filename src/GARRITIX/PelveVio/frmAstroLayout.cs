@@ -45,6 +45,7 @@ namespace GARRITIX.PelveVio {
             // Runs on every repaint, so the list is emptied before each new drawChartOnce is made.
             astroFinance.InstanceOflistOfNatalPositionResultsOnce.Clear();
             var d = new DrawOnce.drawChartOnce();
+            d.DrawChartOnce(e.Graphics, RadPanelLayout, RadCheckBoxAspectLines.IsChecked, RadCheckBoxSyncWithChart.IsChecked);
         }
     }
 }

@@ -17,6 +17,9 @@ namespace GARRITIX.PelveVio {
             this.FormClosing += frmAstroMain_FormClosing;
             this.Load += frmAstroMain_Load;
             this.Resize += frmAstroMain_Resize;
+            _myCustomFont = new Font(SystemFonts.DialogFont, FontStyle.Bold);
+            _hForm = new Form();
+            _titleFont = new Font("Verdana", 10.0f, FontStyle.Regular);
 
             InitializeComponent();
 

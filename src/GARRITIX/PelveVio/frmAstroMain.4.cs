@@ -1,9 +1,4 @@
-using AstroCalcUTL;
-using AstroFormatting;
 using GARRITIX.PelveVio.aspects;
-using GARRITIX.PelveVio.AstroCalcSQLUTL;
-using GARRITIX.PelveVio.AstroTables;
-using GARRITIX.PelveVio.TechnicalIndicators;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
 using System;
@@ -249,9 +244,9 @@ namespace GARRITIX.PelveVio
             if (RadRadioButtonHelio.IsChecked)
             {
                 Cursor = Cursors.WaitCursor;
-                AstroFormatting.astroFinance.InstanceOflistOfNatalPositionResults.Clear();
+                astroFinance.InstanceOflistOfNatalPositionResults.Clear();
                 astroGlobals.BoolGeoHelioFlag = false;
-                AstroCalcUTL.astroChartCalcs.GetHouseCuspsAndPlanets(0, false, 2);
+                astroChartCalcs.GetHouseCuspsAndPlanets(0, false, 2);
                 var aspectsClass = new aspects.NatalAspects();
 
                 aspectsClass.GetNatalAspects(2);
@@ -261,9 +256,9 @@ namespace GARRITIX.PelveVio
             else if (RadRadioButtonGeo.IsChecked)
             {
                 Cursor = Cursors.WaitCursor;
-                AstroFormatting.astroFinance.InstanceOflistOfNatalPositionResults.Clear();
+                astroFinance.InstanceOflistOfNatalPositionResults.Clear();
                 astroGlobals.BoolGeoHelioFlag = true;
-                AstroCalcUTL.astroChartCalcs.GetHouseCuspsAndPlanets(0, false, 1);
+                astroChartCalcs.GetHouseCuspsAndPlanets(0, false, 1);
                 var aspectsClass = new aspects.NatalAspects();
                 aspectsClass.GetNatalAspects(1);
                 PanelAstroMain.Refresh();

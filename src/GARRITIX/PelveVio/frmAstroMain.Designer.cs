@@ -4,16 +4,9 @@ using System.Diagnostics;
 using System.Drawing;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-using Astro;
 using System.Data.SQLite;
 using System.Security.Permissions;
 using System.Management;
-using Interop.AstroStructuresAndEnums;
-using Interop.CommonDeclarations;
-using Interop.UsefulUtilities;
-using Interop.AstroStructuresAndEnums.AstroEnums;
-using Interop.AstroStructuresAndEnums.AstroStructures;
-using Interop.AstroStructuresAndEnums.FinancialStructures;
 using VB = Microsoft.VisualBasic;
 
 

@@ -9,6 +9,8 @@ namespace GARRITIX.PelveVio
 /// </summary>
 public class NativeMethods
 {
+internal const int SE_GREG_CAL = 1;
+
 /// <summary>
 /// The ref double x receives the first element of a caller array, so the caller must pass the first
 /// slot of an array large enough for the library to fill. The serr builder needs enough capacity
@@ -46,15 +48,11 @@ internal static extern int swe_lun_occult_when_glob(double tjdStart, int ipl, [M
 [DllImport("swedll32.dll", EntryPoint = "_swe_lun_occult_where@32", ExactSpelling = true, CharSet = CharSet.Ansi, SetLastError = true)]
 internal static extern int swe_lun_occult_where(double tjdUt, int ipl, [MarshalAs(UnmanagedType.VBByRefStr)] ref string star, int ifl, ref double geopos, ref double attr, [MarshalAs(UnmanagedType.LPStr)] StringBuilder serr);
 
-/// <summary>
-/// The C# long is 64-bit, so the three date arguments are not 4-byte ints here. The decorated name
-/// still declares 28 bytes, so this signature does not match that byte count.
-/// </summary>
 [DllImport("swedll32.dll", EntryPoint = "_swe_date_conversion@28", ExactSpelling = true, CharSet = CharSet.Ansi, SetLastError = true)]
-internal static extern long swe_date_conversion(long Year, long Month, long Day, double utime, byte cal, ref double tjd);
+internal static extern int swe_date_conversion(int Year, int Month, int Day, double utime, byte cal, ref double tjd);
 
 [DllImport("swedll32.dll", EntryPoint = "_swe_jdut1_to_utc@36", ExactSpelling = true, CharSet = CharSet.Ansi, SetLastError = true)]
-internal static extern int swe_jdut1_to_utc(double tjd_ut, int gregflag, ref int iyear, ref int imonth, ref int iday, ref int ihour, ref int imin, ref double dsec);
+internal static extern void swe_jdut1_to_utc(double tjd_ut, int gregflag, ref int iyear, ref int imonth, ref int iday, ref int ihour, ref int imin, ref double dsec);
 
 [DllImport("swedll32.dll", EntryPoint = "_swe_sol_eclipse_when_glob@28", ExactSpelling = true, CharSet = CharSet.Ansi, SetLastError = true)]
 internal static extern int swe_sol_eclipse_when_glob(double tjdstart, int ifl, int ifltype, ref double tret, int backward, [MarshalAs(UnmanagedType.LPStr)] StringBuilder serr);
@@ -97,5 +95,16 @@ internal static extern void swe_cotrans(ref double xpo, ref double xpn, double e
 /// </summary>
 [DllImport("swedll32.dll", EntryPoint = "_swe_revjul@28", ExactSpelling = true, CharSet = CharSet.Ansi, SetLastError = true)]
 internal static extern void swe_revjul(double tjd, int gregflg, ref int Year, ref int Month, ref int Day, ref double hour);
+}
+
+/// <summary>
+/// Calculation flags of the Swiss Ephemeris (swephexp.h), added together into iflag.
+/// </summary>
+internal static class swephLib
+{
+internal const int SEFLG_SWIEPH = 2;
+internal const int SEFLG_HELCTR = 8;
+internal const int SEFLG_SPEED = 256;
+internal const int SEFLG_EQUATORIAL = 2048;
 }
 }

@@ -5,7 +5,6 @@ using System.Data.SQLite;
 using System.Drawing;
 using System.Windows.Forms;
 using Telerik.WinControls;
-using GARRITIX.PelveVio.AstroGlobals;
 
 namespace GARRITIX.PelveVio.AstroSave
 {

@@ -242,11 +242,11 @@ namespace GARRITIX.PelveVio.CalcSelectedAspects
             TransitsToNatal.listOfNatalAspectsResultsOnceEvent _EventlistOfNatalAspectsResultsOnceEvent;
             _EventlistOfNatalAspectsResultsOnceEvent = _InstancelistOfNatalAspectsResultsOnceEvent;
 
-            int I = 0, m = 0, d = 0, H = 0, MN = 0, _ret;
+            int I = 0, m = 0, d = 0, H = 0, MN = 0;
             double S = 0;
             // Converts the day's start Julian day, not the refined root, into a UTC date for the
             // event row. The seconds are truncated.
-            _ret = NativeMethods.swe_jdut1_to_utc(jdStartEnd, 1, ref I, ref m, ref d, ref H, ref MN, ref S);
+            NativeMethods.swe_jdut1_to_utc(jdStartEnd, 1, ref I, ref m, ref d, ref H, ref MN, ref S);
             DateTime _dtnow;
             _dtnow = new DateTime(I, m, d, H, MN, (int)Math.Round(Conversion.Fix(S)));
 
@@ -5006,11 +5006,11 @@ namespace GARRITIX.PelveVio.CalcSelectedAspects
 
                     _EexactAspect = _InstanceexactAspect;
 
-                    int I1 = 0, m1 = 0, d1 = 0, H1 = 0, MN1 = 0, _ret1;
+                    int I1 = 0, m1 = 0, d1 = 0, H1 = 0, MN1 = 0;
                     double S1 = 0;
                     // Here the refined root is converted, unlike the natal-aspect rows, which use
                     // the day start.
-                    _ret1 = NativeMethods.swe_jdut1_to_utc(_resultJd, 1, ref I1, ref m1, ref d1, ref H1, ref MN1, ref S1);
+                    NativeMethods.swe_jdut1_to_utc(_resultJd, 1, ref I1, ref m1, ref d1, ref H1, ref MN1, ref S1);
                     DateTime _dt1;
                     _dt1 = new DateTime(I1, m1, d1, H1, MN1, (int)Math.Round(Conversion.Fix(S1)));
                     astroGlobals.SRdate = _dt1;

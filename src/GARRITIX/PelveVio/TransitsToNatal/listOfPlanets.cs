@@ -56,5 +56,9 @@ set
 _PlanetHousePosition = value;
 }
 }
+
+public string NatalPointNameorGyph { get; set; }
+
+public string TransitingPointNameorGraph { get; set; }
 }
 }

@@ -10,6 +10,8 @@ using Telerik.Windows.Pdf.Documents.Fixed.Model.Internal.Classes;
 using Telerik.Windows.Pdf.Documents.Fixed.Model.Internal.Collections;
 using Telerik.Windows.Pdf.Documents.Fixed.Model.Internal.CommonProperties;
 using Telerik.Windows.Pdf.Documents.Fixed.Model.Internal.Fonts;
+using Telerik.WinControls.UI;
+using Brush = System.Drawing.Brush;
 
 namespace Telerik.WinControls.PdfViewer
 {

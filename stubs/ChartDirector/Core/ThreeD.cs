@@ -1,0 +1,327 @@
+// Stand-in for an absent part of the ChartDirector renderer: the 3-D helpers (Point3D,
+// TransformMatrix, Projection), the 3-D scatter group, and the layout bounds of an axis. Written
+// from their callers in ThreeDChart.cs, ChartDirector.2.cs (ThreeDScatterChart),
+// Internal/AxisRenderer.cs, Internal/ScatterGroupItem.cs and PyramidLayer.cs; plain geometry.
+using System;
+using System.Collections;
+using ChartDirector.Internal;
+
+namespace ChartDirector.Internal
+{
+	/// <summary>
+	/// A point or vector in 3-D: akj, akk, akl are x, y, z.
+	/// </summary>
+	internal class Point3D
+	{
+		internal double akj;
+		internal double akk;
+		internal double akl;
+
+		internal Point3D(double x, double y, double z)
+		{
+			akj = x;
+			akk = y;
+			akl = z;
+		}
+
+		/// <summary>A copy.</summary>
+		internal Point3D c()
+		{
+			return new Point3D(akj, akk, akl);
+		}
+
+		/// <summary>The vector scaled by s.</summary>
+		internal Point3D a(double s)
+		{
+			return new Point3D(akj * s, akk * s, akl * s);
+		}
+
+		/// <summary>This point plus p scaled by s.</summary>
+		internal Point3D a(Point3D p, double s)
+		{
+			return new Point3D(akj + p.akj * s, akk + p.akk * s, akl + p.akl * s);
+		}
+
+		/// <summary>The unit vector in the same direction.</summary>
+		internal Point3D a()
+		{
+			double len = Math.Sqrt(akj * akj + akk * akk + akl * akl);
+			return (len == 0) ? c() : a(1 / len);
+		}
+
+		/// <summary>This point plus p.</summary>
+		internal Point3D b(Point3D p)
+		{
+			return a(p, 1);
+		}
+	}
+
+	/// <summary>
+	/// A 3x3 rotation, built by chained rotations: b about the view axis (twist), a about the
+	/// horizontal axis (elevation), c about the vertical axis (rotation).
+	/// </summary>
+	internal class TransformMatrix
+	{
+		internal double[] m = { 1, 0, 0, 0, 1, 0, 0, 0, 1 };
+
+		private TransformMatrix Multiply(double[] r)
+		{
+			double[] n = new double[9];
+			for (int i = 0; i < 3; ++i)
+				for (int j = 0; j < 3; ++j)
+					n[i * 3 + j] = m[i * 3] * r[j] + m[i * 3 + 1] * r[3 + j] + m[i * 3 + 2] * r[6 + j];
+			m = n;
+			return this;
+		}
+
+		internal TransformMatrix a(double angle)
+		{
+			double c = Math.Cos(angle), s = Math.Sin(angle);
+			return Multiply(new double[] { 1, 0, 0, 0, c, -s, 0, s, c });
+		}
+
+		internal TransformMatrix b(double angle)
+		{
+			double c = Math.Cos(angle), s = Math.Sin(angle);
+			return Multiply(new double[] { c, -s, 0, s, c, 0, 0, 0, 1 });
+		}
+
+		internal TransformMatrix c(double angle)
+		{
+			double c = Math.Cos(angle), s = Math.Sin(angle);
+			return Multiply(new double[] { c, 0, s, 0, 1, 0, -s, 0, c });
+		}
+
+		internal Point3D Apply(Point3D p)
+		{
+			return new Point3D(m[0] * p.akj + m[1] * p.akk + m[2] * p.akl,
+				m[3] * p.akj + m[4] * p.akk + m[5] * p.akl,
+				m[6] * p.akj + m[7] * p.akk + m[8] * p.akl);
+		}
+	}
+
+	/// <summary>
+	/// The 3-D projection of a chart: a list of steps (move, rotate, perspective, scale and
+	/// move to the screen) applied to points. Points made by c(x, y, z) are kept and projected
+	/// in place by b(); a(Point3D) projects a point in place and returns it.
+	/// </summary>
+	internal class Projection
+	{
+		private ArrayList steps = new ArrayList();
+		private ArrayList points = new ArrayList();
+
+		private delegate Point3D Step(Point3D p);
+
+		internal Point3D c(double x, double y, double z)
+		{
+			Point3D p = new Point3D(x, y, z);
+			points.Add(p);
+			return p;
+		}
+
+		/// <summary>Moves the model by (dx, dy, dz).</summary>
+		internal void a(double dx, double dy, double dz)
+		{
+			steps.Add((Step)(p => new Point3D(p.akj + dx, p.akk + dy, p.akl + dz)));
+		}
+
+		internal void a(TransformMatrix m)
+		{
+			TransformMatrix r = m;
+			steps.Add((Step)(p => r.Apply(p)));
+		}
+
+		/// <summary>Perspective with the eye at the distance.</summary>
+		internal void c(double eyeDistance)
+		{
+			steps.Add((Step)(p =>
+			{
+				double f = eyeDistance / Math.Max(1e-9, eyeDistance - p.akl);
+				return new Point3D(p.akj * f, p.akk * f, p.akl);
+			}));
+		}
+
+		/// <summary>Scales x and y and moves the result to (cx, cy) on the screen.</summary>
+		internal void a(double sx, double sy, double cx, double cy)
+		{
+			steps.Add((Step)(p => new Point3D(p.akj * sx + cx, p.akk * sy + cy, p.akl)));
+		}
+
+		/// <summary>Projects the points made by c(x, y, z) in place.</summary>
+		internal void b()
+		{
+			foreach (Point3D p in points)
+				a(p);
+		}
+
+		internal Point3D a(Point3D p)
+		{
+			Point3D q = p;
+			foreach (Step s in steps)
+				q = s(q);
+			p.akj = q.akj;
+			p.akk = q.akk;
+			p.akl = q.akl;
+			return p;
+		}
+
+		/// <summary>
+		/// The projection of a vector: where it goes relative to where the origin goes.
+		/// </summary>
+		internal Point3D b(Point3D v)
+		{
+			Point3D p = a(v.c());
+			Point3D o = a(new Point3D(0, 0, 0));
+			return new Point3D(p.akj - o.akj, p.akk - o.akk, p.akl - o.akl);
+		}
+
+		/// <summary>The screen y of a projected y.</summary>
+		internal double a(double y)
+		{
+			return y;
+		}
+
+		/// <summary>The screen x of a projected x.</summary>
+		internal double b(double x)
+		{
+			return x;
+		}
+
+		internal void a(DrawArea d, Point3D from, Point3D to, int color, int width)
+		{
+			d.line(b(from.akj), a(from.akk), b(to.akj), a(to.akk), color, width);
+		}
+	}
+
+	/// <summary>
+	/// The extent of an axis' parts around its origin: alp/c the least and greatest x, b/d the
+	/// least and greatest y; a(x, y) takes in a point.
+	/// </summary>
+	internal class LayoutBounds
+	{
+		internal int alp = int.MaxValue;
+		internal int b = int.MaxValue;
+		internal int c = int.MinValue;
+		internal int d = int.MinValue;
+
+		internal void a(int x, int y)
+		{
+			alp = Math.Min(alp, x);
+			c = Math.Max(c, x);
+			b = Math.Min(b, y);
+			d = Math.Max(d, y);
+		}
+
+		internal bool IsEmpty()
+		{
+			return alp > c;
+		}
+	}
+}
+
+namespace ChartDirector
+{
+	/// <summary>
+	/// A group of points in a 3-D scatter chart: its data (anb, anc, ane), name (ana), symbol and
+	/// drop lines.
+	/// </summary>
+	[System.Runtime.InteropServices.ComVisible(true)]
+	public class ThreeDScatterGroup
+	{
+		private ThreeDScatterChart chart;
+		private int index;
+		internal string ana;
+		internal double[] anb;
+		internal double[] anc;
+		internal double[] ane;
+		private int symbol = 7;
+		private int symbolSize = 5;
+		private int fillColor = -1;
+		private int edgeColor = -1;
+		private ShapeSprite sprite = new ShapeSprite();
+
+		internal ThreeDScatterGroup(ThreeDScatterChart chart, int index, string name)
+		{
+			this.chart = chart;
+			this.index = index;
+			ana = name;
+		}
+
+		public virtual void setDataSymbol(int symbol, int size, int fillColor, int edgeColor)
+		{
+			this.symbol = symbol;
+			symbolSize = size;
+			this.fillColor = fillColor;
+			this.edgeColor = edgeColor;
+		}
+
+		internal void a(double[] xData, double[] yData, double[] zData)
+		{
+			anb = xData;
+			anc = yData;
+			ane = zData;
+		}
+
+		/// <summary>Whether the group has drop lines (no call gives it any).</summary>
+		internal bool c()
+		{
+			return false;
+		}
+
+		/// <summary>Picks the group's colors and adds its legend key.</summary>
+		internal void d()
+		{
+			if (fillColor == -1)
+				fillColor = chart.autoColor();
+			if (edgeColor == -1)
+				edgeColor = Chart.Transparent;
+			if (!NumericUtil.IsNullOrEmptyString(ana))
+				chart.getLegend().a(index, new GroupName(ana), fillColor, 0, (DrawArea)null);
+		}
+
+		/// <summary>Makes the symbol for painting.</summary>
+		internal void e()
+		{
+			sprite.Configure(symbol, symbolSize, fillColor, edgeColor, 1);
+			sprite.Prepare(chart.e);
+		}
+
+		internal void a(double x0, double y0, double x1, double y1, double z)
+		{
+			chart.e.line(x0, y0, x1, y1, edgeColor, 1);
+		}
+
+		internal void a(double x, double y, double z)
+		{
+			a(chart.e, (int)Math.Round(x), (int)Math.Round(y), 0, 0);
+		}
+
+		internal void a(DrawArea d, int x, int y, int item, int sortKey)
+		{
+			sprite.Draw(d, x - symbolSize / 2, y - symbolSize / 2, symbolSize, symbolSize);
+		}
+
+		/// <summary>The image map rectangle of a point.</summary>
+		internal int[] a(double x, double y)
+		{
+			int r = Math.Max(3, symbolSize / 2);
+			int ix = (int)Math.Round(x), iy = (int)Math.Round(y);
+			return new int[] { ix - r, iy - r, ix + r, iy + r };
+		}
+
+		private class GroupName : ILegendCallback
+		{
+			private string name;
+
+			internal GroupName(string name)
+			{
+				this.name = name;
+			}
+
+			internal override string formatLegendText(string text, int flags)
+			{
+				return name;
+			}
+		}
+	}
+}

@@ -1,0 +1,323 @@
+// Stand-in for Telerik UI for WinForms: editor controls (text boxes, spin editor, date and time pickers,
+// browse editor, scroll bar, track bar), each hosting the WinForms control of its kind.
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace Telerik.WinControls.UI
+{
+    public partial class RadEditorControl : RadControl
+    {
+    }
+
+    public partial class RadTextBoxBase : RadEditorControl
+    {
+        public RadTextBoxBase()
+        {
+            HostedControl = new TextBox();
+            TextBox.TextChanged += (s, e) => { if (base.Text != TextBox.Text) base.Text = TextBox.Text; };
+        }
+
+        protected TextBox TextBox => (TextBox)HostedControl;
+
+        public override string Text
+        {
+            get => TextBox.Text;
+            set { if (TextBox.Text != value) TextBox.Text = value; base.Text = value; }
+        }
+
+        public bool Multiline { get => TextBox.Multiline; set => TextBox.Multiline = value; }
+        public bool ReadOnly { get => TextBox.ReadOnly; set => TextBox.ReadOnly = value; }
+        public bool AcceptsReturn { get => TextBox.AcceptsReturn; set => TextBox.AcceptsReturn = value; }
+        public bool AcceptsTab { get => TextBox.AcceptsTab; set => TextBox.AcceptsTab = value; }
+        public bool WordWrap { get => TextBox.WordWrap; set => TextBox.WordWrap = value; }
+        public int MaxLength { get => TextBox.MaxLength; set => TextBox.MaxLength = value; }
+        public char PasswordChar { get => TextBox.PasswordChar; set => TextBox.PasswordChar = value; }
+        public HorizontalAlignment TextAlign { get => TextBox.TextAlign; set => TextBox.TextAlign = value; }
+        public ScrollBars ScrollBars { get => TextBox.ScrollBars; set => TextBox.ScrollBars = value; }
+        public CharacterCasing CharacterCasing { get => TextBox.CharacterCasing; set => TextBox.CharacterCasing = value; }
+        public int SelectionStart { get => TextBox.SelectionStart; set => TextBox.SelectionStart = value; }
+        public int SelectionLength { get => TextBox.SelectionLength; set => TextBox.SelectionLength = value; }
+        public string SelectedText { get => TextBox.SelectedText; set => TextBox.SelectedText = value; }
+        public string NullText { get; set; }
+        public string[] Lines { get => TextBox.Lines; set => TextBox.Lines = value; }
+
+        public void SelectAll() => TextBox.SelectAll();
+        public void AppendText(string text) => TextBox.AppendText(text);
+        public void Clear() => TextBox.Clear();
+        public void ScrollToCaret() => TextBox.ScrollToCaret();
+    }
+
+    public partial class RadTextBox : RadTextBoxBase
+    {
+        public RadTextBoxElement TextBoxElement { get; } = new RadTextBoxElement();
+    }
+
+    public partial class RadTextBoxControl : RadTextBoxBase
+    {
+        public bool IsReadOnly { get => ReadOnly; set => ReadOnly = value; }
+        public RadTextBoxControlElement TextBoxElement { get; } = new RadTextBoxControlElement();
+    }
+
+    public partial class RadTextBoxControlElement : RadEditorElement
+    {
+    }
+
+    public partial class RadSpinEditor : RadEditorControl
+    {
+        public event EventHandler ValueChanged;
+
+        public RadSpinEditor()
+        {
+            HostedControl = new NumericUpDown();
+            Spin.ValueChanged += (s, e) => OnValueChanged(e);
+        }
+
+        private NumericUpDown Spin => (NumericUpDown)HostedControl;
+
+        public RadSpinElement SpinElement { get; } = new RadSpinElement();
+
+        public decimal Minimum
+        {
+            get => Spin.Minimum;
+            set => Spin.Minimum = value;
+        }
+
+        public decimal Maximum
+        {
+            get => Spin.Maximum;
+            set => Spin.Maximum = value;
+        }
+
+        /// <summary>The value, kept between Minimum and Maximum.</summary>
+        public decimal Value
+        {
+            get => Spin.Value;
+            set => Spin.Value = Math.Max(Spin.Minimum, Math.Min(Spin.Maximum, value));
+        }
+
+        public int DecimalPlaces { get => Spin.DecimalPlaces; set => Spin.DecimalPlaces = value; }
+        public decimal Increment { get => Spin.Increment; set => Spin.Increment = value; }
+        public bool ReadOnly { get => Spin.ReadOnly; set => Spin.ReadOnly = value; }
+        public bool ThousandsSeparator { get => Spin.ThousandsSeparator; set => Spin.ThousandsSeparator = value; }
+        public HorizontalAlignment TextAlignment { get => Spin.TextAlign; set => Spin.TextAlign = value; }
+
+        protected virtual void OnValueChanged(EventArgs e) => ValueChanged?.Invoke(this, e);
+    }
+
+    public partial class RadDateTimePicker : RadEditorControl
+    {
+        public event EventHandler ValueChanged;
+
+        public RadDateTimePicker()
+        {
+            HostedControl = new DateTimePicker();
+            Picker.ValueChanged += (s, e) => OnValueChanged(e);
+        }
+
+        private DateTimePicker Picker => (DateTimePicker)HostedControl;
+
+        public RadDateTimePickerElement DateTimePickerElement { get; } = new RadDateTimePickerElement();
+
+        public DateTime Value { get => Picker.Value; set => Picker.Value = value; }
+        public DateTimePickerFormat Format { get => Picker.Format; set => Picker.Format = value; }
+        public string CustomFormat { get => Picker.CustomFormat; set => Picker.CustomFormat = value; }
+        public DateTime MinDate { get => Picker.MinDate; set => Picker.MinDate = value; }
+        public DateTime MaxDate { get => Picker.MaxDate; set => Picker.MaxDate = value; }
+        public bool ShowUpDown { get => Picker.ShowUpDown; set => Picker.ShowUpDown = value; }
+        public bool ShowCheckBox { get => Picker.ShowCheckBox; set => Picker.ShowCheckBox = value; }
+        public DateTime? NullableValue { get => Picker.Value; set { if (value.HasValue) Picker.Value = value.Value; } }
+        public override string Text { get => Picker.Text; set => base.Text = value; }
+
+        protected virtual void OnValueChanged(EventArgs e) => ValueChanged?.Invoke(this, e);
+    }
+
+    public partial class RadTimePicker : RadEditorControl
+    {
+        public event EventHandler ValueChanged;
+
+        public RadTimePicker()
+        {
+            HostedControl = new DateTimePicker { Format = DateTimePickerFormat.Time, ShowUpDown = true };
+            Picker.ValueChanged += (s, e) => OnValueChanged(e);
+        }
+
+        private DateTimePicker Picker => (DateTimePicker)HostedControl;
+
+        /// <summary>The time of day (on the picker's date).</summary>
+        public DateTime? Value
+        {
+            get => Picker.Value;
+            set { if (value.HasValue) Picker.Value = value.Value; }
+        }
+
+        public DateTime MinValue { get => Picker.MinDate; set => Picker.MinDate = value; }
+        public DateTime MaxValue { get => Picker.MaxDate; set => Picker.MaxDate = value; }
+        public string Format { get => Picker.CustomFormat; set { Picker.Format = DateTimePickerFormat.Custom; Picker.CustomFormat = value; } }
+
+        protected virtual void OnValueChanged(EventArgs e) => ValueChanged?.Invoke(this, e);
+    }
+
+    public enum BrowseEditorDialogType { OpenFileDialog, SaveFileDialog, FolderBrowseDialog, FontDialog }
+
+    /// <summary>A text box with a button that opens a file or folder dialog; Value is the chosen path.</summary>
+    public partial class RadBrowseEditor : RadEditorControl
+    {
+        private readonly TextBox textBox = new TextBox { ReadOnly = true, Dock = DockStyle.Fill };
+        private readonly Button browseButton = new Button { Text = "...", Dock = DockStyle.Right, Width = 28 };
+        private BrowseEditorDialogType dialogType;
+        private CommonDialog dialog = new OpenFileDialog();
+
+        public event EventHandler ValueChanged;
+        public event CancelEventHandler ValueChanging;
+
+        public RadBrowseEditor()
+        {
+            Controls.Add(textBox);
+            Controls.Add(browseButton);
+            browseButton.Click += (s, e) => Browse();
+        }
+
+        public BrowseEditorDialogType DialogType
+        {
+            get => dialogType;
+            set
+            {
+                dialogType = value;
+                switch (value)
+                {
+                    case BrowseEditorDialogType.SaveFileDialog: dialog = new SaveFileDialog(); break;
+                    case BrowseEditorDialogType.FolderBrowseDialog: dialog = new FolderBrowserDialog(); break;
+                    case BrowseEditorDialogType.FontDialog: dialog = new FontDialog(); break;
+                    default: dialog = new OpenFileDialog(); break;
+                }
+            }
+        }
+
+        public CommonDialog Dialog => dialog;
+
+        public bool ReadOnly { get; set; }
+
+        public string Value
+        {
+            get => textBox.Text;
+            set
+            {
+                if (textBox.Text == (value ?? "")) return;
+                var changing = new CancelEventArgs();
+                ValueChanging?.Invoke(this, changing);
+                if (changing.Cancel) return;
+                textBox.Text = value ?? "";
+                ValueChanged?.Invoke(this, EventArgs.Empty);
+            }
+        }
+
+        public void Browse()
+        {
+            if (ReadOnly || dialog.ShowDialog(FindForm()) != DialogResult.OK) return;
+            switch (dialog)
+            {
+                case FileDialog file: Value = file.FileName; break;
+                case FolderBrowserDialog folder: Value = folder.SelectedPath; break;
+                case FontDialog font: Value = font.Font.Name; break;
+            }
+        }
+    }
+
+    public partial class RadScrollBar : RadControl
+    {
+        public event EventHandler ValueChanged;
+        public event ScrollEventHandler Scroll;
+
+        protected RadScrollBar(ScrollBar bar)
+        {
+            HostedControl = bar;
+            bar.ValueChanged += (s, e) => OnValueChanged(e);
+            bar.Scroll += (s, e) => OnScroll(e);
+        }
+
+        private ScrollBar Bar => (ScrollBar)HostedControl;
+
+        public int Minimum { get => Bar.Minimum; set => Bar.Minimum = value; }
+        public int Maximum { get => Bar.Maximum; set => Bar.Maximum = value; }
+        public int SmallChange { get => Bar.SmallChange; set => Bar.SmallChange = value; }
+        public int LargeChange { get => Bar.LargeChange; set => Bar.LargeChange = value; }
+
+        /// <summary>The value, kept between Minimum and Maximum.</summary>
+        public int Value
+        {
+            get => Bar.Value;
+            set => Bar.Value = Math.Max(Bar.Minimum, Math.Min(Bar.Maximum, value));
+        }
+
+        protected virtual void OnValueChanged(EventArgs e) => ValueChanged?.Invoke(this, e);
+        protected virtual void OnScroll(ScrollEventArgs e) => Scroll?.Invoke(this, e);
+    }
+
+    public partial class RadHScrollBar : RadScrollBar
+    {
+        public RadHScrollBar() : base(new HScrollBar())
+        {
+        }
+    }
+
+    public partial class RadVScrollBar : RadScrollBar
+    {
+        public RadVScrollBar() : base(new VScrollBar())
+        {
+        }
+    }
+
+    public partial class RadTrackBar : RadControl
+    {
+        public event EventHandler ValueChanged;
+
+        public RadTrackBar()
+        {
+            HostedControl = new TrackBar { TickStyle = TickStyle.BottomRight };
+            Bar.ValueChanged += (s, e) => OnValueChanged(e);
+        }
+
+        private TrackBar Bar => (TrackBar)HostedControl;
+
+        public RadTrackBarElement TrackBarElement { get; } = new RadTrackBarElement();
+
+        public float Minimum { get => Bar.Minimum; set => Bar.Minimum = (int)value; }
+        public float Maximum { get => Bar.Maximum; set => Bar.Maximum = (int)value; }
+        public int SmallTickFrequency { get => Bar.TickFrequency; set => Bar.TickFrequency = value; }
+        public int LargeTickFrequency { get; set; }
+        public int LargeChange { get => Bar.LargeChange; set => Bar.LargeChange = value; }
+        public int SmallChange { get => Bar.SmallChange; set => Bar.SmallChange = value; }
+        public TickStyle TickStyle { get => Bar.TickStyle; set => Bar.TickStyle = value; }
+        public Orientation Orientation { get => Bar.Orientation; set => Bar.Orientation = value; }
+
+        /// <summary>The value, kept between Minimum and Maximum.</summary>
+        public float Value
+        {
+            get => Bar.Value;
+            set => Bar.Value = Math.Max(Bar.Minimum, Math.Min(Bar.Maximum, (int)Math.Round(value)));
+        }
+
+        protected virtual void OnValueChanged(EventArgs e) => ValueChanged?.Invoke(this, e);
+    }
+}
+
+namespace Telerik.WinControls
+{
+    /// <summary>The colour dialog; SelectedColor is the chosen colour.</summary>
+    public partial class RadColorDialog : ColorDialog
+    {
+        public Color SelectedColor { get => Color; set => Color = value; }
+
+        public HslColor SelectedHslColor
+        {
+            get => HslColor.FromColor(Color);
+            set => Color = value.RgbValue;
+        }
+
+        public Icon Icon { get; set; }
+        public RightToLeft RightToLeft { get; set; }
+        public string ThemeName { get; set; }
+    }
+}
