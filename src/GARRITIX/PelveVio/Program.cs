@@ -3,6 +3,8 @@ using System.Data.SQLite;
 using System.IO;
 using System.Windows.Forms;
 
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("PelveVio.Tests")]
+
 namespace GARRITIX.PelveVio
 {
     internal static class Program

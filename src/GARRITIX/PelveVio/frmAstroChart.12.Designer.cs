@@ -1704,6 +1704,7 @@ namespace GARRITIX.PelveVio
             this.RadGridViewNatalAspects.Dock = System.Windows.Forms.DockStyle.Fill;
             this.RadGridViewNatalAspects.Name = "RadGridViewNatalAspects";
             this.RadGridViewNatalAspects.TabIndex = 0;
+            this.RadGridViewNatalAspects.Text = "Aspects Grid - Astro Chart";
             // 
             // RadGridViewAspects
             // 

@@ -36,11 +36,7 @@ namespace ChartDirector
 		private double fixedMax = Chart.NoValue;
 		private double fixedStep;
 		private double fixedMinorStep;
-		private bool roundMin = true;
-		private bool roundMax = true;
-		private bool roundSet;
 		private string[] labels;
-		private double[] labelValues;
 		private Axis syncTarget;
 		private double syncSlope = 1;
 		private double syncIntercept;
@@ -61,8 +57,6 @@ namespace ChartDirector
 		private bool active;
 		private int majorSpacing = -1;
 		private int minorSpacing = -1;
-		private int extentStart = int.MaxValue;
-		private int extentEnd = int.MaxValue;
 		private bool configured;
 
 		// Label formats: groups of (condition, formats); the formats of a group are either one
@@ -146,9 +140,6 @@ namespace ChartDirector
 		/// </summary>
 		public virtual void setRounding(bool roundMin, bool roundMax)
 		{
-			this.roundMin = roundMin;
-			this.roundMax = roundMax;
-			roundSet = true;
 			scaler.SetExtendFlags(roundMin, roundMax);
 			Invalidate();
 		}
@@ -170,7 +161,6 @@ namespace ChartDirector
 			scaleType = LabelScale;
 			logScale = false;
 			this.labels = labels;
-			labelValues = null;
 			if (indent == -1)
 				indent = 1;
 			Invalidate();
@@ -421,7 +411,7 @@ namespace ChartDirector
 			{
 				for (int i = 0; i < majors.Length; ++i)
 				{
-					int index = IndexOfLabel(majors[i]);
+					int index = (int)Math.Round(majors[i]);
 					texts[i] = (index >= 0 && index < labels.Length) ? labels[index] : null;
 				}
 			}
@@ -464,18 +454,6 @@ namespace ChartDirector
 				if (!labelFormats.ContainsKey(t))
 					labelFormats[t] = new LabelFormat(t, 1);
 			}
-		}
-
-		private int IndexOfLabel(double v)
-		{
-			if (labelValues == null)
-				return (int)Math.Round(v);
-			for (int i = 0; i < labelValues.Length; ++i)
-			{
-				if (Math.Abs(labelValues[i] - v) <= Math.Abs(maxValue - minValue) * 1e-9)
-					return i;
-			}
-			return -1;
 		}
 
 		//
@@ -594,11 +572,6 @@ namespace ChartDirector
 			}
 			minValue = lower;
 			maxValue = upper;
-			if (labels != null && labelValues != null)
-			{
-				SetTicks((double[])labelValues.Clone(), new double[0]);
-				return;
-			}
 			double lo2 = Math.Min(lower, upper), hi2 = Math.Max(lower, upper);
 			if (step == Chart.NoValue)
 			{
@@ -655,15 +628,16 @@ namespace ChartDirector
 		}
 
 		/// <summary>
-		/// The data range of an axis with labels or with x values by index: the scale takes
-		/// the range itself, widened by the indent.
+		/// The data range of an axis whose values are item indexes (x data by index, or text
+		/// labels): its ticks step by whole items.
 		/// </summary>
 		internal void e(double min, double max)
 		{
-			if (scaleType == AutoScale && labels == null && min <= max)
+			if (min <= max)
 			{
 				dataMin = min;
 				dataMax = max;
+				scaler.SetMinimumStep(1);
 			}
 		}
 
@@ -966,11 +940,12 @@ namespace ChartDirector
 			return sink.Render(formatter);
 		}
 
-		/// <summary>The span the axis line covers when moved to the origin.</summary>
+		/// <summary>
+		/// The span between the other axes that an axis moved to the origin would cover
+		/// (int.MaxValue for none); the axis line is drawn over its whole length all the same.
+		/// </summary>
 		internal void a(int pos0, int pos1)
 		{
-			extentStart = pos0;
-			extentEnd = pos1;
 		}
 
 		/// <summary>Draws the axis: line, ticks, labels, title and the marks' labels.</summary>
@@ -1060,11 +1035,6 @@ namespace ChartDirector
 			writer.WriteNumberProperty("max", maxValue);
 			writer.WriteNumberArrayProperty("ticks", majorTicks);
 			writer.EndObject();
-		}
-
-		internal AxisRenderer Renderer
-		{
-			get { return renderer; }
 		}
 
 		private class FormatGroup

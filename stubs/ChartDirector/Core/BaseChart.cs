@@ -215,7 +215,7 @@ namespace ChartDirector
 		{
 			if (legend == null)
 			{
-				legend = new LegendBox(this);
+				legend = new LegendBox();
 				legend.SetOwnerChart(this);
 			}
 			return legend;
@@ -489,11 +489,16 @@ namespace ChartDirector
 		/// </summary>
 		private class AnchoredText : TextBoxImpl
 		{
+			private bool placed;
+
 			internal override void paint(DrawArea area)
 			{
-				TextBoxImpl t = Clone();
-				t.layout(area);
-				t.paint(area, 0, 0);
+				if (!placed)
+				{
+					placed = true;
+					layout(area);
+				}
+				paint(area, 0, 0);
 			}
 		}
 	}

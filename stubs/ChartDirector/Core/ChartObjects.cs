@@ -16,7 +16,6 @@ namespace ChartDirector
 	[System.Runtime.InteropServices.ComVisible(true)]
 	public class LegendBox : TextBoxImpl
 	{
-		private BaseChart chart;
 		private ArrayList keys = new ArrayList();
 		private int cols;
 		private bool lineStyleKey;
@@ -24,9 +23,8 @@ namespace ChartDirector
 		private const int lineSpacing = 3;
 		private const string keyText = "{dataSetName}";
 
-		internal LegendBox(BaseChart chart)
+		internal LegendBox()
 		{
-			this.chart = chart;
 			m = 10;
 			p = Chart.TextColor;
 			t = u = v = w = 5;

@@ -227,23 +227,8 @@ namespace ChartDirector
 
 		internal override void paint()
 		{
-			if (line1 == null || line2 == null)
-				return;
-			int from = swapXY ? plotTop : plotLeft;
-			int to = from + (swapXY ? plotHeight : plotWidth);
-			for (int x = from; x < to; ++x)
-			{
-				double y1 = line1.getY(x), y2 = line2.getY(x);
-				if (y1 == Chart.NoValue || y2 == Chart.NoValue || double.IsNaN(y1) || double.IsNaN(y2))
-					continue;
-				// Screen y grows downward: line 1 is above line 2 where y1 < y2.
-				int color = (y1 < y2) ? color12 : color21;
-				int a = (int)Math.Round(Math.Min(y1, y2)), b = (int)Math.Round(Math.Max(y1, y2));
-				if (swapXY)
-					drawArea.hline(a, b, x, color);
-				else
-					drawArea.vline(a, b, x, color);
-			}
+			if (line1 != null && line2 != null)
+				LineObj.draw(getPainter(), line1, line2, color12, color21, plotLeft, plotTop, plotWidth, plotHeight);
 		}
 	}
 

@@ -309,7 +309,6 @@ namespace ChartDirector
 	{
 		internal DrawArea area;
 		internal int adc = -2147483647;
-		private TTFText cachedText;
 
 		internal TextBoxImpl2(DrawArea area)
 		{
@@ -337,17 +336,15 @@ namespace ChartDirector
 
 		internal new TextBoxImpl2 Clone()
 		{
-			TextBoxImpl2 ret = (TextBoxImpl2)MemberwiseClone();
-			ret.cachedText = null;
-			return ret;
+			return (TextBoxImpl2)MemberwiseClone();
 		}
 
 		/// <summary>
-		/// Drops the cached layout, after a setting that changes the text size.
+		/// Called after a setting that changes the text size; the box keeps no layout between
+		/// paints, so there is nothing to drop.
 		/// </summary>
 		internal void invalidate()
 		{
-			cachedText = null;
 		}
 
 		/// <summary>

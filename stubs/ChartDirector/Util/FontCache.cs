@@ -63,7 +63,16 @@ namespace ChartDirector.Internal
             {
                 FontStyle style = FontStyle.Regular;
                 string family = ParseName(name, ref style);
-                font = new Font(family, (float)size, style, GraphicsUnit.Point);
+                try
+                {
+                    font = new Font(family, (float)size, style, GraphicsUnit.Point);
+                }
+                catch (ArgumentException)
+                {
+                    // The family lacks the style: it is drawn in its regular face.
+                    style = FontStyle.Regular;
+                    font = new Font(family, (float)size, style, GraphicsUnit.Point);
+                }
                 // The baseline lies where System.Drawing draws it: found from the bottom of an
                 // "H", as the renderers differ in the ascent they use.
                 TextBitmap h = Render("H", out baseline);

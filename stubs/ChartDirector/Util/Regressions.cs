@@ -133,21 +133,15 @@ namespace ChartDirector.Internal
             return fit.StandardError();
         }
 
-        // The band in ln y, scaled to y by the slope of e^u at the curve.
+        // The bands are in ln y: TrendLayer scales the distance from the origin by e^interval.
         public double ConfidenceInterval(double x)
         {
-            return Scale(x, fit.ConfidenceInterval(x - originX));
+            return fit.ConfidenceInterval(x - originX);
         }
 
         public double PredictionInterval(double x)
         {
-            return Scale(x, fit.PredictionInterval(x - originX));
-        }
-
-        private double Scale(double x, double logInterval)
-        {
-            double m = Magnitude(x);
-            return (m == Chart.NoValue || logInterval == Chart.NoValue) ? Chart.NoValue : m * logInterval;
+            return fit.PredictionInterval(x - originX);
         }
     }
 }

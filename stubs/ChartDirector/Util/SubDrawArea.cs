@@ -1,7 +1,8 @@
 // Stand-in for an absent part of the chart renderer: the scratch DrawArea that
 // DrawArea.CreateSubArea gives out. It has its own buffer of the given size, resolves colours
 // through its parent, and mergeParent draws it onto the parent, turned by an angle. Written from
-// its callers (FlowText, ShapeSprite, ImageBlock, PlotArea, DrawArea).
+// its callers (FlowText, ShapeSprite, ImageBlock, PlotArea, DrawArea). When the parent records
+// vector output, so does the scratch area, and its drawing goes to the parent's recording too.
 using System;
 
 namespace ChartDirector.Internal
@@ -13,6 +14,8 @@ namespace ChartDirector.Internal
         internal SubDrawArea(DrawArea parent, int width, int height)
         {
             this.parent = parent;
+            if (parent.recorder != null)
+                enableVectorOutput();
             setSize(width, height, unchecked((int)0xFF000000));
         }
 
@@ -39,6 +42,8 @@ namespace ChartDirector.Internal
             double minY = Math.Min(Math.Min(cy[0], cy[1]), Math.Min(cy[2], cy[3]));
             int boxW = (int)Math.Ceiling(Math.Max(Math.Max(cx[0], cx[1]), Math.Max(cx[2], cx[3])) - minX - 1e-9);
             int boxH = (int)Math.Ceiling(Math.Max(Math.Max(cy[0], cy[1]), Math.Max(cy[2], cy[3])) - minY - 1e-9);
+            if (parent.recorder != null && recorder != null)
+                parent.recorder.DrawTurnedCanvas(recorder, x - minX, y - minY, angle);
             for (int j = 0; j < boxH; ++j)
             {
                 for (int i = 0; i < boxW; ++i)
@@ -48,8 +53,9 @@ namespace ChartDirector.Internal
                     if (u < 0 || v < 0 || u >= Width || v >= Height)
                         continue;
                     int c = Pixels[v * Width + u];
-                    // Fully transparent pixels, and references into the block store, are skipped.
-                    if ((c & unchecked((int)0xFF000000)) == unchecked((int)0xFF000000) || (c & unchecked((int)0xFF800000)) == unchecked((int)0xFF800000))
+                    // Fully transparent pixels (and references into the block store, whose top
+                    // byte is also 0xFF) are skipped.
+                    if ((c & unchecked((int)0xFF000000)) == unchecked((int)0xFF000000))
                         continue;
                     parent.pixel(x + i, y + j, c);
                 }

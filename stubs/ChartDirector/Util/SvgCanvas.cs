@@ -285,6 +285,17 @@ namespace ChartDirector.Internal
             body.Append("</svg>\n");
         }
 
+        // Another canvas drawn into this one, turned anticlockwise by angle degrees about its top
+        // left, which goes to (x, y).
+        internal void DrawTurnedCanvas(SvgCanvas other, double x, double y, double angle)
+        {
+            other.FlushPolyline();
+            Element("<g transform=\"translate(" + N(x) + "," + N(y) + ") rotate(" + N(-angle) + ")\">");
+            defs.Append(other.defs);
+            body.Append(other.Content());
+            body.Append("</g>\n");
+        }
+
         internal void DrawText(ArrayList runs, int startIndex, int endIndex, int x, int y, int color)
         {
             for (int i = startIndex; i < endIndex; ++i)

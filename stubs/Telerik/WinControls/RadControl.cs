@@ -211,9 +211,21 @@ namespace Telerik.WinControls
         protected virtual void OnToolTipTextNeeded(object sender, ToolTipTextNeededEventArgs e) => ToolTipTextNeeded?.Invoke(sender, e);
         protected virtual void OnScreenTipNeeded(object sender, ScreenTipNeededEventArgs e) => ScreenTipNeeded?.Invoke(sender, e);
 
+        private static string ToolTipOf(RadElement element)
+        {
+            if (element == null) return "";
+            if (!string.IsNullOrEmpty(element.ToolTipText)) return element.ToolTipText;
+            foreach (var child in element.Children)
+            {
+                var text = ToolTipOf(child);
+                if (text.Length > 0) return text;
+            }
+            return "";
+        }
+
         private void UpdateToolTip(RadElement element)
         {
-            var text = element?.ToolTipText ?? "";
+            var text = hostedControl != null ? ToolTipOf(element) : element?.ToolTipText ?? "";
             if (element != null)
             {
                 var args = new ToolTipTextNeededEventArgs(text);

@@ -19,14 +19,22 @@ namespace Telerik.WinControls.UI
             SetStyle(ControlStyles.ContainerControl, true);
         }
 
+        /// <summary>The header; it and Text are one value.</summary>
         public string HeaderText
         {
             get => headerText;
             set
             {
                 headerText = value ?? "";
+                if (Text != headerText) Text = headerText;
                 Invalidate();
             }
+        }
+
+        protected override void OnTextChanged(System.EventArgs e)
+        {
+            base.OnTextChanged(e);
+            if (headerText != Text) HeaderText = Text;
         }
 
         public RadGroupBoxStyle GroupBoxStyle { get; set; }

@@ -112,6 +112,7 @@ namespace Telerik.WinControls.UI
         {
             HostedControl = new ComboBox { DropDownStyle = ComboBoxStyle.DropDown, DrawMode = DrawMode.OwnerDrawFixed };
             items = new RadListDataItemCollection(this);
+            RootElement.Children.Add(DropDownListElement);
             ComboBox.DrawItem += DrawItem;
             ComboBox.SelectedIndexChanged += (s, e) => OnComboIndexChanged();
             ComboBox.TextChanged += (s, e) => { if (base.Text != ComboBox.Text) base.Text = ComboBox.Text; };
@@ -175,6 +176,7 @@ namespace Telerik.WinControls.UI
                 var value = valueMember.Length > 0 ? properties.Find(valueMember, true)?.GetValue(row) : row;
                 items.Add(new RadListDataItem(Convert.ToString(display), value) { DataBoundItem = row });
             }
+            if (items.Count > 0) SelectedIndex = 0;
         }
 
         public int SelectedIndex

@@ -51,6 +51,11 @@ namespace Telerik.WinControls.UI
 
     public partial class RadTextBox : RadTextBoxBase
     {
+        public RadTextBox()
+        {
+            RootElement.Children.Add(TextBoxElement);
+        }
+
         public RadTextBoxElement TextBoxElement { get; } = new RadTextBoxElement();
     }
 
@@ -71,6 +76,7 @@ namespace Telerik.WinControls.UI
         public RadSpinEditor()
         {
             HostedControl = new NumericUpDown();
+            RootElement.Children.Add(SpinElement);
             Spin.ValueChanged += (s, e) => OnValueChanged(e);
         }
 
@@ -113,6 +119,7 @@ namespace Telerik.WinControls.UI
         public RadDateTimePicker()
         {
             HostedControl = new DateTimePicker();
+            RootElement.Children.Add(DateTimePickerElement);
             Picker.ValueChanged += (s, e) => OnValueChanged(e);
         }
 
@@ -120,14 +127,19 @@ namespace Telerik.WinControls.UI
 
         public RadDateTimePickerElement DateTimePickerElement { get; } = new RadDateTimePickerElement();
 
-        public DateTime Value { get => Picker.Value; set => Picker.Value = value; }
+        /// <summary>The value, kept between MinDate and MaxDate.</summary>
+        public DateTime Value
+        {
+            get => Picker.Value;
+            set => Picker.Value = value < Picker.MinDate ? Picker.MinDate : value > Picker.MaxDate ? Picker.MaxDate : value;
+        }
         public DateTimePickerFormat Format { get => Picker.Format; set => Picker.Format = value; }
         public string CustomFormat { get => Picker.CustomFormat; set => Picker.CustomFormat = value; }
         public DateTime MinDate { get => Picker.MinDate; set => Picker.MinDate = value; }
         public DateTime MaxDate { get => Picker.MaxDate; set => Picker.MaxDate = value; }
         public bool ShowUpDown { get => Picker.ShowUpDown; set => Picker.ShowUpDown = value; }
         public bool ShowCheckBox { get => Picker.ShowCheckBox; set => Picker.ShowCheckBox = value; }
-        public DateTime? NullableValue { get => Picker.Value; set { if (value.HasValue) Picker.Value = value.Value; } }
+        public DateTime? NullableValue { get => Picker.Value; set { if (value.HasValue) Value = value.Value; } }
         public override string Text { get => Picker.Text; set => base.Text = value; }
 
         protected virtual void OnValueChanged(EventArgs e) => ValueChanged?.Invoke(this, e);
@@ -149,7 +161,12 @@ namespace Telerik.WinControls.UI
         public DateTime? Value
         {
             get => Picker.Value;
-            set { if (value.HasValue) Picker.Value = value.Value; }
+            set
+            {
+                if (!value.HasValue) return;
+                var time = value.Value;
+                Picker.Value = time < Picker.MinDate ? Picker.MinDate : time > Picker.MaxDate ? Picker.MaxDate : time;
+            }
         }
 
         public DateTime MinValue { get => Picker.MinDate; set => Picker.MinDate = value; }
@@ -276,6 +293,7 @@ namespace Telerik.WinControls.UI
         public RadTrackBar()
         {
             HostedControl = new TrackBar { TickStyle = TickStyle.BottomRight };
+            RootElement.Children.Add(TrackBarElement);
             Bar.ValueChanged += (s, e) => OnValueChanged(e);
         }
 

@@ -84,7 +84,7 @@ namespace Telerik.WinControls.UI
             base.SyncToolStripItem();
             if (!(ToolStripItem is ToolStripMenuItem menuItem)) return;
             menuItem.Checked = isChecked;
-            if (Shortcuts.Count > 0) menuItem.ShortcutKeys = Shortcuts[0].ToKeys();
+            if (Shortcuts.Count > 0 && ToolStripManager.IsValidShortcut(Shortcuts[0].ToKeys())) menuItem.ShortcutKeys = Shortcuts[0].ToKeys();
             if (DisplayStyle == DisplayStyle.Text) menuItem.DisplayStyle = ToolStripItemDisplayStyle.Text;
             else if (DisplayStyle == DisplayStyle.Image) menuItem.DisplayStyle = ToolStripItemDisplayStyle.Image;
         }

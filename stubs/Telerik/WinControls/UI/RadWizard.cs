@@ -11,9 +11,33 @@ namespace Telerik.WinControls.UI
 {
     public partial class WizardPage : LightVisualElement
     {
-        public Panel ContentArea { get; set; }
-        public string Title { get; set; }
-        public string Header { get; set; }
+        private Panel contentArea;
+
+        public Panel ContentArea
+        {
+            get => contentArea;
+            set
+            {
+                contentArea = value;
+                Owner?.OnPagesChanged();
+            }
+        }
+
+        private string title;
+        private string header;
+
+        public string Title
+        {
+            get => title;
+            set { title = value; Owner?.OnPagesChanged(); }
+        }
+
+        public string Header
+        {
+            get => header;
+            set { header = value; Owner?.OnPagesChanged(); }
+        }
+
         public bool CustomizePageHeader { get; set; }
         public RadWizard Owner { get; set; }
         public ImageLayout ImageLayout { get; set; }
@@ -134,6 +158,18 @@ namespace Telerik.WinControls.UI
         {
             get => selectedPage;
             set => SelectPage(value);
+        }
+
+        public override void EndInit()
+        {
+            base.EndInit();
+            ShowPage();
+        }
+
+        protected override void OnControlAdded(ControlEventArgs e)
+        {
+            base.OnControlAdded(e);
+            if (selectedPage != null && e.Control != header && e.Control != buttonBar) ShowPage();
         }
 
         internal void OnPagesChanged()

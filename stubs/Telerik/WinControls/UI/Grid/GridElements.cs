@@ -166,12 +166,22 @@ namespace Telerik.WinControls.UI
 
     public partial class RadGridViewElement : LightVisualElement
     {
-        internal RadGridViewElement(GridTableElement table)
+        private readonly RadGridView grid;
+
+        internal RadGridViewElement(GridTableElement table, RadGridView grid)
         {
             TableElement = table;
+            this.grid = grid;
         }
 
         public GridTableElement TableElement { get; }
+
+        /// <summary>Disabling the element disables the grid.</summary>
+        protected override void OnPropertyChanged(RadPropertyChangedEventArgs e)
+        {
+            base.OnPropertyChanged(e);
+            if (e.Property == EnabledProperty && grid != null) grid.Enabled = (bool)e.NewValue;
+        }
     }
 
     /// <summary>A cell as printed; PrintCellFormatting handlers change its text and look.</summary>

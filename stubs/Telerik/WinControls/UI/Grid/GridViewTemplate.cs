@@ -83,6 +83,7 @@ namespace Telerik.WinControls.UI
         private readonly Dictionary<GridViewColumn, string> filterTexts = new Dictionary<GridViewColumn, string>();
         private string searchText = "";
         private List<GridViewRowInfo> filteredRows = new List<GridViewRowInfo>();
+        private HashSet<GridViewRowInfo> filteredSet = new HashSet<GridViewRowInfo>();
         private List<GridViewRowInfo> topLevelRows = new List<GridViewRowInfo>();
         private List<GridViewSummaryRowInfo> topSummaryRows = new List<GridViewSummaryRowInfo>();
         private readonly Dictionary<GridViewGroupRowInfo, string> headerTexts = new Dictionary<GridViewGroupRowInfo, string>();
@@ -375,7 +376,7 @@ namespace Telerik.WinControls.UI
         internal List<GridViewRowInfo> DisplayRows { get; private set; } = new List<GridViewRowInfo>();
 
         /// <summary>A data row is shown unless a filter hides it (a collapsed group does not hide it).</summary>
-        internal bool IsRowShown(GridViewRowInfo row) => !(row is GridViewDataRowInfo) || filteredRows.Contains(row);
+        internal bool IsRowShown(GridViewRowInfo row) => !(row is GridViewDataRowInfo) || filteredSet.Contains(row);
 
         internal IEnumerable<GridViewRowInfo> DataRowsOf(DataGroup group)
         {
@@ -502,6 +503,7 @@ namespace Telerik.WinControls.UI
                 row.Parent = null;
             }
             filteredRows = Sort(Rows.Where(PassesFilters)).ToList();
+            filteredSet = new HashSet<GridViewRowInfo>(filteredRows);
             if (GroupDescriptors.Count > 0 && GroupDescriptors.All(d => d.GroupNames.Count > 0))
             {
                 BuildGroups(Groups, null, filteredRows, 0, expanded, "");

@@ -138,7 +138,14 @@ namespace Telerik.WinControls.UI
             var row = RowAt(e.RowIndex);
             if (row is GridViewGroupRowInfo groupRow) groupRow.IsExpanded = !groupRow.IsExpanded;
             if (row is GridViewFilteringRowInfo && e.ColumnIndex >= 0) grid.BeginEdit(true);
-            RaiseCellEvent(CellClick, e.RowIndex, e.ColumnIndex, null);
+            RaiseClickEvent(CellClick, e.RowIndex, e.ColumnIndex);
+        }
+
+        /// <summary>Clicks are raised for every row, the header and filter rows too.</summary>
+        private void RaiseClickEvent(GridViewCellEventHandler handler, int rowIndex, int columnIndex)
+        {
+            var row = rowIndex < 0 ? template.MasterView.TableHeaderRow : RowAt(rowIndex);
+            if (handler != null && row != null) handler(this, new GridViewCellEventArgs(row, ColumnAt(columnIndex), null));
         }
 
         private void OnEditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
@@ -273,12 +280,24 @@ namespace Telerik.WinControls.UI
                     menu.Items.Add(clearGroups);
                 }
             }
-            if (template.AllowColumnChooser && column.AllowHide)
+            if (template.AllowColumnChooser)
             {
-                var hide = new RadMenuItem("Hide Column");
-                hide.Click += (s, a) => column.IsVisible = false;
                 menu.Items.Add(new RadMenuSeparatorItem());
-                menu.Items.Add(hide);
+                if (column.AllowHide)
+                {
+                    var hide = new RadMenuItem("Hide Column");
+                    hide.Click += (s, a) => column.IsVisible = false;
+                    menu.Items.Add(hide);
+                }
+                var chooser = new RadMenuItem("Column Chooser");
+                foreach (var hidden in template.Columns.Where(c => !c.IsVisible && c.VisibleInColumnChooser))
+                {
+                    var show = new RadMenuItem(HtmlText.ToPlain(hidden.HeaderText));
+                    show.Click += (s, a) => hidden.IsVisible = true;
+                    chooser.Items.Add(show);
+                }
+                chooser.Enabled = chooser.Items.Count > 0;
+                menu.Items.Add(chooser);
             }
             var bestFit = new RadMenuItem("Best Fit");
             bestFit.Click += (s, a) => column.BestFit();

@@ -69,7 +69,7 @@ namespace Telerik.WinControls.UI
             Controls.Add(searchBox);
             template.Owner = this;
             tableElement = new GridTableElement(this);
-            gridViewElement = new RadGridViewElement(tableElement);
+            gridViewElement = new RadGridViewElement(tableElement, this);
             RootElement.Children.Add(gridViewElement);
             gridViewElement.Children.Add(tableElement);
             searchBox.TextChanged += (s, e) => template.SearchText = searchBox.Text;
@@ -80,7 +80,7 @@ namespace Telerik.WinControls.UI
             grid.RowPrePaint += OnRowPrePaint;
             grid.RowPostPaint += OnRowPostPaint;
             grid.CellClick += OnGridCellClick;
-            grid.CellDoubleClick += (s, e) => RaiseCellEvent(CellDoubleClick, e.RowIndex, e.ColumnIndex, null);
+            grid.CellDoubleClick += (s, e) => RaiseClickEvent(CellDoubleClick, e.RowIndex, e.ColumnIndex);
             grid.CellBeginEdit += OnGridCellBeginEdit;
             grid.CellEndEdit += (s, e) => RaiseCellEvent(CellEndEdit, e.RowIndex, e.ColumnIndex, null);
             grid.CellMouseClick += OnGridCellMouseClick;
@@ -186,7 +186,9 @@ namespace Telerik.WinControls.UI
 
         internal GridViewRowInfo RowAt(int index) => index >= 0 && index < display.Count ? display[index] : null;
 
-        private int IndexOfRow(GridViewRowInfo row) => row == null ? -1 : display.IndexOf(row);
+        private Dictionary<GridViewRowInfo, int> displayIndex = new Dictionary<GridViewRowInfo, int>();
+
+        private int IndexOfRow(GridViewRowInfo row) => row != null && displayIndex.TryGetValue(row, out var index) ? index : -1;
 
         private GridViewColumn ColumnAt(int index) => index >= 0 && index < grid.Columns.Count ? grid.Columns[index].Tag as GridViewColumn : null;
 
@@ -281,11 +283,17 @@ namespace Telerik.WinControls.UI
             if (FilterRowShown) rows.Add(template.MasterView.TableFilteringRow);
             rows.AddRange(template.DisplayRows);
             display = rows;
+            displayIndex = new Dictionary<GridViewRowInfo, int>();
+            for (var i = 0; i < rows.Count; i++) displayIndex[rows[i]] = i;
             rowElements.Clear();
             cellElements.Clear();
             grid.Rows.Clear();
             if (grid.Columns.Count > 0) grid.RowCount = display.Count;
-            else display = new List<GridViewRowInfo>();
+            else
+            {
+                display = new List<GridViewRowInfo>();
+                displayIndex.Clear();
+            }
             for (var i = 0; i < display.Count; i++)
             {
                 var row = display[i];
