@@ -692,9 +692,10 @@ namespace ChartDirector
             MemoryStream memStream = new MemoryStream(bmpSize);
             BmpWriter encoder = new BmpWriter(memStream);
             encoder.WriteRgbImage(Pixels, Width);
-            // The stream is left open because a Bitmap built from a stream reads from it for its
-            // whole lifetime.
-            return new Bitmap(memStream);
+            // The decoded image is copied, so the Bitmap returned does not depend on the stream
+            // (under Mono a large Bitmap read from a BMP stream is not drawn on screen).
+            using (Bitmap decoded = new Bitmap(memStream))
+                return new Bitmap(decoded);
         }
         public virtual void setPaletteMode(int p)
         {

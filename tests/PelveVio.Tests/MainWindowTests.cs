@@ -12,6 +12,7 @@ namespace PelveVio.Tests
         {
             Ui.Run(() =>
             {
+                astroFinance.InstanceOfAstroMain.Clear();
                 if (File.Exists(astroGlobals.AcPersonalDbFile)) File.Delete(astroGlobals.AcPersonalDbFile);
                 Program.CreateDatabase();
             });

@@ -472,6 +472,8 @@ namespace GARRITIX.PelveVio
 							RadPageViewAllPreferences.SelectedPage = RadPageViewPageTimeline;
 							astroGlobals.DaysAfter = upl.LoadIntegerPreferences(16);
 							astroGlobals.DaysBefore = upl.LoadIntegerPreferences(16);
+							RadSpinEditorFinancialChartDaysAfter.Value = astroGlobals.DaysAfter;
+							RadSpinEditorEventTerxtSize.Value = upl.LoadIntegerPreferences(77);
 							RadSpinEditorAspectSize.Value = upl.LoadIntegerPreferences(71);
 
 							switch (upl.LoadIntegerPreferences(50))
@@ -676,7 +678,7 @@ namespace GARRITIX.PelveVio
 							RadGridViewACDatabase.DataSource = GetDataTable(databaseSQL);
 							FormatAcDatabaseGrid();
 
-							RadTextBoxControlDatabaseLocation.Text = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + "\\PelveVio\\PelveVio.db3";
+							RadTextBoxControlDatabaseLocation.Text = astroGlobals.AcPersonalDbFile;
 							break;
 						}
 				}

@@ -38,7 +38,6 @@ namespace GARRITIX.PelveVio
                         newTime = new DateTime();
                         newTime = newTime.AddHours(currentAstroMain.TimeHours);
                         newTime = newTime.AddMinutes(currentAstroMain.Timeminutes);
-                        _chartDate = currentAstroMain.ChartDate;
                         if (string.Equals(currentAstroMain.TimeAMPM, "PM"))
                             newTime = newTime.AddHours(12d);
                         newDate = currentAstroMain.ChartDate;

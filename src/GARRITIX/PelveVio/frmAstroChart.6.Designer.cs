@@ -91,7 +91,7 @@ namespace GARRITIX.PelveVio
 			var planetList = (from x in astroFinance.InstanceOfListOfPlanets
 			select new TransitsToNatal.listOfPlanets
 			{
-				PlanetValue = (x.PlanetValue - x.PlanetHousePosition * 30.0 - 120.0 + 360.0) % 360.0,
+				PlanetValue = x.PlanetValue % 360.0,
 				KeyCount = x.KeyCount,
 				PlanetSpeed = x.PlanetSpeed,
 				PlanetHousePosition = x.PlanetHousePosition,

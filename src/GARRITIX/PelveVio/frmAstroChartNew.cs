@@ -148,10 +148,6 @@ namespace GARRITIX.PelveVio
 			NumericUpDownLongitudeDegrees.Value = Convert.ToDecimal(Conversion.Fix(longitude));
 			NumericUpDownLongitudeMinutes.Value = Conversions.ToDecimal(calcSelectedAspects.GetMinutes(longitude));
 			TextBoxPlace.Text = astroGlobals.StrNameLonglat;
-			if (Operators.CompareString(astroGlobals.CountyState, "", false) == 0)
-				TextBoxCountry.Text = astroGlobals.CountryFromCountryCode;
-			else
-				TextBoxCountry.Text = astroGlobals.CountyState;
 
 			_timeZoneName = astroGlobals.TimeZoneName;
 			_timeZoneAbbreviation = string.Empty;
@@ -164,6 +160,11 @@ namespace GARRITIX.PelveVio
 				RadRadioButtonTimeZoneMinus.IsChecked = astroGlobals.ZonePlus;
 				_timeZoneAbbreviation = astroGlobals.TimeZoneAbbreviation;
 			}
+			// The country name comes from the zone's country code, read by GetZoneHrsMins.
+			if (Operators.CompareString(astroGlobals.CountyState, "", false) == 0)
+				TextBoxCountry.Text = astroGlobals.CountryFromCountryCode;
+			else
+				TextBoxCountry.Text = astroGlobals.CountyState;
 			RadLabelTimeZoneName.Text = _timeZoneName + " " + _timeZoneAbbreviation;
 		}
 

@@ -557,6 +557,7 @@ namespace GARRITIX.PelveVio
                 astroGlobals.BoolFinancialChart = false;
                 My.MyProject.Forms.frmOpenChart.Text = "Open Astro Chart";
                 My.MyProject.Forms.frmOpenChart.ShowDialog();
+                My.MyProject.Forms.frmOpenChart.Dispose();
                 this.Cursor = Cursors.Default;
                 if (astroGlobals.CancelLoadFile)
                 {

@@ -16,6 +16,7 @@ namespace GARRITIX.PelveVio
 
         public frmFixedStars()
         {
+            Load += frmFixedStars_Activated;
             Activated += frmFixedStars_Activated;
             FormClosing += frmFixedStars_FormClosing;
             _astroTextFont = new Font("PelveVio", 10.0f, FontStyle.Regular);
@@ -24,7 +25,7 @@ namespace GARRITIX.PelveVio
 
         /// <summary>
         /// The list is filled again each time the chart window looks for fixed stars, so the grid
-        /// is bound afresh whenever the window comes to the front.
+        /// is bound when the window opens and afresh whenever it comes to the front.
         /// </summary>
         private void frmFixedStars_Activated(object sender, EventArgs e)
         {

@@ -374,8 +374,11 @@ namespace ChartDirector
 		/// </summary>
 		public virtual bool makeChart(string filename)
 		{
-			DrawArea d = makeChart();
 			string ext = Path.GetExtension(filename ?? "").ToLowerInvariant();
+			// SVG is recorded as vectors while the chart is painted.
+			if (!painted && (ext == ".svg" || ext == ".svgz"))
+				e.enableVectorOutput();
+			DrawArea d = makeChart();
 			switch (ext)
 			{
 				case ".gif":

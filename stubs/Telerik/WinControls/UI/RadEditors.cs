@@ -165,7 +165,8 @@ namespace Telerik.WinControls.UI
             {
                 if (!value.HasValue) return;
                 var time = value.Value;
-                Picker.Value = time < Picker.MinDate ? Picker.MinDate : time > Picker.MaxDate ? Picker.MaxDate : time;
+                // A time with no date (day 1 of year 1) keeps its time of day on the picker's date.
+                Picker.Value = time < Picker.MinDate || time > Picker.MaxDate ? Picker.Value.Date + time.TimeOfDay : time;
             }
         }
 
@@ -194,6 +195,7 @@ namespace Telerik.WinControls.UI
             Controls.Add(textBox);
             Controls.Add(browseButton);
             browseButton.Click += (s, e) => Browse();
+            textBox.Click += (s, e) => OnClick(e);
         }
 
         public BrowseEditorDialogType DialogType

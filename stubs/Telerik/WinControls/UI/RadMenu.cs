@@ -119,6 +119,7 @@ namespace Telerik.WinControls.UI
 
         public RadMenu()
         {
+            Dock = DockStyle.Top;
             HostedControl = new MenuStrip();
             RootElement.Children.Add(menuElement);
             Items = new RadItemOwnerCollection(menuElement);

@@ -22,14 +22,14 @@ namespace Telerik.WinControls.UI.Docking
         public bool Collapsed { get; set; }
         public RadSplitContainer SplitContainer => Parent as RadSplitContainer;
 
-        /// <summary>The RadDock this panel belongs to.</summary>
+        /// <summary>The RadDock this panel belongs to, also when it sits in one of the dock's floating windows.</summary>
         public RadDock DockManager
         {
             get
             {
                 for (Control c = this; c != null; c = c.Parent)
                     if (c is RadDock dock) return dock;
-                return null;
+                return (FindForm() as FloatingWindow)?.DockManager;
             }
         }
     }

@@ -184,6 +184,9 @@ namespace Telerik.WinControls.UI.Export
             var rows = ExportRows.ToList();
             using (var document = new PdfDocument())
             {
+                // Written uncompressed: the compressed streams came out unterminated under Mono, which viewers warn about.
+                document.Options.NoCompression = true;
+                document.Options.CompressContentStreams = false;
                 document.Info.Title = PdfExportSettings.Title ?? "";
                 document.Info.Author = PdfExportSettings.Author ?? "";
                 document.Info.Subject = PdfExportSettings.Subject ?? "";

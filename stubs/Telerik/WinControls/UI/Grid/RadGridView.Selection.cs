@@ -222,7 +222,7 @@ namespace Telerik.WinControls.UI
         {
             if (e.Button != MouseButtons.Right) return;
             var isHeader = e.RowIndex < 0;
-            if (isHeader ? !template.AllowColumnHeaderContextMenu : !template.AllowCellContextMenu) return;
+            if (isHeader ? !template.AllowColumnHeaderContextMenu : !template.AllowCellContextMenu && AssignedContextMenu == null) return;
             if (!isHeader && e.RowIndex >= 0 && e.ColumnIndex >= 0 && !grid.Rows[e.RowIndex].Selected) SetCurrentIndex(e.RowIndex);
             var menu = new RadDropDownMenu();
             var column = ColumnAt(e.ColumnIndex);
