@@ -357,30 +357,6 @@ namespace PelveVio.Tests
             });
         }
 
-        /// <summary>Types a file name into the program's open or save dialog once it shows, and presses its button.</summary>
-        static void AnswerFileDialog(string file)
-        {
-            var timer = new Timer { Interval = 100 };
-            Form answered = null;
-            timer.Tick += (o, e) =>
-            {
-                // Pressed again on each tick until that dialog has gone: a press can come before the button is ready.
-                var form = answered ?? Application.OpenForms.Cast<Form>().FirstOrDefault(d => d.Visible && d.GetType().DeclaringType == typeof(CommonDialog));
-                if (form == null) return;
-                if (!form.Visible)
-                {
-                    timer.Dispose();
-                    return;
-                }
-                answered = form;
-                const BindingFlags flags = BindingFlags.NonPublic | BindingFlags.Instance;
-                var dialog = form.GetType().GetFields(flags).First(d => typeof(CommonDialog).IsAssignableFrom(d.FieldType)).GetValue(form);
-                ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", flags).GetValue(dialog)).Text = file;
-                ((Button)typeof(FileDialog).GetField("openSaveButton", flags).GetValue(dialog)).PerformClick();
-            };
-            timer.Start();
-        }
-
         [Fact]
         public void AspectGridLayoutIsSavedAsXmlAndLoadedBack()
         {
@@ -389,9 +365,9 @@ namespace PelveVio.Tests
             File.Delete(file);
             WithChartWindow(f =>
             {
-                Ui.Run(() => { AnswerFileDialog(file); f.RadMenuItemSaveAspectGridLayout.PerformClick(); });
+                Ui.Run(() => { Ui.AnswerNextFileDialog(file); f.RadMenuItemSaveAspectGridLayout.PerformClick(); });
                 Assert.Equal("Aspects Grid - Astro Chart", System.Xml.Linq.XDocument.Load(file).Root.Attribute("Text").Value);
-                Ui.Run(() => { AnswerFileDialog(file); f.RadMenuItemLoadAspectGridLayout.PerformClick(); });
+                Ui.Run(() => { Ui.AnswerNextFileDialog(file); f.RadMenuItemLoadAspectGridLayout.PerformClick(); });
                 Ui.Run(() =>
                 {
                     Assert.True(f.RadCheckBoxDIUseLayout.IsChecked);
@@ -399,7 +375,7 @@ namespace PelveVio.Tests
                 });
                 File.WriteAllText(other, "<RadGridView Text=\"Speculum\" />");
                 Ui.Messages.Clear();
-                Ui.Run(() => { AnswerFileDialog(other); f.RadMenuItemLoadAspectGridLayout.PerformClick(); });
+                Ui.Run(() => { Ui.AnswerNextFileDialog(other); f.RadMenuItemLoadAspectGridLayout.PerformClick(); });
                 Assert.StartsWith("This layout file is not for this Grid", Assert.Single(Ui.Messages));
                 Ui.Run(() => Assert.False(f.RadCheckBoxDIUseLayout.IsChecked));
             });

@@ -90,33 +90,6 @@ namespace PelveVio.Tests
             Ui.Pump();
         }
 
-        /// <summary>Answers the next colour or file dialog that shows: sets it, then presses its OK button.</summary>
-        private static void AnswerNextDialog(CommonDialog dialog, Action set)
-        {
-            Ui.Run(() =>
-            {
-                var timer = new Timer { Interval = 100 };
-                Form answered = null;
-                timer.Tick += (s, e) =>
-                {
-                    // Pressed again on each tick until that dialog has gone: a press can come before the button is ready.
-                    var form = answered ?? Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().DeclaringType == typeof(CommonDialog) && f.Visible);
-                    if (form == null) return;
-                    if (!form.Visible)
-                    {
-                        timer.Dispose();
-                        return;
-                    }
-                    answered = form;
-                    set();
-                    var ok = dialog is ColorDialog ? typeof(ColorDialog).GetField("okButton", BindingFlags.NonPublic | BindingFlags.Instance)
-                        : typeof(FileDialog).GetField("openSaveButton", BindingFlags.NonPublic | BindingFlags.Instance);
-                    ((Button)ok.GetValue(dialog)).PerformClick();
-                };
-                timer.Start();
-            });
-        }
-
         /// <summary>How many pixels of the control are clearly coloured (neither white, grey nor black).</summary>
         private static int ColouredPixels(Control control)
         {
@@ -268,7 +241,7 @@ namespace PelveVio.Tests
             try
             {
                 var dialog = Ui.Run(() => main.RadColorDialogAstroChart);
-                AnswerNextDialog(dialog, () => dialog.Color = Color.Yellow);
+                Ui.Run(() => Ui.AnswerNextDialog(d => dialog.Color = Color.Yellow));
                 Ui.Run(main.RadMenuContextChartBackColour.PerformClick);
                 Ui.Pump();
                 Assert.Contains(Ui.Messages, m => m == "Always use this background colour?");
@@ -430,7 +403,7 @@ namespace PelveVio.Tests
             Ui.WithDialog<frmWizardImportAstro>(() => Handler(main, "RadMenuItemImportSolarFire_Click"), f =>
             {
                 var dialog = (FileDialog)f.RadBrowseEditorAstroFiles.Dialog;
-                AnswerNextDialog(dialog, () => ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog)).Text = file);
+                Ui.Run(() => Ui.AnswerNextFileDialog(file));
                 Handler(f, "RadBrowseEditorAstroFiles_Click");
                 if (f.RadWizard1.FinishButton.Enabled) Handler(f, "RadWizard1_Finish");
                 f.Close();
@@ -531,7 +504,7 @@ namespace PelveVio.Tests
 
                         Ui.WithDialog<frmChartColoursAspectPreferences>(() => f.RadButtonAspectColours.PerformClick(), c =>
                         {
-                            AnswerNextDialog(c.RadColorDialog, () => c.RadColorDialog.Color = Color.Green);
+                            Ui.Run(() => Ui.AnswerNextDialog(d => c.RadColorDialog.Color = Color.Green));
                             c.RadButtonAspectColour.PerformClick();
                             aspectPanel = c.RadPanelAspectColour.BackColor;
                             ((IButtonControl)c.RadButtonClose).PerformClick();
@@ -539,7 +512,7 @@ namespace PelveVio.Tests
                         });
                         Ui.WithDialog<frmChartColoursPreferences>(() => Handler(f, "RadButtonFinancialChartColourPreferences_Click"), c =>
                         {
-                            AnswerNextDialog(c.RadColorDialog, () => c.RadColorDialog.Color = Color.Blue);
+                            Ui.Run(() => Ui.AnswerNextDialog(d => c.RadColorDialog.Color = Color.Blue));
                             c.RadButtonHighColour.PerformClick();
                             highPanel = c.RadPanelHighColour.BackColor;
                             c.Close();

@@ -72,20 +72,9 @@ namespace PelveVio.Tests
         /// <summary>Clicks an export item, types the file name into the save dialog and saves, then answers No to opening the file.</summary>
         static void Export(RadMenuItem item, string file)
         {
-            var timer = new Timer { Interval = 100 };
-            timer.Tick += (o, e) =>
-            {
-                var form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().DeclaringType == typeof(CommonDialog));
-                if (form == null) return;
-                const BindingFlags flags = BindingFlags.NonPublic | BindingFlags.Instance;
-                var dialog = form.GetType().GetFields(flags).First(f => typeof(CommonDialog).IsAssignableFrom(f.FieldType)).GetValue(form);
-                ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", flags).GetValue(dialog)).Text = file;
-                ((Button)typeof(FileDialog).GetField("openSaveButton", flags).GetValue(dialog)).PerformClick();
-            };
-            timer.Start();
+            Ui.AnswerNextFileDialog(file);
             Ui.Answers.Enqueue(DialogResult.No);
             item.PerformClick();
-            timer.Dispose();
         }
 
         [Fact]

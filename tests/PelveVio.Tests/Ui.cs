@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
 using System.Threading;
@@ -97,6 +98,42 @@ namespace PelveVio.Tests
             Run(open);
             Run(timer.Dispose);
             Assert.True(done, typeof(TForm).Name + " was not shown");
+        }
+
+        /// <summary>
+        /// Answers the next file or colour dialog that shows, from the UI thread: fill sets it, then its OK
+        /// button is pressed, again on each tick until the press closes the dialog (a press can come before
+        /// the button is ready).
+        /// </summary>
+        internal static void AnswerNextDialog(Action<CommonDialog> fill)
+        {
+            const BindingFlags flags = BindingFlags.NonPublic | BindingFlags.Instance;
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            Form answered = null;
+            timer.Tick += (s, e) =>
+            {
+                var form = answered ?? Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().DeclaringType == typeof(CommonDialog));
+                if (form == null) return;
+                if (!form.Visible)
+                {
+                    timer.Dispose();
+                    return;
+                }
+                answered = form;
+                var dialog = (CommonDialog)form.GetType().GetFields(flags).First(f => typeof(CommonDialog).IsAssignableFrom(f.FieldType)).GetValue(form);
+                fill(dialog);
+                var ok = dialog is ColorDialog ? typeof(ColorDialog).GetField("okButton", flags) : typeof(FileDialog).GetField("openSaveButton", flags);
+                ((Button)ok.GetValue(dialog)).PerformClick();
+                // Done once the press has closed the dialog; the dialog's form may be shown again later.
+                if (form.DialogResult != DialogResult.None) timer.Dispose();
+            };
+            timer.Start();
+        }
+
+        /// <summary>Answers the next open or save dialog with the given file name.</summary>
+        internal static void AnswerNextFileDialog(string file)
+        {
+            AnswerNextDialog(d => ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(d)).Text = file);
         }
 
         private static DialogResult DefaultAnswer(Form box)
