@@ -1,10 +1,12 @@
 using System;
 using System.ComponentModel;
+using System.Diagnostics;
 using System.Data.SQLite;
 using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using GARRITIX.PelveVio;
 using GARRITIX.PelveVio.My;
@@ -285,17 +287,33 @@ namespace PelveVio.Tests
         }
 
         [Fact]
-        public void TheLicenceMenuRefusesToActivateWithoutTheActivationProgram()
+        public void TheLicenceMenuStartsTheActivationProgramWhichRefuses()
         {
             var main = Start(null);
             try
             {
                 Assert.Equal("Activate License Key...", Ui.Run(() => main.mnuActDeact.Text));
-                Assert.Throws<Win32Exception>(() => Ui.Run(main.mnuActDeact.PerformClick));
+                Ui.Run(main.mnuActDeact.PerformClick);
+                // The activation program shows its refusal in a window of its own; ending it raises Exited.
+                Process program = null;
+                for (int i = 0; i < 100 && !(program != null && WindowShown("Activation refused")); i++)
+                {
+                    Thread.Sleep(100);
+                    program = program ?? Process.GetProcesses().FirstOrDefault(p => File.Exists("/proc/" + p.Id + "/cmdline") && File.ReadAllText("/proc/" + p.Id + "/cmdline").Contains("TurboActivate.exe"));
+                }
+                Assert.True(WindowShown("Activation refused"));
+                program.Kill();
+                program.WaitForExit();
+                Ui.Pump(500);
                 Ui.Run(() =>
                 {
+                    Assert.False(main.IsDisposed);
                     Assert.Equal("Activate License Key...", main.mnuActDeact.Text);
+                    Assert.False(main.RadMenuItemNewFile.Enabled);
                     Assert.False(main.RadMenuItemOpenFile.Enabled);
+                    Assert.False(main.RadMenuItemImportData.Enabled);
+                    Assert.False(main.RadMenuItemAllPreferences.Enabled);
+                    Assert.False(main.RadMenuItemTheme.Enabled);
                     Assert.False(main.RadButtonViewAstroChart.Enabled);
                 });
             }
@@ -303,6 +321,14 @@ namespace PelveVio.Tests
             {
                 Stop(main);
             }
+        }
+
+        private static bool WindowShown(string title)
+        {
+            var xwininfo = Process.Start(new ProcessStartInfo("xwininfo", "-root -tree") { UseShellExecute = false, RedirectStandardOutput = true });
+            string windows = xwininfo.StandardOutput.ReadToEnd();
+            xwininfo.WaitForExit();
+            return windows.Contains("\"" + title + "\"");
         }
 
         [Fact]
