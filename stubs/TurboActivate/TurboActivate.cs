@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 public static class TurboActivate
 {
-    public enum TA_Flags : uint { TA_SYSTEM = 1, TA_USER = 2 }
+    public enum TA_Flags : uint { TA_USER = 2 }
 
     public static string VersionGUID { get; set; }
 
@@ -35,7 +35,7 @@ public static class TurboActivate
     }
 }
 
-public enum IsGenuineResult { Genuine = 0, GenuineFeaturesChanged = 1, NotGenuine = 2, NotGenuineInVM = 3, InternetError = 4 }
+public enum IsGenuineResult { Genuine = 0, GenuineFeaturesChanged = 1, NotGenuine = 2, InternetError = 4 }
 
 public class TurboActivateException : Exception
 {
