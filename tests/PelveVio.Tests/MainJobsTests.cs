@@ -147,7 +147,7 @@ namespace PelveVio.Tests
         [Fact]
         public void StartAppliesTheSavedThemeAndOptions()
         {
-            var main = Start("Theme = 'Office2013Dark', NatalAspectsShowAspectsLines = 0, BoolAutoLoadMostRecentFile = 1, AstroChartBackgroundColour = 255, NatalAspectsOrbMajorAspects = 6, GeneralDateFormat = 2",
+            var main = Start("Theme = 'Office2013Dark', NatalAspectsShowAspectsLines = 0, BoolAutoLoadMostRecentFile = 1, AstroChartBackgroundColour = 255, NatalAspectsOrbMajorAspects = 6.5, GeneralDateFormat = 2",
                 Chart("Millennium", "2000-01-01", 12, 0, "AM", 0, 1));
             try
             {
@@ -157,7 +157,7 @@ namespace PelveVio.Tests
                     Assert.Equal("Office2013Dark", main.RadMenuMain.ThemeName);
                     Assert.False(main.RadCheckBoxAspectLines.IsChecked);
                     Assert.True(main.RadCheckBoxElementAutoLoadMRU.IsChecked);
-                    Assert.Equal(6d, astroGlobals.MajorAspectsOrb);
+                    Assert.Equal(6.5d, astroGlobals.MajorAspectsOrb);
                     Assert.Equal(2, astroGlobals.DateFormatForGeneralDisplay);
                 });
                 Assert.Equal(Color.Red.ToArgb(), PanelCorner(main).ToArgb());
@@ -174,7 +174,11 @@ namespace PelveVio.Tests
             var main = Start(null, Chart("Kept", "1980-05-17", 3, 25, "PM", 1, 0), Chart("Millennium", "2000-01-01", 12, 0, "AM", 1, 0));
             try
             {
+                // Stored an hour ahead of GMT: asked, "No" keeps the looked-up hour 0 and the chart is calculated with it.
+                Sql("UPDATE AstroChartsList SET ZoneHours = 1, AlwaysUseTZ = 0 WHERE ChartName = 'Millennium'");
+                Ui.Answers.Enqueue(DialogResult.No);
                 SelectRow(main, "Millennium");
+                Assert.Equal("0 2", Sql("SELECT ZoneHours || ' ' || AlwaysUseTZ FROM AstroChartsList WHERE ChartName = 'Millennium'"));
                 var geoAspects = Ui.Run(() => astroFinance.NewaddlistOfNatalAspectsResults.Select(a => a.AspectText + a.TransitingPointText + a.NatalPointText).ToList());
                 Ui.Run(() => Assert.InRange(astroChartCalcs.PlanetsPositions[0, 0, 0, 0], 280.36, 280.38));
                 Assert.NotEmpty(geoAspects);
@@ -360,6 +364,8 @@ namespace PelveVio.Tests
             var main = Start(null, Chart("Kept", "1980-05-17", 3, 25, "PM", 1, 0), Chart("Millennium", "2000-01-01", 12, 0, "AM", 0, 0), Chart("Stored", "1990-01-01", 10, 0, "AM", 0, 0));
             try
             {
+                SelectRow(main, "Kept");
+                var kept = Ui.Run(() => astroChartCalcs.PlanetsPositions[0, 0, 0, 0]);
                 string[] left = null;
                 Ui.WithDialog<frmOpenChart>(() => Handler(main, "RadMenuItemOpenAstroChart_Click_1"), f =>
                 {
@@ -380,13 +386,24 @@ namespace PelveVio.Tests
                 });
                 Assert.Equal(new[] { "Millennium" }, left);
                 Assert.Equal("Kept,Millennium", Sql("SELECT group_concat(ChartName) FROM AstroChartsList"));
-                // Opened again, the dialog still lists what is left.
+                // After the cancelled visit, Helio and back recalculate the shown chart, not the one the dialog listed.
+                Ui.Run(() => main.RadRadioButtonHelio.IsChecked = true);
+                Ui.Run(() => main.RadRadioButtonGeo.IsChecked = true);
+                Assert.Equal(kept, Ui.Run(() => astroChartCalcs.PlanetsPositions[0, 0, 0, 0]));
+                // Opened again, the dialog still lists what is left; deleting the last one empties it.
+                string[] emptied = null;
                 Ui.WithDialog<frmOpenChart>(() => Handler(main, "RadMenuItemOpenAstroChart_Click_1"), f =>
                 {
-                    left = f.DataGridViewListAstrocharts.Rows.Select(r => (string)r.Cells["ChartName"].Value).ToArray();
+                    var grid = f.DataGridViewListAstrocharts;
+                    left = grid.Rows.Select(r => (string)r.Cells["ChartName"].Value).ToArray();
+                    grid.Rows[0].IsCurrent = true;
+                    f.RadButtonDeleteFile.PerformClick();
+                    emptied = grid.Rows.Select(r => (string)r.Cells["ChartName"].Value).ToArray();
                     f.RadButtonCancel.PerformClick();
                 });
                 Assert.Equal(new[] { "Millennium" }, left);
+                Assert.Empty(emptied);
+                Assert.Equal("Kept", Sql("SELECT group_concat(ChartName) FROM AstroChartsList"));
                 Assert.Equal(new[] { "Kept" }, ListedCharts(main));
             }
             finally
@@ -457,7 +474,7 @@ namespace PelveVio.Tests
         public void PreferencesLoadAndSaveEachPageAndTheTwoColourForms()
         {
             Color aspectPanel = Color.Empty, highPanel = Color.Empty;
-            var main = Start("NatalAspectsOrbMajorAspects = 7, AstroChartHouseSystem = 6, BooleanPref1 = 0, GeneralDateFormat = 2, BoolAutoLoadMostRecentFile = 1, MonitorIncreaseSizes = 1, FinancialChartAspectFontSize = 12, FinancialChartDaysAfter = 20");
+            var main = Start("NatalAspectsOrbMajorAspects = 7.5, AstroChartHouseSystem = 6, BooleanPref1 = 0, GeneralDateFormat = 2, BoolAutoLoadMostRecentFile = 1, MonitorIncreaseSizes = 1, FinancialChartAspectFontSize = 12, FinancialChartDaysAfter = 20");
             try
             {
                 Ui.WithDialog<frmAllPreferences>(() => Handler(main, "RadMenuItemAllPreferences_Click"), f =>
@@ -472,8 +489,8 @@ namespace PelveVio.Tests
                         f.RadButtonSaveAstroChartPreferences.PerformClick();
 
                         pages.SelectedPage = f.RadPageViewPageAstroAspects;
-                        Assert.Equal(7m, f.RadSpinEditorMajorAspects.Value);
-                        f.RadSpinEditorMajorAspects.Value = 9;
+                        Assert.Equal(7.5m, f.RadSpinEditorMajorAspects.Value);
+                        f.RadSpinEditorMajorAspects.Value = 9.5m;
                         f.RadCheckBoxShowAspectLines.IsChecked = false;
                         f.RadButtonSaveNatalAspectPreferences.PerformClick();
 
@@ -524,7 +541,7 @@ namespace PelveVio.Tests
                         if (f.Visible) f.Close();
                     }
                 });
-                Assert.Equal("3 1 9 0 1 0 0 14 20", Sql("SELECT AstroChartHouseSystem || ' ' || BooleanPref1 || ' ' || NatalAspectsOrbMajorAspects || ' ' || NatalAspectsShowAspectsLines || ' ' || " +
+                Assert.Equal("3 1 9.5 0 1 0 0 14 20", Sql("SELECT AstroChartHouseSystem || ' ' || BooleanPref1 || ' ' || NatalAspectsOrbMajorAspects || ' ' || NatalAspectsShowAspectsLines || ' ' || " +
                     "GeneralDateFormat || ' ' || BoolAutoLoadMostRecentFile || ' ' || MonitorIncreaseSizes || ' ' || FinancialChartAspectFontSize || ' ' || FinancialChartDaysAfter FROM UserPreferences"));
                 Assert.Equal(Color.Green.ToArgb(), aspectPanel.ToArgb());
                 Assert.Equal(Color.Blue.ToArgb(), highPanel.ToArgb());

@@ -13,7 +13,7 @@ namespace PelveVio.Tests
 {
     public class NewChartTests
     {
-        /// <summary>The stored charts, one "name|date|hours|minutes|AM/PM|lat|N/S|long|W/E|zone" line each.</summary>
+        /// <summary>The stored charts, one "name|date|hours|minutes|AM/PM|lat|N/S|long|W/E|zone|house system" line each.</summary>
         internal static List<string> StoredCharts()
         {
             var rows = new List<string>();
@@ -23,7 +23,7 @@ namespace PelveVio.Tests
                 var reader = new SQLiteCommand("select * from AstroChartsList order by Record_ID", con).ExecuteReader();
                 while (reader.Read())
                     rows.Add(string.Join("|", reader["ChartName"], Convert.ToDateTime(reader["Date"]).ToString("yyyy-MM-dd"), reader["TimeHours"], reader["TimeMinutes"], reader["TimeAMPM"],
-                        reader["LatDegrees"], reader["LatNorthSouth"], reader["LongDegrees"], reader["LongWestEast"], reader["ZoneHours"]));
+                        reader["LatDegrees"], reader["LatNorthSouth"], reader["LongDegrees"], reader["LongWestEast"], reader["ZoneHours"], reader["HouseSystem"]));
             }
             return rows;
         }
@@ -59,15 +59,18 @@ namespace PelveVio.Tests
                     form.NumericUpDownLongitudeDegrees.Value = 2;
                     form.ComboBoxLongWE.Text = "East";
                     form.RadSpinEditorTimeZoneHours.Value = 1;
+                    form.ComboBoxHouseSystem.SelectedIndex = form.ComboBoxHouseSystem.Items.Select(i => i.Text).ToList().IndexOf("Topocentric");
                     form.RadButtonSave.PerformClick();
                 });
                 Ui.Pump();
 
-                Assert.Equal(new[] { "By hand|1970-03-21|6|30|AM|51|North|2|East|1" }, StoredCharts());
+                Assert.Equal(new[] { "By hand|1970-03-21|6|30|AM|51|North|2|East|1|Topocentric" }, StoredCharts());
                 Ui.Run(() =>
                 {
                     Assert.False(form.Visible);
                     Assert.Equal("By hand", main.RadListViewAstroCharts.CurrentRow.Cells["ChartName"].Value);
+                    // Topocentric cusps: the second stands at 74.20° (Placidus would give 74.80°).
+                    Assert.InRange(astroChartCalcs.Hcusps[2], 74.19, 74.21);
                 });
                 Assert.True(WheelTests.Differing(empty, WheelTests.Picture(main.PanelAstroMain)) > 5000);
             }
@@ -96,7 +99,7 @@ namespace PelveVio.Tests
                         form.RadButtonSave.PerformClick();
                     });
 
-                Assert.Equal(new[] { "After|1970-03-21|11|30|AM|51|North|0|West|0" }, StoredCharts());
+                Assert.Equal(new[] { "After|1970-03-21|11|30|AM|51|North|0|West|0|Placidus" }, StoredCharts());
                 Ui.Run(() => Assert.Equal(new object[] { "After" }, main.RadListViewAstroCharts.Rows.Select(r => r.Cells["ChartName"].Value).ToArray()));
                 Assert.True(WheelTests.Differing(before, WheelTests.Picture(main.PanelAstroMain)) > 1000);
             }

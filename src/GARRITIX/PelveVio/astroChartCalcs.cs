@@ -469,7 +469,7 @@ namespace GARRITIX.PelveVio
                 strHouseSystemDesc = "B";
             else if (Operators.CompareString(strHouseSystemDesc, "Porphyry", false) == 0)
                 strHouseSystemDesc = "O";
-            else if (Operators.CompareString(strHouseSystemDesc, "Topcentric", false) == 0)
+            else if (Operators.CompareString(strHouseSystemDesc, "Topocentric", false) == 0)
                 strHouseSystemDesc = "T";
             else if (Operators.CompareString(strHouseSystemDesc, "Whole Sign", false) == 0)
                 strHouseSystemDesc = "W";

@@ -506,12 +506,12 @@ namespace GARRITIX.PelveVio
 						{
 							RadPageViewAllPreferences.SelectedPage = RadPageViewPageAstroAspects;
 							RadSpinEditorAstroFontGridSize.Value = upl.LoadIntegerPreferences(30);
-							RadSpinEditorMajorAspects.Value = upl.LoadIntegerPreferences(31);
-							RadSpinEditorHardMinor.Value = upl.LoadIntegerPreferences(32);
-							RadSpinEditorMinor1.Value = upl.LoadIntegerPreferences(33);
-							RadSpinEditorMinor2.Value = upl.LoadIntegerPreferences(34);
-							RadSpinEditorMinor3.Value = upl.LoadIntegerPreferences(35);
-							RadSpinEditorDeclination.Value = upl.LoadIntegerPreferences(37);
+							RadSpinEditorMajorAspects.Value = (decimal)upl.LoadDoublePreferences(31);
+							RadSpinEditorHardMinor.Value = (decimal)upl.LoadDoublePreferences(32);
+							RadSpinEditorMinor1.Value = (decimal)upl.LoadDoublePreferences(33);
+							RadSpinEditorMinor2.Value = (decimal)upl.LoadDoublePreferences(34);
+							RadSpinEditorMinor3.Value = (decimal)upl.LoadDoublePreferences(35);
+							RadSpinEditorDeclination.Value = (decimal)upl.LoadDoublePreferences(37);
 							RadCheckBoxShowAspectLines.IsChecked = upl.LoadBooleanPreferences(36);
 							RadCheckBoxTraditionalAspectDisplay.IsChecked = upl.LoadBooleanPreferences(62);
 							break;

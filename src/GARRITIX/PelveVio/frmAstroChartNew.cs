@@ -24,7 +24,7 @@ namespace GARRITIX.PelveVio
 			FillList(ComboBoxChartType, "Natal", "Solar Return", "Event", "Horary");
 			FillList(ComboBoxLatNorthSouth, "North", "South");
 			FillList(ComboBoxLongWE, "West", "East");
-			FillList(ComboBoxHouseSystem, "Placidus", "Koch", "Regiomontanus", "Campanus", "Equal", "Morinus", "Alcabitus", "Porphyry", "Topcentric", "Whole Sign");
+			FillList(ComboBoxHouseSystem, "Placidus", "Koch", "Regiomontanus", "Campanus", "Equal", "Morinus", "Alcabitus", "Porphyry", "Topocentric", "Whole Sign");
 			FillList(ComboBoxCoordSystem, "Geocentric", "Heliocentric");
 			FillList(ComboBoxZodiac, "Tropical");
 		}

@@ -386,18 +386,6 @@ namespace GARRITIX.PelveVio
                 }
             }
 
-            // The house, planet and aspect calculations above run before the time-zone question.
-            // The answer updates only the saved row and the cached entries, not values already
-            // calculated here.
-            if (!_boolAddToList)
-            {
-                astroChartCalcs.GetHouseCuspsAndPlanets(0, false, 0);
-                // do natals last
-                var aspects = new NatalAspects();
-                aspects.GetNatalAspects(helio);
-                PanelAstroMain.Refresh();
-            }
-
             var timeZone = new timeZone();
             // The time-zone check runs only for a chart opened on its own (not while building the
             // list) and only while AlwaysUseTZ is still 0. Once the user answers, the row holds 1
@@ -414,27 +402,34 @@ namespace GARRITIX.PelveVio
                         var answer = RadMessageBox.Show("TimeZone Difference! Astro Chart: " + desc, astroGlobals.AcPersonal, MessageBoxButtons.YesNo, "The Time Zone hour differs from the calculated AC Time Zone hour. This may be a Solar Fire imported chart." + Environment.NewLine + "Select Yes to always use the original Time Zone hour." + Environment.NewLine + "Select No to always use the AC calculated Time Zone hour.");
                         if (answer == DialogResult.Yes)
                         {
-                            // "Yes" saves AlwaysUseTZ 1 and passes 0 as the hour, which both
-                            // helpers read as "keep the stored ZoneHours".
+                            // "Yes" saves AlwaysUseTZ 1 and keeps the stored ZoneHours.
                             UpdateAstroChartList(intRecordId, 1, 0);
                             UpdateListInstanceOfAstroMain(intRecordId, 1, 0);
                         }
                         else
                         {
-                            // "No" saves AlwaysUseTZ 2 along with the calculated hour. If that
-                            // hour is 0, the update helpers treat 0 as "leave ZoneHours alone", so
-                            // only the flag changes.
+                            // "No" saves AlwaysUseTZ 2 along with the calculated hour, 0 included.
                             UpdateAstroChartList(intRecordId, 2, Math.Abs(astroGlobals.ZoneHour));
                             UpdateListInstanceOfAstroMain(intRecordId, 2, Math.Abs(astroGlobals.ZoneHour));
                         }
                     }
                 }
             }
+
+            // Calculated after the time-zone question, with the hour its answer keeps.
+            if (!_boolAddToList)
+            {
+                astroChartCalcs.GetHouseCuspsAndPlanets(0, false, 0);
+                // do natals last
+                var aspects = new NatalAspects();
+                aspects.GetNatalAspects(helio);
+                PanelAstroMain.Refresh();
+            }
         }
 
         /// <summary>
-        /// Only the first matching entry in each list is updated. A newtimeZoneHrs of 0 updates the
-        /// flag alone and leaves ZoneHours as it was.
+        /// Only the first matching entry in each list is updated. ZoneHours is set only with useSF 2
+        /// (the answer "No"); otherwise the flag alone changes.
         /// </summary>
         private void UpdateListInstanceOfAstroMain(int recordID, int useSF, int newtimeZoneHrs)
         {
@@ -444,7 +439,7 @@ namespace GARRITIX.PelveVio
                 if (astroChartLoad.Record_ID == recordID)
                 {
                     astroChartLoad.AlwaysUseTZ = useSF;
-                    if (newtimeZoneHrs == 0)
+                    if (useSF != 2)
                         break;
                     astroChartLoad.ZoneHours = newtimeZoneHrs;
                     break;
@@ -456,7 +451,7 @@ namespace GARRITIX.PelveVio
                 if (astroChartLoad.Record_ID == recordID)
                 {
                     astroChartLoad.AlwaysUseTZ = useSF;
-                    if (newtimeZoneHrs == 0)
+                    if (useSF != 2)
                         break;
                     astroChartLoad.ZoneHours = newtimeZoneHrs;
                     break;
@@ -482,9 +477,9 @@ namespace GARRITIX.PelveVio
                     putCommand.CommandText = "Update AstroChartsList set AlwaysUseTZ = " + Conversions.ToString(useSF) + " where record_id =" + Conversions.ToString(recordID);
                     putCommand.ExecuteNonQuery();
                     // also store timeZone hours to sqlite
-                    if (newtimeZoneHrs != 0)
+                    if (useSF == 2)
                     {
-                        // The hour is written only when it is non-zero, which matches the rule
+                        // The hour is written only with the answer "No", which matches the rule
                         // used for the cached entries.
                         putCommand.CommandText = "Update AstroChartsList set ZoneHours = " + Conversions.ToString(newtimeZoneHrs) + " where record_id =" + Conversions.ToString(recordID);
                         putCommand.ExecuteNonQuery();

@@ -356,9 +356,9 @@ namespace GARRITIX.PelveVio {
                         }
 
                         if (reader["NatalAspectsDeclination"] != System.DBNull.Value) {
-                            // Orbs are read through Conversions.ToInteger, which rounds half to
-                            // even, so a stored 2.5 becomes 2 and 3.5 becomes 4.
-                            astroGlobals.DeclinationOrb = Conversions.ToInteger(reader["NatalAspectsDeclination"]);
+                            // GetDouble keeps an orb's fraction: the orb columns are declared INTEGER,
+                            // so reader[...] would give the stored 2.5 as 2.
+                            astroGlobals.DeclinationOrb = reader.GetDouble(reader.GetOrdinal("NatalAspectsDeclination"));
                         }
 
                         else {
@@ -366,7 +366,7 @@ namespace GARRITIX.PelveVio {
                         }
 
                         if (reader["NatalAspectsOrbMinor1"] != System.DBNull.Value) {
-                            astroGlobals.Minor1Orb = Conversions.ToInteger(reader["NatalAspectsOrbMinor1"]);
+                            astroGlobals.Minor1Orb = reader.GetDouble(reader.GetOrdinal("NatalAspectsOrbMinor1"));
                         }
 
                         else {
@@ -374,7 +374,7 @@ namespace GARRITIX.PelveVio {
                         }
 
                         if (reader["NatalAspectsOrbMinor2"] != System.DBNull.Value) {
-                            astroGlobals.Minor2Orb = Conversions.ToInteger(reader["NatalAspectsOrbMinor2"]);
+                            astroGlobals.Minor2Orb = reader.GetDouble(reader.GetOrdinal("NatalAspectsOrbMinor2"));
                         }
 
                         else {
@@ -382,7 +382,7 @@ namespace GARRITIX.PelveVio {
                         }
 
                         if (reader["NatalAspectsOrbMinor3"] != System.DBNull.Value) {
-                            astroGlobals.Minor3Orb = Conversions.ToInteger(reader["NatalAspectsOrbMinor3"]);
+                            astroGlobals.Minor3Orb = reader.GetDouble(reader.GetOrdinal("NatalAspectsOrbMinor3"));
                         }
 
                         else {
@@ -390,7 +390,7 @@ namespace GARRITIX.PelveVio {
                         }
 
                         if (reader["NatalAspectsOrbHardMinor"] != System.DBNull.Value) {
-                            astroGlobals.HardMinorOrb = Conversions.ToInteger(reader["NatalAspectsOrbHardMinor"]);
+                            astroGlobals.HardMinorOrb = reader.GetDouble(reader.GetOrdinal("NatalAspectsOrbHardMinor"));
                         }
 
                         else {
@@ -398,7 +398,7 @@ namespace GARRITIX.PelveVio {
                         }
 
                         if (reader["NatalAspectsOrbMajorAspects"] != System.DBNull.Value) {
-                            astroGlobals.MajorAspectsOrb = Conversions.ToInteger(reader["NatalAspectsOrbMajorAspects"]);
+                            astroGlobals.MajorAspectsOrb = reader.GetDouble(reader.GetOrdinal("NatalAspectsOrbMajorAspects"));
                         }
 
                         else {

@@ -561,6 +561,11 @@ namespace GARRITIX.PelveVio
                 this.Cursor = Cursors.Default;
                 if (astroGlobals.CancelLoadFile)
                 {
+                    // The dialog listed its charts in InstanceOfAstroChartLoad: the shown chart is
+                    // computed again.
+                    _boolAddToList = false;
+                    GetAstroChartDataFromDatabase(astroGlobals.AstroChartRecordId[0], RadRadioButtonGeo.IsChecked ? 1 : 2);
+                    _boolAddToList = true;
                     return;
                 }
                 astroFinance.InstanceOflistOfNatalPositionResults.Clear();

@@ -918,9 +918,7 @@ namespace GARRITIX.PelveVio
                 }
 
                 // The grid is rebuilt from an in-memory copy rather than re-queried, so the
-                // deleted chart disappears without another database read. When the removal empties
-                // the list, remList.Any() is false: the shared list and the grid keep the old
-                // rows, including the chart just deleted.
+                // deleted chart disappears without another database read.
                 if (!astroGlobals.BoolFinancialChart)
                 {
                     var remList = new List<GARRITIX.PelveVio.astroMain.astroChartLoad>();
@@ -928,12 +926,9 @@ namespace GARRITIX.PelveVio
                     // RemoveAll drops every entry with this Record_ID, not only the first one, so
                     // duplicate loads of the same chart all vanish together.
                     int rs = remList.RemoveAll(x => x.Record_ID == id);
-                    if (remList.Any())
-                    {
-                        astroFinance.InstanceOfAstroChartLoad.Clear();
-                        astroFinance.InstanceOfAstroChartLoad.AddRange(remList);
-                        FormatGrid();
-                    }
+                    astroFinance.InstanceOfAstroChartLoad.Clear();
+                    astroFinance.InstanceOfAstroChartLoad.AddRange(remList);
+                    FormatGrid();
                 }
             }
         }

@@ -538,9 +538,17 @@ namespace GARRITIX.PelveVio.AstroLoad
         /// <returns>int</returns>
         public int LoadIntegerPreferences(int Num)
         {
+            return Conversions.ToInteger(LoadDoublePreferences(Num));
+        }
+
+        /// <summary>
+        /// LoadDoublePreferences: as LoadIntegerPreferences, but the orbs (31 to 35, 37) keep their fractions.
+        /// </summary>
+        public double LoadDoublePreferences(int Num)
+        {
             //this utility merely queries the database for the preference, it can be used anywhere the value is needed
 
-            int ToBeReturned = 0;
+            double ToBeReturned = 0;
 
             // Same pattern as the other loaders: one connection per call, a full table scan, and
             // the last row wins. A failed read shows two messages and returns the value so far,
@@ -618,42 +626,42 @@ namespace GARRITIX.PelveVio.AstroLoad
                         // The default orbs step down: major 8, hard minor 4, minor1 2, with minor2
                         // and minor3 at 0.
                         if (Convert.IsDBNull(reader["NatalAspectsOrbMajorAspects"]) == false)
-                            ToBeReturned = Conversions.ToInteger(reader["NatalAspectsOrbMajorAspects"]);
+                            ToBeReturned = reader.GetDouble(reader.GetOrdinal("NatalAspectsOrbMajorAspects"));
                         else
                             ToBeReturned = 8;
                     }
                     else if (Num == 32)
                     {
                         if (Convert.IsDBNull(reader["NatalAspectsOrbHardMinor"]) == false)
-                            ToBeReturned = Conversions.ToInteger(reader["NatalAspectsOrbHardMinor"]);
+                            ToBeReturned = reader.GetDouble(reader.GetOrdinal("NatalAspectsOrbHardMinor"));
                         else
                             ToBeReturned = 4;
                     }
                     else if (Num == 33)
                     {
                         if (Convert.IsDBNull(reader["NatalAspectsOrbMinor1"]) == false)
-                            ToBeReturned = Conversions.ToInteger(reader["NatalAspectsOrbMinor1"]);
+                            ToBeReturned = reader.GetDouble(reader.GetOrdinal("NatalAspectsOrbMinor1"));
                         else
                             ToBeReturned = 2;
                     }
                     else if (Num == 34)
                     {
                         if (Convert.IsDBNull(reader["NatalAspectsOrbMinor2"]) == false)
-                            ToBeReturned = Conversions.ToInteger(reader["NatalAspectsOrbMinor2"]);
+                            ToBeReturned = reader.GetDouble(reader.GetOrdinal("NatalAspectsOrbMinor2"));
                         else
                             ToBeReturned = 0;
                     }
                     else if (Num == 35)
                     {
                         if (Convert.IsDBNull(reader["NatalAspectsOrbMinor3"]) == false)
-                            ToBeReturned = Conversions.ToInteger(reader["NatalAspectsOrbMinor3"]);
+                            ToBeReturned = reader.GetDouble(reader.GetOrdinal("NatalAspectsOrbMinor3"));
                         else
                             ToBeReturned = 0;
                     }
                     else if (Num == 37)
                     {
                         if (Convert.IsDBNull(reader["NatalAspectsDeclination"]) == false)
-                            ToBeReturned = Conversions.ToInteger(reader["NatalAspectsDeclination"]);
+                            ToBeReturned = reader.GetDouble(reader.GetOrdinal("NatalAspectsDeclination"));
                         else
                             ToBeReturned = 1;
                     }

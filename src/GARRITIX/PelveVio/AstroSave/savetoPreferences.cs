@@ -393,9 +393,6 @@ namespace GARRITIX.PelveVio.AstroSave
                     }
                     else if (Num == 40)
                     {
-                        // Code 40, the major-aspect orb, is rounded to a whole number. Codes 41 to
-                        // 45, the other orb settings, keep their fractions.
-                        what = checked((int)Math.Round(what));
                         SQLiteCmd.CommandText = "Update UserPreferences set NatalAspectsOrbMajorAspects = " + Conversions.ToString(what);
                     }
                     else if (Num == 41)
