@@ -42,7 +42,7 @@ namespace PelveVio.Tests
         [Fact]
         public void DignitiesWindowScoresEachChartsPlanets()
         {
-            foreach (var (chart, scores) in new[] { (0, "0 0 0 0 0 0 0"), (1, "5 0 9 0 5 -5 0") })
+            foreach (var (chart, scores) in new[] { (0, "0 0 0 0 0 0 0"), (1, "5 0 9 0 5 -5 0"), (2, "0 -5 -9 0 5 0 0") })
             {
                 var window = ChartWindow.Open(chart);
                 try
@@ -53,6 +53,14 @@ namespace PelveVio.Tests
                         var grid = MyProject.Forms.frmDignitiesDebilities.RadGridViewDignitiesDebilities;
                         Assert.Equal("A B C D E F G", string.Join(" ", Column(grid, "PlanetGlyph")));
                         Assert.Equal(scores, string.Join(" ", Column(grid, "Score")));
+                        // Scores of -4 or less are drawn in red.
+                        var cells = grid.Controls.OfType<DataGridView>().First();
+                        using (var shot = new Bitmap(cells.Width, cells.Height))
+                        {
+                            cells.DrawToBitmap(shot, new Rectangle(Point.Empty, cells.Size));
+                            foreach (var box in Enumerable.Range(0, grid.Rows.Count).Where(i => int.Parse(Column(grid, "Score")[i]) <= -4).Select(i => Rectangle.Intersect(cells.GetCellDisplayRectangle(cells.Columns["Score"].Index, i, true), cells.ClientRectangle)))
+                                Assert.Contains(Color.Red.ToArgb(), Enumerable.Range(0, box.Width * box.Height).Select(i => shot.GetPixel(box.X + i % box.Width, box.Y + i / box.Width).ToArgb()));
+                        }
                     });
                 }
                 finally
@@ -60,6 +68,15 @@ namespace PelveVio.Tests
                     ChartWindow.Close();
                 }
             }
+        }
+
+        /// <summary>The lines of the wheel's caption (dark text at the panel's top left), each as its pixels.</summary>
+        private static string[] CaptionLines(Control panel)
+        {
+            int width = Ui.Run(() => panel.Width);
+            var pixels = WheelTests.Picture(panel);
+            var rows = Enumerable.Range(0, 120).Select(y => Enumerable.Range(0, 250).Select(x => pixels[y * width + x]).ToArray()).ToArray();
+            return string.Join("|", rows.Select(r => r.Any(p => Color.FromArgb(p).GetBrightness() < 0.5f) ? string.Join(",", r) : "")).Split(new[] { "||" }, StringSplitOptions.RemoveEmptyEntries);
         }
 
         [Fact]
@@ -73,6 +90,7 @@ namespace PelveVio.Tests
                     chart.RadDropDownListTrSASecondary.SelectedValue = "Solar Return";
                     return astroChartCalcs.HcuspsOnce[1];
                 });
+                var londonCaption = CaptionLines(chart.RadPanelAstro);
                 var location = Ui.Run(() =>
                 {
                     chart.RadMenuItemNewSRLocation.PerformClick();
@@ -109,6 +127,9 @@ namespace PelveVio.Tests
                     chart.RadDropDownListTrSASecondary.SelectedValue = "Solar Return";
                     Assert.NotEqual(Math.Round(londonAscendant), Math.Round(astroChartCalcs.HcuspsOnce[1]));
                 });
+                // The caption shows the relocation's time, place and zone: three of its five lines change.
+                var tokyoCaption = CaptionLines(chart.RadPanelAstro);
+                Assert.Equal(new[] { 5, 3 }, new[] { tokyoCaption.Length, tokyoCaption.Where((line, i) => line != londonCaption[i]).Count() });
             }
             finally
             {

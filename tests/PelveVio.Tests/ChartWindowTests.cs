@@ -98,6 +98,8 @@ namespace PelveVio.Tests
                 var rows = Rows(f);
                 Assert.NotEmpty(rows);
                 Assert.All(rows, r => Assert.Contains(r.AspectText, new[] { 0d, 60, 90, 120, 180, -100, -200 }));
+                // Each point shows the same degree text in every row.
+                Assert.All(rows.Select(r => (r.TransitingPointNameorGlyph, r.TransitingPointText)).Concat(rows.Select(r => (r.NatalPointNameorGyph, r.NatalPointText))).GroupBy(p => p.Item1), g => Assert.Single(g.Distinct()));
                 Ui.Run(() => f.RadMenuItemTraditionalAspectGrid.PerformClick());
                 Ui.Pump();
                 Ui.Run(() =>
@@ -269,6 +271,7 @@ namespace PelveVio.Tests
                 Ui.Run(() => f.RadRadioButtonTraditional.IsChecked = true);
                 Refresh(f);
                 Assert.All(Rows(f), r => Assert.Contains(r.AspectText, new[] { 0d, 60, 90, 120, 180, -100, -200 }));
+                Assert.All(Rows(f), r => Assert.DoesNotContain(r.NatalPointNameorGyph, outer));
                 Assert.Contains(Rows(f), r => r.AspectText == 60 || r.AspectText == 120);
             });
         }
@@ -308,6 +311,18 @@ namespace PelveVio.Tests
                 var jd = NativeMethods.swe_julday(exact.Year, exact.Month, exact.Day, exact.Hour + exact.Minute / 60d + exact.Second / 3600d, 1);
                 Assert.Equal(Math.Abs(astroChartCalcs.PlanetsPositionsRect[3, 1, 0]), Math.Abs(GARRITIX.PelveVio.CalcSelectedAspects.calcSelectedAspects.GetPlanetDecl(jd, 1)), 1);
             });
+            // A later search with no hit shows no date rather than the one found above.
+            var pisces = ChartWindow.Open(2);
+            try
+            {
+                Ui.Messages.Clear();
+                Ui.Run(() => pisces.RadButtonGetExactAspect.PerformClick());
+                Assert.Equal("00:00:00", Assert.Single(Ui.Messages));
+            }
+            finally
+            {
+                ChartWindow.Close();
+            }
         }
 
         [Fact]
@@ -431,13 +446,14 @@ namespace PelveVio.Tests
                 Assert.Contains(@"topics\Astro Chart Window.htm", Ui.Messages[0]);
                 Assert.Contains(@"topics\Astro Chart Window FAQ.htm", Ui.Messages[1]);
 
-                Ui.Run(() => f.RadMenuItemAspctsSymbolsHelp.PerformClick());
+                Ui.Run(() => { f.RadMenuItemAspctsSymbolsHelp.PerformClick(); f.RadMenuItemOpenMiniEventManager.PerformClick(); });
                 Ui.Run(() => Assert.True(astroFinance.IsFormOpenG("frmAspectsHelp")));
                 Ui.Run(() => f.RadButtonClose.PerformClick());
                 Ui.Pump();
                 Ui.Run(() =>
                 {
                     Assert.False(astroFinance.IsFormOpenG("frmAspectsHelp"));
+                    Assert.False(astroFinance.IsFormOpenG("frmAstroEventsManagerMini"));
                     Assert.False(astroFinance.IsFormOpenG("frmAstroChart"));
                     MyProject.Forms.frmAstroChart.Show();
                 });

@@ -12,10 +12,10 @@ using Xunit;
 namespace PelveVio.Tests
 {
     /// <summary>
-    /// The chart window on one of two retained charts of a fresh database, opened as the main
+    /// The chart window on one of three retained charts of a fresh database, opened as the main
     /// window's (licence-gated) View button would: the chart picked in the main list, then
     /// frmAstroChart shown. Chart 0: London, 30 May 1970 10:30 BST; chart 1: New York City,
-    /// 22 Aug 1988 15:00 EDT.
+    /// 22 Aug 1988 15:00 EDT; chart 2: London, 1 Mar 2000 11:00 GMT (Mercury in Pisces).
     /// </summary>
     internal static class ChartWindow
     {
@@ -28,7 +28,8 @@ namespace PelveVio.Tests
                 Execute("INSERT INTO AstroChartsList (ChartName, ChartType, Date, TimeHours, TimeMinutes, TimeSeconds, TimeAMPM, Place, Location, ZoneHours, ZoneMinutes, ZoneSeconds, TimeZonePlusMinus, " +
                     "LongDegrees, LongMinutes, LongWestEast, LatDegrees, LatMinutes, LatNorthSouth, HouseSystem, CoordSystem, Zodiac, LMT, Retain, AutoLoad, TimeZoneName, TimeZoneAbbreviation) VALUES " +
                     "('London chart', 'Natal', '1970-05-30', 10, 30, 0, 'AM', 'London', 'England', 1, 0, 0, 0, 0, 7, 'West', 51, 30, 'North', 'Placidus', 'Geocentric', 'Tropical', 0, 1, 0, 'Europe/London', 'BST'), " +
-                    "('New York chart', 'Natal', '1988-08-22', 3, 0, 0, 'PM', 'New York City', 'New York', 4, 0, 0, 1, 74, 0, 'West', 40, 42, 'North', 'Placidus', 'Geocentric', 'Tropical', 0, 1, 0, 'America/New_York', 'EDT')");
+                    "('New York chart', 'Natal', '1988-08-22', 3, 0, 0, 'PM', 'New York City', 'New York', 4, 0, 0, 1, 74, 0, 'West', 40, 42, 'North', 'Placidus', 'Geocentric', 'Tropical', 0, 1, 0, 'America/New_York', 'EDT'), " +
+                    "('Pisces chart', 'Natal', '2000-03-01', 11, 0, 0, 'AM', 'London', 'England', 0, 0, 0, 0, 0, 7, 'West', 51, 30, 'North', 'Placidus', 'Geocentric', 'Tropical', 0, 1, 0, 'Europe/London', 'GMT')");
             });
             var main = Ui.Run(() => MyProject.Forms.frmAstroMain);
             Ui.Run(main.Show);

@@ -83,7 +83,7 @@ namespace PelveVio.Tests
         public void TimeLineDrawsTheChartsEventsWithTheirScores()
         {
             var timeLine = OpenTimeLine(new object[] { new DateTime(1995, 6, 1), "Moved house", "a", 8 },
-                new object[] { new DateTime(2003, 2, 1), "New job", "b", 2 }, new object[] { new DateTime(2012, 9, 1), "Married", "c", 9 });
+                new object[] { new DateTime(1996, 1, 1), "New job", "b", 2 }, new object[] { new DateTime(2012, 9, 1), "Married", "c", 9 });
             try
             {
                 Ui.Run(() =>
@@ -91,9 +91,9 @@ namespace PelveVio.Tests
                     var viewer = Viewer(timeLine);
                     var chart = (XYChart)viewer.Chart;
                     Assert.Equal("Astro Chart: Alpha", timeLine.RadLabelAstroChart.Text);
-                    // The events are grouped by year: each score is drawn at the start of its year.
+                    // The events are grouped by year, 1 January in its own year only: each score is drawn at the start of its year.
                     Assert.InRange(LineY(viewer, chart.getXCoor(Chart.CTime(new DateTime(1995, 1, 1))), true), chart.getYCoor(8) - 2, chart.getYCoor(8) + 2);
-                    Assert.InRange(LineY(viewer, chart.getXCoor(Chart.CTime(new DateTime(2003, 1, 1))), false), chart.getYCoor(2) - 2, chart.getYCoor(2) + 2);
+                    Assert.InRange(LineY(viewer, chart.getXCoor(Chart.CTime(new DateTime(1996, 1, 1))), false), chart.getYCoor(2) - 2, chart.getYCoor(2) + 2);
                     Assert.InRange(LineY(viewer, chart.getXCoor(Chart.CTime(new DateTime(2012, 1, 1))), true), chart.getYCoor(9) - 2, chart.getYCoor(9) + 2);
                     Assert.InRange(LineY(viewer, chart.getXCoor(Chart.CTime(new DateTime(2020, 1, 1))), true), chart.getYCoor(5) - 2, chart.getYCoor(5) + 2);
                 });
@@ -108,7 +108,7 @@ namespace PelveVio.Tests
                     {
                         using (var g = Graphics.FromImage(screen))
                             g.CopyFromScreen(viewer.PointToScreen(Point.Empty), Point.Empty, screen.Size);
-                        foreach (var (year, score) in new[] { (1995, 8), (2003, 2), (2012, 9) })
+                        foreach (var (year, score) in new[] { (1995, 8), (1996, 2), (2012, 9) })
                         {
                             int x = chart.getXCoor(Chart.CTime(new DateTime(year, 1, 1))), y = chart.getYCoor(score);
                             Assert.Equal(((Bitmap)viewer.Image).GetPixel(x, y), screen.GetPixel(x, y));

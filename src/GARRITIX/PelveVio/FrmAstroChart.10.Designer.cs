@@ -600,9 +600,9 @@ namespace GARRITIX.PelveVio
                 SE_MARS.IsChecked = true;
                 SE_JUPITER.IsChecked = true;
                 SE_SATURN.IsChecked = true;
-                SE_URANUS.IsChecked = true;
-                SE_NEPTUNE.IsChecked = true;
-                SE_PLUTO.IsChecked = true;
+                SE_URANUS.IsChecked = !RadCheckBoxNoOuterPlanet.IsChecked;
+                SE_NEPTUNE.IsChecked = !RadCheckBoxNoOuterPlanet.IsChecked;
+                SE_PLUTO.IsChecked = !RadCheckBoxNoOuterPlanet.IsChecked;
                 RadCheckBox0.IsChecked = true;
                 RadCheckBox60.IsChecked = true;
                 RadCheckBox90.IsChecked = true;

@@ -36,6 +36,9 @@ namespace GARRITIX.PelveVio
                         dataRow1.NatalPointNameorGyph = pNameTemp;
                         dataRow1.TransitingPointDegreeDecimal = pDegTemp;
                         dataRow1.NatalPointDegreeDecimal = pDegreeTemp;
+                        var pTextTemp = dataRow1.TransitingPointText;
+                        dataRow1.TransitingPointText = dataRow1.NatalPointText;
+                        dataRow1.NatalPointText = pTextTemp;
                     }
                 }
             }

@@ -528,6 +528,7 @@ namespace GARRITIX.PelveVio
             if (astroFinance.IsFormOpenG("frmFixedStars")) GARRITIX.PelveVio.My.MyProject.Forms.frmFixedStars.Close();
             if (astroFinance.IsFormOpenG("frmAstroChartNew")) GARRITIX.PelveVio.My.MyProject.Forms.frmAstroChartNew.Close();
             if (astroFinance.IsFormOpenG("frmAspectsHelp")) GARRITIX.PelveVio.My.MyProject.Forms.frmAspectsHelp.Close();
+            if (astroFinance.IsFormOpenG("frmAstroEventsManagerMini")) GARRITIX.PelveVio.My.MyProject.Forms.frmAstroEventsManagerMini.Close();
             Close();
         }
 

@@ -22,6 +22,9 @@ namespace GARRITIX.PelveVio
         private void DrawAstroChartOnce(Graphics graphic, Control panel, double dblLineMult, double fontSize, double squareSize, Color astroChartBackcolor, string chartName, DateTime chartDate, DateTime chartTime, string place, string zone, string longWestEast, string latNorthSouth, bool colourGlyphs, bool buildChart, string coordSys, string houseSystem, string amPm, bool boolBiWheel, string chartName1, DateTime oldDate1, string oldTime1, string numberStringBiWheel, string trSecSa, double saValue, string tzAbbreviation)
         {
             var title = new[] { chartName, chartDate.ToString("dd MMM yyyy") + "  " + chartTime.ToString("HH:mm") + " " + tzAbbreviation, place, zone + "  " + longWestEast + "  " + latNorthSouth, coordSys + ", " + houseSystem };
+            // A relocated Solar Return shows the date, time, place and zone it was worked out for.
+            if (astroGlobals.FromSRRelocation)
+                title = new[] { chartName, RadDateTimePickerChartDate.Value.ToString("dd MMM yyyy") + "  " + astroGlobals.strChartTimeSR + " " + astroGlobals.SRTimeZoneAbbreviation, astroGlobals.SRTextPlace, astroGlobals.AstroChartZoneTransitSR + "  " + astroGlobals.strLongWestEastSR + "  " + astroGlobals.strLatNorthSouthSR, title[4] };
             if (!boolBiWheel)
             {
                 astroChartDraw.DrawOnceWheel(graphic, panel, dblLineMult, fontSize, squareSize, astroChartBackcolor, title, colourGlyphs, !string.Equals(coordSys, "Heliocentric"), RadCheckBoxAspectLines.IsChecked, RadCheckBoxSyncWithChart.IsChecked);

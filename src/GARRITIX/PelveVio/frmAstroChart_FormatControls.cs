@@ -362,8 +362,9 @@ namespace GARRITIX.PelveVio
         private void RadButtonGetExactAspect_Click(object sender, EventArgs e)
         {
 
-            // Scans ten days either side of the chart date, then shows whatever
-            // astroGlobals.SRdate holds once the scan is done.
+            // Scans ten days either side of the chart date, then shows the exact time found; SRdate
+            // is reset first, so a scan with no hit shows no date.
+            astroGlobals.SRdate = default(DateTime);
             CalcExactAspect(_chartDate.AddDays(-10), _chartDate.AddDays(10));
             Interaction.MsgBox(astroGlobals.SRdate);
 

@@ -537,10 +537,9 @@ namespace GARRITIX.PelveVio
                     // stops there before reading _timeStamps[i + 1].
                     if (i == intTop2)
                         break;
-                    // Both ends of the interval are inclusive, so an event dated exactly on a year
-                    // boundary matches the interval that ends there and also the one that starts
-                    // there.
-                    if (DateTime.Compare(event_.EventDate, _timeStamps[i]) >= 0 & DateTime.Compare(event_.EventDate, _timeStamps[i + 1]) <= 0)
+                    // The interval includes its start and not its end, so an event dated exactly on a
+                    // year boundary matches only the interval that starts there.
+                    if (DateTime.Compare(event_.EventDate, _timeStamps[i]) >= 0 & DateTime.Compare(event_.EventDate, _timeStamps[i + 1]) < 0)
                     {
                         // The first event in an interval starts the text. Later events are
                         // appended, each followed by a CR LF, so several events stack as separate

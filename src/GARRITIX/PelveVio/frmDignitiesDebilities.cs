@@ -372,9 +372,9 @@ namespace GARRITIX.PelveVio
 
             if (Operators.CompareString(e.CellElement.ColumnInfo.Name, "Score", false) == 0)
             {
-                // Only scores of exactly -5 or -4 are shown in red. A score of 4 or more is shown
-                // in blue, and all other scores use the default colour.
-                if (Conversions.ToInteger(e.CellElement.Value) == -5 | Conversions.ToInteger(e.CellElement.Value) == -4)
+                // A score of -4 or less is shown in red, 4 or more in blue, and all other scores
+                // use the default colour.
+                if (Conversions.ToInteger(e.CellElement.Value) <= -4)
                 {
                     e.CellElement.ForeColor = Color.Red;
                 }
