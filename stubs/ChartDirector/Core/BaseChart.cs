@@ -31,7 +31,6 @@ namespace ChartDirector
 		private int raisedEffect;
 		private int autoColorIndex;
 		private LegendBox legend;
-		private bool legendShown;
 		private ArrayList drawObjs = new ArrayList();
 		private Hashtable drawnObjs = new Hashtable();
 		private bool legendLaidOut;
@@ -165,22 +164,6 @@ namespace ChartDirector
 			return addTitle(Chart.Top, text, font, fontSize, fontColor, Chart.Transparent, Chart.Transparent);
 		}
 
-		public virtual TextBox addText(int x, int y, string text, string font, double fontSize, int fontColor,
-			int alignment, double angle, bool vertical)
-		{
-			TextBoxImpl t = new AnchoredText();
-			t.setText(text);
-			t.setFontStyle(font);
-			t.setFontSize(fontSize);
-			t.setFontColor(fontColor);
-			t.setFontAngle(angle, vertical);
-			t.setMargin(0);
-			t.q = alignment;
-			t.setPos(x, y);
-			addDrawObj(t);
-			return t;
-		}
-
 		public virtual Line addLine(int x1, int y1, int x2, int y2, int color, int lineWidth)
 		{
 			Line l = new Line();
@@ -191,25 +174,8 @@ namespace ChartDirector
 			return l;
 		}
 
-		public virtual LegendBox addLegend(int x, int y, bool vertical, string font, double fontSize)
-		{
-			LegendBox l = getLegend();
-			l.setPos(x, y);
-			l.setCols(vertical ? 1 : 0);
-			if (font != null)
-				l.setFontStyle(font);
-			l.setFontSize(fontSize);
-			if (!legendShown)
-			{
-				legendShown = true;
-				addDrawObj(l);
-			}
-			return l;
-		}
-
 		/// <summary>
-		/// The legend box. It exists before addLegend, so that layers can enter their keys and
-		/// icons in it, but it is only drawn once addLegend has been called.
+		/// The legend box, where the layers enter their keys and icons; it is not drawn.
 		/// </summary>
 		public virtual LegendBox getLegend()
 		{
@@ -483,24 +449,6 @@ namespace ChartDirector
 				}
 				if (oldWidth >= 0)
 					c = oldWidth;
-				paint(area, 0, 0);
-			}
-		}
-
-		/// <summary>
-		/// A text box placed at its anchor by its alignment, for addText.
-		/// </summary>
-		private class AnchoredText : TextBoxImpl
-		{
-			private bool placed;
-
-			internal override void paint(DrawArea area)
-			{
-				if (!placed)
-				{
-					placed = true;
-					layout(area);
-				}
 				paint(area, 0, 0);
 			}
 		}

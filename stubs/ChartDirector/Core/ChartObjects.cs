@@ -31,11 +31,6 @@ namespace ChartDirector
 			textAlignment = Chart.TopLeft;
 		}
 
-		public virtual void setCols(int noOfCols)
-		{
-			cols = noOfCols;
-		}
-
 		public virtual void setLineStyleKey()
 		{
 			lineStyleKey = true;

@@ -139,20 +139,6 @@ namespace ChartDirector.Internal
 			foreach (Point3D p in outline) s += p.akk;
 			return s / outline.Length;
 		}
-
-		internal double Right()
-		{
-			double r = double.MinValue;
-			foreach (Point3D p in outline) r = Math.Max(r, p.akj);
-			return r;
-		}
-
-		internal double Left()
-		{
-			double r = double.MaxValue;
-			foreach (Point3D p in outline) r = Math.Min(r, p.akj);
-			return r;
-		}
 	}
 }
 
@@ -176,24 +162,6 @@ namespace ChartDirector
 		private double[] data = new double[0];
 		private string[] labels = new string[0];
 		private PyramidLayer[] layers = new PyramidLayer[0];
-
-		public PyramidChart(int width, int height, int bgColor, int edgeColor, int raisedEffect)
-		{
-			setSize(width, height);
-			setBackground(bgColor, edgeColor, raisedEffect);
-			defaultCenterLabel.setText("");
-			defaultLeftLabel.setText("");
-			defaultRightLabel.setText("{label}");
-		}
-
-		public virtual void setData(double[] data, string[] labels)
-		{
-			this.data = data ?? new double[0];
-			this.labels = labels ?? new string[0];
-			layers = new PyramidLayer[this.data.Length];
-			for (int i = 0; i < layers.Length; ++i)
-				layers[i] = new PyramidLayer(this, i, this.data[i], (i < this.labels.Length) ? this.labels[i] : null);
-		}
 
 		/// <summary>
 		/// A label template of a layer, with {label}, {value} and {percent} filled in.

@@ -209,15 +209,6 @@ namespace ChartDirector
 		// Layout and painting
 		//
 
-		/// <summary>
-		/// True when there is no visible text to draw.
-		/// </summary>
-		internal bool IsTextEmpty()
-		{
-			string s = getText();
-			return (s == null) || (s.Length == 0) || getFontColor() == Chart.Transparent;
-		}
-
 		internal int LeftMargin() { return ComputeMargin(t, 1); }
 		internal int RightMargin() { return ComputeMargin(u, 3); }
 		internal int TopMargin() { return ComputeMargin(v, 0); }

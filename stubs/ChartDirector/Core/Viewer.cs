@@ -10,13 +10,13 @@ namespace ChartDirector
 {
 	public enum WinChartMouseUsage { Default, ScrollOnDrag, ScrollOnDrop, ZoomIn, ZoomOut }
 
-	public enum WinChartDirection { Horizontal, Vertical, HorizontalVertical }
+	public enum WinChartDirection { Horizontal, Vertical }
 
-	public enum WinChartSizeMode { Normal, StretchImage, AutoSize, CenterImage, Zoom }
+	public enum WinChartSizeMode { Normal, StretchImage, AutoSize }
 
-	public enum WebChartMouseUsage { Default, ScrollOnDrag, ZoomIn, ZoomOut }
+	public enum WebChartMouseUsage { Default }
 
-	public enum WebChartDirection { Horizontal, Vertical, HorizontalVertical }
+	public enum WebChartDirection { Horizontal }
 
 	public enum WebChartSizeMode { Normal, AutoSize, AutoSizeNoHint }
 
@@ -58,8 +58,6 @@ namespace ChartDirector
 		}
 
 		public bool NeedUpdateChart { get { return needUpdateChart; } }
-
-		public bool NeedUpdateImageMap { get { return needUpdateImageMap; } }
 	}
 
 	public delegate void WinViewPortEventHandler(object sender, WinViewPortEventArgs e);
@@ -83,12 +81,6 @@ namespace ChartDirector
 			this.width = width;
 			this.height = height;
 		}
-
-		public bool HasSelection { get { return hasSelection; } }
-		public double SelectionLeft { get { return left; } }
-		public double SelectionTop { get { return top; } }
-		public double SelectionWidth { get { return width; } }
-		public double SelectionHeight { get { return height; } }
 	}
 
 	public delegate void WinSelectionEventHandler(object sender, WinSelectionEventArgs e);

@@ -69,12 +69,6 @@ namespace ChartDirector.Internal
             Set(ToSeconds(y, m, dd, hour, minute, second) + ((((long)days * 24 + hours) * 60 + minutes) * 60 + seconds));
         }
 
-        // Moves back by the given years, months and days.
-        public void a(int years, int months, int days)
-        {
-            a(years, months, days, 0, 0, 0);
-        }
-
         public void a(int years, int months, int days, int hours, int minutes, int seconds)
         {
             b(-years, -months, -days, -hours, -minutes, -seconds);

@@ -13,8 +13,7 @@ namespace ChartDirector.Internal
     internal enum DeflateStrategy
     {
         a,
-        b,
-        c
+        b
     }
 
     // The gzip file header.
@@ -69,11 +68,6 @@ namespace ChartDirector.Internal
         {
             for (int i = offset; i < offset + count; ++i)
                 crc = table[(crc ^ data[i]) & 0xFF] ^ (crc >> 8);
-        }
-
-        public void a(byte[] data)
-        {
-            a(data, 0, data.Length);
         }
 
         // the value

@@ -7,11 +7,5 @@ namespace Telerik.WinControls
 {
     public partial class ElementShape : Component
     {
-        public virtual GraphicsPath CreatePath(Rectangle bounds)
-        {
-            var path = new GraphicsPath();
-            path.AddRectangle(bounds);
-            return path;
-        }
     }
 }

@@ -7,13 +7,13 @@ namespace Telerik.WinControls
     public enum ElementVisibility { Visible, Hidden, Collapsed }
 
     [Flags]
-    public enum ValueResetFlags { None = 0, Local = 1, Style = 2, Animation = 4, Inherited = 8, Binding = 16, TwoWayBindingLocal = 32, All = 63 }
+    public enum ValueResetFlags { None = 0, Local = 1, Style = 2, Animation = 4, All = 63 }
 
-    public enum GradientStyles { Solid, Linear, Radial, Glass, OfficeGlass, OfficeGlassRect, Vista, Gel, Lips }
+    public enum GradientStyles { Solid, Linear }
 
-    public enum RadAutoSizeMode { Auto, WrapAroundChildren, FitToAvailableSize }
+    public enum RadAutoSizeMode { Auto, WrapAroundChildren }
 
-    public enum BorderBoxStyle { SingleBorder, FourBorders, OuterInnerBorders }
+    public enum BorderBoxStyle { SingleBorder, FourBorders }
 
     public enum DisplayStyle { None, Text, Image, ImageAndText }
 
@@ -21,7 +21,7 @@ namespace Telerik.WinControls
 
     public enum RadMessageIcon { None, Info, Question, Exclamation, Error }
 
-    public enum PropertyBindingOptions { TwoWay, OneWay, NoChangeNotify }
+    public enum PropertyBindingOptions { TwoWay, OneWay }
 
-    public enum GestureType { None, Zoom, Pan, Rotate, PressAndTap, TwoFingerTap }
+    public enum GestureType { None, Zoom, Pan }
 }

@@ -9,19 +9,15 @@ namespace Telerik.WinControls
         public bool Handled { get; set; }
         public bool IsBegin { get; set; }
         public bool IsEnd { get; set; }
-        public bool IsInertia { get; set; }
         public Point Location { get; set; }
     }
 
     public partial class PanGestureEventArgs : GestureEventArgs
     {
-        public Size Offset { get; set; }
-        public SizeF Velocity { get; set; }
     }
 
     public partial class ZoomGestureEventArgs : GestureEventArgs
     {
         public double ZoomFactor { get; set; }
-        public Point Center { get; set; }
     }
 }

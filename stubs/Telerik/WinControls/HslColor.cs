@@ -20,7 +20,6 @@ namespace Telerik.WinControls
         public double L { get; }
 
         public static HslColor FromAhsl(double h, double s, double l) => new HslColor(255, h, s, l);
-        public static HslColor FromAhsl(int a, double h, double s, double l) => new HslColor(a, h, s, l);
 
         public static HslColor FromColor(Color color) => new HslColor(color.A, color.GetHue() / 360d, color.GetSaturation(), color.GetBrightness());
 

@@ -29,16 +29,9 @@ namespace Telerik.WinControls
         }
 
         public event ToolTipTextNeededEventHandler ToolTipTextNeeded;
-        public event ScreenTipNeededEventHandler ScreenTipNeeded;
 
         public RootRadElement RootElement => rootElement;
-        public ComponentThemableElementTree ElementTree => elementTree;
         public bool IsInitializing { get; private set; }
-        public bool EnableAnalytics { get; set; }
-        public bool EnableGestures { get; set; }
-        public bool AllowShowFocusCues { get; set; }
-        public bool UseCompatibleTextRendering { get; set; }
-        public Size ImageScalingSize { get; set; } = new Size(16, 16);
 
         [DefaultValue("")]
         public virtual string ThemeName
@@ -68,7 +61,6 @@ namespace Telerik.WinControls
 
         public static Size GetDpiScaledSize(Size size) => size;
         public void EnableGesture(GestureType type) { }
-        public void DisableGesture(GestureType type) { }
 
         // ---- the hosted WinForms control ----
         /// <summary>The WinForms control that does this control's work, filling it.</summary>
@@ -209,7 +201,6 @@ namespace Telerik.WinControls
         }
 
         protected virtual void OnToolTipTextNeeded(object sender, ToolTipTextNeededEventArgs e) => ToolTipTextNeeded?.Invoke(sender, e);
-        protected virtual void OnScreenTipNeeded(object sender, ScreenTipNeededEventArgs e) => ScreenTipNeeded?.Invoke(sender, e);
 
         private static string ToolTipOf(RadElement element)
         {

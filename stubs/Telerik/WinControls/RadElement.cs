@@ -23,7 +23,6 @@ namespace Telerik.WinControls
         public static readonly RadProperty ToolTipTextProperty = RadProperty.Register("ToolTipText", typeof(string), typeof(RadElement), "");
         public static readonly RoutedEvent MouseDownEvent = RoutedEvent.Register("MouseDown", typeof(RadElement));
         public static readonly RoutedEvent MouseUpEvent = RoutedEvent.Register("MouseUp", typeof(RadElement));
-        public static readonly RoutedEvent MouseClickedEvent = RoutedEvent.Register("MouseClicked", typeof(RadElement));
 
         private RadElementCollection children;
         private Size size;
@@ -58,8 +57,6 @@ namespace Telerik.WinControls
         public event EventHandler Disposed;
 
         public string Name { get; set; } = "";
-        public object Tag { get; set; }
-        public string Class { get; set; }
         public RadElement Parent { get; internal set; }
 
         public RadElementCollection Children => children ?? (children = new RadElementCollection(this));
@@ -139,8 +136,6 @@ namespace Telerik.WinControls
         public ElementShape Shape { get; set; }
         public SizeF ScaleTransform { get; set; } = new SizeF(1f, 1f);
         public float AngleTransform { get; set; }
-        public SizeF PositionOffset { get; set; }
-        public int ZIndex { get; set; }
         public bool ClipDrawing { get; set; }
         public bool UseDefaultDisabledPaint { get; set; }
         public bool CanFocus { get; set; }
@@ -193,7 +188,6 @@ namespace Telerik.WinControls
             }
         }
 
-        public Point Location => bounds.Location;
         public Rectangle BoundingRectangle => bounds;
 
         /// <summary>The rectangle in the coordinates of the control hosting the tree.</summary>
@@ -207,8 +201,6 @@ namespace Telerik.WinControls
             }
         }
 
-        public bool IsLayoutSuspended => layoutSuspendCount > 0;
-
         public void SuspendLayout() => layoutSuspendCount++;
 
         public void ResumeLayout(bool performLayout)
@@ -216,8 +208,6 @@ namespace Telerik.WinControls
             if (layoutSuspendCount > 0) layoutSuspendCount--;
             if (performLayout && layoutSuspendCount == 0) InvalidateMeasure(true);
         }
-
-        public void ResumeLayout(bool recursive, bool performLayout) => ResumeLayout(performLayout);
 
         public void Measure(SizeF availableSize)
         {
@@ -301,8 +291,6 @@ namespace Telerik.WinControls
             return new RectangleF(padding.Left, padding.Top, Math.Max(0, finalSize.Width - padding.Horizontal), Math.Max(0, finalSize.Height - padding.Vertical));
         }
 
-        public bool IsMeasureValid => measureValid;
-
         public void InvalidateMeasure() => InvalidateMeasure(false);
 
         public virtual void InvalidateMeasure(bool recursive)
@@ -316,8 +304,6 @@ namespace Telerik.WinControls
         {
             if (layoutSuspendCount == 0) ElementTree?.RequestLayout();
         }
-
-        public virtual void InvalidateArrange(bool recursive) => InvalidateArrange();
 
         public void UpdateLayout() => ElementTree?.PerformLayout();
 
@@ -382,19 +368,6 @@ namespace Telerik.WinControls
             return null;
         }
 
-        public T FindDescendant<T>() where T : RadElement
-        {
-            foreach (var child in Children)
-            {
-                if (child is T found) return found;
-                var deeper = child.FindDescendant<T>();
-                if (deeper != null) return deeper;
-            }
-            return null;
-        }
-
-        public bool IsInValidState(bool checkElementTree) => !IsDisposed && (!checkElementTree || ElementTree != null);
-
         internal void CallMouseDown(MouseEventArgs e)
         {
             IsMouseDown = true;
@@ -435,9 +408,6 @@ namespace Telerik.WinControls
             ContainsMouse = false;
             OnMouseLeave(e);
         }
-
-        internal void CallPanGesture(PanGestureEventArgs e) => OnPanGesture(e);
-        internal void CallZoomGesture(ZoomGestureEventArgs e) => OnZoomGesture(e);
 
         public void RaiseBubbleEvent(RadElement sender, RoutedEventArgs args)
         {

@@ -18,7 +18,6 @@ namespace Telerik.WinControls
         }
 
         public List<RadShortcut> Shortcuts { get; } = new List<RadShortcut>();
-        public bool RightToLeft { get; set; }
 
         protected override void OnPropertyChanged(RadPropertyChangedEventArgs e)
         {

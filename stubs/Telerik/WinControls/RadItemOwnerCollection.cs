@@ -14,13 +14,6 @@ namespace Telerik.WinControls
             foreach (var item in items) Add(item);
         }
 
-        public RadItem[] ToArray()
-        {
-            var items = new RadItem[Count];
-            CopyTo(items, 0);
-            return items;
-        }
-
         protected override void InsertItem(int index, RadItem item)
         {
             base.InsertItem(index, item);

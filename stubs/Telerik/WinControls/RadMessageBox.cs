@@ -11,8 +11,6 @@ namespace Telerik.WinControls
 
         public static DialogResult Show(string text) => Show(null, text, "", MessageBoxButtons.OK, RadMessageIcon.None);
 
-        public static DialogResult Show(string text, string caption) => Show(null, text, caption, MessageBoxButtons.OK, RadMessageIcon.None);
-
         public static DialogResult Show(string text, string caption, MessageBoxButtons buttons) => Show(null, text, caption, buttons, RadMessageIcon.None);
 
         public static DialogResult Show(string text, string caption, MessageBoxButtons buttons, RadMessageIcon icon) => Show(null, text, caption, buttons, icon);
@@ -20,10 +18,6 @@ namespace Telerik.WinControls
         /// <summary>The details text is shown under the message.</summary>
         public static DialogResult Show(string text, string caption, MessageBoxButtons buttons, string detailsText)
             => Show(null, string.IsNullOrEmpty(detailsText) ? text : text + "\n\n" + detailsText, caption, buttons, RadMessageIcon.None);
-
-        public static DialogResult Show(IWin32Window parent, string text) => Show(parent, text, "", MessageBoxButtons.OK, RadMessageIcon.None);
-
-        public static DialogResult Show(IWin32Window parent, string text, string caption, MessageBoxButtons buttons) => Show(parent, text, caption, buttons, RadMessageIcon.None);
 
         public static DialogResult Show(IWin32Window parent, string text, string caption, MessageBoxButtons buttons, RadMessageIcon icon)
             => Show(parent, text, caption, buttons, icon, MessageBoxDefaultButton.Button1);

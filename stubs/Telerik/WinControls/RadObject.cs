@@ -58,8 +58,6 @@ namespace Telerik.WinControls
             };
         }
 
-        public void UnbindProperty(RadProperty property) => bindings?.Remove(property);
-
         protected void RaisePropertyChanged(RadProperty property, object oldValue, object newValue)
         {
             OnPropertyChanged(new RadPropertyChangedEventArgs(property, oldValue, newValue));

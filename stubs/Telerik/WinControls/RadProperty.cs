@@ -29,16 +29,6 @@ namespace Telerik.WinControls
             return property;
         }
 
-        public static RadProperty Find(Type ownerType, string name)
-        {
-            lock (registered)
-            {
-                for (var type = ownerType; type != null; type = type.BaseType)
-                    if (registered.TryGetValue(type.FullName + "." + name, out var property)) return property;
-            }
-            return null;
-        }
-
         public override string ToString() => Name;
     }
 

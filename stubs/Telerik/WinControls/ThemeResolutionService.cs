@@ -21,8 +21,6 @@ namespace Telerik.WinControls
             }
         }
 
-        public static IList<string> AvailableThemeNames => themes.AsReadOnly();
-
         public static void RegisterTheme(string themeName)
         {
             if (!string.IsNullOrEmpty(themeName) && !themes.Contains(themeName)) themes.Add(themeName);

@@ -9,7 +9,6 @@ namespace Telerik.WinControls
         public static readonly RadProperty BackColorProperty = RadProperty.Register("BackColor", typeof(Color), typeof(VisualElement), Color.Empty);
         public static readonly RadProperty ForeColorProperty = RadProperty.Register("ForeColor", typeof(Color), typeof(VisualElement), SystemColors.ControlText);
         public static readonly RadProperty FontProperty = RadProperty.Register("Font", typeof(Font), typeof(VisualElement), Control.DefaultFont);
-        public static readonly RadProperty OpacityProperty = RadProperty.Register("Opacity", typeof(double), typeof(VisualElement), 1d);
 
         public Color BackColor
         {
@@ -28,14 +27,6 @@ namespace Telerik.WinControls
             get => (Font)GetValue(FontProperty) ?? Control.DefaultFont;
             set => SetValue(FontProperty, value);
         }
-
-        public double Opacity
-        {
-            get => (double)GetValue(OpacityProperty);
-            set => SetValue(OpacityProperty, value);
-        }
-
-        public System.Drawing.Drawing2D.SmoothingMode SmoothingMode { get; set; }
     }
 
     public partial class RadComponentElement : VisualElement

@@ -16,8 +16,7 @@ namespace Telerik.WinControls.UI.Docking
 
     public enum DragDropBehavior
     {
-        Auto,
-        Manual
+        Auto
     }
 
     public enum DragDropContext

@@ -283,11 +283,6 @@ namespace Telerik.WinControls.UI.Docking
     /// <summary>The popup that slides an auto-hidden window out.</summary>
     public class AutoHidePopup : DockPopupForm
     {
-        public AutoHidePopup(RadDock dockManager)
-        {
-            this.DockManager = dockManager;
-        }
-
         public RadDock DockManager { get; private set; }
     }
 }

@@ -39,11 +39,6 @@ namespace Telerik.WinControls.UI.Export
             return this.rows.MoveNext();
         }
 
-        public void Reset()
-        {
-            this.rows = null;
-        }
-
         private IEnumerable<GridViewRowInfo> Walk(GridViewInfo view)
         {
             yield return view.TableHeaderRow;

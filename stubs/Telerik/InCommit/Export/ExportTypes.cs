@@ -14,8 +14,7 @@ namespace Telerik.WinControls.UI.Export
     public enum HiddenOption
     {
         DoNotExport,
-        ExportAsHidden,
-        ExportAlways
+        ExportAsHidden
     }
 
     public enum PagingExportOption

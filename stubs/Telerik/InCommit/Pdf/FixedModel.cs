@@ -171,13 +171,6 @@ namespace Telerik.Windows.Pdf.Documents.Fixed.Model.Internal
     /// <summary>Decoded image pixels, 32-bit ARGB, row by row.</summary>
     public class ImageSource
     {
-        public ImageSource(int width, int height, int[] pixels)
-        {
-            this.Width = width;
-            this.Height = height;
-            this.Pixels = pixels;
-        }
-
         public int Width { get; private set; }
 
         public int Height { get; private set; }
@@ -230,22 +223,11 @@ namespace Telerik.Windows.Pdf.Documents.Fixed.Model.Internal
 
     public class SolidColorBrush : Brush
     {
-        public SolidColorBrush(Core.Imaging.Color color)
-        {
-            this.Color = color;
-        }
-
         public Core.Imaging.Color Color { get; set; }
     }
 
     public struct GradientStop
     {
-        public GradientStop(Core.Imaging.Color color, double offset)
-        {
-            this.Color = color;
-            this.Offset = offset;
-        }
-
         public Core.Imaging.Color Color { get; set; }
 
         public double Offset { get; set; }
@@ -453,12 +435,6 @@ namespace Telerik.Windows.Pdf.Documents.Fixed.Model.Annotations.EventArgs
     {
         public AnnotationEventArgs()
         {
-        }
-
-        public AnnotationEventArgs(RadFixedPage page, Annotation annotation)
-        {
-            this.Page = page;
-            this.Annotation = annotation;
         }
 
         public RadFixedPage Page { get; set; }

@@ -229,14 +229,6 @@ namespace Telerik.Windows.Pdf.Documents.Core.Imaging
 {
     public struct Color
     {
-        public Color(byte a, byte r, byte g, byte b)
-        {
-            this.A = a;
-            this.R = r;
-            this.G = g;
-            this.B = b;
-        }
-
         public byte A { get; set; }
 
         public byte R { get; set; }

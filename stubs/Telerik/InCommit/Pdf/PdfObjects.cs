@@ -151,12 +151,6 @@ namespace Telerik.Windows.Pdf.Documents.Fixed.FormatProviders.Old.Pdf.DocumentMo
     {
         private readonly byte[] data;
 
-        public PdfDataStream(PdfDictionary dictionary, byte[] data)
-        {
-            this.Dictionary = dictionary;
-            this.data = data;
-        }
-
         public PdfDictionary Dictionary { get; private set; }
 
         public byte[] ReadData(PdfContentManager contentManager)
@@ -436,16 +430,6 @@ namespace Telerik.Windows.Pdf.Documents.Fixed.FormatProviders.Old.Pdf.DocumentMo
         {
             this.names = this.CreateInstantLoadProperty<PdfArray>(new PdfPropertyDescriptor("Names"));
             this.kids = this.CreateInstantLoadProperty<PdfArray>(new PdfPropertyDescriptor("Kids"));
-        }
-
-        public PdfArray Names
-        {
-            get { return this.names.GetValue(); }
-        }
-
-        public PdfArray Kids
-        {
-            get { return this.kids.GetValue(); }
         }
     }
 }

@@ -22,12 +22,6 @@ namespace Telerik.Windows.Pdf.Documents.Fixed.Text
     /// <summary>One character of a page with its rectangle in page units (top-left origin).</summary>
     public class Character
     {
-        public Character(char value, Rect boundingRect)
-        {
-            this.Value = value;
-            this.BoundingRect = boundingRect;
-        }
-
         public char Value { get; private set; }
 
         public Rect BoundingRect { get; private set; }
@@ -679,8 +673,7 @@ namespace Telerik.Windows.Pdf.Documents.Fixed.FormatProviders
     /// <summary>When page content is read; the values match Telerik.WinControls.UI.ReadingMode, which is cast onto it.</summary>
     public enum ReadingMode
     {
-        AllAtOnce,
-        OnDemand
+        AllAtOnce
     }
 
     public class FormatProviderSettings

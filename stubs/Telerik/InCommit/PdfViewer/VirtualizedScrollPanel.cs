@@ -70,8 +70,7 @@ namespace Telerik.WinControls.UI
     public enum ItemScrollerScrollModes
     {
         Discrete,
-        Smooth,
-        Deferred
+        Smooth
     }
 
     /// <summary>Walks the items from the first one in view.</summary>

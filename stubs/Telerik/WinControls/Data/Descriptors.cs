@@ -58,14 +58,6 @@ namespace Telerik.WinControls.Data
             return -1;
         }
 
-        public bool Remove(string propertyName)
-        {
-            var index = IndexOf(propertyName);
-            if (index < 0) return false;
-            RemoveAt(index);
-            return true;
-        }
-
         public override string ToString() => string.Join(", ", this.Select(d => d.ToString()));
     }
 
@@ -85,7 +77,6 @@ namespace Telerik.WinControls.Data
         }
 
         public SortDescriptorCollection GroupNames { get; } = new SortDescriptorCollection();
-        public string Format { get; set; }
         public object Owner { get; internal set; }
 
         public override string ToString() => GroupNames.ToString();
@@ -93,8 +84,6 @@ namespace Telerik.WinControls.Data
 
     public partial class GroupDescriptorCollection : ObservableCollection<GroupDescriptor>
     {
-        public void Add(string propertyName, ListSortDirection direction) => Add(new GroupDescriptor(propertyName, direction));
-
         public void AddRange(params GroupDescriptor[] descriptors)
         {
             foreach (var descriptor in descriptors) Add(descriptor);
@@ -108,20 +97,9 @@ namespace Telerik.WinControls.Data
         public FilterDescriptor()
         {
         }
-
-        public FilterDescriptor(string propertyName, FilterOperator op, object value)
-        {
-            PropertyName = propertyName;
-            Operator = op;
-            Value = value;
-        }
-
-        public string PropertyName { get; set; }
-        public FilterOperator Operator { get; set; }
-        public object Value { get; set; }
     }
 
-    public enum FilterOperator { None, IsEqualTo, IsNotEqualTo, IsLessThan, IsLessThanOrEqualTo, IsGreaterThan, IsGreaterThanOrEqualTo, StartsWith, EndsWith, Contains, NotContains, IsLike, IsNull, IsNotNull }
+    public enum FilterOperator { None }
 
     public partial class FilterDescriptorCollection : ObservableCollection<FilterDescriptor>
     {
@@ -144,7 +122,6 @@ namespace Telerik.WinControls.Data
         public int Level => Parent == null ? 0 : Parent.Level + 1;
         public int ItemCount => items.Count;
         public IList<T> Items => items;
-        public GroupCollection<T> Groups { get; } = new GroupCollection<T>();
 
         internal void AddItem(T item) => items.Add(item);
 

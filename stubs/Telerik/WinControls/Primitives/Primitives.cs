@@ -31,9 +31,6 @@ namespace Telerik.WinControls.Primitives
 
     public partial class FillPrimitive : BasePrimitive
     {
-        public GradientStyles GradientStyle { get; set; } = GradientStyles.Linear;
-        public Color BackColor2 { get; set; }
-
         protected override void PaintElement(IGraphics graphics, float angle, SizeF scale)
         {
             if (BackColor.A > 0) graphics.FillRectangle(new Rectangle(Point.Empty, Size), BackColor);
@@ -45,11 +42,7 @@ namespace Telerik.WinControls.Primitives
         public static readonly RadProperty LeftColorProperty = RadProperty.Register("LeftColor", typeof(Color), typeof(BorderPrimitive), Color.Empty);
         public static readonly RadProperty TopColorProperty = RadProperty.Register("TopColor", typeof(Color), typeof(BorderPrimitive), Color.Empty);
 
-        public BorderBoxStyle BoxStyle { get; set; }
-        public GradientStyles GradientStyle { get; set; }
         public float Width { get; set; } = 1f;
-        public Color LeftColor { get => (Color)GetValue(LeftColorProperty); set => SetValue(LeftColorProperty, value); }
-        public Color TopColor { get => (Color)GetValue(TopColorProperty); set => SetValue(TopColorProperty, value); }
         public ElementShape BackgroundShape { get; set; }
 
         protected override void PaintElement(IGraphics graphics, float angle, SizeF scale)
@@ -57,10 +50,5 @@ namespace Telerik.WinControls.Primitives
             var color = ForeColor;
             if (color.A > 0 && Width > 0) graphics.DrawRectangle(new Rectangle(Point.Empty, Size), color);
         }
-    }
-
-    public partial class TextPrimitive : BasePrimitive
-    {
-        public string Text { get; set; } = "";
     }
 }

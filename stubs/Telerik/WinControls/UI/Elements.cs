@@ -11,18 +11,12 @@ namespace Telerik.WinControls.UI
     public partial class RadButtonItem : LightVisualElement
     {
         public DisplayStyle DisplayStyle { get; set; } = DisplayStyle.ImageAndText;
-        public bool IsDefault { get; set; }
     }
 
     public partial class RadButtonElement : RadButtonItem
     {
         public RadButtonElement()
         {
-        }
-
-        public RadButtonElement(string text)
-        {
-            Text = text;
         }
 
         protected override void CreateChildElements()
@@ -38,7 +32,6 @@ namespace Telerik.WinControls.UI
 
         public FillPrimitive ButtonFillElement { get; private set; }
         public BorderPrimitive BorderElement { get; private set; }
-        public bool ShowBorder { get; set; } = true;
     }
 
     public partial class RadToggleButtonElement : RadButtonElement
@@ -49,7 +42,6 @@ namespace Telerik.WinControls.UI
         public event StateChangedEventHandler ToggleStateChanged;
 
         public bool ReadOnly { get; set; }
-        public bool IsThreeState { get; set; }
 
         public ToggleState ToggleState
         {
@@ -130,10 +122,6 @@ namespace Telerik.WinControls.UI
         }
     }
 
-    public partial class RadRadioButtonElement : RadToggleButtonElement
-    {
-    }
-
     public partial class RadLabelElement : LightVisualElement
     {
         public RadLabelElement()
@@ -164,7 +152,6 @@ namespace Telerik.WinControls.UI
         public string Description { get; set; }
         public Type TemplateType { get; set; }
         public Size TipSize { get; set; }
-        public string CaptionLabel { get; set; }
     }
 
     public partial class RadOffice2007ScreenTipElement : RadScreenTipElement
@@ -186,7 +173,6 @@ namespace Telerik.WinControls.UI
     public partial class RadMaskedEditBoxElement : RadTextBoxElement
     {
         public MaskType MaskType { get; set; }
-        public string Mask { get; set; }
     }
 
     public partial class RadSpinElement : RadEditorElement
@@ -231,7 +217,7 @@ namespace Telerik.WinControls.UI
         }
     }
 
-    public enum MaskType { None, DateTime, Numeric, Standard, Regex, IP, EMail, FreeFormDateTime, TimeSpan }
+    public enum MaskType { None, DateTime, Numeric, Standard, Regex, IP, EMail, FreeFormDateTime }
 
     public enum HeaderNavigationMode { None, Zoom }
 

@@ -19,12 +19,6 @@ namespace Telerik.WinControls.UI
 
     public partial class ScreenTipNeededEventArgs : EventArgs
     {
-        public ScreenTipNeededEventArgs(RadItem item)
-        {
-            Item = item;
-        }
-
-        public RadItem Item { get; }
         public int Delay { get; set; }
     }
 

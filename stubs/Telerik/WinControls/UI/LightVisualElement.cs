@@ -14,41 +14,27 @@ namespace Telerik.WinControls.UI
         public static readonly RadProperty BorderColorProperty = RadProperty.Register("BorderColor", typeof(Color), typeof(LightVisualElement), Color.Empty);
         public static readonly RadProperty BorderLeftColorProperty = RadProperty.Register("BorderLeftColor", typeof(Color), typeof(LightVisualElement), Color.Empty);
         public static readonly RadProperty BorderTopColorProperty = RadProperty.Register("BorderTopColor", typeof(Color), typeof(LightVisualElement), Color.Empty);
-        public static readonly RadProperty BorderRightColorProperty = RadProperty.Register("BorderRightColor", typeof(Color), typeof(LightVisualElement), Color.Empty);
-        public static readonly RadProperty BorderBottomColorProperty = RadProperty.Register("BorderBottomColor", typeof(Color), typeof(LightVisualElement), Color.Empty);
         public static readonly RadProperty BorderBoxStyleProperty = RadProperty.Register("BorderBoxStyle", typeof(BorderBoxStyle), typeof(LightVisualElement), BorderBoxStyle.SingleBorder);
         public static readonly RadProperty BorderGradientStyleProperty = RadProperty.Register("BorderGradientStyle", typeof(GradientStyles), typeof(LightVisualElement), GradientStyles.Linear);
-        public static readonly RadProperty BorderWidthProperty = RadProperty.Register("BorderWidth", typeof(float), typeof(LightVisualElement), 1f);
         public static readonly RadProperty TextAlignmentProperty = RadProperty.Register("TextAlignment", typeof(ContentAlignment), typeof(LightVisualElement), ContentAlignment.MiddleLeft);
         public static readonly RadProperty ImageProperty = RadProperty.Register("Image", typeof(Image), typeof(LightVisualElement), null);
-        public static readonly RadProperty BackColor2Property = RadProperty.Register("BackColor2", typeof(Color), typeof(LightVisualElement), Color.Empty);
 
         public bool DrawFill { get => (bool)GetValue(DrawFillProperty); set => SetValue(DrawFillProperty, value); }
         public bool DrawBorder { get => (bool)GetValue(DrawBorderProperty); set => SetValue(DrawBorderProperty, value); }
         public bool DrawText { get => (bool)GetValue(DrawTextProperty); set => SetValue(DrawTextProperty, value); }
         public GradientStyles GradientStyle { get => (GradientStyles)GetValue(GradientStyleProperty); set => SetValue(GradientStyleProperty, value); }
         public Color BorderColor { get => (Color)GetValue(BorderColorProperty); set => SetValue(BorderColorProperty, value); }
-        public Color BorderLeftColor { get => (Color)GetValue(BorderLeftColorProperty); set => SetValue(BorderLeftColorProperty, value); }
-        public Color BorderTopColor { get => (Color)GetValue(BorderTopColorProperty); set => SetValue(BorderTopColorProperty, value); }
-        public Color BorderRightColor { get => (Color)GetValue(BorderRightColorProperty); set => SetValue(BorderRightColorProperty, value); }
-        public Color BorderBottomColor { get => (Color)GetValue(BorderBottomColorProperty); set => SetValue(BorderBottomColorProperty, value); }
         public BorderBoxStyle BorderBoxStyle { get => (BorderBoxStyle)GetValue(BorderBoxStyleProperty); set => SetValue(BorderBoxStyleProperty, value); }
         public GradientStyles BorderGradientStyle { get => (GradientStyles)GetValue(BorderGradientStyleProperty); set => SetValue(BorderGradientStyleProperty, value); }
-        public float BorderWidth { get => (float)GetValue(BorderWidthProperty); set => SetValue(BorderWidthProperty, value); }
         public float BorderLeftWidth { get; set; } = 1f;
         public float BorderTopWidth { get; set; } = 1f;
         public float BorderRightWidth { get; set; } = 1f;
         public float BorderBottomWidth { get; set; } = 1f;
         public ContentAlignment TextAlignment { get => (ContentAlignment)GetValue(TextAlignmentProperty); set => SetValue(TextAlignmentProperty, value); }
         public Image Image { get => (Image)GetValue(ImageProperty); set => SetValue(ImageProperty, value); }
-        public Color BackColor2 { get => (Color)GetValue(BackColor2Property); set => SetValue(BackColor2Property, value); }
-        public ContentAlignment ImageAlignment { get; set; } = ContentAlignment.MiddleLeft;
-        public TextImageRelation TextImageRelation { get; set; } = TextImageRelation.ImageBeforeText;
-        public ImageLayout ImageLayout { get; set; }
         public bool TextWrap { get; set; }
         public bool EnableHtmlTextRendering { get; set; } = true;
         public bool DisableHTMLRendering { get => !EnableHtmlTextRendering; set => EnableHtmlTextRendering = !value; }
-        public bool ShowHorizontalLine { get; set; }
 
         protected override SizeF MeasureOverride(SizeF availableSize)
         {

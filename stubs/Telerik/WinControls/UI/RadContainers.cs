@@ -8,7 +8,7 @@ namespace Telerik.WinControls.UI
 {
     public enum RadGroupBoxStyle { Standard, Office }
 
-    public enum GroupBoxHeaderPosition { Top, Right, Bottom, Left }
+    public enum GroupBoxHeaderPosition { Top }
 
     public partial class RadGroupBox : RadControl
     {
@@ -38,9 +38,6 @@ namespace Telerik.WinControls.UI
         }
 
         public RadGroupBoxStyle GroupBoxStyle { get; set; }
-        public GroupBoxHeaderPosition HeaderPosition { get; set; }
-        public ContentAlignment HeaderAlignment { get; set; } = ContentAlignment.TopLeft;
-        public string FooterText { get; set; }
 
         protected override void OnPaint(PaintEventArgs e)
         {
@@ -73,7 +70,6 @@ namespace Telerik.WinControls.UI
 
         public ContentAlignment TextAlignment { get; set; } = ContentAlignment.MiddleLeft;
         public BorderStyle BorderStyle { get; set; } = BorderStyle.FixedSingle;
-        public RadPanelElement PanelElement { get; } = new RadPanelElement();
 
         protected override void OnPaint(PaintEventArgs e)
         {

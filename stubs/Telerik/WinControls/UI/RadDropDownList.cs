@@ -18,11 +18,6 @@ namespace Telerik.WinControls.UI
         {
         }
 
-        public RadListDataItem(string text)
-        {
-            this.text = text;
-        }
-
         public RadListDataItem(string text, object value)
         {
             this.text = text;
@@ -38,10 +33,6 @@ namespace Telerik.WinControls.UI
         public object Value { get; set; }
         public object DataBoundItem { get; internal set; }
         public bool Enabled { get; set; } = true;
-        public Image Image { get; set; }
-        public object Tag { get; set; }
-        public int Index => Owner?.Items.IndexOf(this) ?? -1;
-        public bool Selected => Owner?.SelectedItem == this;
         internal RadDropDownList Owner { get; set; }
 
         public override string ToString() => Text;
@@ -54,18 +45,6 @@ namespace Telerik.WinControls.UI
         internal RadListDataItemCollection(RadDropDownList owner)
         {
             this.owner = owner;
-        }
-
-        public void Add(string text) => Add(new RadListDataItem(text));
-
-        public void AddRange(params RadListDataItem[] items)
-        {
-            foreach (var item in items) Add(item);
-        }
-
-        public void AddRange(params string[] texts)
-        {
-            foreach (var text in texts) Add(text);
         }
 
         protected override void InsertItem(int index, RadListDataItem item)
@@ -122,11 +101,8 @@ namespace Telerik.WinControls.UI
 
         public RadListDataItemCollection Items => items;
         public RadDropDownListElement DropDownListElement { get; } = new RadDropDownListElement();
-        public RadDropDownListElement ListElement => DropDownListElement;
         public string AutoCompleteDisplayMember { get; set; }
         public string AutoCompleteValueMember { get; set; }
-        public bool ReadOnly { get; set; }
-        public string NullText { get; set; }
 
         public RadDropDownStyle DropDownStyle
         {
@@ -154,12 +130,6 @@ namespace Telerik.WinControls.UI
         {
             get => displayMember;
             set { displayMember = value ?? ""; Rebind(); }
-        }
-
-        public string ValueMember
-        {
-            get => valueMember;
-            set { valueMember = value ?? ""; Rebind(); }
         }
 
         /// <summary>Makes one item per row of the data source, its text and value read through the members.</summary>
@@ -211,15 +181,6 @@ namespace Telerik.WinControls.UI
             get => ComboBox.DropDownStyle == ComboBoxStyle.DropDownList ? SelectedItem?.Text ?? "" : ComboBox.SelectedText;
             set => ComboBox.SelectedText = value;
         }
-
-        public RadListDataItem FindItemExact(string text, bool caseSensitive)
-        {
-            foreach (var item in items)
-                if (string.Equals(item.Text, text, caseSensitive ? StringComparison.Ordinal : StringComparison.OrdinalIgnoreCase)) return item;
-            return null;
-        }
-
-        public int FindStringExact(string text) => FindItemExact(text, false)?.Index ?? -1;
 
         /// <summary>A disabled item, or a change vetoed by SelectedIndexChanging, puts the previous selection back.</summary>
         private void OnComboIndexChanged()

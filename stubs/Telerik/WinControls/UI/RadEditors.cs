@@ -31,22 +31,7 @@ namespace Telerik.WinControls.UI
         public bool ReadOnly { get => TextBox.ReadOnly; set => TextBox.ReadOnly = value; }
         public bool AcceptsReturn { get => TextBox.AcceptsReturn; set => TextBox.AcceptsReturn = value; }
         public bool AcceptsTab { get => TextBox.AcceptsTab; set => TextBox.AcceptsTab = value; }
-        public bool WordWrap { get => TextBox.WordWrap; set => TextBox.WordWrap = value; }
-        public int MaxLength { get => TextBox.MaxLength; set => TextBox.MaxLength = value; }
-        public char PasswordChar { get => TextBox.PasswordChar; set => TextBox.PasswordChar = value; }
         public HorizontalAlignment TextAlign { get => TextBox.TextAlign; set => TextBox.TextAlign = value; }
-        public ScrollBars ScrollBars { get => TextBox.ScrollBars; set => TextBox.ScrollBars = value; }
-        public CharacterCasing CharacterCasing { get => TextBox.CharacterCasing; set => TextBox.CharacterCasing = value; }
-        public int SelectionStart { get => TextBox.SelectionStart; set => TextBox.SelectionStart = value; }
-        public int SelectionLength { get => TextBox.SelectionLength; set => TextBox.SelectionLength = value; }
-        public string SelectedText { get => TextBox.SelectedText; set => TextBox.SelectedText = value; }
-        public string NullText { get; set; }
-        public string[] Lines { get => TextBox.Lines; set => TextBox.Lines = value; }
-
-        public void SelectAll() => TextBox.SelectAll();
-        public void AppendText(string text) => TextBox.AppendText(text);
-        public void Clear() => TextBox.Clear();
-        public void ScrollToCaret() => TextBox.ScrollToCaret();
     }
 
     public partial class RadTextBox : RadTextBoxBase
@@ -62,7 +47,6 @@ namespace Telerik.WinControls.UI
     public partial class RadTextBoxControl : RadTextBoxBase
     {
         public bool IsReadOnly { get => ReadOnly; set => ReadOnly = value; }
-        public RadTextBoxControlElement TextBoxElement { get; } = new RadTextBoxControlElement();
     }
 
     public partial class RadTextBoxControlElement : RadEditorElement
@@ -105,9 +89,6 @@ namespace Telerik.WinControls.UI
 
         public int DecimalPlaces { get => Spin.DecimalPlaces; set => Spin.DecimalPlaces = value; }
         public decimal Increment { get => Spin.Increment; set => Spin.Increment = value; }
-        public bool ReadOnly { get => Spin.ReadOnly; set => Spin.ReadOnly = value; }
-        public bool ThousandsSeparator { get => Spin.ThousandsSeparator; set => Spin.ThousandsSeparator = value; }
-        public HorizontalAlignment TextAlignment { get => Spin.TextAlign; set => Spin.TextAlign = value; }
 
         protected virtual void OnValueChanged(EventArgs e) => ValueChanged?.Invoke(this, e);
     }
@@ -135,11 +116,6 @@ namespace Telerik.WinControls.UI
         }
         public DateTimePickerFormat Format { get => Picker.Format; set => Picker.Format = value; }
         public string CustomFormat { get => Picker.CustomFormat; set => Picker.CustomFormat = value; }
-        public DateTime MinDate { get => Picker.MinDate; set => Picker.MinDate = value; }
-        public DateTime MaxDate { get => Picker.MaxDate; set => Picker.MaxDate = value; }
-        public bool ShowUpDown { get => Picker.ShowUpDown; set => Picker.ShowUpDown = value; }
-        public bool ShowCheckBox { get => Picker.ShowCheckBox; set => Picker.ShowCheckBox = value; }
-        public DateTime? NullableValue { get => Picker.Value; set { if (value.HasValue) Value = value.Value; } }
         public override string Text { get => Picker.Text; set => base.Text = value; }
 
         protected virtual void OnValueChanged(EventArgs e) => ValueChanged?.Invoke(this, e);
@@ -169,10 +145,6 @@ namespace Telerik.WinControls.UI
                 Picker.Value = time < Picker.MinDate || time > Picker.MaxDate ? Picker.Value.Date + time.TimeOfDay : time;
             }
         }
-
-        public DateTime MinValue { get => Picker.MinDate; set => Picker.MinDate = value; }
-        public DateTime MaxValue { get => Picker.MaxDate; set => Picker.MaxDate = value; }
-        public string Format { get => Picker.CustomFormat; set { Picker.Format = DateTimePickerFormat.Custom; Picker.CustomFormat = value; } }
 
         protected virtual void OnValueChanged(EventArgs e) => ValueChanged?.Invoke(this, e);
     }
@@ -281,13 +253,6 @@ namespace Telerik.WinControls.UI
         }
     }
 
-    public partial class RadVScrollBar : RadScrollBar
-    {
-        public RadVScrollBar() : base(new VScrollBar())
-        {
-        }
-    }
-
     public partial class RadTrackBar : RadControl
     {
         public event EventHandler ValueChanged;
@@ -303,14 +268,7 @@ namespace Telerik.WinControls.UI
 
         public RadTrackBarElement TrackBarElement { get; } = new RadTrackBarElement();
 
-        public float Minimum { get => Bar.Minimum; set => Bar.Minimum = (int)value; }
         public float Maximum { get => Bar.Maximum; set => Bar.Maximum = (int)value; }
-        public int SmallTickFrequency { get => Bar.TickFrequency; set => Bar.TickFrequency = value; }
-        public int LargeTickFrequency { get; set; }
-        public int LargeChange { get => Bar.LargeChange; set => Bar.LargeChange = value; }
-        public int SmallChange { get => Bar.SmallChange; set => Bar.SmallChange = value; }
-        public TickStyle TickStyle { get => Bar.TickStyle; set => Bar.TickStyle = value; }
-        public Orientation Orientation { get => Bar.Orientation; set => Bar.Orientation = value; }
 
         /// <summary>The value, kept between Minimum and Maximum.</summary>
         public float Value
@@ -338,6 +296,5 @@ namespace Telerik.WinControls
 
         public Icon Icon { get; set; }
         public RightToLeft RightToLeft { get; set; }
-        public string ThemeName { get; set; }
     }
 }

@@ -10,8 +10,6 @@ namespace Telerik.WinControls.UI
 {
     public partial class RadFormControlBase : Form, ISupportInitialize
     {
-        private string themeName = "";
-
         public RadFormControlBase()
         {
             RootElement = new RootRadElement();
@@ -23,14 +21,6 @@ namespace Telerik.WinControls.UI
         public Size ImageScalingSize { get; set; } = new Size(16, 16);
         public Size SmallImageScalingSize { get; set; } = new Size(16, 16);
         public bool IsInitializing { get; private set; }
-        public bool AllowTheming { get; set; } = true;
-
-        [DefaultValue("")]
-        public virtual string ThemeName
-        {
-            get => themeName;
-            set => themeName = value ?? "";
-        }
 
         public virtual void BeginInit() => IsInitializing = true;
         public virtual void EndInit() => IsInitializing = false;
@@ -83,6 +73,5 @@ namespace Telerik.WinControls.UI
         public RadButtonElement MaximizeButton { get; }
         public RadButtonElement CloseButton { get; }
         public RadButtonElement HelpButton { get; }
-        public bool AllowResize { get; set; } = true;
     }
 }

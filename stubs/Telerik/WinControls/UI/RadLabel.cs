@@ -22,8 +22,6 @@ namespace Telerik.WinControls.UI
             parent.Children.Add(labelElement);
         }
 
-        public RadLabelElement LabelElement => labelElement;
-
         [DefaultValue(true)]
         public override bool AutoSize
         {
@@ -42,14 +40,6 @@ namespace Telerik.WinControls.UI
             get => labelElement.TextAlignment;
             set { labelElement.TextAlignment = value; Invalidate(); }
         }
-
-        public ContentAlignment ImageAlignment
-        {
-            get => labelElement.ImageAlignment;
-            set { labelElement.ImageAlignment = value; Invalidate(); }
-        }
-
-        public TextImageRelation TextImageRelation { get; set; }
 
         public bool TextWrap
         {

@@ -19,7 +19,6 @@ namespace Telerik.WinControls.UI
         }
 
         public RadItemOwnerCollection Items { get; }
-        public bool HasChildren => Items.Count > 0;
 
         internal override ToolStripItem CreateToolStripItem()
         {
@@ -42,12 +41,6 @@ namespace Telerik.WinControls.UI
             Text = text;
         }
 
-        public RadMenuItem(string text, object tag)
-        {
-            Text = text;
-            Tag = tag;
-        }
-
         public event EventHandler ToggleStateChanged;
 
         public bool IsChecked
@@ -62,16 +55,8 @@ namespace Telerik.WinControls.UI
             }
         }
 
-        public Telerik.WinControls.Enumerations.ToggleState ToggleState
-        {
-            get => isChecked ? Telerik.WinControls.Enumerations.ToggleState.On : Telerik.WinControls.Enumerations.ToggleState.Off;
-            set => IsChecked = value == Telerik.WinControls.Enumerations.ToggleState.On;
-        }
-
         public bool CheckOnClick { get; set; }
         public bool ShowArrow { get; set; } = true;
-        public string HintText { get; set; }
-        public string DescriptionText { get; set; }
 
         internal override void OnToolStripItemClick()
         {
@@ -130,8 +115,6 @@ namespace Telerik.WinControls.UI
 
         public RadItemOwnerCollection Items { get; }
         public RadMenuElement MenuElement => menuElement;
-        public bool AllowMerge { get; set; }
-        public Orientation Orientation { get; set; }
     }
 
     /// <summary>A drop-down of items, shown through a ContextMenuStrip.</summary>
@@ -148,24 +131,15 @@ namespace Telerik.WinControls.UI
         public event ToolStripDropDownClosedEventHandler DropDownClosed;
 
         public RadItemOwnerCollection Items { get; }
-        internal ContextMenuStrip Strip => strip;
 
         public void Show(Control control, Point location)
         {
             RadItem.Fill(strip.Items, Items);
             if (strip.Items.Count > 0) strip.Show(control, location);
         }
-
-        public void Show(Point screenLocation)
-        {
-            RadItem.Fill(strip.Items, Items);
-            if (strip.Items.Count > 0) strip.Show(screenLocation);
-        }
-
-        public void ClosePopup(RadPopupCloseReason reason) => strip.Close();
     }
 
-    public enum RadPopupCloseReason { CloseCalled, Mouse, Keyboard, AppFocusChange }
+    public enum RadPopupCloseReason { CloseCalled }
 
     public partial class RadContextMenu : Component
     {
@@ -180,12 +154,10 @@ namespace Telerik.WinControls.UI
         }
 
         public event CancelEventHandler DropDownOpening;
-        public event EventHandler DropDownClosed;
 
         public RadDropDownMenu DropDown { get; }
         public RadItemOwnerCollection Items => DropDown.Items;
         public string ThemeName { get; set; }
-        public Image ImageList { get; set; }
 
         public void Show(Control control, int x, int y) => Show(control, new Point(x, y));
 
@@ -198,15 +170,7 @@ namespace Telerik.WinControls.UI
             DropDown.Show(control, location);
         }
 
-        public void Show(Point screenLocation)
-        {
-            var args = new CancelEventArgs();
-            OnDropDownOpening(args);
-            if (!args.Cancel) DropDown.Show(screenLocation);
-        }
-
         protected virtual void OnDropDownOpening(CancelEventArgs args) => DropDownOpening?.Invoke(this, args);
-        protected virtual void OnDropDownClosed(EventArgs args) => DropDownClosed?.Invoke(this, args);
 
         protected override void Dispose(bool disposing)
         {
@@ -223,13 +187,6 @@ namespace Telerik.WinControls.UI
         public RadContextMenuManager()
         {
         }
-
-        public RadContextMenuManager(IContainer container) : this()
-        {
-            container?.Add(this);
-        }
-
-        public RadContextMenu GetRadContextMenu(Control control) => menus.TryGetValue(control, out var menu) ? menu : null;
 
         /// <summary>A grid shows the menu in place of its own cell menu; another control shows it on a right click.</summary>
         public void SetRadContextMenu(Control control, RadContextMenu menu)
@@ -272,8 +229,6 @@ namespace Telerik.WinControls.UI
         protected override ButtonBase CreateButton() => new Button();
 
         public RadItemOwnerCollection Items { get; }
-        public RadDropDownButtonElement DropDownButtonElement { get; } = new RadDropDownButtonElement();
-        public DropDownButtonArrowPosition ArrowPosition { get; set; }
 
         public void ShowDropDown()
         {
@@ -288,7 +243,7 @@ namespace Telerik.WinControls.UI
         }
     }
 
-    public enum DropDownButtonArrowPosition { Right, Left, Top, Bottom }
+    public enum DropDownButtonArrowPosition { Right }
 
     public partial class RadStatusStrip : RadControl
     {
@@ -303,7 +258,6 @@ namespace Telerik.WinControls.UI
         private StatusStrip Strip => (StatusStrip)HostedControl;
 
         public RadItemOwnerCollection Items { get; }
-        public bool SizingGrip { get => Strip.SizingGrip; set => Strip.SizingGrip = value; }
 
         /// <summary>A spring element takes the room left in the strip.</summary>
         public void SetSpring(RadElement element, bool value)
@@ -312,7 +266,5 @@ namespace Telerik.WinControls.UI
             item.Spring = value;
             item.SyncToolStripItem();
         }
-
-        public bool GetSpring(RadElement element) => (element as RadItem)?.Spring ?? false;
     }
 }

@@ -8,9 +8,9 @@ using System.Windows.Forms;
 
 namespace Telerik.WinControls.UI
 {
-    public enum StripViewButtons { None = 0, Scroll = 1, Close = 2, ItemList = 4, All = 7, Auto = 8 }
+    public enum StripViewButtons { None = 0, Scroll = 1 }
 
-    public enum StripViewAlignment { Top, Bottom, Left, Right }
+    public enum StripViewAlignment { Top }
 
     public partial class RadPageViewElement : RadElement
     {
@@ -19,8 +19,6 @@ namespace Telerik.WinControls.UI
     public partial class RadPageViewStripElement : RadPageViewElement
     {
         public StripViewButtons StripButtons { get; set; }
-        public StripViewAlignment StripAlignment { get; set; }
-        public bool ShowItemCloseButton { get; set; }
     }
 
     /// <summary>The strip button of a page; hiding it hides the button.</summary>
@@ -48,8 +46,6 @@ namespace Telerik.WinControls.UI
         public RadPageViewItem Item { get; }
         public RadPageView Owner { get; internal set; }
         public SizeF ItemSize { get; set; }
-        public string Title { get; set; }
-        public string Description { get; set; }
 
         public Image Image
         {
@@ -106,8 +102,6 @@ namespace Telerik.WinControls.UI
         }
 
         public RadPageViewPageCollection Pages { get; } = new RadPageViewPageCollection();
-        public RadPageViewElement ViewElement => stripElement;
-        public PageViewMode ViewMode { get; set; }
 
         public RadElement GetChildAt(int index) => RootElement.Children[index];
 
@@ -164,5 +158,5 @@ namespace Telerik.WinControls.UI
         }
     }
 
-    public enum PageViewMode { Strip, Stack, Outlook, ExplorerBar, Backstage }
+    public enum PageViewMode { Strip }
 }

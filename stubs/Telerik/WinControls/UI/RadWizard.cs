@@ -149,16 +149,8 @@ namespace Telerik.WinControls.UI
         public RadWizardButtonElement BackButton { get; }
         public RadWizardButtonElement CancelButton { get; }
         public bool HideCompletionImage { get; set; }
-        public bool HideWelcomeImage { get; set; }
         public Image PageHeaderIcon { get; set; }
         public Image WelcomeImage { get; set; }
-        public Image CompletionImage { get; set; }
-
-        public WizardPage SelectedPage
-        {
-            get => selectedPage;
-            set => SelectPage(value);
-        }
 
         public override void EndInit()
         {
@@ -177,9 +169,6 @@ namespace Telerik.WinControls.UI
             if (selectedPage == null && Pages.Count > 0) SelectPage(Pages[0]);
             else ShowPage();
         }
-
-        public void SelectNextPage() => MoveNext();
-        public void SelectPreviousPage() => MovePrevious();
 
         private void MoveNext()
         {

@@ -196,12 +196,6 @@ namespace Telerik.WinControls.UI.Docking
             Controls.Add(caption);
         }
 
-        public bool CaptionVisible
-        {
-            get => caption.Visible;
-            set => caption.Visible = value;
-        }
-
         protected override void ShowSelected()
         {
             base.ShowSelected();
@@ -230,8 +224,6 @@ namespace Telerik.WinControls.UI.Docking
         public DocumentStripButtons DocumentButtons { get; set; } = DocumentStripButtons.All;
         public ToolStripCaptionButtons ToolCaptionButtons { get; set; } = ToolStripCaptionButtons.All;
         public Size DefaultFloatingSize { get; set; } = new Size(300, 300);
-        public Image Image { get; set; }
-        public bool CloseAction { get; set; }
         public DockTabStrip DockTabStrip => Parent as DockTabStrip;
         public DockTabStrip TabStrip => DockTabStrip;
         public RadDock DockManager => DockTabStrip?.DockManager;
@@ -261,11 +253,6 @@ namespace Telerik.WinControls.UI.Docking
         public ToolWindow()
         {
         }
-
-        public ToolWindow(string text)
-        {
-            Text = text;
-        }
     }
 
     public partial class DocumentWindow : DockWindow
@@ -273,11 +260,6 @@ namespace Telerik.WinControls.UI.Docking
         public DocumentWindow()
         {
             DockState = DockState.TabbedDocument;
-        }
-
-        public DocumentWindow(string text) : this()
-        {
-            Text = text;
         }
     }
 
@@ -295,8 +277,6 @@ namespace Telerik.WinControls.UI.Docking
 
         public bool DocumentTabsVisible { get; set; } = true;
         public bool IsCleanUpTarget { get; set; }
-        public bool ShowDocumentCloseButton { get; set; }
-        public bool ShowToolCloseButton { get; set; }
 
         public DocumentContainer MainDocumentContainer
         {
@@ -316,11 +296,6 @@ namespace Telerik.WinControls.UI.Docking
                 ActiveWindowChanged?.Invoke(this, new DockWindowEventArgs(value));
             }
         }
-
-        /// <summary>Every dock window inside the dock.</summary>
-        public IEnumerable<DockWindow> DockWindows => Descendants(this).OfType<DockWindow>();
-        public IEnumerable<ToolWindow> ToolWindows => DockWindows.OfType<ToolWindow>();
-        public IEnumerable<DocumentWindow> DocumentWindows => DockWindows.OfType<DocumentWindow>();
 
         private static IEnumerable<Control> Descendants(Control control)
         {

@@ -84,7 +84,6 @@ namespace Telerik.WinControls.UI.Export
 
         public string TableCaption { get; set; }
         public string FileExtension { get; set; } = "htm";
-        public bool AutoSizeColumns { get; set; }
 
         /// <summary>Escapes the cell's text for HTML; a subclass may leave it as it is.</summary>
         protected virtual void EscapeSpecialChars(HTML.CellElement htmlCellElement)
@@ -153,9 +152,6 @@ namespace Telerik.WinControls.UI.Export
         public string Title { get; set; }
         public string Author { get; set; }
         public string Subject { get; set; }
-        public string Keywords { get; set; }
-        public string Creator { get; set; }
-        public string Producer { get; set; }
 
         /// <summary>Page width in millimetres.</summary>
         public float PageWidth { get; set; } = 210;

@@ -32,13 +32,11 @@ namespace Telerik.WinControls.UI
         }
 
         public GridViewColumn ColumnInfo { get; private set; }
-        public GridViewDataColumn Data => ColumnInfo as GridViewDataColumn;
         public GridRowElement RowElement { get; private set; }
         public virtual GridViewRowInfo RowInfo { get; private set; }
         public object Value { get; set; }
         public bool IsCurrent { get; internal set; }
         public bool IsSelected { get; internal set; }
-        public int ColumnIndex => ColumnInfo?.Index ?? -1;
     }
 
     public partial class GridVirtualizedCellElement : GridCellElement
@@ -72,7 +70,6 @@ namespace Telerik.WinControls.UI
 
         /// <summary>The element that shows the filter operator in front of the filter text.</summary>
         public LightVisualElement FilterOperatorText { get; } = new LightVisualElement();
-        public LightVisualElement FilterButton { get; } = new LightVisualElement();
     }
 
     public partial class GridGroupContentCellElement : GridVirtualizedCellElement
@@ -145,24 +142,17 @@ namespace Telerik.WinControls.UI
             this.grid = grid;
         }
 
-        public GridViewInfo ViewInfo => grid.MasterView;
         public GridViewTemplate ViewTemplate => grid.MasterTemplate;
         public int RowHeight { get => grid.RowHeight; set => grid.RowHeight = value; }
-        public int TableHeaderHeight { get => grid.MasterView.TableHeaderRow.MinHeight; set => grid.MasterView.TableHeaderRow.MinHeight = value; }
 
         public void BeginUpdate() => grid.BeginUpdate();
         public void EndUpdate() => grid.EndUpdate();
-        public void EndUpdate(bool notify) => grid.EndUpdate();
-        public void Update(GridUINotifyAction action) => grid.Invalidate(true);
 
         /// <summary>The rows now on screen, with their bounds in the grid.</summary>
         public IList<GridRowElement> VisualRows => grid.GetVisualRows();
-
-        public void ScrollToRow(GridViewRowInfo row) => grid.EnsureRowVisible(row);
-        public void EnsureRowVisible(GridViewRowInfo row) => grid.EnsureRowVisible(row);
     }
 
-    public enum GridUINotifyAction { Reset, DataChanged, StateChanged, Layout, RowHeightChanged }
+    public enum GridUINotifyAction { Reset }
 
     public partial class RadGridViewElement : LightVisualElement
     {
@@ -197,13 +187,10 @@ namespace Telerik.WinControls.UI
         public bool DrawFill { get; set; }
         public bool DrawBorder { get; set; } = true;
         public bool DrawText { get; set; } = true;
-        public Image Image { get; set; }
-        public bool TextWrap { get; set; }
     }
 
     public partial class ComponentXmlSerializationInfo
     {
         public bool DisregardOriginalSerializationVisibility { get; set; }
-        public bool SerializeDefaultValues { get; set; }
     }
 }

@@ -17,8 +17,6 @@ namespace Telerik.WinControls.UI
         }
 
         public GridCellElement CellElement { get; }
-        public GridViewColumn Column => CellElement.ColumnInfo;
-        public GridViewRowInfo Row => CellElement.RowInfo;
     }
 
     public delegate void CellFormattingEventHandler(object sender, CellFormattingEventArgs e);
@@ -47,9 +45,6 @@ namespace Telerik.WinControls.UI
         public GridViewRowInfo Row { get; }
         public GridViewColumn Column { get; }
         public IInputEditor ActiveEditor { get; }
-        public int RowIndex => Row?.Index ?? -1;
-        public int ColumnIndex => Column?.Index ?? -1;
-        public object Value => Row != null && Column != null ? Row.GetValue(Column) : null;
     }
 
     public delegate void GridViewCellEventHandler(object sender, GridViewCellEventArgs e);
@@ -187,18 +182,6 @@ namespace Telerik.WinControls.UI
         {
             get => textBox?.Text;
             set { if (textBox != null) textBox.Text = Convert.ToString(value); }
-        }
-
-        public bool Multiline
-        {
-            get => textBox?.Multiline ?? false;
-            set { if (textBox != null) textBox.Multiline = value; }
-        }
-
-        public bool AcceptsReturn
-        {
-            get => textBox?.AcceptsReturn ?? false;
-            set { if (textBox != null) textBox.AcceptsReturn = value; }
         }
     }
 

@@ -16,7 +16,7 @@ namespace Telerik.WinControls.UI
 
     public enum RadSortOrder { None, Ascending, Descending }
 
-    public enum GridAggregateFunction { None, Count, Sum, Avg, Max, Min, First, Last, Var, VarP, StDev, StDevP }
+    public enum GridAggregateFunction { None, Count, Sum, Avg, Max, Min, First, Last }
 
     public partial class GridViewColumn : INotifyPropertyChanged
     {
@@ -90,16 +90,10 @@ namespace Telerik.WinControls.UI
 
         public ContentAlignment HeaderTextAlignment { get; set; } = ContentAlignment.MiddleCenter;
         public int MinWidth { get; set; } = 20;
-        public int MaxWidth { get; set; }
         public bool AllowSort { get; set; } = true;
         public bool AllowGroup { get; set; } = true;
-        public bool AllowFiltering { get; set; } = true;
-        public bool AllowResize { get; set; } = true;
-        public bool AllowReorder { get; set; } = true;
         public bool AllowHide { get; set; } = true;
         public bool VisibleInColumnChooser { get; set; } = true;
-        public bool IsPinned { get; set; }
-        public object Tag { get; set; }
         public GridViewTemplate OwnerTemplate { get; internal set; }
         public int Index => OwnerTemplate?.Columns.IndexOf(this as GridViewDataColumn) ?? -1;
 
@@ -114,8 +108,6 @@ namespace Telerik.WinControls.UI
                 return OwnerTemplate.SortDescriptors[index].Direction == ListSortDirection.Ascending ? RadSortOrder.Ascending : RadSortOrder.Descending;
             }
         }
-
-        public bool IsSorted => SortOrder != RadSortOrder.None;
 
         public void BestFit() => OwnerTemplate?.Owner?.BestFitColumn(this);
 
@@ -142,11 +134,6 @@ namespace Telerik.WinControls.UI
             this.fieldName = fieldName;
         }
 
-        public GridViewDataColumn(string uniqueName, string fieldName) : base(uniqueName)
-        {
-            this.fieldName = fieldName;
-        }
-
         public string FieldName
         {
             get => fieldName ?? Name;
@@ -163,8 +150,6 @@ namespace Telerik.WinControls.UI
         public Type DataType { get; set; } = typeof(string);
         public object NullValue { get; set; }
         public CultureInfo FormatInfo { get; set; } = CultureInfo.CurrentCulture;
-        public bool EnableExpressionEditor { get; set; }
-        public string Expression { get; set; }
 
         /// <summary>The text a cell shows for a value.</summary>
         public virtual string FormatValue(object value)
@@ -183,11 +168,9 @@ namespace Telerik.WinControls.UI
     {
         public GridViewTextBoxColumn() { }
         public GridViewTextBoxColumn(string fieldName) : base(fieldName) { }
-        public GridViewTextBoxColumn(string uniqueName, string fieldName) : base(uniqueName, fieldName) { }
 
         public bool Multiline { get; set; }
         public bool AcceptsReturn { get; set; }
-        public bool AcceptsTab { get; set; }
         public int MaxLength { get; set; }
     }
 
@@ -195,27 +178,18 @@ namespace Telerik.WinControls.UI
     {
         public GridViewCheckBoxColumn() { DataType = typeof(bool); }
         public GridViewCheckBoxColumn(string fieldName) : base(fieldName) { DataType = typeof(bool); }
-        public GridViewCheckBoxColumn(string uniqueName, string fieldName) : base(uniqueName, fieldName) { DataType = typeof(bool); }
-
-        public bool EnableHeaderCheckBox { get; set; }
     }
 
     public partial class GridViewDecimalColumn : GridViewDataColumn
     {
         public GridViewDecimalColumn() { DataType = typeof(decimal); }
         public GridViewDecimalColumn(string fieldName) : base(fieldName) { DataType = typeof(decimal); }
-        public GridViewDecimalColumn(string uniqueName, string fieldName) : base(uniqueName, fieldName) { DataType = typeof(decimal); }
-
-        public int DecimalPlaces { get; set; } = 2;
     }
 
     public partial class GridViewDateTimeColumn : GridViewDataColumn
     {
         public GridViewDateTimeColumn() { DataType = typeof(DateTime); }
         public GridViewDateTimeColumn(string fieldName) : base(fieldName) { DataType = typeof(DateTime); }
-        public GridViewDateTimeColumn(string uniqueName, string fieldName) : base(uniqueName, fieldName) { DataType = typeof(DateTime); }
-
-        public string CustomFormat { get; set; }
     }
 
     public partial class GridViewImageColumn : GridViewDataColumn
@@ -228,7 +202,6 @@ namespace Telerik.WinControls.UI
     public partial class GridViewComboBoxColumn : GridViewDataColumn
     {
         public GridViewComboBoxColumn() { }
-        public GridViewComboBoxColumn(string fieldName) : base(fieldName) { }
 
         public object DataSource { get; set; }
         public string DisplayMember { get; set; }
@@ -268,32 +241,6 @@ namespace Telerik.WinControls.UI
                     if (string.Equals(column.Name, name, StringComparison.OrdinalIgnoreCase)) return column;
                 return null;
             }
-        }
-
-        public bool Contains(string name) => this[name] != null;
-
-        public int IndexOf(string name)
-        {
-            var column = this[name];
-            return column == null ? -1 : IndexOf(column);
-        }
-
-        public void AddRange(params GridViewDataColumn[] columns)
-        {
-            foreach (var column in columns) Add(column);
-        }
-
-        public GridViewDataColumn Add(string name)
-        {
-            var column = new GridViewTextBoxColumn(name);
-            Add(column);
-            return column;
-        }
-
-        public void Remove(string name)
-        {
-            var column = this[name];
-            if (column != null) Remove(column);
         }
 
         public void Move(int oldIndex, int newIndex)

@@ -26,11 +26,7 @@ namespace Telerik.WinControls.UI
         public GridViewTemplate ViewTemplate => ViewInfo?.ViewTemplate;
         public object DataBoundItem { get; internal set; }
         public GridViewRowInfo Parent { get; internal set; }
-        public object Tag { get; set; }
         public int Height { get; set; } = -1;
-        public int MinHeight { get; set; }
-        public int MaxHeight { get; set; }
-        public bool AllowResize { get; set; } = true;
 
         /// <summary>The data group that shows this row (for a group row, its own group).</summary>
         public virtual DataGroup Group { get; internal set; }
@@ -79,12 +75,6 @@ namespace Telerik.WinControls.UI
 
         internal void SetExpandedSilently(bool value) => isExpanded = value;
 
-        public void EnsureVisible() => Grid?.EnsureRowVisible(this);
-
-        public void Delete() => ViewTemplate?.Rows.Remove(this);
-
-        public void InvalidateRow() => Grid?.InvalidateRow(this);
-
         internal virtual object GetValue(GridViewColumn column)
         {
             var data = column as GridViewDataColumn;
@@ -127,13 +117,6 @@ namespace Telerik.WinControls.UI
     public partial class GridViewDataRowInfo : GridViewRowInfo
     {
         public GridViewDataRowInfo(GridViewInfo viewInfo) : base(viewInfo)
-        {
-        }
-    }
-
-    public partial class GridViewNewRowInfo : GridViewDataRowInfo
-    {
-        public GridViewNewRowInfo(GridViewInfo viewInfo) : base(viewInfo)
         {
         }
     }
@@ -269,18 +252,12 @@ namespace Telerik.WinControls.UI
 
         public GridViewRowInfo RowInfo { get; }
         public GridViewColumn ColumnInfo { get; }
-        public object Tag { get; set; }
-        public bool ReadOnly { get; set; }
-        public string ErrorText { get; set; }
 
         public object Value
         {
             get => RowInfo.GetValue(ColumnInfo);
             set => RowInfo.SetValue(ColumnInfo, value);
         }
-
-        public bool IsSelected => RowInfo.IsSelected;
-        public void EnsureVisible() => RowInfo.EnsureVisible();
     }
 
     /// <summary>The cells of a row, one per column of the template, found by index or by name (any case).</summary>
@@ -353,21 +330,6 @@ namespace Telerik.WinControls.UI
 
         public new void Add(GridViewRowInfo row) => base.Add(row);
 
-        public GridViewRowInfo AddNew()
-        {
-            var row = new GridViewDataRowInfo(owner.MasterView);
-            Add(row);
-            return row;
-        }
-
-        public GridViewRowInfo Add(params object[] values)
-        {
-            var row = new GridViewDataRowInfo(owner.MasterView);
-            for (var i = 0; i < values.Length && i < owner.Columns.Count; i++) row.UnboundValues[owner.Columns[i]] = values[i];
-            Add(row);
-            return row;
-        }
-
         protected override void RemoveItem(int index)
         {
             var row = this[index];
@@ -395,12 +357,9 @@ namespace Telerik.WinControls.UI
         public GridViewTemplate ViewTemplate { get; }
         public GridViewTableHeaderRowInfo TableHeaderRow { get; }
         public GridViewFilteringRowInfo TableFilteringRow { get; }
-        public GridViewRowInfo CurrentRow => ViewTemplate.Owner?.CurrentRow;
-        public GridViewRowInfo ParentRow => null;
 
         /// <summary>The top-level rows: group rows when grouped, else the shown data rows.</summary>
         public IList<GridViewRowInfo> Rows => ViewTemplate.TopLevelRows;
-        public IList<GridViewRowInfo> ChildRows => Rows;
 
         public IList<GridViewSummaryRowInfo> SummaryRows => ViewTemplate.TopSummaryRows;
     }
@@ -424,14 +383,6 @@ namespace Telerik.WinControls.UI
         {
             if (GroupRow != null) GroupRow.IsExpanded = true;
             if (expandChildren) foreach (var child in Groups) child.Expand(true);
-        }
-
-        public void Collapse() => Collapse(false);
-
-        public void Collapse(bool collapseChildren)
-        {
-            if (GroupRow != null) GroupRow.IsExpanded = false;
-            if (collapseChildren) foreach (var child in Groups) child.Collapse(true);
         }
     }
 

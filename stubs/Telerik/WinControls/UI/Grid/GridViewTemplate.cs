@@ -30,7 +30,6 @@ namespace Telerik.WinControls.UI
         public string Name { get; set; }
         public string FormatString { get; set; } = "{0}";
         public GridAggregateFunction Aggregate { get; set; }
-        public string AggregateExpression { get; set; }
 
         /// <summary>The aggregate of the column over the rows, formatted.</summary>
         public virtual string Evaluate(IEnumerable<GridViewRowInfo> rows, GridViewColumn column)
@@ -59,25 +58,15 @@ namespace Telerik.WinControls.UI
         public GridViewSummaryRowItem()
         {
         }
-
-        public GridViewSummaryRowItem(GridViewSummaryItem[] items)
-        {
-            foreach (var item in items) Add(item);
-        }
     }
 
     public partial class GridViewSummaryRowItemCollection : ObservableCollection<GridViewSummaryRowItem>
     {
-        public void AddRange(params GridViewSummaryRowItem[] items)
-        {
-            foreach (var item in items) Add(item);
-        }
     }
 
     public partial class GridViewTemplate : ISupportInitialize
     {
         private object dataSource;
-        private string dataMember = "";
         private PropertyDescriptorCollection properties;
         private IBindingList boundList;
         private readonly Dictionary<GridViewColumn, string> filterTexts = new Dictionary<GridViewColumn, string>();
@@ -106,7 +95,6 @@ namespace Telerik.WinControls.UI
         public GridViewRowCollection Rows { get; }
         public SortDescriptorCollection SortDescriptors { get; } = new SortDescriptorCollection();
         public GroupDescriptorCollection GroupDescriptors { get; } = new GroupDescriptorCollection();
-        public FilterDescriptorCollection FilterDescriptors { get; } = new FilterDescriptorCollection();
         public GridViewSummaryRowItemCollection SummaryRowsTop { get; } = new GridViewSummaryRowItemCollection();
         public GridViewSummaryRowItemCollection SummaryRowsBottom { get; } = new GridViewSummaryRowItemCollection();
         public DataGroupCollection Groups { get; } = new DataGroupCollection();
@@ -152,7 +140,6 @@ namespace Telerik.WinControls.UI
         public bool ReadOnly { get => Get(nameof(ReadOnly), false); set => Set(nameof(ReadOnly), value); }
         public GridViewAutoSizeColumnsMode AutoSizeColumnsMode { get => Get(nameof(AutoSizeColumnsMode), GridViewAutoSizeColumnsMode.None); set => Set(nameof(AutoSizeColumnsMode), value); }
         public bool EnablePaging { get; set; }
-        public int PageSize { get; set; } = 20;
         public int PageIndex { get; private set; }
 
         public bool MoveToPage(int pageIndex)
@@ -182,16 +169,6 @@ namespace Telerik.WinControls.UI
             set
             {
                 dataSource = value is DBNull ? null : value;
-                Bind(true);
-            }
-        }
-
-        public string DataMember
-        {
-            get => dataMember;
-            set
-            {
-                dataMember = value ?? "";
                 Bind(true);
             }
         }

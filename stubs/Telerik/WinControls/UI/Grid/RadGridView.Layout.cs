@@ -16,11 +16,6 @@ namespace Telerik.WinControls.UI
 {
     public partial class RadGridView
     {
-        public void SaveLayout(string fileName)
-        {
-            using (var writer = XmlWriter.Create(fileName, new XmlWriterSettings { Indent = true })) SaveLayout(writer);
-        }
-
         public void SaveLayout(XmlWriter writer)
         {
             var root = new XElement("RadGridView", new XAttribute("Text", Text ?? ""),
@@ -99,17 +94,6 @@ namespace Telerik.WinControls.UI
                 dialog.ShowDialog(FindForm());
         }
 
-        public void Print() => Print(false, new RadPrintDocument());
-
-        public void Print(bool showDialog, RadPrintDocument document)
-        {
-            document.AssociatedObject = this;
-            if (showDialog)
-                using (var dialog = new PrintDialog { Document = document })
-                    if (dialog.ShowDialog(FindForm()) != DialogResult.OK) return;
-            document.Print();
-        }
-
         internal CellPrintElement FormatPrintCell(GridViewRowInfo row, GridViewColumn column, string text, Font font)
         {
             var cell = new CellPrintElement { Text = text, Font = font };
@@ -132,15 +116,12 @@ namespace Telerik.WinControls.UI
         public int HeaderHeight { get; set; }
         public int FooterHeight { get; set; }
         public Font HeaderFont { get; set; }
-        public Font FooterFont { get; set; }
         public string LeftHeader { get; set; }
         public string MiddleHeader { get; set; }
         public string RightHeader { get; set; }
         public string LeftFooter { get; set; }
         public string MiddleFooter { get; set; }
         public string RightFooter { get; set; }
-        public bool Reverse { get; set; }
-        public string Watermark { get; set; }
 
         protected override void OnBeginPrint(PrintEventArgs e)
         {

@@ -19,9 +19,6 @@ namespace Telerik.WinControls.UI
         /// <summary>The menu a RadContextMenuManager gave the grid; it replaces the cell menu.</summary>
         internal RadContextMenu AssignedContextMenu { get; set; }
 
-        public IInputEditor ActiveEditor => activeEditor;
-        public bool IsInEditMode => grid.IsCurrentCellInEditMode;
-
         /// <summary>The row of the current cell; setting it moves the current cell (null clears it).</summary>
         public GridViewRowInfo CurrentRow
         {
@@ -40,16 +37,6 @@ namespace Telerik.WinControls.UI
                     index = IndexOfRow(value);
                 }
                 if (index >= 0) SetCurrentIndex(index);
-            }
-        }
-
-        public GridViewColumn CurrentColumn
-        {
-            get => grid.CurrentCell == null ? null : ColumnAt(grid.CurrentCell.ColumnIndex);
-            set
-            {
-                var gridColumn = value == null ? null : GridColumnOf(value);
-                if (gridColumn != null && grid.CurrentCell != null && gridColumn.Visible) grid.CurrentCell = grid[gridColumn.Index, grid.CurrentCell.RowIndex];
             }
         }
 
@@ -111,20 +98,6 @@ namespace Telerik.WinControls.UI
 
         public void ClearSelection() => grid.ClearSelection();
 
-        public void SelectAll()
-        {
-            if (grid.MultiSelect) grid.SelectAll();
-        }
-
-        internal void EnsureRowVisible(GridViewRowInfo row)
-        {
-            var index = IndexOfRow(row);
-            if (index < 0) return;
-            var displayed = grid.DisplayedRowCount(false);
-            if (index < grid.FirstDisplayedScrollingRowIndex || index >= grid.FirstDisplayedScrollingRowIndex + displayed)
-                grid.FirstDisplayedScrollingRowIndex = index;
-        }
-
         private void RaiseCellEvent(GridViewCellEventHandler handler, int rowIndex, int columnIndex, IInputEditor editor)
         {
             var row = RowAt(rowIndex);
@@ -168,8 +141,6 @@ namespace Telerik.WinControls.UI
             if (grid.CurrentCell != null) RaiseCellEvent(CellEditorInitialized, grid.CurrentCell.RowIndex, grid.CurrentCell.ColumnIndex, activeEditor);
         }
 
-        public bool BeginEdit() => grid.BeginEdit(true);
-
         /// <summary>Commits the value being edited.</summary>
         public bool EndEdit()
         {
@@ -178,8 +149,6 @@ namespace Telerik.WinControls.UI
             activeEditor = null;
             return ended;
         }
-
-        public bool CancelEdit() => grid.CancelEdit();
 
         private void OnGridKeyDown(object sender, KeyEventArgs e)
         {

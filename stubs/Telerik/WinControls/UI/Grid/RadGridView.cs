@@ -101,12 +101,9 @@ namespace Telerik.WinControls.UI
         public GridViewInfo MasterView => template.MasterView;
         public GridViewColumnCollection Columns => template.Columns;
         public GridViewRowCollection Rows => template.Rows;
-        public SortDescriptorCollection SortDescriptors => template.SortDescriptors;
         public GroupDescriptorCollection GroupDescriptors => template.GroupDescriptors;
-        public FilterDescriptorCollection FilterDescriptors => template.FilterDescriptors;
         public DataGroupCollection Groups => template.Groups;
         public GridViewSummaryRowItemCollection SummaryRowsTop => template.SummaryRowsTop;
-        public GridViewSummaryRowItemCollection SummaryRowsBottom => template.SummaryRowsBottom;
         public GridTableElement TableElement => tableElement;
         public RadGridViewElement GridViewElement => gridViewElement;
         public ComponentXmlSerializationInfo XmlSerializationInfo { get; set; } = new ComponentXmlSerializationInfo();
@@ -123,14 +120,10 @@ namespace Telerik.WinControls.UI
             }
         }
 
-        public string DataMember { get => template.DataMember; set => template.DataMember = value; }
-
         public bool AllowAddNewRow { get => template.AllowAddNewRow; set => template.AllowAddNewRow = value; }
         public bool AllowDeleteRow { get => template.AllowDeleteRow; set => template.AllowDeleteRow = value; }
         public bool AllowEditRow { get => template.AllowEditRow; set => template.AllowEditRow = value; }
         public bool AllowColumnChooser { get => template.AllowColumnChooser; set => template.AllowColumnChooser = value; }
-        public bool AllowColumnReorder { get => template.AllowColumnReorder; set => template.AllowColumnReorder = value; }
-        public bool AllowColumnResize { get => template.AllowColumnResize; set => template.AllowColumnResize = value; }
         public bool AllowRowResize { get => template.AllowRowResize; set => template.AllowRowResize = value; }
         public bool AllowSearchRow { get => template.AllowSearchRow; set => template.AllowSearchRow = value; }
         public bool EnableFiltering { get => template.EnableFiltering; set => template.EnableFiltering = value; }
@@ -140,18 +133,10 @@ namespace Telerik.WinControls.UI
         public bool ShowFilteringRow { get => template.ShowFilteringRow; set => template.ShowFilteringRow = value; }
         public bool ShowGroupedColumns { get => template.ShowGroupedColumns; set => template.ShowGroupedColumns = value; }
         public bool ShowRowHeaderColumn { get => template.ShowRowHeaderColumn; set => template.ShowRowHeaderColumn = value; }
-        public bool ShowColumnHeaders { get => template.ShowColumnHeaders; set => template.ShowColumnHeaders = value; }
         public bool MultiSelect { get => template.MultiSelect; set => template.MultiSelect = value; }
-        public bool ReadOnly { get => template.ReadOnly; set => template.ReadOnly = value; }
         public bool EnablePaging { get => template.EnablePaging; set => template.EnablePaging = value; }
         public GridViewAutoSizeColumnsMode AutoSizeColumnsMode { get => template.AutoSizeColumnsMode; set => template.AutoSizeColumnsMode = value; }
-        public bool ShowGroupPanel { get; set; } = true;
         public bool HideSelection { get; set; }
-        public bool EnableHotTracking { get; set; } = true;
-        public bool EnableCustomFiltering { get; set; }
-        public bool EnableCustomSorting { get; set; }
-        public bool EnableCustomGrouping { get; set; }
-        public bool UseScrollbarsInHierarchy { get; set; }
 
         public bool AutoSizeRows
         {
