@@ -92,19 +92,6 @@ namespace Telerik.WinControls.Data
         public override string ToString() => string.Join("; ", this.Select(d => d.ToString()));
     }
 
-    public partial class FilterDescriptor
-    {
-        public FilterDescriptor()
-        {
-        }
-    }
-
-    public enum FilterOperator { None }
-
-    public partial class FilterDescriptorCollection : ObservableCollection<FilterDescriptor>
-    {
-    }
-
     /// <summary>A group of items sharing a key; it may hold sub-groups.</summary>
     public partial class Group<T> : IEnumerable<T>
     {

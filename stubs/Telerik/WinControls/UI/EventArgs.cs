@@ -22,8 +22,6 @@ namespace Telerik.WinControls.UI
         public int Delay { get; set; }
     }
 
-    public delegate void ScreenTipNeededEventHandler(object sender, ScreenTipNeededEventArgs e);
-
     public partial class StateChangedEventArgs : EventArgs
     {
         public StateChangedEventArgs(ToggleState toggleState)

@@ -8,8 +8,6 @@ namespace Telerik.WinControls.UI
 {
     public enum RadGroupBoxStyle { Standard, Office }
 
-    public enum GroupBoxHeaderPosition { Top }
-
     public partial class RadGroupBox : RadControl
     {
         private string headerText = "";
@@ -85,9 +83,5 @@ namespace Telerik.WinControls.UI
             base.OnResize(e);
             Invalidate();
         }
-    }
-
-    public partial class RadPanelElement : LightVisualElement
-    {
     }
 }

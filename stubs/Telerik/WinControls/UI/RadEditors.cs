@@ -49,10 +49,6 @@ namespace Telerik.WinControls.UI
         public bool IsReadOnly { get => ReadOnly; set => ReadOnly = value; }
     }
 
-    public partial class RadTextBoxControlElement : RadEditorElement
-    {
-    }
-
     public partial class RadSpinEditor : RadEditorControl
     {
         public event EventHandler ValueChanged;

@@ -139,8 +139,6 @@ namespace Telerik.WinControls.UI
         }
     }
 
-    public enum RadPopupCloseReason { CloseCalled }
-
     public partial class RadContextMenu : Component
     {
         public RadContextMenu()
@@ -212,10 +210,6 @@ namespace Telerik.WinControls.UI
         }
     }
 
-    public partial class RadDropDownButtonElement : RadButtonElement
-    {
-    }
-
     /// <summary>A button that opens its items as a drop-down menu.</summary>
     public partial class RadDropDownButton : RadButtonBase
     {
@@ -242,8 +236,6 @@ namespace Telerik.WinControls.UI
             ShowDropDown();
         }
     }
-
-    public enum DropDownButtonArrowPosition { Right }
 
     public partial class RadStatusStrip : RadControl
     {

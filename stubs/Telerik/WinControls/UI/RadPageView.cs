@@ -10,8 +10,6 @@ namespace Telerik.WinControls.UI
 {
     public enum StripViewButtons { None = 0, Scroll = 1 }
 
-    public enum StripViewAlignment { Top }
-
     public partial class RadPageViewElement : RadElement
     {
     }
@@ -157,6 +155,4 @@ namespace Telerik.WinControls.UI
             if (selectedPage == page) SelectedPage = Pages.Count > 0 ? Pages[0] : null;
         }
     }
-
-    public enum PageViewMode { Strip }
 }

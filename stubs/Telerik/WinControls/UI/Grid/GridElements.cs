@@ -152,8 +152,6 @@ namespace Telerik.WinControls.UI
         public IList<GridRowElement> VisualRows => grid.GetVisualRows();
     }
 
-    public enum GridUINotifyAction { Reset }
-
     public partial class RadGridViewElement : LightVisualElement
     {
         private readonly RadGridView grid;
