@@ -95,10 +95,9 @@ namespace ChartDirector.Internal
                 {
                     // The extra is a fraction of the final span, not the data span. With upper
                     // 0.1, lower 0 and data 0..90, the new max is 100, and 10 is 10% of 100.
-                    range.Max += ((range.Max - range.Min) * upper) / (1.0 - upper - lower);
-                    // This uses the Max that was widened on the line above, so the lower extra
-                    // comes out a little larger than the symmetric formula gives.
-                    range.Min -= ((range.Max - range.Min) * lower) / (1.0 - upper - lower);
+                    double span = range.Max - range.Min;
+                    range.Max += (span * upper) / (1.0 - upper - lower);
+                    range.Min -= (span * lower) / (1.0 - upper - lower);
                     range.Min = Math.Max((double) 0.0, range.Min);
                 }
             }

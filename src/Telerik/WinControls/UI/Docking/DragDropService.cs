@@ -508,9 +508,7 @@ namespace Telerik.WinControls.UI.Docking
             base.Commit();
             if (this.guideHitTest == DockingGuideHitTest.Empty)
             {
-                // This reads the configured dragMode, not currentDragMode. With Auto configured,
-                // the preview path here is skipped even when the drag ran as a preview.
-                if (this.dragMode == DragDropMode.Preview
+                if (this.currentDragMode == DragDropMode.Preview
                     && (this.currentAllowedStates & AllowedDockState.Floating) != 0)
                 {
                     if (this.Context is FloatingWindow)
@@ -647,9 +645,8 @@ namespace Telerik.WinControls.UI.Docking
             this.OnDragging(args);
             if (args.Cancel)
             {
-                // The drag stops here, but the rest of this method still runs. When no guide is
-                // hit, the object can still be moved once more after stopping.
                 this.Stop(false);
+                return;
             }
 
             if (this.guideHitTest == DockingGuideHitTest.Empty)
