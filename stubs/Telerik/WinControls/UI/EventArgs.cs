@@ -19,16 +19,8 @@ namespace Telerik.WinControls.UI
 
     public partial class ScreenTipNeededEventArgs : EventArgs
     {
-        public ScreenTipNeededEventArgs(RadItem item)
-        {
-            Item = item;
-        }
-
-        public RadItem Item { get; }
         public int Delay { get; set; }
     }
-
-    public delegate void ScreenTipNeededEventHandler(object sender, ScreenTipNeededEventArgs e);
 
     public partial class StateChangedEventArgs : EventArgs
     {

@@ -8,8 +8,6 @@ namespace Telerik.WinControls.UI
 {
     public enum RadGroupBoxStyle { Standard, Office }
 
-    public enum GroupBoxHeaderPosition { Top, Right, Bottom, Left }
-
     public partial class RadGroupBox : RadControl
     {
         private string headerText = "";
@@ -38,9 +36,6 @@ namespace Telerik.WinControls.UI
         }
 
         public RadGroupBoxStyle GroupBoxStyle { get; set; }
-        public GroupBoxHeaderPosition HeaderPosition { get; set; }
-        public ContentAlignment HeaderAlignment { get; set; } = ContentAlignment.TopLeft;
-        public string FooterText { get; set; }
 
         protected override void OnPaint(PaintEventArgs e)
         {
@@ -73,7 +68,6 @@ namespace Telerik.WinControls.UI
 
         public ContentAlignment TextAlignment { get; set; } = ContentAlignment.MiddleLeft;
         public BorderStyle BorderStyle { get; set; } = BorderStyle.FixedSingle;
-        public RadPanelElement PanelElement { get; } = new RadPanelElement();
 
         protected override void OnPaint(PaintEventArgs e)
         {
@@ -89,9 +83,5 @@ namespace Telerik.WinControls.UI
             base.OnResize(e);
             Invalidate();
         }
-    }
-
-    public partial class RadPanelElement : LightVisualElement
-    {
     }
 }
