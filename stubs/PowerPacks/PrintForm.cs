@@ -1,6 +1,7 @@
-// Stand-in for the Visual Basic PowerPacks PrintForm component: it renders a form's client area (or
-// the whole window) into a bitmap and hands it to a PrintDocument. The printer itself is a device
+// Stand-in for the Visual Basic PowerPacks PrintForm component: it renders a form's client area into
+// a bitmap and hands it to a PrintDocument. The printer itself is a device
 // and is not rebuilt; printing goes through System.Drawing.Printing as configured.
+using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Printing;
@@ -36,7 +37,7 @@ namespace Microsoft.VisualBasic.PowerPacks.Printing
 
         public void Print(Form printForm, PrintOption printFormOption)
         {
-            using (Bitmap image = Capture(printForm, printFormOption))
+            using (Bitmap image = Capture(printForm, printForm.ClientSize))
             using (var document = new PrintDocument())
             {
                 document.DocumentName = DocumentName;
@@ -48,7 +49,11 @@ namespace Microsoft.VisualBasic.PowerPacks.Printing
                 }
                 document.PrintPage += (sender, e) =>
                 {
-                    e.Graphics.DrawImage(image, e.MarginBounds.Location);
+                    // At the screen's 96 dots an inch (the page counts hundredths of an inch), made smaller
+                    // where that is wider or taller than the margins.
+                    var size = new SizeF(image.Width * 100f / 96, image.Height * 100f / 96);
+                    float scale = Math.Min(1, Math.Min(e.MarginBounds.Width / size.Width, e.MarginBounds.Height / size.Height));
+                    e.Graphics.DrawImage(image, e.MarginBounds.X, e.MarginBounds.Y, size.Width * scale, size.Height * scale);
                     e.HasMorePages = false;
                 };
                 if (PrintAction == PrintAction.PrintToPreview)
@@ -63,18 +68,22 @@ namespace Microsoft.VisualBasic.PowerPacks.Printing
             }
         }
 
-        private static Bitmap Capture(Form form, PrintOption option)
+        // Under Mono, DrawToBitmap paints a control without its children (and a form without its frame,
+        // which the window manager draws), so each visible child's picture is drawn over its parent's,
+        // the topmost last, and every option prints the client area.
+        private static Bitmap Capture(Control control, Size size)
         {
-            var window = new Bitmap(form.Width, form.Height);
-            form.DrawToBitmap(window, new Rectangle(Point.Empty, form.Size));
-            if (option == PrintOption.FullWindow) return window;
-
-            Point client = form.PointToScreen(Point.Empty);
-            var area = new Rectangle(client.X - form.Left, client.Y - form.Top, form.ClientSize.Width, form.ClientSize.Height);
-            area.Intersect(new Rectangle(Point.Empty, window.Size));
-            Bitmap clientArea = window.Clone(area, window.PixelFormat);
-            window.Dispose();
-            return clientArea;
+            var image = new Bitmap(size.Width, size.Height);
+            control.DrawToBitmap(image, new Rectangle(Point.Empty, size));
+            using (Graphics graphics = Graphics.FromImage(image))
+                for (int i = control.Controls.Count - 1; i >= 0; i--)
+                {
+                    Control child = control.Controls[i];
+                    if (child.Visible)
+                        using (Bitmap picture = Capture(child, child.Size))
+                            graphics.DrawImageUnscaled(picture, child.Location);
+                }
+            return image;
         }
     }
 }

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using Timer = System.Windows.Forms.Timer;
 using GARRITIX.PelveVio;
@@ -384,24 +385,28 @@ namespace PelveVio.Tests
         }
 
         [Fact]
-        public void PrintChartAsksForAPrinterAndPrintAspectGridOpensItsPreview()
+        public void PrintChartPrintsTheWindowAndPrintAspectGridPreviewsItsPages()
         {
             WithChartWindow(f =>
             {
                 string dialog = null;
+                string pdfs = Path.Combine(File.ReadLines("/etc/passwd").Select(l => l.Split(':')).First(u => u[0] == Environment.UserName)[5], "PDF");
+                var start = DateTime.UtcNow.AddSeconds(-1);
                 var timer = Ui.Run(() => new Timer { Interval = 100 });
                 timer.Tick += (o, e) =>
                 {
                     var form = Application.OpenForms.Cast<Form>().FirstOrDefault(d => d.Visible && d.GetType().DeclaringType == typeof(CommonDialog));
                     if (form == null) return;
                     dialog = form.Text;
-                    form.CancelButton.PerformClick();
+                    form.AcceptButton.PerformClick();
                 };
                 Ui.Run(timer.Start);
                 Ui.Run(() => f.RadMenuItemPrintChart.PerformClick());
                 Ui.Run(timer.Dispose);
                 Assert.Equal("Print", dialog);
                 Ui.Run(() => Assert.True(f.TableLayoutPanel2.Visible && f.TableLayoutPanel10.Visible));
+                // cups-pdf writes the page a little later into the printing user's ~/PDF (the home from passwd); a blank page is under 10 kB.
+                Assert.True(SpinWait.SpinUntil(() => Directory.Exists(pdfs) && Directory.GetFiles(pdfs).Any(p => File.GetLastWriteTimeUtc(p) > start && new FileInfo(p).Length > 50000), 30000));
 
                 object document = null;
                 var closer = Ui.Run(() => new Timer { Interval = 100 });
@@ -416,6 +421,7 @@ namespace PelveVio.Tests
                 Ui.Run(f.RadMenuItemPrintAspectGrid.PerformClick);
                 Ui.Run(closer.Dispose);
                 Assert.Same(f.RadGridViewNatalAspects, ((RadPrintDocument)document).AssociatedObject);
+                Ui.Run(() => Assert.NotEmpty(Ui.PreviewPages((RadPrintDocument)document)));
             });
         }
 

@@ -1,4 +1,5 @@
 using System;
+using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -146,11 +147,14 @@ namespace PelveVio.Tests
             {
                 s.RadRadioButtonCusps.IsChecked = true;
                 s.RadRadioButtonPlanets.IsChecked = false;
+                PrintDocument document = null;
                 Ui.WithDialog<PrintPreviewDialog>(s.RadButtonPrintSpeculum.PerformClick, preview =>
                 {
-                    Assert.Same(s.RadGridViewHouses, ((RadPrintDocument)preview.Document).AssociatedObject);
+                    document = preview.Document;
                     preview.Close();
                 });
+                Assert.Same(s.RadGridViewHouses, ((RadPrintDocument)document).AssociatedObject);
+                Assert.NotEmpty(Ui.PreviewPages(document));
             });
         }
     }

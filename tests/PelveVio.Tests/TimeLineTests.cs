@@ -1,6 +1,7 @@
 using System;
 using System.Data.SQLite;
 using System.Drawing;
+using System.Drawing.Printing;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -277,9 +278,11 @@ namespace PelveVio.Tests
             {
                 bool scrollBarHidden = false;
                 Timer closer = null;
+                PrintDocument document = null;
                 Ui.WithDialog<PrintPreviewDialog>(() => timeLine.RadMenuItemPrintGraph.PerformClick(), preview =>
                 {
                     scrollBarHidden = !timeLine.RadHScrollBar.Visible;
+                    document = preview.Document;
                     // The preview may show before its modal loop runs, so it is closed once that loop is running.
                     closer = new Timer { Interval = 200 };
                     closer.Tick += (s, e) => { if (preview.Visible) preview.Close(); };
@@ -287,6 +290,7 @@ namespace PelveVio.Tests
                 });
                 Ui.Run(closer.Dispose);
                 Assert.True(scrollBarHidden);
+                Assert.NotEmpty(Ui.Run(() => Ui.PreviewPages(document)));
                 Ui.Run(() => Assert.True(timeLine.RadHScrollBar.Visible));
             }
             finally

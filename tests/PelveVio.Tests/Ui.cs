@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -134,6 +135,15 @@ namespace PelveVio.Tests
         internal static void AnswerNextFileDialog(string file)
         {
             AnswerNextDialog(d => ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(d)).Text = file);
+        }
+
+        /// <summary>The pages a print preview of the document shows: it is printed through a preview controller, as the preview does.</summary>
+        internal static PreviewPageInfo[] PreviewPages(PrintDocument document)
+        {
+            var pages = new PreviewPrintController();
+            document.PrintController = pages;
+            document.Print();
+            return pages.GetPreviewPageInfo();
         }
 
         private static DialogResult DefaultAnswer(Form box)
