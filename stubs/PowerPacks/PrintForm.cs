@@ -11,11 +11,9 @@ namespace Microsoft.VisualBasic.PowerPacks.Printing
 {
     public class PrintForm : Component
     {
-        public enum PrintOption { FullWindow = 1, ClientAreaOnly = 2, Scrollable = 3 }
+        public enum PrintOption { ClientAreaOnly = 2 }
 
-        public PrintForm() { }
-
-        public PrintForm(IContainer container) : this()
+        public PrintForm(IContainer container)
         {
             container?.Add(this);
         }
@@ -29,11 +27,6 @@ namespace Microsoft.VisualBasic.PowerPacks.Printing
         public PrinterSettings PrinterSettings { get; set; } = new PrinterSettings();
 
         public string PrintFileName { get; set; }
-
-        public void Print()
-        {
-            Print(Form, PrintOption.ClientAreaOnly);
-        }
 
         public void Print(Form printForm, PrintOption printFormOption)
         {

@@ -15,15 +15,7 @@ namespace Microsoft.VisualBasic.PowerPacks
 
         public Color BorderColor { get; set; } = SystemColors.WindowText;
 
-        public ShapeContainer Parent
-        {
-            get { return parent; }
-            set
-            {
-                if (parent != null) parent.Shapes.Remove(this);
-                if (value != null) value.Shapes.Add(this);
-            }
-        }
+        public ShapeContainer Parent { get { return parent; } }
 
         internal void SetParent(ShapeContainer container)
         {
@@ -62,10 +54,6 @@ namespace Microsoft.VisualBasic.PowerPacks
             this.owner = owner;
         }
 
-        public int Count { get { return shapes.Count; } }
-
-        public Shape this[int index] { get { return shapes[index]; } }
-
         public void Add(Shape shape)
         {
             if (shapes.Contains(shape)) return;
@@ -77,15 +65,6 @@ namespace Microsoft.VisualBasic.PowerPacks
         public void AddRange(Shape[] range)
         {
             foreach (var shape in range) Add(shape);
-        }
-
-        public void Remove(Shape shape)
-        {
-            if (shapes.Remove(shape))
-            {
-                shape.SetParent(null);
-                owner.Invalidate();
-            }
         }
 
         internal IEnumerable<Shape> Items { get { return shapes; } }
