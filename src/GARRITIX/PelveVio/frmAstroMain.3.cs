@@ -356,9 +356,7 @@ namespace GARRITIX.PelveVio {
                         }
 
                         if (reader["NatalAspectsDeclination"] != System.DBNull.Value) {
-                            // GetDouble keeps an orb's fraction: the orb columns are declared INTEGER,
-                            // so reader[...] would give the stored 2.5 as 2.
-                            astroGlobals.DeclinationOrb = reader.GetDouble(reader.GetOrdinal("NatalAspectsDeclination"));
+                            astroGlobals.DeclinationOrb = Conversions.ToDouble(reader["NatalAspectsDeclination"]);
                         }
 
                         else {
@@ -366,7 +364,7 @@ namespace GARRITIX.PelveVio {
                         }
 
                         if (reader["NatalAspectsOrbMinor1"] != System.DBNull.Value) {
-                            astroGlobals.Minor1Orb = reader.GetDouble(reader.GetOrdinal("NatalAspectsOrbMinor1"));
+                            astroGlobals.Minor1Orb = Conversions.ToDouble(reader["NatalAspectsOrbMinor1"]);
                         }
 
                         else {
@@ -374,7 +372,7 @@ namespace GARRITIX.PelveVio {
                         }
 
                         if (reader["NatalAspectsOrbMinor2"] != System.DBNull.Value) {
-                            astroGlobals.Minor2Orb = reader.GetDouble(reader.GetOrdinal("NatalAspectsOrbMinor2"));
+                            astroGlobals.Minor2Orb = Conversions.ToDouble(reader["NatalAspectsOrbMinor2"]);
                         }
 
                         else {
@@ -382,7 +380,7 @@ namespace GARRITIX.PelveVio {
                         }
 
                         if (reader["NatalAspectsOrbMinor3"] != System.DBNull.Value) {
-                            astroGlobals.Minor3Orb = reader.GetDouble(reader.GetOrdinal("NatalAspectsOrbMinor3"));
+                            astroGlobals.Minor3Orb = Conversions.ToDouble(reader["NatalAspectsOrbMinor3"]);
                         }
 
                         else {
@@ -390,7 +388,7 @@ namespace GARRITIX.PelveVio {
                         }
 
                         if (reader["NatalAspectsOrbHardMinor"] != System.DBNull.Value) {
-                            astroGlobals.HardMinorOrb = reader.GetDouble(reader.GetOrdinal("NatalAspectsOrbHardMinor"));
+                            astroGlobals.HardMinorOrb = Conversions.ToDouble(reader["NatalAspectsOrbHardMinor"]);
                         }
 
                         else {
@@ -398,7 +396,7 @@ namespace GARRITIX.PelveVio {
                         }
 
                         if (reader["NatalAspectsOrbMajorAspects"] != System.DBNull.Value) {
-                            astroGlobals.MajorAspectsOrb = reader.GetDouble(reader.GetOrdinal("NatalAspectsOrbMajorAspects"));
+                            astroGlobals.MajorAspectsOrb = Conversions.ToDouble(reader["NatalAspectsOrbMajorAspects"]);
                         }
 
                         else {

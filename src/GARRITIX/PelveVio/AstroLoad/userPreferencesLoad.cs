@@ -626,42 +626,42 @@ namespace GARRITIX.PelveVio.AstroLoad
                         // The default orbs step down: major 8, hard minor 4, minor1 2, with minor2
                         // and minor3 at 0.
                         if (Convert.IsDBNull(reader["NatalAspectsOrbMajorAspects"]) == false)
-                            ToBeReturned = reader.GetDouble(reader.GetOrdinal("NatalAspectsOrbMajorAspects"));
+                            ToBeReturned = Conversions.ToDouble(reader["NatalAspectsOrbMajorAspects"]);
                         else
                             ToBeReturned = 8;
                     }
                     else if (Num == 32)
                     {
                         if (Convert.IsDBNull(reader["NatalAspectsOrbHardMinor"]) == false)
-                            ToBeReturned = reader.GetDouble(reader.GetOrdinal("NatalAspectsOrbHardMinor"));
+                            ToBeReturned = Conversions.ToDouble(reader["NatalAspectsOrbHardMinor"]);
                         else
                             ToBeReturned = 4;
                     }
                     else if (Num == 33)
                     {
                         if (Convert.IsDBNull(reader["NatalAspectsOrbMinor1"]) == false)
-                            ToBeReturned = reader.GetDouble(reader.GetOrdinal("NatalAspectsOrbMinor1"));
+                            ToBeReturned = Conversions.ToDouble(reader["NatalAspectsOrbMinor1"]);
                         else
                             ToBeReturned = 2;
                     }
                     else if (Num == 34)
                     {
                         if (Convert.IsDBNull(reader["NatalAspectsOrbMinor2"]) == false)
-                            ToBeReturned = reader.GetDouble(reader.GetOrdinal("NatalAspectsOrbMinor2"));
+                            ToBeReturned = Conversions.ToDouble(reader["NatalAspectsOrbMinor2"]);
                         else
                             ToBeReturned = 0;
                     }
                     else if (Num == 35)
                     {
                         if (Convert.IsDBNull(reader["NatalAspectsOrbMinor3"]) == false)
-                            ToBeReturned = reader.GetDouble(reader.GetOrdinal("NatalAspectsOrbMinor3"));
+                            ToBeReturned = Conversions.ToDouble(reader["NatalAspectsOrbMinor3"]);
                         else
                             ToBeReturned = 0;
                     }
                     else if (Num == 37)
                     {
                         if (Convert.IsDBNull(reader["NatalAspectsDeclination"]) == false)
-                            ToBeReturned = reader.GetDouble(reader.GetOrdinal("NatalAspectsDeclination"));
+                            ToBeReturned = Conversions.ToDouble(reader["NatalAspectsDeclination"]);
                         else
                             ToBeReturned = 1;
                     }
