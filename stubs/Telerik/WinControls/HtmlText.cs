@@ -1,5 +1,5 @@
 // Stand-in for Telerik UI for WinForms: the text of "<html>" captions. Tags are dropped, <p> and <br> break lines,
-// and Parse splits the markup into runs (bold, font family, colour) for the places that draw it.
+// and Parse splits the markup into runs (bold, font family, colour, a span's style colour) for the places that draw it.
 using System.Collections.Generic;
 using System.Drawing;
 using System.Text;
@@ -9,7 +9,8 @@ namespace Telerik.WinControls
 {
     internal static class HtmlText
     {
-        private static readonly Regex Tag = new Regex(@"<\s*(/?)\s*([a-zA-Z]+)\s*(=\s*([^>]*))?\s*/?>", RegexOptions.Compiled);
+        private static readonly Regex Tag = new Regex(@"<\s*(/?)\s*([a-zA-Z]+)(\s*=\s*([^>]*)|\s+([^>]*?))?\s*/?>", RegexOptions.Compiled);
+        private static readonly Regex StyleColor = new Regex(@"color\s*:\s*([^;""']+)", RegexOptions.Compiled);
 
         public static bool IsHtml(string text) => text != null && text.TrimStart().StartsWith("<html>", System.StringComparison.OrdinalIgnoreCase);
 
@@ -60,6 +61,7 @@ namespace Telerik.WinControls
                     case "u": underline = !closing; break;
                     case "font": family = closing ? null : value; break;
                     case "color": color = closing || value.Length == 0 ? Color.Empty : ParseColor(value); break;
+                    case "span": color = closing ? Color.Empty : ParseColor(StyleColor.Match(match.Groups[5].Value).Groups[1].Value.Trim()); break;
                     case "br": runs.Add(new Run { Text = "\n" }); break;
                     case "p": if (closing) runs.Add(new Run { Text = "\n" }); break;
                 }
