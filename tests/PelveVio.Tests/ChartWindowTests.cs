@@ -23,41 +23,21 @@ namespace PelveVio.Tests
             var main = MainWindowTests.OpenMainWindow();
             Ui.Run(() =>
             {
-                using (var con = new SQLiteConnection(astroGlobals.AcPersonalConnString))
-                using (var cmd = new SQLiteCommand("INSERT INTO AstroChartsList (ChartName, ChartType, Date, TimeHours, TimeMinutes, TimeSeconds, TimeAMPM, Place, Location, ZoneHours, ZoneMinutes, ZoneSeconds, " +
+                ChartWindow.Execute("INSERT INTO AstroChartsList (ChartName, ChartType, Date, TimeHours, TimeMinutes, TimeSeconds, TimeAMPM, Place, Location, ZoneHours, ZoneMinutes, ZoneSeconds, " +
                     "LongDegrees, LongMinutes, LongWestEast, LatDegrees, LatMinutes, LatNorthSouth, HouseSystem, CoordSystem, Zodiac, TimeZonePlusMinus, LMT, Retain, AutoLoad, TimeZoneName, TimeZoneAbbreviation) " +
-                    "VALUES (?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?)", con))
-                {
-                    foreach (var v in new object[] { "Alpha", "Natal", new DateTime(1990, 3, 21), 6, 30, 0, "AM", "London", "England", 0, 0, 0, 0, 7, "West", 51, 30, "North", "Placidus", "Geocentric", "Tropical", 0, 0, 1, 0, "Europe/London", "GMT" })
-                        cmd.Parameters.Add(new SQLiteParameter { Value = v });
-                    con.Open();
-                    cmd.ExecuteNonQuery();
-                }
+                    "VALUES (?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?)",
+                    "Alpha", "Natal", new DateTime(1990, 3, 21), 6, 30, 0, "AM", "London", "England", 0, 0, 0, 0, 7, "West", 51, 30, "North", "Placidus", "Geocentric", "Tropical", 0, 0, 1, 0, "Europe/London", "GMT");
                 main.Close();
                 astroFinance.InstanceOfAstroMain.Clear();
             });
-            main = Ui.Run(() => MyProject.Forms.frmAstroMain);
-            Ui.Run(main.Show);
-            Ui.Pump();
-            Ui.Run(() =>
-            {
-                main.RadListViewAstroCharts.CurrentRow = main.RadListViewAstroCharts.Rows[0];
-                main.DoSelectedRow();
-                MyProject.Forms.frmAstroChart.Show();
-            });
-            Ui.Pump(500);
-            return Ui.Run(() => MyProject.Forms.frmAstroChart);
+            return ChartWindow.Show(0);
         }
 
         /// <summary>Disposes the windows the chart window opened and closes the main window.</summary>
         internal static void Close()
         {
-            Ui.Run(() =>
-            {
-                foreach (var form in Application.OpenForms.Cast<Form>().Where(f => !(f is frmAstroMain)).ToList()) form.Dispose();
-                MyProject.Forms.frmAstroMain.Close();
-                astroFinance.InstanceOfAstroMain.Clear();
-            });
+            ChartWindow.Close();
+            Ui.Run(astroFinance.InstanceOfAstroMain.Clear);
         }
 
         static List<listOfNatalAspectsResultsOnce> Rows(frmAstroChart f)

@@ -31,6 +31,12 @@ namespace PelveVio.Tests
                     "('New York chart', 'Natal', '1988-08-22', 3, 0, 0, 'PM', 'New York City', 'New York', 4, 0, 0, 1, 74, 0, 'West', 40, 42, 'North', 'Placidus', 'Geocentric', 'Tropical', 0, 1, 0, 'America/New_York', 'EDT'), " +
                     "('Pisces chart', 'Natal', '2000-03-01', 11, 0, 0, 'AM', 'London', 'England', 0, 0, 0, 0, 0, 7, 'West', 51, 30, 'North', 'Placidus', 'Geocentric', 'Tropical', 0, 1, 0, 'Europe/London', 'GMT')");
             });
+            return Show(chart);
+        }
+
+        /// <summary>Shows the main window on the database as it stands, picks the given chart in its list and opens the chart window on it.</summary>
+        internal static frmAstroChart Show(int chart)
+        {
             var main = Ui.Run(() => MyProject.Forms.frmAstroMain);
             Ui.Run(main.Show);
             Ui.Pump();

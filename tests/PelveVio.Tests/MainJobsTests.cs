@@ -313,13 +313,8 @@ namespace PelveVio.Tests
                 {
                     Assert.False(main.IsDisposed);
                     Assert.Equal("Activate License Key...", main.mnuActDeact.Text);
-                    Assert.False(main.RadMenuItemNewFile.Enabled);
-                    Assert.False(main.RadMenuItemOpenFile.Enabled);
-                    Assert.False(main.RadMenuItemImportData.Enabled);
-                    Assert.False(main.RadMenuItemAllPreferences.Enabled);
-                    Assert.False(main.RadMenuItemTheme.Enabled);
-                    Assert.False(main.RadButtonViewAstroChart.Enabled);
                 });
+                MainWindowTests.AssertGatedFeaturesDisabled(main);
             }
             finally
             {

@@ -22,6 +22,20 @@ namespace PelveVio.Tests
             return main;
         }
 
+        /// <summary>The features the licence gate disables: New, Open, Import, Preferences, Theme and the chart-window button.</summary>
+        internal static void AssertGatedFeaturesDisabled(frmAstroMain main)
+        {
+            Ui.Run(() =>
+            {
+                Assert.False(main.RadMenuItemNewFile.Enabled);
+                Assert.False(main.RadMenuItemOpenFile.Enabled);
+                Assert.False(main.RadMenuItemImportData.Enabled);
+                Assert.False(main.RadMenuItemAllPreferences.Enabled);
+                Assert.False(main.RadMenuItemTheme.Enabled);
+                Assert.False(main.RadButtonViewAstroChart.Enabled);
+            });
+        }
+
         [Fact]
         public void StartRefusesTheLicenceAndDisablesTheGatedFeatures()
         {
@@ -30,15 +44,7 @@ namespace PelveVio.Tests
             try
             {
                 Assert.Contains(Ui.Messages, m => m.StartsWith("Your trial has expired"));
-                Ui.Run(() =>
-                {
-                    Assert.False(main.RadMenuItemNewFile.Enabled);
-                    Assert.False(main.RadMenuItemOpenFile.Enabled);
-                    Assert.False(main.RadMenuItemImportData.Enabled);
-                    Assert.False(main.RadMenuItemAllPreferences.Enabled);
-                    Assert.False(main.RadMenuItemTheme.Enabled);
-                    Assert.False(main.RadButtonViewAstroChart.Enabled);
-                });
+                AssertGatedFeaturesDisabled(main);
             }
             finally
             {
