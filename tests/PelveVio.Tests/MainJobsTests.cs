@@ -433,16 +433,16 @@ namespace PelveVio.Tests
             }
         }
 
-        /// <summary>Runs the import wizard on a text file of the given lines, answering its file dialog.</summary>
+        /// <summary>Runs the import wizard on a text file of the given lines, chosen on its second page through the "..." button's file dialog.</summary>
         private static void Import(frmAstroMain main, params string[] lines)
         {
             var file = Path.Combine(Path.GetTempPath(), "PelveVio import.txt");
             File.WriteAllLines(file, lines);
             Ui.WithDialog<frmWizardImportAstro>(() => Handler(main, "RadMenuItemImportSolarFire_Click"), f =>
             {
-                var dialog = (FileDialog)f.RadBrowseEditorAstroFiles.Dialog;
                 Ui.Run(() => Ui.AnswerNextFileDialog(file));
-                Handler(f, "RadBrowseEditorAstroFiles_Click");
+                Ui.Run(f.RadWizard1.Controls.Cast<Control>().SelectMany(c => c.Controls.OfType<Button>()).Single(b => b.Text == "Next >").PerformClick);
+                Ui.Run(f.RadBrowseEditorAstroFiles.Controls.OfType<Button>().Single().PerformClick);
                 if (f.RadWizard1.FinishButton.Enabled) Handler(f, "RadWizard1_Finish");
                 f.Close();
             });

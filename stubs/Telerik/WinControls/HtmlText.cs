@@ -92,7 +92,9 @@ namespace Telerik.WinControls
                 var style = (run.Bold ? FontStyle.Bold : 0) | (run.Italic ? FontStyle.Italic : 0) | (run.Underline ? FontStyle.Underline : 0) | baseFont.Style;
                 using (var font = new Font(run.FontFamily ?? baseFont.FontFamily.Name, baseFont.Size, style))
                 {
-                    var size = System.Windows.Forms.TextRenderer.MeasureText(graphics, run.Text, font, Size.Empty, System.Windows.Forms.TextFormatFlags.NoPadding | System.Windows.Forms.TextFormatFlags.NoPrefix);
+                    // Measured with a dot after it, less the dot's width, so that trailing spaces keep their width.
+                    var size = System.Windows.Forms.TextRenderer.MeasureText(graphics, run.Text + ".", font, Size.Empty, System.Windows.Forms.TextFormatFlags.NoPadding | System.Windows.Forms.TextFormatFlags.NoPrefix)
+                        - System.Windows.Forms.TextRenderer.MeasureText(graphics, ".", font, Size.Empty, System.Windows.Forms.TextFormatFlags.NoPadding | System.Windows.Forms.TextFormatFlags.NoPrefix);
                     System.Windows.Forms.TextRenderer.DrawText(graphics, run.Text, font, new Point((int)x, (int)y), run.Color.IsEmpty ? foreColor : run.Color, System.Windows.Forms.TextFormatFlags.NoPadding | System.Windows.Forms.TextFormatFlags.NoPrefix);
                     x += size.Width;
                 }

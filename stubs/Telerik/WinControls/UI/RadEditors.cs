@@ -145,71 +145,29 @@ namespace Telerik.WinControls.UI
         protected virtual void OnValueChanged(EventArgs e) => ValueChanged?.Invoke(this, e);
     }
 
-    public enum BrowseEditorDialogType { OpenFileDialog, SaveFileDialog, FolderBrowseDialog, FontDialog }
+    public enum BrowseEditorDialogType { OpenFileDialog }
 
-    /// <summary>A text box with a button that opens a file or folder dialog; Value is the chosen path.</summary>
+    /// <summary>A text box with a "..." button, and the open-file dialog that its Click handler shows.</summary>
     public partial class RadBrowseEditor : RadEditorControl
     {
         private readonly TextBox textBox = new TextBox { ReadOnly = true, Dock = DockStyle.Fill };
         private readonly Button browseButton = new Button { Text = "...", Dock = DockStyle.Right, Width = 28 };
-        private BrowseEditorDialogType dialogType;
-        private CommonDialog dialog = new OpenFileDialog();
-
-        public event EventHandler ValueChanged;
-        public event CancelEventHandler ValueChanging;
+        private readonly OpenFileDialog dialog = new OpenFileDialog();
 
         public RadBrowseEditor()
         {
             Controls.Add(textBox);
             Controls.Add(browseButton);
-            browseButton.Click += (s, e) => Browse();
+            // One control: a click on its button or its text box is the control's Click, whose handler opens the dialog.
+            browseButton.Click += (s, e) => OnClick(e);
             textBox.Click += (s, e) => OnClick(e);
         }
 
-        public BrowseEditorDialogType DialogType
-        {
-            get => dialogType;
-            set
-            {
-                dialogType = value;
-                switch (value)
-                {
-                    case BrowseEditorDialogType.SaveFileDialog: dialog = new SaveFileDialog(); break;
-                    case BrowseEditorDialogType.FolderBrowseDialog: dialog = new FolderBrowserDialog(); break;
-                    case BrowseEditorDialogType.FontDialog: dialog = new FontDialog(); break;
-                    default: dialog = new OpenFileDialog(); break;
-                }
-            }
-        }
+        public BrowseEditorDialogType DialogType => BrowseEditorDialogType.OpenFileDialog;
 
         public CommonDialog Dialog => dialog;
 
-        public bool ReadOnly { get; set; }
-
-        public string Value
-        {
-            get => textBox.Text;
-            set
-            {
-                if (textBox.Text == (value ?? "")) return;
-                var changing = new CancelEventArgs();
-                ValueChanging?.Invoke(this, changing);
-                if (changing.Cancel) return;
-                textBox.Text = value ?? "";
-                ValueChanged?.Invoke(this, EventArgs.Empty);
-            }
-        }
-
-        public void Browse()
-        {
-            if (ReadOnly || dialog.ShowDialog(FindForm()) != DialogResult.OK) return;
-            switch (dialog)
-            {
-                case FileDialog file: Value = file.FileName; break;
-                case FolderBrowserDialog folder: Value = folder.SelectedPath; break;
-                case FontDialog font: Value = font.Font.Name; break;
-            }
-        }
+        public string Value { get => textBox.Text; set => textBox.Text = value ?? ""; }
     }
 
     public partial class RadScrollBar : RadControl
