@@ -82,6 +82,7 @@ namespace Telerik.WinControls
         /// <summary>Draws html runs left to right on one line (wrapping at line breaks).</summary>
         public static void Draw(Graphics graphics, string text, Font baseFont, Color foreColor, Rectangle bounds, bool vCenter)
         {
+            const System.Windows.Forms.TextFormatFlags flags = System.Windows.Forms.TextFormatFlags.NoPadding | System.Windows.Forms.TextFormatFlags.NoPrefix;
             float x = bounds.X;
             var lineHeight = baseFont.GetHeight(graphics);
             float y = vCenter ? bounds.Y + (bounds.Height - lineHeight) / 2 : bounds.Y;
@@ -93,9 +94,9 @@ namespace Telerik.WinControls
                 using (var font = new Font(run.FontFamily ?? baseFont.FontFamily.Name, baseFont.Size, style))
                 {
                     // Measured with a dot after it, less the dot's width, so that trailing spaces keep their width.
-                    var size = System.Windows.Forms.TextRenderer.MeasureText(graphics, run.Text + ".", font, Size.Empty, System.Windows.Forms.TextFormatFlags.NoPadding | System.Windows.Forms.TextFormatFlags.NoPrefix)
-                        - System.Windows.Forms.TextRenderer.MeasureText(graphics, ".", font, Size.Empty, System.Windows.Forms.TextFormatFlags.NoPadding | System.Windows.Forms.TextFormatFlags.NoPrefix);
-                    System.Windows.Forms.TextRenderer.DrawText(graphics, run.Text, font, new Point((int)x, (int)y), run.Color.IsEmpty ? foreColor : run.Color, System.Windows.Forms.TextFormatFlags.NoPadding | System.Windows.Forms.TextFormatFlags.NoPrefix);
+                    var size = System.Windows.Forms.TextRenderer.MeasureText(graphics, run.Text + ".", font, Size.Empty, flags)
+                        - System.Windows.Forms.TextRenderer.MeasureText(graphics, ".", font, Size.Empty, flags);
+                    System.Windows.Forms.TextRenderer.DrawText(graphics, run.Text, font, new Point((int)x, (int)y), run.Color.IsEmpty ? foreColor : run.Color, flags);
                     x += size.Width;
                 }
             }
