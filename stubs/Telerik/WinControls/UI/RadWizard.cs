@@ -198,12 +198,17 @@ namespace Telerik.WinControls.UI
             SelectedPageChanged?.Invoke(this, new SelectedPageChangedEventArgs(previous, page));
         }
 
-        /// <summary>Shows the selected page's content area and title, and the buttons that apply to it.</summary>
+        /// <summary>
+        /// Shows the selected page's content area and title, and the buttons that apply to it. The other pages'
+        /// content areas are hidden; the program's own controls on the wizard stay as it sets them, in front
+        /// of the button bar.
+        /// </summary>
         private void ShowPage()
         {
             var content = selectedPage?.ContentArea;
-            foreach (Control child in Controls)
-                if (child != header && child != buttonBar && child != content) child.Visible = false;
+            foreach (var page in Pages)
+                if (page.ContentArea != null && page.ContentArea != content) page.ContentArea.Visible = false;
+            buttonBar.SendToBack();
             if (selectedPage == null) return;
             if (content != null)
             {
