@@ -870,7 +870,7 @@ public class AngularAxis {
             double endAngle = NumericUtil.PositiveModuloDouble(startAngle + 360 / noOfSegments, 360);
             // The value at the segment's middle angle fills the {value} and {label} fields of that
             // area.
-            double angle = NumericUtil.SnapToNearestInteger(AngleToValue((startAngle + endAngle) / 2), epsilon);
+            double angle = NumericUtil.SnapToNearestInteger(AngleToValue(startAngle + (360 / noOfSegments) / 2.0), epsilon);
             int[] coor = AngleMath.ComputeArcCoords(a, a, b, b, NumericUtil.DegreesToRadians(startAngle), NumericUtil.DegreesToRadians(endAngle));
             AngleMath.AppendAreaTag(buffer, AngleMath.BuildAreaCoords(coor, offsetX, offsetY), getURLForValue(url, angle, 2),
                 getURLForValue(extraAttr, angle, 1));
