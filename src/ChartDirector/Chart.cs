@@ -1482,9 +1482,9 @@ namespace ChartDirector
                     {
                         double[] ret = new double[timeStamps.Length];
                         NumericUtil.FillDouble(ret, NoValue);
-                        // param 0 would loop forever here, and a negative margin start is
+                        // A step of 0 is treated as 1, and a negative margin start is
                         // impossible because pos is non-negative.
-                        for (int i = (int)NumericUtil.RoundHalfUp(pos * 4095); i < timeStamps.Length; i += param)
+                        for (int i = (int)NumericUtil.RoundHalfUp(pos * 4095); i < timeStamps.Length; i += Math.Max(1, param))
                         {
                             ret[i] = timeStamps[i];
                         }
