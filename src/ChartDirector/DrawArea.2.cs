@@ -437,6 +437,14 @@ namespace ChartDirector
                             this.vFlip();
                             return;
                         }
+                        if (cx == -1.0)
+                        {
+                            cx = (this.Width - 1) / ((double) 2.0);
+                        }
+                        if (cy == ((double) -1))
+                        {
+                            cy = (this.Height - 1) / ((double) 2.0);
+                        }
                         num3 = 2.0 * cx;
                         double num4 = 2.0 * cy;
                         // The exact pixel-swap path needs 2*cx and 2*cy to be whole numbers, so
