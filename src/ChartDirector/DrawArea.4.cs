@@ -97,7 +97,7 @@ namespace ChartDirector
 				// The shortcut blurs only the corners and writes ready-made ramps along straight
 				// edges; it needs every pair of neighbouring borders plus the blur width to fit
 				// inside the side they sit on.
-				bool flag3 = this.getARGBColor(-65536) != -16777216 && this.borderTop + this.borderRight + num <= height && this.borderRight + this.borderBottom + num <= width && this.borderBottom + this.borderLeft + num <= height && this.borderLeft + this.borderTop + num <= width;
+				bool flag3 = this.getARGBColor(-65536) != -16777216 && this.borderTop + this.borderRight + num <= width && this.borderRight + this.borderBottom + num <= height && this.borderBottom + this.borderLeft + num <= width && this.borderLeft + this.borderTop + num <= height;
 				if (flag3)
 				{
 					this.ConvolveAlpha(array, num2, 0, 0, this.borderTop + num, this.borderTop + num, array2);
