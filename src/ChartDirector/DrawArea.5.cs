@@ -459,11 +459,11 @@ namespace ChartDirector
             a1 = ChartDirector.Internal.NumericUtil.PositiveModuloDouble(a1, 360);
             a2 = ChartDirector.Internal.NumericUtil.PositiveModuloDouble(a2, 360);
 
+            fillColor = getARGBColor(fillColor);
             int e0 = (antiAlias >= 1) ? getARGBColor(edgeColor0) : fillColor;
             int e1 = (antiAlias >= 1) ? getARGBColor(edgeColor1) : fillColor;
             int e2 = (antiAlias >= 1) ? getARGBColor(edgeColor2) : fillColor;
             int e3 = (antiAlias >= 1) ? getARGBColor(edgeColor3) : fillColor;
-            fillColor = getARGBColor(fillColor);
 
             // The radii are swapped so that rx and ry are always the outer radius, whatever order
             // the caller used.
@@ -1032,9 +1032,9 @@ namespace ChartDirector
         /// transparent (invisible), while 0 indicates fully opaque.</param>
         public virtual void tile(DrawArea d, int transparency)
         {
-            // A zero-size tile would make the step 0 and never end the loops below. A zero width
-            // with a nonzero height still passes this check.
-            if (d.getWidth() + d.getHeight() <= 0)
+            // A zero-size tile would make the step 0 and never end the loops below. Either side
+            // being zero is enough to return here.
+            if ((d.getWidth() <= 0) || (d.getHeight() <= 0))
                 return;
 
             // Tiles start at the origin and cover the canvas. merge clips the last row and column.
