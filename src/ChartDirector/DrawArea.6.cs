@@ -46,7 +46,7 @@ namespace ChartDirector
             EncoderParameters encoderParams = new EncoderParameters(1);
             // This asks the codec for 24 bits per pixel, so DecodeBitmap can take its 24-bit
             // branch.
-            encoderParams.Param[0] = new EncoderParameter(Encoder.ColorDepth, (byte)24);
+            encoderParams.Param[0] = new EncoderParameter(Encoder.ColorDepth, 24L);
             img.Save(imgStream, codec, encoderParams);
             // GetBuffer can hold unused bytes after the written data. DecodeBitmap locates
             // everything through header fields, so those trailing bytes are not reached.
