@@ -82,16 +82,16 @@ namespace ChartDirector
             if (recorder != null)
                 recorder.DrawSplineBand(horizontal, firstLine, secondLine, risingColor, fallingColor, risingGapColor, fallingGapColor, indexOffset, valueOffset, pointCount, plotExtent);
                 
-            double value1 = firstLine.getY(0);
-            double value2 = secondLine.getY(0);
-            bool isGap = firstLine.aay || secondLine.aay;
-            double nextValue1 = firstLine.getY(1);
-            double nextValue2 = secondLine.getY(1);
+            double value1 = 1.7e+308;
+            double value2 = 1.7e+308;
+            bool isGap = false;
+            double nextValue1 = firstLine.getY(0);
+            double nextValue2 = secondLine.getY(0);
             bool nextIsGap = firstLine.aay || secondLine.aay;
             DrawArea.Geometry.EdgeSample edge1 = new DrawArea.Geometry.EdgeSample(0.0, 0.0, 0.0, 0.0);
             DrawArea.Geometry.EdgeSample edge2 = new DrawArea.Geometry.EdgeSample(0.0, 0.0, 0.0, 0.0);
-            // Index 0 only seeds the previous values; drawing starts at index 1.
-            for (int i = 1; i < pointCount; ++i)
+            // Index 0 has no previous point, so its previous values are missing.
+            for (int i = 0; i < pointCount; ++i)
             {
                 double prevValue1 = value1;
                 double prevValue2 = value2;
