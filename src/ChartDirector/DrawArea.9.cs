@@ -90,14 +90,14 @@ namespace ChartDirector
                 }
 
                 /// <summary>
-                /// True when Start is lower, or otherwise when End is lower. Otherwise CompareTo
+                /// True when Start is lower, or when Starts are equal and End is lower. Otherwise CompareTo
                 /// reports the two as equal.
                 /// </summary>
                 private bool IsBefore(DrawArea.Edge.FontEntry A_0)
                 {
                     if (Start >= A_0.Start)
                     {
-                        return End < A_0.End;
+                        return Start == A_0.Start && End < A_0.End;
                     }
                     return true;
                 }
