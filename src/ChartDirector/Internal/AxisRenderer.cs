@@ -345,7 +345,7 @@ namespace ChartDirector.Internal
 				this.PlaceVerticalAxisLabel(axis, box, x, y, (gap > 0) ^ nearDown);
 				return;
 			}
-			this.PlaceHorizontalAxisLabel(axis, box, x, y, (gap > 0) ^ (this.angle > 225 || this.angle < 315));
+			this.PlaceHorizontalAxisLabel(axis, box, x, y, (gap > 0) ^ (this.angle > 225 && this.angle < 315));
 		}
 
 		/// <summary>
@@ -483,7 +483,7 @@ namespace ChartDirector.Internal
 			bool nearDown = this.angle >= 135 && this.angle <= 225;
 			if (nearUp || nearDown)
 				return this.GetVerticalExtent(box, (gap > 0) ^ nearDown);
-			return this.GetHorizontalExtent(box, (gap > 0) ^ (this.angle > 225 || this.angle < 315));
+			return this.GetHorizontalExtent(box, (gap > 0) ^ (this.angle > 225 && this.angle < 315));
 		}
 
 		/// <summary>
@@ -907,7 +907,7 @@ namespace ChartDirector.Internal
 			bool nearDown = this.angle >= 135 && this.angle <= 225;
 			if (nearUp || nearDown)
 				return this.GetLabelAlignment(box, (gap > 0) ^ nearDown, false);
-			return this.GetLabelAlignment(box, (gap > 0) ^ (this.angle > 225 || this.angle < 315), true);
+			return this.GetLabelAlignment(box, (gap > 0) ^ (this.angle > 225 && this.angle < 315), true);
 		}
 
 		private LayoutBounds LayoutLinearAxis(Axis axis, DrawArea area, bool horizontal)
@@ -1844,7 +1844,7 @@ namespace ChartDirector.Internal
 						if (!onTop)
 						{
 							labelX += depthX;
-							labelY += depthY;
+							labelY -= depthY;
 						}
 						align = AngleMath.FlipKeypadVertical(align);
 						mark.a(labelX, labelY, align);
