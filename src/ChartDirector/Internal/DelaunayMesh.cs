@@ -250,7 +250,7 @@ class DelaunayMesh
             vertexC = next.OtherEndpoint(vertexA);
             if (vertexC != vertexA && vertexC != vertexB)
             {
-                if (next.NextFor(vertexC).OtherEndpoint(vertexC) == vertexB)
+                if (next.NextFor(vertexC).OtherEndpoint(vertexC) == vertexB && Cross(vertexA, vertexB, vertexC) < 0)
                 {
                     // The triangle is reached from each of its three edges. The key sums the three
                     // corners, so it does not depend on which corner is A. This stops the same
@@ -268,7 +268,7 @@ class DelaunayMesh
             vertexC = next.OtherEndpoint(vertexA);
             if (vertexC != vertexA && vertexC != vertexB)
             {
-                if (next.PrevFor(vertexC).OtherEndpoint(vertexC) == vertexB)
+                if (next.PrevFor(vertexC).OtherEndpoint(vertexC) == vertexB && Cross(vertexA, vertexB, vertexC) > 0)
                 {
                     long otherKey = ((long)(vertexA.X + vertexB.X + vertexC.X) << 16) +
                         vertexA.Y + vertexB.Y + vertexC.Y;
@@ -279,6 +279,10 @@ class DelaunayMesh
                     }
                 }
             }
+        }
+        private static long Cross(Vertex a, Vertex b, Vertex c)
+        {
+            return ((long)b.X - a.X) * ((long)c.Y - a.Y) - ((long)b.Y - a.Y) * ((long)c.X - a.X);
         }
         private void FillTriangle()
         {
