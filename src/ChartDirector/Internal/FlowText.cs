@@ -405,7 +405,7 @@ namespace ChartDirector.Internal
         /// reported it filled the space.
         /// </summary>
         private bool doFlowLayout(int W, int H) {
-            if (lines == null) {
+            if (lines == null || lines == items) {
                 lines = new ArrayList();
             } else {
                 lines.Clear();
