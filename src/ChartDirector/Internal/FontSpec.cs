@@ -80,13 +80,13 @@ namespace ChartDirector.Internal {
 			if (this.fontHeight >= 7d) {
 				this.fontHeight = (long)NumericUtil.RoundHalfUp(this.fontHeight);
 			} else {
-				this.fontHeight = (long)NumericUtil.RoundHalfUp(this.fontHeight * 2d) / 2L;
+				this.fontHeight = (long)NumericUtil.RoundHalfUp(this.fontHeight * 2d) / 2d;
 			}
 			this.fontWidth = this.fontWidth * 0.6666666666666666;
 			if (this.fontWidth >= 7d) {
 				this.fontWidth = (long)NumericUtil.RoundHalfUp(this.fontWidth);
 			} else {
-				this.fontWidth = (long)NumericUtil.RoundHalfUp(this.fontWidth * 2d) / 2L;
+				this.fontWidth = (long)NumericUtil.RoundHalfUp(this.fontWidth * 2d) / 2d;
 			}
 			this.font = null;
 			// Width sets the offset only when height is not positive.
