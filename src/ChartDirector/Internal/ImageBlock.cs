@@ -155,7 +155,7 @@ namespace ChartDirector.Internal
                             {
                                 polygon2Sides = 5;
                             }
-                            shape = Chart.PolygonShape(polygon2Sides);
+                            shape = Chart.Polygon2Shape(polygon2Sides);
                         }
                         else if (styleName.Equals("cross"))
                         {
