@@ -36,10 +36,10 @@ namespace ChartDirector.Internal
             int fillColor = area.halfColor(this.color);
             int shade;
             // An edgeColor of -65529 makes the line the fill colour itself. Any other value
-            // applies halfColor to the fill a second time.
+            // has halfColor applied to it, like the fill.
             if (this.edgeColor != -65529)
             {
-                shade = area.halfColor(fillColor);
+                shade = area.halfColor(this.edgeColor);
             }
             else
             {
