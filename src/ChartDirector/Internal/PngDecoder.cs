@@ -226,8 +226,15 @@ namespace ChartDirector.Internal
         private int ReadRawInt()
         {
             // Bypasses ReadBytes, so these four bytes never reach the CRC. It is used for the
-            // signature, chunk lengths and stored CRCs, none of which the PNG CRC covers.
-            stream.Read(buffer, 0, 4);
+            // signature, chunk lengths and stored CRCs, none of which the PNG CRC covers. Like
+            // ReadBytes, it reads until the four bytes are in.
+            for (int got = 0, n; got < 4; got += n)
+            {
+                if ((n = stream.Read(buffer, got, 4 - got)) <= 0)
+                {
+                    throw new IOException("Unexpected EOF");
+                }
+            }
             return (((buffer[0] & 255) << 24) | ((buffer[1] & 255) << 16) | ((buffer[2] & 255) << 8) | (buffer[3] & 255));
         }
 
@@ -253,10 +260,15 @@ namespace ChartDirector.Internal
             {
                 buffer = new byte[bytes];
             }
-            // A short read is treated as truncated input.
-            if (stream.Read(buffer, 0, bytes) != bytes)
+            // Reads until the request is filled. Running out of input is treated as truncated input.
+            for (int got = 0; got < bytes; )
             {
-                throw new IOException("Unexpected EOF");
+                int n = stream.Read(buffer, got, bytes - got);
+                if (n <= 0)
+                {
+                    throw new IOException("Unexpected EOF");
+                }
+                got += n;
             }
             crc.a(buffer, 0, bytes);
         }
