@@ -587,6 +587,7 @@ namespace ChartDirector.Internal
 							double size = run.n - run.l;
 							run.l = pos;
 							pos += size;
+							run.n = pos;
 						}
 					}
 					else
@@ -646,9 +647,9 @@ namespace ChartDirector.Internal
 			return false;
 		}
 
-		public override void DrawAligned(int x, int y, int alignment, int color)
+		public override void DrawAligned(int x, int y, int color, int alignment)
 		{
-			drawOn(drawArea, x, y, alignment, color);
+			drawOn(drawArea, x, y, color, alignment);
 		}
 
 		internal override void drawOn(DrawArea area, int x, int y, int color, int alignment)
