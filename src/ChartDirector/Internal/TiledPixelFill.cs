@@ -42,10 +42,11 @@ namespace ChartDirector.Internal
             if (pixels == null) return unchecked((int)0xff000000);
             x = x - this.offsetX;
             y = y - this.offsetY;
-            int ea = y % this.height * this.width + x % this.width;
             // C# % keeps the dividend's sign, so points left of or above the origin give a
-            // negative sum; adding one tile area brings it into range.
-            if (ea < 0) ea += this.width * this.height;
+            // negative remainder; adding one tile size brings each into range.
+            x %= this.width; if (x < 0) x += this.width;
+            y %= this.height; if (y < 0) y += this.height;
+            int ea = y * this.width + x;
             return pixels[ea];
         }
     }
