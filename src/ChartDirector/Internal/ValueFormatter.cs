@@ -432,9 +432,9 @@ namespace ChartDirector.Internal
 						precision = 3;
 					}
 					// P keeps precision significant digits, so the fraction digits are precision -
-					// exponent, clamped to 0..precision. For example, P3 with 12.3 keeps 1
+					// 1 - exponent, clamped to 0..precision. For example, P3 with 12.3 keeps 1
 					// decimal.
-					precision = NumericUtil.ClampInt(0, precision - exponent, precision);
+					precision = NumericUtil.ClampInt(0, precision - 1 - exponent, precision);
 				}
 			}
 			double integerPart = System.Math.Floor(value);
