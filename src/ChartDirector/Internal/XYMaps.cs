@@ -357,11 +357,11 @@ namespace ChartDirector.Internal
 						if (equalCount >= 2)
 						{
 							int nextRowOffset = rowOffset + this.columns;
-							if (nextRowOffset >= this.data.Length || this.data[nextRowOffset + column - 1] == 1.7E+308 || this.data[nextRowOffset + column] == 1.7E+308)
+							if (bottomLeft == level && bottomRight == level && (nextRowOffset >= this.data.Length || this.data[nextRowOffset + column - 1] == 1.7E+308 || this.data[nextRowOffset + column] == 1.7E+308))
 							{
 								base.a((double)(column - 1), (double)row, (double)column, (double)row);
 							}
-							if (column >= this.columns - 1 || this.data[previousRowOffset + column + 1] == 1.7E+308 || this.data[rowOffset + column + 1] == 1.7E+308)
+							if (topRight == level && bottomRight == level && (column >= this.columns - 1 || this.data[previousRowOffset + column + 1] == 1.7E+308 || this.data[rowOffset + column + 1] == 1.7E+308))
 							{
 								base.a((double)column, (double)(row - 1), (double)column, (double)row);
 							}
