@@ -558,7 +558,7 @@ namespace ChartDirector
 						for(; index < dataSets.Count; index = index + 1) {
 							values = getDataSet(index).values;
 							item = 0;
-							for(; item < values.Length; item = item + 1)
+							for(; values != null && item < values.Length; item = item + 1)
 								if (values[item] != 1.7E308)
 									if (dataCombineMethod == 4)
 										grandTotal = grandTotal + System.Math.Abs(values
