@@ -329,7 +329,7 @@ namespace ChartDirector {
 							minY = maxY = currentY = startY = positionY;
 							// The slice's first point becomes its start, max and current point at
 							// once, so a slice holding a single point emits that point only once.
-							startLine = maxLine = currentLine = k;
+							startLine = maxLine = currentLine = j;
 
 							// In an adjacent column the line already runs on from the previous
 							// slice's points, so the start point is not emitted separately.
