@@ -422,7 +422,7 @@ namespace ChartDirector
         {
             // Law of cosines: the radius of the tip when vector A_2 at angle A_3 is added to
             // radius A_0 at angle A_1; e.g. 3 and 4 at right angles give 5.
-            double x = Math.Sqrt(A_0 * A_0 + A_2 * A_2 + 2.0 * A_0 * A_2 * Math.Cos(A_1 - A_3));
+            double x = Math.Sqrt(A_0 * A_0 + A_2 * A_2 + 2.0 * A_0 * A_2 * Math.Cos(NumericUtil.DegreesToRadians(A_1 - A_3)));
             this.maxRadius = Math.Max(this.maxRadius, x);
             this.minRadius = Math.Min(this.minRadius, x);
         }
