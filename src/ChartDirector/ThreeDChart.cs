@@ -689,7 +689,7 @@ namespace ChartDirector
 			}
 			else
 			{
-				useZAxisEnd = (projector.b(zAxisStart.c()).akl + 0.000001 < projector.b(zAxisEnd.c()).akl) ^ (zAxisPos == ChartDirector.Chart.Bottom);
+				useZAxisEnd = (projector.b(zAxisStart.c()).akk + 0.000001 < projector.b(zAxisEnd.c()).akk) ^ (zAxisPos == ChartDirector.Chart.Bottom);
 			}
 
 			var zAxisPoint = useZAxisEnd ? zAxisEnd : zAxisStart;
