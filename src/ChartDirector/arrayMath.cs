@@ -1594,7 +1594,7 @@ namespace ChartDirector
             while (start < length)
             {
                 int end = start + 1;
-                while ((end < length) && (this.data[end] == 1.7E+308))
+                while ((end < length) && IsMissing(this.data[end]))
                 {
                     end++;
                 }
