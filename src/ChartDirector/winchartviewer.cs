@@ -747,6 +747,7 @@ namespace ChartDirector
 			if (isMouseInPlotArea)
 				isMouseInPlotArea = false;
 			OnMouseLeaveChart(e);
+			base.OnMouseLeave(e);
 		}
 
 		protected override void OnMouseHover(EventArgs e)
