@@ -393,30 +393,29 @@ namespace GARRITIX.PelveVio.AstroSave
                     }
                     else if (Num == 40)
                     {
-                        SQLiteCmd.CommandText = "Update UserPreferences set NatalAspectsOrbMajorAspects = " + Conversions.ToString(what);
+                        // Fractional orbs are written with the invariant culture, so an orb such
+                        // as 1.5 reaches the SQL text as 1.5 whatever the system culture.
+                        SQLiteCmd.CommandText = "Update UserPreferences set NatalAspectsOrbMajorAspects = " + what.ToString(System.Globalization.CultureInfo.InvariantCulture);
                     }
                     else if (Num == 41)
                     {
-                        // Unrounded values go through Conversions.ToString(double), so a
-                        // fractional orb such as 1.5 reaches the SQL text as written by that
-                        // conversion.
-                        SQLiteCmd.CommandText = "Update UserPreferences set NatalAspectsOrbHardMinor = " + Conversions.ToString(what);
+                        SQLiteCmd.CommandText = "Update UserPreferences set NatalAspectsOrbHardMinor = " + what.ToString(System.Globalization.CultureInfo.InvariantCulture);
                     }
                     else if (Num == 42)
                     {
-                        SQLiteCmd.CommandText = "Update UserPreferences set NatalAspectsOrbMinor1  = " + Conversions.ToString(what);
+                        SQLiteCmd.CommandText = "Update UserPreferences set NatalAspectsOrbMinor1  = " + what.ToString(System.Globalization.CultureInfo.InvariantCulture);
                     }
                     else if (Num == 43)
                     {
-                        SQLiteCmd.CommandText = "Update UserPreferences set NatalAspectsOrbMinor2 = " + Conversions.ToString(what);
+                        SQLiteCmd.CommandText = "Update UserPreferences set NatalAspectsOrbMinor2 = " + what.ToString(System.Globalization.CultureInfo.InvariantCulture);
                     }
                     else if (Num == 44)
                     {
-                        SQLiteCmd.CommandText = "Update UserPreferences set NatalAspectsOrbMinor3 = " + Conversions.ToString(what);
+                        SQLiteCmd.CommandText = "Update UserPreferences set NatalAspectsOrbMinor3 = " + what.ToString(System.Globalization.CultureInfo.InvariantCulture);
                     }
                     else if (Num == 45)
                     {
-                        SQLiteCmd.CommandText = "Update UserPreferences set NatalAspectsDeclination = " + Conversions.ToString(what);
+                        SQLiteCmd.CommandText = "Update UserPreferences set NatalAspectsDeclination = " + what.ToString(System.Globalization.CultureInfo.InvariantCulture);
                     }
                     else if (Num == 46)
                     {
