@@ -97,7 +97,7 @@ namespace GARRITIX.PelveVio.CalcSelectedAspects
                 // natalPlanetValueForCommon instead of _y2.
                 if (NatalPtidentifier == 110 | NatalPtidentifier == 120 | NatalPtidentifier == 130)
                 {
-                    if (Math.Abs(astroChartCalcs.PlanetsPositionsOnce[transit, 0, 0, 0] + SAValue - natalPlanetValueForCommon) > 180)
+                    if (Math.Abs(astroChartCalcs.PlanetsPositions[transit, 0, 0, 0] + SAValue - natalPlanetValueForCommon) > 180)
                     {
                         dblMovement2 = 360 - Math.Abs(astroChartCalcs.PlanetsPositions[transit, 0, 0, 0] + SAValue - natalPlanetValueForCommon);
                     }
@@ -172,11 +172,8 @@ namespace GARRITIX.PelveVio.CalcSelectedAspects
 
             // Turns the measured arc into the orb from the exact aspect angle. For example, an arc
             // of 118.5 against a trine (120) gives 1.5.
-            dblMovement2 = Math.Abs(aspect - dblMovement2);
-
-            // No hit beyond 1°, whatever the configured orb.
-            if (dblMovement2 > 1d)
-                return false;
+            if (aspect >= 0)
+                dblMovement2 = Math.Abs(aspect - dblMovement2);
 
             // Each aspect family has its own orb limit in astroGlobals. Codes outside every list
             // fall to the declination or default 2° rule below.
@@ -291,12 +288,16 @@ namespace GARRITIX.PelveVio.CalcSelectedAspects
             }
             else if ((TrSecSA) == "Solar Arc")
             {
-                // A solar-arc position can be negative after adding the arc, so it is brought back
+                // A solar-arc position can fall outside 0..360 after adding the arc, so it is brought back
                 // by one turn. For example, -4 gives 356.
                 double z = astroChartCalcs.PlanetsPositions[transit, 0, 0, 0] + SAValue;
                 if (z < 0)
                 {
                     z = 360 + z;
+                }
+                else if (z >= 360)
+                {
+                    z = z - 360;
                 }
                 _movementDependingOnMethod = z;
             }
@@ -795,10 +796,14 @@ namespace GARRITIX.PelveVio.CalcSelectedAspects
                 {
                     z = astroChartCalcs.PlanetsPositions[transit, 0, 0, 0] + SAValue;
                 }
-                // Solar-arc longitudes below 0 are brought back by one turn.
+                // Solar-arc longitudes outside 0..360 are brought back by one turn.
                 if (z < 0)
                 {
                     z = 360 + z;
+                }
+                else if (z >= 360)
+                {
+                    z = z - 360;
                 }
 
                 _movementDependingOnMethod = z;
