@@ -24,7 +24,7 @@ var connHome = new SQLiteConnection(astroGlobals.AcPersonalConnString);
 string countryCode = "";
 // The timestamp is built into the SQL text rather than bound as a parameter, and the DESC order
 // with LIMIT 1 picks the latest transition.
-string mySql = "SELECT z.country_code, z.zone_name, tz.abbreviation, tz.gmt_offset, tz.dst as dst " + " FROM timezone tz JOIN zone z " + " ON tz.zone_id=z.zone_id WHERE tz.time_start < " + Conversions.ToString(timeStampUTC) + " And z.zone_name = @zoneName  ORDER BY tz.time_start DESC LIMIT 1; ";
+string mySql = "SELECT z.country_code, z.zone_name, tz.abbreviation, tz.gmt_offset, tz.dst as dst " + " FROM timezone tz JOIN zone z " + " ON tz.zone_id=z.zone_id WHERE tz.time_start < " + timeStampUTC.ToString(System.Globalization.CultureInfo.InvariantCulture) + " And z.zone_name = @zoneName  ORDER BY tz.time_start DESC LIMIT 1; ";
 var foundZone = false;
 var selectTz = new SQLiteCommand(mySql, connHome);
 selectTz.Parameters.AddWithValue("@zoneName", zoneName);
