@@ -41,8 +41,8 @@ namespace GARRITIX.PelveVio.aspects
             {
                 if (Operators.CompareString(TrSecSA, "Solar Arc", false) == 0)
                 {
-                    DateTime dtStartdate = Conversions.ToDate("17/08/2004");
-                    DateTime dtEnddate = Conversions.ToDate("17/08/2004");
+                    DateTime dtStartdate = startdate;
+                    DateTime dtEnddate = enddate;
                     startingJd = NativeMethods.swe_julday(dtStartdate.Year, dtStartdate.Month, dtStartdate.Day,
                     dtStartdate.Hour + (dtStartdate.Minute / 60.0d), 1);
                     endingJd = NativeMethods.swe_julday(dtEnddate.Year, dtEnddate.Month, dtEnddate.Day,
@@ -63,7 +63,7 @@ namespace GARRITIX.PelveVio.aspects
                     double[] COORDYear = new double[1];
 
                     COORDYear = null;
-                    dtEnddate = Conversions.ToDate("17/08/2015");
+                    dtEnddate = new DateTime(2015, 8, 17);
                     int intCOORDnLoop = 0;
                     int loopTo = dtEnddate.Year;
                     for (int intCOORDYear = dtStartdate.Year; intCOORDYear <= loopTo; intCOORDYear = checked(intCOORDYear + 1))
