@@ -231,12 +231,15 @@ namespace GARRITIX.PelveVio
 
                 // These columns are kept out of the column chooser so the user cannot hide the
                 // record id, name or date through it.
-                grd.Columns["Record_ID"].VisibleInColumnChooser = false;
-                grd.Columns["LMT"].VisibleInColumnChooser = false;
+                if (!BoolFinancialChart)
+                {
+                    grd.Columns["Record_ID"].VisibleInColumnChooser = false;
+                    grd.Columns["LMT"].VisibleInColumnChooser = false;
 
-                grd.Columns["ChartName"].VisibleInColumnChooser = false;
+                    grd.Columns["ChartName"].VisibleInColumnChooser = false;
 
-                grd.Columns["ChartDate"].VisibleInColumnChooser = false;
+                    grd.Columns["ChartDate"].VisibleInColumnChooser = false;
+                }
 
                 grd = null;
             }
