@@ -426,7 +426,7 @@ namespace GARRITIX.PelveVio
 						else if (Operators.CompareString(_trSecSa, "Solar Arc", false) == 0)
 						{
 							added = astroChartCalcs.PlanetsPositions[NatalPoint, 0, 1, 0];
-							added2 = astroChartCalcs.PlanetsPositions[NatalPoint, 0, 1, 0] + _SAValue;
+							added2 = astroChartCalcs.PlanetsPositions[TransitingPoint, 0, 1, 0] + _SAValue;
 						}
 
 						if (!(Operators.CompareString(AspectNameorGlyph, "z", false) == 0 | Operators.CompareString(AspectNameorGlyph, "{", false) == 0))
