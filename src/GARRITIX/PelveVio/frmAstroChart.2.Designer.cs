@@ -652,8 +652,9 @@ namespace GARRITIX.PelveVio
 		{
 			var doodyConnection = new System.Data.SQLite.SQLiteConnection(astroGlobals.AcPersonalConnString);
 			bool boolErrorOccurred = false;
-			string strSelect = "select * from AstroEvents where Record_ID = " + Conversions.ToString(intRecordId);
+			string strSelect = "select * from AstroEvents where RecordAstroListFkID = " + Conversions.ToString(intRecordId) + " and EventDate = @eventDate";
 			var doodyCommand = new System.Data.SQLite.SQLiteCommand(strSelect, doodyConnection);
+			doodyCommand.Parameters.AddWithValue("@eventDate", RadDateTimePickerChartDate.Value.ToString("yyyy-MM-dd"));
 			bool boolRecordExists = false;
 			doodyConnection.Open();
 			System.Data.SQLite.SQLiteDataReader dReader = doodyCommand.ExecuteReader();
