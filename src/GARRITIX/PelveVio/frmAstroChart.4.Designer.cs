@@ -577,7 +577,7 @@ namespace GARRITIX.PelveVio
 				if (planetNum == (int)_p)
 				{
 					pn = _p.ToString();
-					return pn.Remove(0, 3);
+					return pn.StartsWith("SE_") ? pn.Remove(0, 3) : pn;
 				}
 				_p++;
 			}

@@ -1781,8 +1781,7 @@ namespace GARRITIX.PelveVio.CalcSelectedAspects
         
         /// <summary>
         /// Finds the planets enum member whose value equals planetNum, searching from Sun up to
-        /// value 20. It returns the name without its first three characters. An unmatched number
-        /// gives "-".
+        /// value 20. It returns the name without its "SE_" prefix. An unmatched number gives "-".
         /// </summary>
         public static string GetPlanetName(int planetNum)
         {
@@ -1795,7 +1794,7 @@ namespace GARRITIX.PelveVio.CalcSelectedAspects
                 if (planetNum == (int)countit)
                 {
                     retName = countit.ToString();
-                    return retName.Remove(0, 3);
+                    return retName.StartsWith("SE_") ? retName.Remove(0, 3) : retName;
                 }
                 countit = countit + 1;
             }
