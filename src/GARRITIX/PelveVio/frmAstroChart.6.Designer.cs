@@ -79,7 +79,7 @@ namespace GARRITIX.PelveVio
 						{
 							PlanetValue = planetValue,
 							KeyCount = (int)helioPlanet,
-							PlanetSpeed = astroChartCalcs.PlanetsPositions[num, 0, 1, 0],
+							PlanetSpeed = astroChartCalcs.PlanetsPositionsHelio[num, 0, 1, 0],
 							PlanetHousePosition = astroChartCalcs.PlanetsPositionsHelio[num, 0, 0, 1]
 						});
 						num++;
