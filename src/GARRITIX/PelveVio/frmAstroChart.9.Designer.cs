@@ -84,6 +84,11 @@ namespace GARRITIX.PelveVio
             CheckAllAspectPlanetFilters(true);
             CheckAllAspectFilters();
             CheckAllAspectPlanet2Filters(true);
+            RadCheckBoxAllPoint1.IsChecked = true;
+            RadCheckBoxSeparation.IsChecked = false;
+            RadSpinEditorLowerLimit.Enabled = false;
+            RadSpinEditorHigherLimit.Enabled = false;
+            RadCheckBoxColourAspects.IsChecked = false;
             var bw = new System.ComponentModel.BackgroundWorker() { };
             bw.WorkerReportsProgress = false;
             bw.WorkerSupportsCancellation = false;
@@ -97,11 +102,6 @@ namespace GARRITIX.PelveVio
 
         private void bw_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
         {
-            RadCheckBoxAllPoint1.IsChecked = true;
-            RadCheckBoxSeparation.IsChecked = false;
-            RadSpinEditorLowerLimit.Enabled = false;
-            RadSpinEditorHigherLimit.Enabled = false;
-            RadCheckBoxColourAspects.IsChecked = false;
         }
 
         private void bw_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
@@ -326,7 +326,7 @@ namespace GARRITIX.PelveVio
                         {
                             if (loopNDX == 0)
                             {
-                                sortValue = GetDiGroupSort(strSelection);
+                                sortValue = GetDiGroupSort(strSelection.Substring(indx[loopNDX] + 1).Trim());
                                 groupValue = GetDiGroupNames(strSelection.Substring(indx[loopNDX] + 1).Trim());
                                 desc.PropertyName = groupValue;
                                 if (Operators.CompareString(sortValue, "ASC", false) == 0)
@@ -344,7 +344,7 @@ namespace GARRITIX.PelveVio
                             else if (loopNDX == 1)
                             {
                                 groupValue = GetDiGroupNames(strSelection.Substring(indx[loopNDX] + 1).Trim());
-                                sortValue = GetDiGroupSort(strSelection.Substring(indx[loopNDX] + 1).ToString());
+                                sortValue = GetDiGroupSort(strSelection.Substring(indx[loopNDX] + 1).Trim());
                                 ascSecond.PropertyName = groupValue;
                                 if (Operators.CompareString(sortValue, "ASC", false) == 0)
                                 {
@@ -356,13 +356,13 @@ namespace GARRITIX.PelveVio
                                 }
 
                                 RadGridViewNatalAspects.GroupDescriptors.Clear();
-                                groupName.GroupNames.AddRange(new Telerik.WinControls.Data.SortDescriptor[] { asc, desc, ascSecond });
+                                groupName.GroupNames.AddRange(new Telerik.WinControls.Data.SortDescriptor[] { ascSecond });
                                 RadGridViewNatalAspects.GroupDescriptors.AddRange(new Telerik.WinControls.Data.GroupDescriptor[] { groupName });
                             }
                             else if (loopNDX == 2)
                             {
                                 groupValue = GetDiGroupNames(strSelection.Substring(indx[loopNDX] + 1).Trim());
-                                sortValue = GetDiGroupSort(strSelection.Substring(indx[loopNDX] + 1).ToString());
+                                sortValue = GetDiGroupSort(strSelection.Substring(indx[loopNDX] + 1).Trim());
                                 ascThird.PropertyName = groupValue;
                                 if (Operators.CompareString(sortValue, "ASC", false) == 0)
                                 {
@@ -374,13 +374,13 @@ namespace GARRITIX.PelveVio
                                 }
 
                                 RadGridViewNatalAspects.GroupDescriptors.Clear();
-                                groupName.GroupNames.AddRange(new Telerik.WinControls.Data.SortDescriptor[] { asc, desc, ascSecond, ascThird });
+                                groupName.GroupNames.AddRange(new Telerik.WinControls.Data.SortDescriptor[] { ascThird });
                                 RadGridViewNatalAspects.GroupDescriptors.AddRange(new Telerik.WinControls.Data.GroupDescriptor[] { groupName });
                             }
                             else if (loopNDX == 3)
                             {
                                 groupValue = GetDiGroupNames(strSelection.Substring(indx[loopNDX] + 1).Trim());
-                                sortValue = GetDiGroupSort(strSelection.Substring(indx[loopNDX] + 1).ToString());
+                                sortValue = GetDiGroupSort(strSelection.Substring(indx[loopNDX] + 1).Trim());
                                 ascFourth.PropertyName = groupValue;
                                 if (Operators.CompareString(sortValue, "ASC", false) == 0)
                                 {
@@ -392,7 +392,7 @@ namespace GARRITIX.PelveVio
                                 }
 
                                 RadGridViewNatalAspects.GroupDescriptors.Clear();
-                                groupName.GroupNames.AddRange(new Telerik.WinControls.Data.SortDescriptor[] { asc, desc, ascSecond, ascThird, ascFourth });
+                                groupName.GroupNames.AddRange(new Telerik.WinControls.Data.SortDescriptor[] { ascFourth });
                                 RadGridViewNatalAspects.GroupDescriptors.AddRange(new Telerik.WinControls.Data.GroupDescriptor[] { groupName });
                             }
                         }
