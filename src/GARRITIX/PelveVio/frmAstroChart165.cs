@@ -162,7 +162,7 @@ namespace GARRITIX.PelveVio
                         do
                         {
                             double dbl;
-                            if (astroChartCalcs.PlanetsPositions[i, 0, 0, 0] <= 180.0d)
+                            if (astroChartCalcs.PlanetsPositionsProgressed[i, 0, 0, 0] <= 180.0d)
                             {
                                 dbl = astroChartCalcs.PlanetsPositionsProgressed[i, 0, 0, 0] + 360.0d;
                             }
