@@ -1227,15 +1227,18 @@ namespace GARRITIX.PelveVio
         {
             bool recFound = false;
             string dgChartType = "";
+            int clickedRecordId = _recordID;
+            string dgEventText = "";
             // The last ticked row supplies the id, aspects, score and chart type. The event text
-            // comes from the text box instead, which holds the text of the last clicked row, not
-            // necessarily of the ticked row.
+            // comes from the text box unless it was filled from another row by a click; then the
+            // ticked row's own text is kept.
             foreach (var row in RadGridViewAstroEvents.Rows.ToArray())
             {
                 if (Conversions.ToBoolean(RadGridViewAstroEvents.Rows[row.Index].Cells["Selected"].Value))
                 {
                     _recordID = Conversions.ToInteger(RadGridViewAstroEvents.Rows[row.Index].Cells["Record_Id"].Value);
                     _aspectText = Conversions.ToString(RadGridViewAstroEvents.Rows[row.Index].Cells["EventAspects"].Value);
+                    dgEventText = Conversions.ToString(RadGridViewAstroEvents.Rows[row.Index].Cells["EventText"].Value);
                     _eventScore = Conversions.ToDouble(RadGridViewAstroEvents.Rows[row.Index].Cells["EventScore"].Value);
                     dgChartType = Conversions.ToString(RadGridViewAstroEvents.Rows[row.Index].Cells["EventChartType"].Value);
                     recFound = true;
@@ -1248,9 +1251,12 @@ namespace GARRITIX.PelveVio
                 return;
             }
 
+            if (clickedRecordId == 0 || clickedRecordId == _recordID)
+                dgEventText = RadTextBoxControlEventsText.Text;
+
             RadGridViewAstroEvents.TableElement.BeginUpdate();
             // The final argument is false here, but true for the aspect edits.
-            MyProject.Forms.frmAstroChart.EditEventDataIntoDatabase(_recordID, RadTextBoxControlEventsText.Text, _aspectText, _eventScore, dgChartType, false);
+            MyProject.Forms.frmAstroChart.EditEventDataIntoDatabase(_recordID, dgEventText, _aspectText, _eventScore, dgChartType, false);
             MyProject.Forms.frmAstroChart.GetEventDataIntoListFromDatabase(astroGlobals.RecordIdOfLoadedAstroChart);
             GetEventData();
             RadGridViewAstroEvents.TableElement.EndUpdate();
@@ -1379,12 +1385,13 @@ namespace GARRITIX.PelveVio
         }
 
         /// <summary>
-        /// Ending the edit on every value change commits checkbox ticks at once, so CellEndEdit
+        /// Ending the edit on each checkbox value change commits ticks at once, so CellEndEdit
         /// runs and the selection logic above takes effect without leaving the cell.
         /// </summary>
         void RadGridViewAstroEvents_ValueChanged(object sender, EventArgs e)
         {
-            RadGridViewAstroEvents.EndEdit();
+            if (RadGridViewAstroEvents.ActiveEditor is RadCheckBoxEditor)
+                RadGridViewAstroEvents.EndEdit();
         }
 
         void RadGridViewAstroEvents_CellFormatting(object sender, CellFormattingEventArgs e)

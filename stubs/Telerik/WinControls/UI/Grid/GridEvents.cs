@@ -185,7 +185,7 @@ namespace Telerik.WinControls.UI
         }
     }
 
-    public partial class GridViewCheckBoxEditor : BaseInputEditor
+    public partial class RadCheckBoxEditor : BaseInputEditor
     {
         private object value;
 

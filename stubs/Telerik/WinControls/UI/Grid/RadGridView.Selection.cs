@@ -16,6 +16,9 @@ namespace Telerik.WinControls.UI
     {
         private IInputEditor activeEditor;
 
+        /// <summary>The editor of the cell being edited: a RadCheckBoxEditor for a check box cell.</summary>
+        public IInputEditor ActiveEditor => activeEditor;
+
         /// <summary>The menu a RadContextMenuManager gave the grid; it replaces the cell menu.</summary>
         internal RadContextMenu AssignedContextMenu { get; set; }
 
@@ -137,7 +140,7 @@ namespace Telerik.WinControls.UI
                 if (row != null && grid.CurrentCell != null) textBox.Text = Convert.ToString(row.GetValue(ColumnAt(grid.CurrentCell.ColumnIndex)));
                 activeEditor = new RadTextBoxEditor(textBox);
             }
-            else activeEditor = new GridViewCheckBoxEditor();
+            else activeEditor = new RadCheckBoxEditor();
             if (grid.CurrentCell != null) RaiseCellEvent(CellEditorInitialized, grid.CurrentCell.RowIndex, grid.CurrentCell.ColumnIndex, activeEditor);
         }
 

@@ -549,6 +549,7 @@ namespace Telerik.WinControls.UI
                 e.Cancel = true;
                 return;
             }
+            activeEditor = column is GridViewCheckBoxColumn ? new RadCheckBoxEditor() : null;
             RaiseCellEvent(CellBeginEdit, e.RowIndex, e.ColumnIndex, null);
         }
 
