@@ -91,7 +91,7 @@ namespace GARRITIX.PelveVio {
             // 
             // RadTextBoxControlComment
             // 
-            RadTextBoxControlComment.IsReadOnly = true;
+            RadTextBoxControlComment.IsReadOnly = false;
             RadTextBoxControlComment.Location = new global::System.Drawing.Point(85, 39);
             RadTextBoxControlComment.Multiline = true;
             RadTextBoxControlComment.Name = "RadTextBoxControlComment";
