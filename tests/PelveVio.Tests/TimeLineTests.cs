@@ -49,7 +49,15 @@ namespace PelveVio.Tests
             Ui.Messages.Clear();
             Ui.Run(() => MyProject.Forms.frmAstroChart.RadMenuItemTimeLineGraph.PerformClick());
             Ui.Pump();
-            return MyProject.Forms.frmAstroTimeLine;
+            var timeLine = Ui.Run(() => MyProject.Forms.frmAstroTimeLine);
+            // It opens on the latest fifth of its range; the start date set to the chart's date shows the whole range.
+            Ui.Run(() =>
+            {
+                Assert.Equal(0.8, Viewer(timeLine).ViewPortLeft, 3);
+                timeLine.RadDateTimePickerStartDateFinancialChart.Value = new DateTime(1990, 3, 21);
+            });
+            Ui.Pump();
+            return timeLine;
         }
 
         private static void CloseAll()

@@ -444,7 +444,7 @@ namespace GARRITIX.PelveVio
 			RadDateTimePickerEndDateFinancialChart.Format = DateTimePickerFormat.Custom;
 			RadDateTimePickerEndDateFinancialChart.CustomFormat = "dd MMMM yyyy";
 
-			RadDateTimePickerStartDateFinancialChart.Value = _chartDate;
+			RadDateTimePickerStartDateFinancialChart.Value = startDate;
 			RadDateTimePickerEndDateFinancialChart.Value = endDate;
 		}
 
@@ -923,6 +923,7 @@ namespace GARRITIX.PelveVio
 						{
 							if (_viewPortDataSeriesRuberBandIdentity[i] == rBox.RbIdentity)
 							{
+								tempTypeFace = rBox.RbFontName;
 								if (rBox.RbTextBold)
 								{
 									tempTypeFace = rBox.RbFontName + " Bold";
