@@ -260,7 +260,7 @@ namespace GARRITIX.PelveVio
 			}
 			else
 			{
-				if (string.IsNullOrEmpty(ComboBoxHouseSystem.SelectedItem.Text))
+				if (ComboBoxHouseSystem.SelectedItem != null && !string.IsNullOrEmpty(ComboBoxHouseSystem.SelectedItem.Text))
 				{
 					_chartHouseSystem = ComboBoxHouseSystem.SelectedItem.Text;
 				}
