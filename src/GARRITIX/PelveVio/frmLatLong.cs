@@ -156,13 +156,12 @@ namespace GARRITIX.PelveVio
 					if (reader["Lat"] != DBNull.Value)
 					{
 						lat = Math.Round(Conversions.ToDouble(reader["Lat"]), 4);
-						// lLat and lLong are declared outside the loop, so a DBNull coordinate
-						// leaves the previous row's value in place for this row.
 						lLat = Conversions.ToDouble(reader["Lat"]);
 					}
 					else
 					{
 						lat = 0;
+						lLat = 0;
 					}
 					if (reader["Long"] != DBNull.Value)
 					{
@@ -172,6 +171,7 @@ namespace GARRITIX.PelveVio
 					else
 					{
 						longitude = 0;
+						lLong = 0;
 					}
 					if (reader["Country Code"] != DBNull.Value)
 						country = Conversions.ToString(reader["Country Code"]);
@@ -182,19 +182,22 @@ namespace GARRITIX.PelveVio
 					else
 						timeZone = null;
 
-					// A coordinate of exactly 0 skips formatting, so strLong and strLat keep the
-					// text from the previous row (or null on the first row) and that stale text is
-					// stored for this place.
+					// A coordinate of exactly 0 is formatted as zero degrees, so every row gets
+					// its own coordinate text.
 					if (longitude != 0)
 					{
 						ga = ga.FromDouble(longitude);
 						strLong = ga.ToString("WE");
 					}
+					else
+						strLong = ga.FromDouble(0).ToString("WE");
 					if (lat != 0)
 					{
 						ga = ga.FromDouble(lat);
 						strLat = ga.ToString("NS");
 					}
+					else
+						strLat = ga.FromDouble(0).ToString("NS");
 
 					_instanceOflistOfLatLong.Add(new listOfLatLong()
 					{
