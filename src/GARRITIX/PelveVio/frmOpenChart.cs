@@ -114,9 +114,9 @@ namespace GARRITIX.PelveVio
                     // This keeps only charts whose name is not already present in
                     // InstanceOfAstroMain as a non-financial chart, so charts already open in the
                     // main window are not offered again. Matching is by ChartName, not Record_ID,
-                    // so two saved charts sharing a name are hidden together. Because the outer
-                    // loop adds every same-named match, a name that occurs n times is added n×n
-                    // times. For example, two charts both named "A" add four entries.
+                    // so two saved charts sharing a name are hidden together. The outer loop adds
+                    // every same-named match only the first time a name is seen, so each chart
+                    // is added once. For example, two charts both named "A" add two entries.
                     var ahcpList1 = astroFinance.InstanceOfAstroChartLoad.FindAll(pl => pl.Type != "Financial");
                     // AsParallel is enumerated by a plain foreach, so the body runs on the calling
                     // thread. The parallel query only affects how the source is read, and the
@@ -125,7 +125,7 @@ namespace GARRITIX.PelveVio
                     {
                         string aomg = ahcp.ChartName;
                         var qr = astroFinance.InstanceOfAstroMain.Where(pl => pl.ChartName == aomg && pl.Type != "Financial").ToList();
-                        if (!qr.Any())
+                        if (!qr.Any() && !cahUnique1.Any(pl => pl.ChartName == aomg))
                         {
                             var qr1 = astroFinance.InstanceOfAstroChartLoad.Where(pl => pl.ChartName == aomg);
                             cahUnique1.AddRange(qr1);
