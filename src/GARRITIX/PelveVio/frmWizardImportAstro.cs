@@ -373,8 +373,8 @@ namespace GARRITIX.PelveVio
 
         /// <summary>
         /// Returns "Dup" when a chart with the same name already exists. Otherwise it inserts one
-        /// Natal chart and returns "OK". "Failed" is returned only when closing the connection
-        /// throws. An insert error is shown in a message but still returns "OK".
+        /// Natal chart and returns "OK". "Failed" is returned when the insert or closing the
+        /// connection throws. An insert error is shown in a message and returns "Failed".
         /// </summary>
         private string insertImportedDateIntoDatabase(string chartName, DateTime chartdate, int timeHours, int timeMins, int timeSecs, string timeAmpm, string place, string country, int zoneHours, int zoneMins, string zoneName, string zonePlusMinus, string NS, int latDegrees, int latMinutes, string EW, int longdegrees, int longMinutes)
         {
@@ -549,6 +549,7 @@ namespace GARRITIX.PelveVio
             catch (SQLiteException ex)
             {
                 RadMessageBox.Show("There's an error: \r\n" + ex, "PelveVio", MessageBoxButtons.OK, RadMessageIcon.Exclamation);
+                anErr = true;
             }
             finally
             {
