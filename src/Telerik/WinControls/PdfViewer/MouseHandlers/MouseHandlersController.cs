@@ -92,7 +92,15 @@ namespace Telerik.WinControls.PdfViewer.MouseHandlers
 
         internal IMouseHandler GetMouseHandlerByName(string name)
         {
-            return this.handlers.GetElementByName(name);
+            foreach (var handler in this.handlers)
+            {
+                if (handler.Name == name)
+                {
+                    return handler;
+                }
+            }
+
+            return null;
         }
 
 	    /// <summary>
