@@ -360,9 +360,8 @@ namespace Telerik.WinControls.UI.Export
         {
             //create the datasheet portion
             StringBuilder sb = new StringBuilder();
-            // The declaration states UTF-8 whatever Encoding is set to, so a different encoding
-            // produces bytes that do not match this declaration.
-            sb.AppendLine("<?xml version=\"1.0\" encoding=\"UTF-8\"?>");
+            // The declaration states the name of the Encoding used to write the file bytes.
+            sb.AppendLine("<?xml version=\"1.0\" encoding=\"" + this.Encoding.WebName.ToUpperInvariant() + "\"?>");
             sb.AppendLine("<?mso-application progid=\"Excel.Sheet\"?>");
             sb.AppendLine("<Workbook xmlns:ss=\"urn:schemas-microsoft-com:office:spreadsheet\" xmlns:o=\"urn:schemas-microsoft-com:office:office\" xmlns:x=\"urn:schemas-microsoft-com:office:excel\" xmlns=\"urn:schemas-microsoft-com:office:spreadsheet\">");
             sb.Append("<Styles>");
@@ -625,9 +624,11 @@ namespace Telerik.WinControls.UI.Export
             }
 
             ExcelRowFormattingEventArgs rowFormatEventArgs = new ExcelRowFormattingEventArgs(gridViewRowInfo, excelRowElement);
-            // For group rows this is the only row event; for other rows the event is raised again
-            // below, so handlers see those rows twice.
-            OnExcelCellFormatting(rowFormatEventArgs); 
+            // Raised here for group rows only; for other rows the event is raised below.
+            if (gridViewRowInfo is GridViewGroupRowInfo)
+            {
+                OnExcelCellFormatting(rowFormatEventArgs);
+            }
 
             if (gridViewRowInfo is GridViewGroupRowInfo)
             {
@@ -955,7 +956,7 @@ namespace Telerik.WinControls.UI.Export
             try
             {
                 //Build the target file name
-                fileName = Path.GetDirectoryName(fileName) + Path.DirectorySeparatorChar + Path.GetFileNameWithoutExtension(fileName) + "." + this.fileExtension;
+                fileName = Path.Combine(Path.GetDirectoryName(fileName), Path.GetFileNameWithoutExtension(fileName) + "." + this.fileExtension);
                 
                 if (this.sheetName == null || this.sheetName == string.Empty)
                 {
