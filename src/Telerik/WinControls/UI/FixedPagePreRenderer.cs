@@ -155,6 +155,20 @@ namespace Telerik.WinControls.UI
             object sender,
             System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                foreach (KeyValuePair<RadFixedPage, BackgroundWorker> entry in this.preRenderedPages)
+                {
+                    if (entry.Value == sender)
+                    {
+                        this.preRenderedPages.Remove(entry.Key);
+                        break;
+                    }
+                }
+
+                return;
+            }
+
             // Only a finished render carries this page/image pair.
             if (e.Result is KeyValuePair<RadFixedPage, System.Drawing.Image>)
             {
