@@ -92,6 +92,7 @@ namespace Telerik.WinControls.UI
         {
             this.defaultScaleFactor = 0.15f;
             this.thumbnailWidth = DefaultThumbWidth;
+            this.cachedThumbElementWidth = DefaultThumbWidth;
             this.pdfViewerElement = owner;
             this.pdfViewerElement.DocumentLoaded += new EventHandler(this.pdfViewerElement_DocumentLoaded);
             this.pdfViewerElement.DocumentUnloaded += new EventHandler(this.pdfViewerElement_DocumentUnloaded);
