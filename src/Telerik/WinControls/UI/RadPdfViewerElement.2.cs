@@ -305,7 +305,6 @@ namespace Telerik.WinControls.UI
 		/// <param name="path">The path.</param>
 		public void LoadDocument(string path)
 		{
-			UnloadDocument();
 			if (this.stream != null)
 			{
 				// Waiting here pumps messages, so the previous worker's RunWorkerCompleted, which
@@ -316,6 +315,7 @@ namespace Telerik.WinControls.UI
 					Application.DoEvents();
 				}
 			}
+			UnloadDocument();
 			// The stream opened here is owned by the viewer and closed by UnloadDocument.
 			this.stream = File.OpenRead(path);
 			this.LoadDocument(this.stream);
@@ -491,8 +491,8 @@ namespace Telerik.WinControls.UI
 					this.ElementTree.Control.Invoke(new MethodInvoker(delegate
 					{
 						Clipboard.SetText(text);
+						this.StopWaiting();
 					}));
-					this.StopWaiting();
 				});
 		}
 
@@ -1094,7 +1094,7 @@ namespace Telerik.WinControls.UI
 			this.HScrollBar.Maximum = Scroller.MaxItemWidth;
 			// After the horizontal maximum shrinks, for example on zoom out, the current value is
 			// pulled back into range.
-			HScrollBar.Value = Math.Min(this.HScrollBar.Value, this.HScrollBar.Maximum - this.HScrollBar.LargeChange + 1);
+			HScrollBar.Value = Math.Max(0, Math.Min(this.HScrollBar.Value, this.HScrollBar.Maximum - this.HScrollBar.LargeChange + 1));
 			return base.UpdateOnMeasure(availableSize);
 		}
 		
