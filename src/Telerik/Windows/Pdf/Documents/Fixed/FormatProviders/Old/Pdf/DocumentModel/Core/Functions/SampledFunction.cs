@@ -227,14 +227,15 @@ namespace Telerik.Windows.Pdf.Documents.Fixed.FormatProviders.Old.Pdf.DocumentMo
             double[] outputValues = new double[samples.Length];
             // This is the largest raw sample value, for example 255 for 8 bits. It is the top of
             // the decode mapping, so a sample of 51 with Decode [0 1] gives 0.2.
-            int maxN = (1 << this.BitsPerSample.Value) - 1;
+            // Samples are unsigned: a 32-bit one with its top bit set is held as a negative int.
+            long maxN = (1L << this.BitsPerSample.Value) - 1;
             for (int i = 0; i < samples.Length; i++)
             {
                 double minD, maxD;
                 this.Decode.TryGetReal(2 * i, out minD);
                 this.Decode.TryGetReal((2 * i) + 1, out maxD);
 
-                outputValues[i] = DecodeOutputValue(samples[i], maxN, minD, maxD);
+                outputValues[i] = DecodeOutputValue((uint)samples[i], maxN, minD, maxD);
             }
 
             return outputValues;
