@@ -5,7 +5,9 @@ namespace ChartDirector.Internal {
 		/// </summary>
 		internal static string DescribeFont(string fontName, int fontStyle, double height, double width, double rotation) {
 			System.Text.StringBuilder log = new System.Text.StringBuilder();
-			OpenFontCore(fontName, fontStyle, height, width, rotation, log);
+			lock (typeof(NumberFormatter)) {
+				OpenFontCore(fontName, fontStyle, height, width, rotation, log);
+			}
 			return log.ToString();
 		}
 
