@@ -88,6 +88,25 @@ namespace PelveVio.Tests
         }
 
         [Fact]
+        public void RegularSpacingLabelsWithAStepOfZeroAndAHalfTurnAboutOneCentreFinish()
+        {
+            var c = new XYChart(300, 200);
+            c.setPlotArea(40, 20, 240, 140);
+            c.addLineLayer(new double[] { 1, 2, 3, 4 });
+            c.xAxis().setLinearScale(0, 3, 1);
+            c.xAxis().setMultiFormat(Chart.RegularSpacingFilter(0), "{value}", Chart.AllPassFilter(), "-");
+            Assert.True(System.Threading.Tasks.Task.Run(() => c.makeChart()).Wait(10000), "makeChart did not return");
+
+            var d = new DrawArea();
+            d.setSize(4, 3, 0xffffff);
+            d.pixel(0, 0, 0xff0000);
+            // The centre's y is left at its default, the middle row.
+            d.rotate(180, 0x00ff00, 1.5);
+            Assert.Equal(0xff0000, d.getPixel(3, 2));
+            Assert.Equal(0xffffff, d.getPixel(0, 0));
+        }
+
+        [Fact]
         public void SvgOutputRecordsTheChartAsVectors()
         {
             string file = Path.Combine(Path.GetTempPath(), "chart.svg");

@@ -141,6 +141,45 @@ namespace PelveVio.Tests
         }
 
         [Fact]
+        public void EventsOnTwoDatesAreAddedAndAnUpdateKeepsTheTickedEventsTextAfterAnotherRowsClick()
+        {
+            var chart = ChartWindow.Open(0);
+            try
+            {
+                var manager = Ui.Run(() =>
+                {
+                    chart.RadMenuItemOpenMainEventManager.PerformClick();
+                    return MyProject.Forms.frmAstroEventsManager;
+                });
+                Ui.Run(() =>
+                {
+                    foreach (var date in new[] { new DateTime(2001, 9, 11), new DateTime(2002, 1, 1) })
+                    {
+                        chart.RadDateTimePickerChartDate.Value = date;
+                        manager.RadButtonAddEvent.PerformClick();
+                    }
+                });
+                Assert.Equal(2L, ChartWindow.Execute("select count(*) from AstroEvents where RecordAstroListFkID=?", astroGlobals.RecordIdOfLoadedAstroChart));
+                ChartWindow.Execute("update AstroEvents set EventText='New job' where EventDate='2002-01-01'");
+                Ui.Run(() =>
+                {
+                    chart.GetEventDataIntoListFromDatabase(astroGlobals.RecordIdOfLoadedAstroChart);
+                    manager.GetEventData();
+                    var rows = manager.RadGridViewAstroEvents.Rows;
+                    rows.First(r => (string)r.Cells["EventText"].Value == "An event").Cells["Selected"].Value = true;
+                    ChartWindow.ClickRow(manager.RadGridViewAstroEvents, rows.First(r => (string)r.Cells["EventText"].Value == "New job").Index);
+                    Assert.Equal("New job", manager.RadTextBoxControlEventsText.Text);
+                    manager.RadMenuItemUpdateSelectedEvent.PerformClick();
+                });
+                Assert.Equal("An event", ChartWindow.Execute("select EventText from AstroEvents where EventDate='2001-09-11'"));
+            }
+            finally
+            {
+                ChartWindow.Close();
+            }
+        }
+
+        [Fact]
         public void ShowEventDatesOpensTheManagerWhoseSyncMovesTheChartToTheEventsDate()
         {
             var chart = ChartWindow.Open(1);

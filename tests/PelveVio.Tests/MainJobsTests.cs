@@ -344,7 +344,8 @@ namespace PelveVio.Tests
         [Fact]
         public void OpenChartPutsAStoredChartInTheMainListAndCalculatesIt()
         {
-            var main = Start(null, Chart("Kept", "1980-05-17", 3, 25, "PM", 1, 0), Chart("Millennium", "2000-01-01", 12, 0, "AM", 0, 0), Chart("Stored", "1990-01-01", 10, 0, "AM", 0, 0));
+            var main = Start(null, Chart("Kept", "1980-05-17", 3, 25, "PM", 1, 0), Chart("Millennium", "2000-01-01", 12, 0, "AM", 0, 0), Chart("Stored", "1990-01-01", 10, 0, "AM", 0, 0),
+                Chart("Stored", "1995-01-01", 10, 0, "AM", 0, 0));
             try
             {
                 string[] offered = null;
@@ -365,7 +366,8 @@ namespace PelveVio.Tests
                         if (f.Visible) f.Close();
                     }
                 });
-                Assert.Equal(new[] { "Millennium", "Stored" }, offered);
+                // Two stored charts of one name are each offered once.
+                Assert.Equal(new[] { "Millennium", "Stored", "Stored" }, offered.OrderBy(n => n));
                 Assert.Equal(new[] { "Kept", "Millennium" }, ListedCharts(main));
                 Ui.Run(() =>
                 {
@@ -513,7 +515,11 @@ namespace PelveVio.Tests
                         Assert.Equal(7.5m, f.RadSpinEditorMajorAspects.Value);
                         f.RadSpinEditorMajorAspects.Value = 9.5m;
                         f.RadCheckBoxShowAspectLines.IsChecked = false;
+                        // Saved where the system culture writes a decimal comma.
+                        var culture = Thread.CurrentThread.CurrentCulture;
+                        Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
                         f.RadButtonSaveNatalAspectPreferences.PerformClick();
+                        Thread.CurrentThread.CurrentCulture = culture;
 
                         pages.SelectedPage = f.RadPageViewPageGeneral;
                         Assert.True(f.RadRadioButtonGeneralUSADataFormat.IsChecked);
