@@ -533,13 +533,13 @@ namespace GARRITIX.PelveVio
 
 		internal void EditEventDataIntoDatabase(int intRecordId, string eventText, string aspText, double eventScore, string EventType, bool dontAskOverwrite)
 		{
-			var doodyConnection = new System.Data.SQLite.SQLiteConnection(astroGlobals.AcPersonalConnString);
+			var eventsConnection = new System.Data.SQLite.SQLiteConnection(astroGlobals.AcPersonalConnString);
 			bool boolErrorOccurred = false;
 			string strSelect = "select * from AstroEvents where Record_ID = " + Conversions.ToString(intRecordId);
-			var doodyCommand = new System.Data.SQLite.SQLiteCommand(strSelect, doodyConnection);
+			var selectCommand = new System.Data.SQLite.SQLiteCommand(strSelect, eventsConnection);
 			bool boolRecordExists = false;
-			doodyConnection.Open();
-			System.Data.SQLite.SQLiteDataReader dReader = doodyCommand.ExecuteReader();
+			eventsConnection.Open();
+			System.Data.SQLite.SQLiteDataReader dReader = selectCommand.ExecuteReader();
 			try
 			{
 				while ((dReader.Read()))
@@ -547,7 +547,7 @@ namespace GARRITIX.PelveVio
 					boolRecordExists = true;
 				}
 
-				doodyCommand.Dispose();
+				selectCommand.Dispose();
 			}
 			catch (System.Data.SQLite.SQLiteException exSql)
 			{
@@ -558,7 +558,7 @@ namespace GARRITIX.PelveVio
 			}
 			finally
 			{
-				doodyConnection.Close();
+				eventsConnection.Close();
 			}
 
 			if (boolRecordExists & !dontAskOverwrite)
@@ -581,16 +581,16 @@ namespace GARRITIX.PelveVio
 
 
 			string strAdd = "UPDATE AstroEvents set EventText = @EventText ,  EventAspect = @EventAspect , EventChartType = @EventChartType , EventScore = @EventScore  where Record_ID = @RecordId";
-			var doodyCommand2 = new System.Data.SQLite.SQLiteCommand(strAdd, doodyConnection);
-			doodyCommand2.Parameters.AddWithValue("@EventText", eventText ?? string.Empty);
-			doodyCommand2.Parameters.AddWithValue("@EventAspect", aspText ?? string.Empty);
-			doodyCommand2.Parameters.AddWithValue("@EventChartType", EventType ?? string.Empty);
-			doodyCommand2.Parameters.AddWithValue("@EventScore", eventScore);
-			doodyCommand2.Parameters.AddWithValue("@RecordId", intRecordId);
+			var writeCommand = new System.Data.SQLite.SQLiteCommand(strAdd, eventsConnection);
+			writeCommand.Parameters.AddWithValue("@EventText", eventText ?? string.Empty);
+			writeCommand.Parameters.AddWithValue("@EventAspect", aspText ?? string.Empty);
+			writeCommand.Parameters.AddWithValue("@EventChartType", EventType ?? string.Empty);
+			writeCommand.Parameters.AddWithValue("@EventScore", eventScore);
+			writeCommand.Parameters.AddWithValue("@RecordId", intRecordId);
 			try
 			{
-				doodyConnection.Open();
-				doodyCommand2.ExecuteNonQuery();
+				eventsConnection.Open();
+				writeCommand.ExecuteNonQuery();
 			}
 			catch (System.Data.SQLite.SQLiteException exSql)
 			{
@@ -611,16 +611,16 @@ namespace GARRITIX.PelveVio
 			}
 			finally
 			{
-				if (doodyCommand2 is object)
+				if (writeCommand is object)
 				{
-					doodyCommand2.Dispose();
+					writeCommand.Dispose();
 				}
 
-				if (doodyConnection is object)
+				if (eventsConnection is object)
 				{
 					try
 					{
-						doodyConnection.Close();
+						eventsConnection.Close();
 					}
 					catch (System.Data.SQLite.SQLiteException exSql)
 					{
@@ -641,8 +641,8 @@ namespace GARRITIX.PelveVio
 					}
 					finally
 					{
-						doodyConnection.Close();
-						doodyConnection.Dispose();
+						eventsConnection.Close();
+						eventsConnection.Dispose();
 					}
 				}
 			}
@@ -650,14 +650,14 @@ namespace GARRITIX.PelveVio
 
 		internal void InsertIntoEventDataIntoDatabase(int intRecordId)
 		{
-			var doodyConnection = new System.Data.SQLite.SQLiteConnection(astroGlobals.AcPersonalConnString);
+			var eventsConnection = new System.Data.SQLite.SQLiteConnection(astroGlobals.AcPersonalConnString);
 			bool boolErrorOccurred = false;
 			string strSelect = "select * from AstroEvents where RecordAstroListFkID = " + Conversions.ToString(intRecordId) + " and EventDate = @eventDate";
-			var doodyCommand = new System.Data.SQLite.SQLiteCommand(strSelect, doodyConnection);
-			doodyCommand.Parameters.AddWithValue("@eventDate", RadDateTimePickerChartDate.Value.ToString("yyyy-MM-dd"));
+			var selectCommand = new System.Data.SQLite.SQLiteCommand(strSelect, eventsConnection);
+			selectCommand.Parameters.AddWithValue("@eventDate", RadDateTimePickerChartDate.Value.ToString("yyyy-MM-dd"));
 			bool boolRecordExists = false;
-			doodyConnection.Open();
-			System.Data.SQLite.SQLiteDataReader dReader = doodyCommand.ExecuteReader();
+			eventsConnection.Open();
+			System.Data.SQLite.SQLiteDataReader dReader = selectCommand.ExecuteReader();
 			try
 			{
 				while ((dReader.Read()))
@@ -665,7 +665,7 @@ namespace GARRITIX.PelveVio
 					boolRecordExists = true;
 				}
 
-				doodyCommand.Dispose();
+				selectCommand.Dispose();
 			}
 			catch (System.Data.SQLite.SQLiteException exSql)
 			{
@@ -676,7 +676,7 @@ namespace GARRITIX.PelveVio
 			}
 			finally
 			{
-				doodyConnection.Close();
+				eventsConnection.Close();
 			}
 
 			if (boolRecordExists)
@@ -701,11 +701,11 @@ namespace GARRITIX.PelveVio
 				{
 					My.MyProject.Forms.frmAstroEventsManager.TopMost = false;
 				}
-				var doodyCommand2 = new System.Data.SQLite.SQLiteCommand(strSelect, doodyConnection);
-				doodyConnection.Open();
+				var writeCommand = new System.Data.SQLite.SQLiteCommand(strSelect, eventsConnection);
+				eventsConnection.Open();
 				try
 				{
-					doodyCommand2 = doodyConnection.CreateCommand();
+					writeCommand = eventsConnection.CreateCommand();
 					var prm1 = new System.Data.SQLite.SQLiteParameter();
 					var prm2 = new System.Data.SQLite.SQLiteParameter();
 					var prm3 = new System.Data.SQLite.SQLiteParameter();
@@ -716,17 +716,17 @@ namespace GARRITIX.PelveVio
 					var prm8 = new System.Data.SQLite.SQLiteParameter();
 					var prm9 = new System.Data.SQLite.SQLiteParameter();
 					var prm10 = new System.Data.SQLite.SQLiteParameter();
-					doodyCommand2.CommandText = "INSERT INTO AstroEvents ( RecordAstroListFkID , EventDate , EventTime,  EventText, EventAspect, EventScore,  EventChartType , Aspect, Transit, Natal ) VALUES (?,?,?,?,?,?,?,?,?,?)";
-					doodyCommand2.Parameters.Add(prm1);
-					doodyCommand2.Parameters.Add(prm2);
-					doodyCommand2.Parameters.Add(prm3);
-					doodyCommand2.Parameters.Add(prm4);
-					doodyCommand2.Parameters.Add(prm5);
-					doodyCommand2.Parameters.Add(prm6);
-					doodyCommand2.Parameters.Add(prm7);
-					doodyCommand2.Parameters.Add(prm8);
-					doodyCommand2.Parameters.Add(prm9);
-					doodyCommand2.Parameters.Add(prm10);
+					writeCommand.CommandText = "INSERT INTO AstroEvents ( RecordAstroListFkID , EventDate , EventTime,  EventText, EventAspect, EventScore,  EventChartType , Aspect, Transit, Natal ) VALUES (?,?,?,?,?,?,?,?,?,?)";
+					writeCommand.Parameters.Add(prm1);
+					writeCommand.Parameters.Add(prm2);
+					writeCommand.Parameters.Add(prm3);
+					writeCommand.Parameters.Add(prm4);
+					writeCommand.Parameters.Add(prm5);
+					writeCommand.Parameters.Add(prm6);
+					writeCommand.Parameters.Add(prm7);
+					writeCommand.Parameters.Add(prm8);
+					writeCommand.Parameters.Add(prm9);
+					writeCommand.Parameters.Add(prm10);
 					prm1.Value = intRecordId;
 					prm2.Value = RadDateTimePickerChartDate.Value.ToString("yyyy-MM-dd");
 					prm3.Value = ((DateTime)RadTimePickerChartTime.Value).ToString("H:mm");
@@ -734,7 +734,7 @@ namespace GARRITIX.PelveVio
 					prm5.Value = "";
 					prm6.Value = 5;
 					prm7.Value = _trSecSa;
-					doodyCommand2.ExecuteNonQuery();
+					writeCommand.ExecuteNonQuery();
 				}
 				catch (System.Data.SQLite.SQLiteException exSql)
 				{
@@ -747,16 +747,16 @@ namespace GARRITIX.PelveVio
 				}
 				finally
 				{
-					if (doodyCommand2 is object)
+					if (writeCommand is object)
 					{
-						doodyCommand2.Dispose();
+						writeCommand.Dispose();
 					}
 
-					if (doodyConnection is object)
+					if (eventsConnection is object)
 					{
 						try
 						{
-							doodyConnection.Close();
+							eventsConnection.Close();
 						}
 						catch (System.Data.SQLite.SQLiteException exSql)
 						{
@@ -769,8 +769,8 @@ namespace GARRITIX.PelveVio
 						}
 						finally
 						{
-							doodyConnection.Close();
-							doodyConnection.Dispose();
+							eventsConnection.Close();
+							eventsConnection.Dispose();
 						}
 					}
 				}
