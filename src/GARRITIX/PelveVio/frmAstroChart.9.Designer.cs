@@ -464,17 +464,17 @@ namespace GARRITIX.PelveVio
             }
         }
 
-        private string GetDiGroupNames(string strColumnSeelected)
+        private string GetDiGroupNames(string strColumnSelected)
         {
-            int intValue = strColumnSeelected.IndexOf(' ');
-            return strColumnSeelected.Substring(0, intValue).Trim();
+            int intValue = strColumnSelected.IndexOf(' ');
+            return strColumnSelected.Substring(0, intValue).Trim();
         }
 
-        private string GetDiGroupSort(string strColumnSeelected)
+        private string GetDiGroupSort(string strColumnSelected)
         {
             string groupSort = "";
-            int intValue = strColumnSeelected.IndexOf(' ');
-            groupSort = strColumnSeelected.Substring(intValue + 1, 1);
+            int intValue = strColumnSelected.IndexOf(' ');
+            groupSort = strColumnSelected.Substring(intValue + 1, 1);
             if (Operators.CompareString(groupSort, "A", false) == 0)
             {
                 return "ASC";
