@@ -107,7 +107,7 @@ namespace GARRITIX.PelveVio
                 conn.Close();
 
                 // Remove dups!
-                var cahUnique1 = new List<GARRITIX.PelveVio.astroMain.astroChartLoad>();
+                var uniqueCharts = new List<GARRITIX.PelveVio.astroMain.astroChartLoad>();
                 var financeChartUnique1 = new List<GARRITIX.PelveVio.astroMain.FinancialChartLoad>();
                 if (!astroGlobals.BoolFinancialChart)
                 {
@@ -117,31 +117,31 @@ namespace GARRITIX.PelveVio
                     // so two saved charts sharing a name are hidden together. The outer loop adds
                     // every same-named match only the first time a name is seen, so each chart
                     // is added once. For example, two charts both named "A" add two entries.
-                    var ahcpList1 = astroFinance.InstanceOfAstroChartLoad.FindAll(pl => pl.Type != "Financial");
+                    var savedCharts = astroFinance.InstanceOfAstroChartLoad.FindAll(pl => pl.Type != "Financial");
                     // AsParallel is enumerated by a plain foreach, so the body runs on the calling
                     // thread. The parallel query only affects how the source is read, and the
-                    // order of cahUnique1 is not guaranteed to follow the database order.
-                    foreach (var ahcp in ahcpList1.AsParallel())
+                    // order of uniqueCharts is not guaranteed to follow the database order.
+                    foreach (var savedChart in savedCharts.AsParallel())
                     {
-                        string aomg = ahcp.ChartName;
-                        var qr = astroFinance.InstanceOfAstroMain.Where(pl => pl.ChartName == aomg && pl.Type != "Financial").ToList();
-                        if (!qr.Any() && !cahUnique1.Any(pl => pl.ChartName == aomg))
+                        string chartName = savedChart.ChartName;
+                        var openSameNamed = astroFinance.InstanceOfAstroMain.Where(pl => pl.ChartName == chartName && pl.Type != "Financial").ToList();
+                        if (!openSameNamed.Any() && !uniqueCharts.Any(pl => pl.ChartName == chartName))
                         {
-                            var qr1 = astroFinance.InstanceOfAstroChartLoad.Where(pl => pl.ChartName == aomg);
-                            cahUnique1.AddRange(qr1);
+                            var sameNamed = astroFinance.InstanceOfAstroChartLoad.Where(pl => pl.ChartName == chartName);
+                            uniqueCharts.AddRange(sameNamed);
                         }
                     }
                 }
 
                 if (!astroGlobals.BoolFinancialChart)
                 {
-                    // When every saved chart is already open, cahUnique1 is empty.
+                    // When every saved chart is already open, uniqueCharts is empty.
                     // InstanceOfAstroChartLoad then keeps the full unfiltered list and FormatGrid
                     // is never called, so the left grid stays unbound.
-                    if (cahUnique1.Any())
+                    if (uniqueCharts.Any())
                     {
                         astroFinance.InstanceOfAstroChartLoad.Clear();
-                        astroFinance.InstanceOfAstroChartLoad.AddRange(cahUnique1);
+                        astroFinance.InstanceOfAstroChartLoad.AddRange(uniqueCharts);
                         FormatGrid();
                     }
                 }
@@ -374,8 +374,8 @@ namespace GARRITIX.PelveVio
                                 int recordId = Conversions.ToInteger(selRow.Cells["Record_ID"].Value);
 
                                 // Has to be here
-                                var ahcp = astroFinance.InstanceOfAstroChartLoad.FindAll(p => p.Record_ID == recordId);
-                                astroFinance.InstanceOfAstroMainFirst.AddRange(ahcp);
+                                var selectedCharts = astroFinance.InstanceOfAstroChartLoad.FindAll(p => p.Record_ID == recordId);
+                                astroFinance.InstanceOfAstroMainFirst.AddRange(selectedCharts);
                             }
                             else
                             {
