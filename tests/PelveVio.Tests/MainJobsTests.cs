@@ -367,7 +367,7 @@ namespace PelveVio.Tests
                     }
                 });
                 // Two stored charts of one name are each offered once.
-                Assert.Equal(new[] { "Millennium", "Stored", "Stored" }, offered.OrderBy(n => n));
+                Assert.Equal(new[] { "Millennium", "Stored", "Stored" }, offered);
                 Assert.Equal(new[] { "Kept", "Millennium" }, ListedCharts(main));
                 Ui.Run(() =>
                 {
