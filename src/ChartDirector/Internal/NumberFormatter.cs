@@ -42,10 +42,10 @@ namespace ChartDirector.Internal {
 			}
 			// A negative style adds cache statistics to the log.
 			if (log != null && fontStyle < 0) {
-				log.Append(string.Concat(new object[] { "\nCurrent font cache = ", db.b(), " bytes, number of cached fonts = ", db.a(), "." }));
+				log.Append(string.Concat(new object[] { "\nCurrent font cache = ", FontCache.CachedBytes(), " bytes, number of cached fonts = ", FontCache.Count(), "." }));
 			}
 			try {
-				return db.a(fontName, fontStyle, size, log);
+				return FontCache.Open(fontName, fontStyle, size, log);
 			} catch (System.Exception e) {
 				if (log != null) {
 					log.Append("\n" + NumericUtil.DescribeException(e));

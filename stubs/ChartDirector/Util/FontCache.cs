@@ -1,19 +1,19 @@
 // Stand-in for an absent part of the chart renderer: the font cache that NumberFormatter opens
-// fonts through (called "db" by its callers), and the font it gives out, which renders each piece
-// of text with System.Drawing into a TextBitmap glyph. Written from its callers.
+// fonts through, and the font it gives out, which renders each piece of text with System.Drawing
+// into a TextBitmap glyph. Written from its callers.
 using System;
 using System.Collections;
 using System.Drawing;
 
 namespace ChartDirector.Internal
 {
-    internal static class db
+    internal static class FontCache
     {
         private static Hashtable fonts = new Hashtable();
 
         // Opens a font by name ("Arial Bold", "arialbd.ttf", "Times New Roman Italic" ...) at a
         // size in points.
-        internal static FontSource a(string fontName, int fontStyle, double size, System.Text.StringBuilder log)
+        internal static FontSource Open(string fontName, int fontStyle, double size, System.Text.StringBuilder log)
         {
             lock (fonts)
             {
@@ -31,14 +31,14 @@ namespace ChartDirector.Internal
         }
 
         // the number of cached fonts
-        internal static int a()
+        internal static int Count()
         {
             lock (fonts)
                 return fonts.Count;
         }
 
         // the bytes held by the cached glyphs
-        internal static long b()
+        internal static long CachedBytes()
         {
             lock (fonts)
             {
