@@ -245,7 +245,7 @@ namespace ChartDirector.Internal
         {
             // Called at the start of every chunk. The length that follows goes through ReadRawInt,
             // so only the type and data pass through ReadBytes.
-            crc.a();
+            crc.Reset();
             return ReadRawInt();
         }
 
@@ -270,7 +270,7 @@ namespace ChartDirector.Internal
                 }
                 got += n;
             }
-            crc.a(buffer, 0, bytes);
+            crc.Update(buffer, 0, bytes);
         }
 
         /**
@@ -321,7 +321,7 @@ namespace ChartDirector.Internal
             // Skips whatever the chunk handler did not consume, then compares against the stored
             // CRC that follows the data.
             SkipBytes(length);
-            if ((int)crc.b() != ReadRawInt())
+            if ((int)crc.Value() != ReadRawInt())
             {
                 throw new IOException("Invalid PNG format - CRC error");
             }

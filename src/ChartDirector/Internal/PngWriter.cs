@@ -797,12 +797,12 @@ namespace ChartDirector.Internal
 		private void BeginChunk(int type, int length)
 		{
 			this.WriteRawInt(length);
-			this.crc.a();
+			this.crc.Reset();
 			this.WriteInt(type);
 		}
 		private void EndChunk()
 		{
-			this.WriteRawInt((int)this.crc.b());
+			this.WriteRawInt((int)this.crc.Value());
 		}
 		private void WriteInt(int value)
 		{
@@ -818,7 +818,7 @@ namespace ChartDirector.Internal
 		}
 		private void WriteByte(int value)
 		{
-			this.crc.a(value);
+			this.crc.Update(value);
 			this.WriteRawByte(value);
 		}
 		/// <summary>
@@ -830,7 +830,7 @@ namespace ChartDirector.Internal
 			{
 				return;
 			}
-			this.crc.a(data, offset, count);
+			this.crc.Update(data, offset, count);
 			this.WriteRawBytes(data, offset, count);
 		}
 		private void WriteBytes(byte[] data)

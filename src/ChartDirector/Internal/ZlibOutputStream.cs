@@ -36,7 +36,7 @@ namespace ChartDirector.Internal
 		public override void Write(byte[] buffer, int offset, int count)
 		{
 			// The CRC is taken over uncompressed input, before it reaches the deflater.
-			this.checksum.a(buffer, offset, count);
+			this.checksum.Update(buffer, offset, count);
 			base.Write(buffer, offset, count);
 		}
 		public override void Close()
@@ -62,7 +62,7 @@ namespace ChartDirector.Internal
 			// The trailer must follow the last compressed bytes, so the base finish runs first.
 			base.Finish();
 			int totalIn = this.adv.a();
-			int crc = (int)(this.checksum.b() & 4294967295L);
+			int crc = (int)(this.checksum.Value() & 4294967295L);
 			byte[] trailer = new byte[8];
 			trailer[0] = (byte)crc;
 			trailer[1] = (byte)(crc >> 8);

@@ -52,26 +52,26 @@ namespace ChartDirector.Internal
         }
 
         // reset
-        public void a()
+        public void Reset()
         {
             crc = 0xFFFFFFFF;
         }
 
         // update with one byte
-        public void a(int value)
+        public void Update(int value)
         {
             crc = table[(crc ^ (uint)value) & 0xFF] ^ (crc >> 8);
         }
 
         // update with bytes
-        public void a(byte[] data, int offset, int count)
+        public void Update(byte[] data, int offset, int count)
         {
             for (int i = offset; i < offset + count; ++i)
                 crc = table[(crc ^ data[i]) & 0xFF] ^ (crc >> 8);
         }
 
         // the value
-        public long b()
+        public long Value()
         {
             return (long)(crc ^ 0xFFFFFFFF);
         }
