@@ -473,8 +473,8 @@ namespace ChartDirector.Internal
                     // Each of the seven passes fills a sparse grid from its own start column and
                     // row with its own spacing. All passes read from one continuous compressed
                     // stream.
-                    DecodePass(pixelData, InterlacePasses.am[passId], InterlacePasses.an[passId], InterlacePasses.ao[passId],
-                        InterlacePasses.ap[passId]);
+                    DecodePass(pixelData, InterlacePasses.StartX[passId], InterlacePasses.StartY[passId], InterlacePasses.StepX[passId],
+                        InterlacePasses.StepY[passId]);
                 }
             }
             else

@@ -145,7 +145,7 @@ namespace ChartDirector.Internal
 			{
 				for (int pass = 0; pass < 7; pass++)
 				{
-					this.WritePass(compressor, pixels, InterlacePasses.am[pass], InterlacePasses.an[pass], InterlacePasses.ao[pass], InterlacePasses.ap[pass]);
+					this.WritePass(compressor, pixels, InterlacePasses.StartX[pass], InterlacePasses.StartY[pass], InterlacePasses.StepX[pass], InterlacePasses.StepY[pass]);
 				}
 			}
 			else
@@ -161,7 +161,7 @@ namespace ChartDirector.Internal
 			{
 				for (int pass = 0; pass < 7; pass++)
 				{
-					this.WritePass(compressor, pixels, InterlacePasses.am[pass], InterlacePasses.an[pass], InterlacePasses.ao[pass], InterlacePasses.ap[pass]);
+					this.WritePass(compressor, pixels, InterlacePasses.StartX[pass], InterlacePasses.StartY[pass], InterlacePasses.StepX[pass], InterlacePasses.StepY[pass]);
 				}
 			}
 			else

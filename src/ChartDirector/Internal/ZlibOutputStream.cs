@@ -22,8 +22,8 @@ namespace ChartDirector.Internal
 			// The time field holds the low 32 bits of DateTime ticks divided by 10000.
 			int time = (int)(now.Ticks / 10000L);
 			byte[] header = new byte[10];
-			header[0] = (byte)(ZlibHeader.f >> 8);
-			header[1] = (byte)ZlibHeader.f;
+			header[0] = (byte)(ZlibHeader.GzipMagic >> 8);
+			header[1] = (byte)ZlibHeader.GzipMagic;
 			header[2] = (byte)Deflater.adn;
 			header[4] = (byte)time;
 			header[5] = (byte)(time >> 8);

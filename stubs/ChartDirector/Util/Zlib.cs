@@ -20,16 +20,16 @@ namespace ChartDirector.Internal
     internal static class ZlibHeader
     {
         // The gzip magic number, 1F 8B.
-        public static readonly int f = 0x1F8B;
+        public static readonly int GzipMagic = 0x1F8B;
     }
 
     // The Adam7 interlace passes of PNG: start column, start row, column step and row step.
     internal static class InterlacePasses
     {
-        public static readonly int[] am = { 0, 4, 0, 2, 0, 1, 0 };
-        public static readonly int[] an = { 0, 0, 4, 0, 2, 0, 1 };
-        public static readonly int[] ao = { 8, 8, 4, 4, 2, 2, 1 };
-        public static readonly int[] ap = { 8, 8, 8, 4, 4, 2, 2 };
+        public static readonly int[] StartX = { 0, 4, 0, 2, 0, 1, 0 };
+        public static readonly int[] StartY = { 0, 0, 4, 0, 2, 0, 1 };
+        public static readonly int[] StepX = { 8, 8, 4, 4, 2, 2, 1 };
+        public static readonly int[] StepY = { 8, 8, 8, 4, 4, 2, 2 };
     }
 
     // CRC-32 as used by PNG and gzip.
