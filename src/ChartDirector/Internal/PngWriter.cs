@@ -23,14 +23,14 @@ namespace ChartDirector.Internal
 			{
 				this.owner = writer;
 				this.deflater = new Deflater();
-				this.deflater.a(5);
+				this.deflater.SetLevel(5);
 				this.buffer = new byte[bufferSize];
 				this.length = 0;
 				// Palette images and images below 8 bits per sample use a different deflate
 				// strategy.
 				if (writer.colorType == 3 || writer.bitDepth < 8)
 				{
-					this.deflater.a(DeflateStrategy.b);
+					this.deflater.SetStrategy(DeflateStrategy.b);
 				}
 			}
 			internal void WriteBytes(byte[] data)
@@ -39,8 +39,8 @@ namespace ChartDirector.Internal
 				{
 					return;
 				}
-				this.deflater.a(data);
-				while (!this.deflater.d())
+				this.deflater.SetInput(data);
+				while (!this.deflater.NeedsInput())
 				{
 					this.Drain();
 				}
@@ -52,8 +52,8 @@ namespace ChartDirector.Internal
 			}
 			internal void Finish()
 			{
-				this.deflater.e();
-				while (!this.deflater.c())
+				this.deflater.Finish();
+				while (!this.deflater.IsFinished())
 				{
 					this.Drain();
 				}
@@ -68,7 +68,7 @@ namespace ChartDirector.Internal
 			{
 				// When the buffer fills, all of it becomes one chunk and refilling restarts at
 				// offset 0.
-				this.length += this.deflater.c(this.buffer, this.length, this.buffer.Length - this.length);
+				this.length += this.deflater.Deflate(this.buffer, this.length, this.buffer.Length - this.length);
 				if (this.length >= this.buffer.Length)
 				{
 					this.owner.WriteChunk(1229209940, this.buffer);

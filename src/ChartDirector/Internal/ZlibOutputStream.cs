@@ -12,7 +12,7 @@ namespace ChartDirector.Internal
 		public ZlibOutputStream(Stream stream) : this(stream, 4096)
 		{
 		}
-		public ZlibOutputStream(Stream stream, int bufferSize) : base(stream, new Deflater(Deflater.adl, true), bufferSize)
+		public ZlibOutputStream(Stream stream, int bufferSize) : base(stream, new Deflater(Deflater.DefaultLevel, true), bufferSize)
 		{
 			this.WriteHeader();
 		}
@@ -24,14 +24,14 @@ namespace ChartDirector.Internal
 			byte[] header = new byte[10];
 			header[0] = (byte)(ZlibHeader.GzipMagic >> 8);
 			header[1] = (byte)ZlibHeader.GzipMagic;
-			header[2] = (byte)Deflater.adn;
+			header[2] = (byte)Deflater.DeflateMethod;
 			header[4] = (byte)time;
 			header[5] = (byte)(time >> 8);
 			header[6] = (byte)(time >> 16);
 			header[7] = (byte)(time >> 24);
 			// Bytes 3 and 8 stay 0. The last header byte is 255.
 			header[9] = 255;
-			this.adw.Write(header, 0, header.Length);
+			this.baseStream.Write(header, 0, header.Length);
 		}
 		public override void Write(byte[] buffer, int offset, int count)
 		{
@@ -43,25 +43,25 @@ namespace ChartDirector.Internal
 		{
 			// Finishing first puts the trailer on the underlying stream before it closes.
 			this.Finish();
-			this.adw.Close();
+			this.baseStream.Close();
 		}
 		public void SetCompressionLevel(int level)
 		{
-			if (level < Deflater.adk)
+			if (level < Deflater.LowestLevel)
 			{
 				throw new ArgumentOutOfRangeException("level");
 			}
-			this.adv.a(level);
+			this.deflater.SetLevel(level);
 		}
 		public int GetBytesRead()
 		{
-			return this.adv.b();
+			return this.deflater.BytesRead();
 		}
 		public override void Finish()
 		{
 			// The trailer must follow the last compressed bytes, so the base finish runs first.
 			base.Finish();
-			int totalIn = this.adv.a();
+			int totalIn = this.deflater.TotalIn();
 			int crc = (int)(this.checksum.Value() & 4294967295L);
 			byte[] trailer = new byte[8];
 			trailer[0] = (byte)crc;
@@ -72,7 +72,7 @@ namespace ChartDirector.Internal
 			trailer[5] = (byte)(totalIn >> 8);
 			trailer[6] = (byte)(totalIn >> 16);
 			trailer[7] = (byte)(totalIn >> 24);
-			this.adw.Write(trailer, 0, trailer.Length);
+			this.baseStream.Write(trailer, 0, trailer.Length);
 		}
 	}
 }

@@ -82,11 +82,11 @@ namespace ChartDirector.Internal
     internal class Deflater
     {
         // the lowest accepted level, which stands for the default level
-        public const int adk = -1;
+        public const int LowestLevel = -1;
         // the default level
-        public const int adl = -1;
+        public const int DefaultLevel = -1;
         // the deflate compression method number
-        public const int adn = 8;
+        public const int DeflateMethod = 8;
 
         private readonly bool noHeader;
         private int level;
@@ -98,7 +98,7 @@ namespace ChartDirector.Internal
         private int totalIn;
         private uint adler1 = 1, adler2 = 0;
 
-        public Deflater() : this(adl, false)
+        public Deflater() : this(DefaultLevel, false)
         {
         }
 
@@ -109,24 +109,24 @@ namespace ChartDirector.Internal
         }
 
         // set level
-        public void a(int level)
+        public void SetLevel(int level)
         {
             this.level = level;
         }
 
         // set strategy
-        public void a(DeflateStrategy strategy)
+        public void SetStrategy(DeflateStrategy strategy)
         {
             this.strategy = strategy;
         }
 
         // set input: it is taken in whole
-        public void a(byte[] input)
+        public void SetInput(byte[] input)
         {
-            a(input, 0, input.Length);
+            SetInput(input, 0, input.Length);
         }
 
-        public void a(byte[] input, int offset, int count)
+        public void SetInput(byte[] input, int offset, int count)
         {
             Start();
             stream.Write(input, offset, count);
@@ -139,24 +139,24 @@ namespace ChartDirector.Internal
         }
 
         // total bytes taken in
-        public int a()
+        public int TotalIn()
         {
             return totalIn;
         }
 
-        public int b()
+        public int BytesRead()
         {
             return totalIn;
         }
 
         // needs input: all output made so far has been drained
-        public bool d()
+        public bool NeedsInput()
         {
             return readPosition >= pending.Length;
         }
 
         // finish: no more input
-        public void e()
+        public void Finish()
         {
             if (finished)
                 return;
@@ -175,13 +175,13 @@ namespace ChartDirector.Internal
         }
 
         // finished: finish was called and all output has been drained
-        public bool c()
+        public bool IsFinished()
         {
             return finished && readPosition >= pending.Length;
         }
 
         // drain output into the buffer; returns the byte count
-        public int c(byte[] output, int offset, int count)
+        public int Deflate(byte[] output, int offset, int count)
         {
             pending.Position = readPosition;
             int n = pending.Read(output, offset, count);
@@ -309,9 +309,9 @@ namespace ChartDirector.Internal
     internal class DeflateOutputStream : Stream
     {
         // the stream written to
-        protected Stream adw;
+        protected Stream baseStream;
         // the deflater
-        protected Deflater adv;
+        protected Deflater deflater;
         private byte[] buffer;
 
         public DeflateOutputStream(Stream stream) : this(stream, new Deflater(), 4096)
@@ -320,45 +320,45 @@ namespace ChartDirector.Internal
 
         public DeflateOutputStream(Stream stream, Deflater deflater, int bufferSize)
         {
-            this.adw = stream;
-            this.adv = deflater;
+            this.baseStream = stream;
+            this.deflater = deflater;
             this.buffer = new byte[bufferSize];
         }
 
         public override void Write(byte[] data, int offset, int count)
         {
-            adv.a(data, offset, count);
-            while (!adv.d())
+            deflater.SetInput(data, offset, count);
+            while (!deflater.NeedsInput())
                 Drain();
         }
 
         public virtual void Finish()
         {
-            adv.e();
-            while (!adv.c())
+            deflater.Finish();
+            while (!deflater.IsFinished())
                 Drain();
-            adw.Flush();
+            baseStream.Flush();
         }
 
         public override void Close()
         {
             Finish();
-            adw.Close();
+            baseStream.Close();
         }
 
         private void Drain()
         {
-            int n = adv.c(buffer, 0, buffer.Length);
+            int n = deflater.Deflate(buffer, 0, buffer.Length);
             if (n > 0)
-                adw.Write(buffer, 0, n);
+                baseStream.Write(buffer, 0, n);
         }
 
         public override bool CanRead { get { return false; } }
         public override bool CanSeek { get { return false; } }
-        public override bool CanWrite { get { return adw.CanWrite; } }
+        public override bool CanWrite { get { return baseStream.CanWrite; } }
         public override long Length { get { throw new NotSupportedException(); } }
         public override long Position { get { throw new NotSupportedException(); } set { throw new NotSupportedException(); } }
-        public override void Flush() { adw.Flush(); }
+        public override void Flush() { baseStream.Flush(); }
         public override int Read(byte[] data, int offset, int count) { throw new NotSupportedException(); }
         public override long Seek(long offset, SeekOrigin origin) { throw new NotSupportedException(); }
         public override void SetLength(long value) { throw new NotSupportedException(); }
