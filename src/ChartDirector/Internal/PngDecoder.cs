@@ -872,7 +872,7 @@ namespace ChartDirector.Internal
             internal PngDecoder Decoder;
 
             private int remaining;
-            private bb inflater;		// zlib decompressor
+            private Inflater inflater;		// zlib decompressor
 
             /// <summary>
             /// Starts with the byte count of the current IDAT chunk. Later chunks refill it.
@@ -880,7 +880,7 @@ namespace ChartDirector.Internal
             internal IdatStream(PngDecoder decoder, int length)
             {
                 this.Decoder = decoder;
-                inflater = new bb();
+                inflater = new Inflater();
                 remaining = length;
             }
 
@@ -892,7 +892,7 @@ namespace ChartDirector.Internal
                     {
                         // Loops until length bytes have been produced. A result of zero or less
                         // makes the loop feed more input before trying again.
-                        int decompressed = inflater.a(buffer, startPos, length);
+                        int decompressed = inflater.Inflate(buffer, startPos, length);
                         if (decompressed <= 0)
                         {
                             // need more data
@@ -917,7 +917,7 @@ namespace ChartDirector.Internal
                             // its current size per read, and counted off remaining.
                             Decoder.ReadBytes(byteToRead);
                             remaining -= byteToRead;
-                            inflater.b(Decoder.buffer, 0, byteToRead);
+                            inflater.SetInput(Decoder.buffer, 0, byteToRead);
                         }
                         else
                         {

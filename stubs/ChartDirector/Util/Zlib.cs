@@ -238,19 +238,19 @@ namespace ChartDirector.Internal
     }
 
     // The zlib decompressor: fed with input, drained of output. It reads a zlib stream.
-    internal class bb
+    internal class Inflater
     {
         private InputQueue input = new InputQueue();
         private DeflateStream stream;
         private int headerBytes = 2;
 
-        public bb()
+        public Inflater()
         {
             stream = new DeflateStream(input, CompressionMode.Decompress, true);
         }
 
         // inflate into the buffer; 0 means more input is needed
-        public int a(byte[] output, int offset, int count)
+        public int Inflate(byte[] output, int offset, int count)
         {
             if (headerBytes > 0 || count == 0)
                 return 0;
@@ -258,7 +258,7 @@ namespace ChartDirector.Internal
         }
 
         // set input
-        public void b(byte[] data, int offset, int count)
+        public void SetInput(byte[] data, int offset, int count)
         {
             // The two-byte zlib header is skipped; DeflateStream reads raw deflate data and stops
             // at its last block, before the Adler-32 trailer.
