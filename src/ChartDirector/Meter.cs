@@ -986,8 +986,8 @@ namespace ChartDirector
                 for (int index = 0; index < points.Count; index++)
                 {
                     ChartDirector.Internal.SplinePoint point = (ChartDirector.Internal.SplinePoint) points[index];
-                    xCoords[index] = point.a;
-                    yCoords[index] = point.b;
+                    xCoords[index] = point.x;
+                    yCoords[index] = point.y;
                 }
                 this.Area.polygon(xCoords, yCoords, this.BorderColor, this.Color);
             }

@@ -14,9 +14,5 @@ namespace ChartDirector.Internal
             this.y = y;
             this.isGap = isGap;
         }
-
-        internal double a { get { return x; } }
-
-        internal double b { get { return y; } }
     }
 }
