@@ -640,9 +640,9 @@ namespace ChartDirector
                 for (int x = clipLeft; x <= clipRight; ++x)
                 {
                     ChartDirector.Internal.SourcePoint source = transform.Transform(x, y);
-                    if (source.a >= 0 && source.a <= Width - 1 && source.b >= 0 && source.b <= Height - 1)
-                        result[rowStart + x - clipLeft] = this.SampleColor(source.a, source.b, sampleMode, 
-                            scale * source.c, scale * source.d);
+                    if (source.X >= 0 && source.X <= Width - 1 && source.Y >= 0 && source.Y <= Height - 1)
+                        result[rowStart + x - clipLeft] = this.SampleColor(source.X, source.Y, sampleMode, 
+                            scale * source.SpanX, scale * source.SpanY);
                 }
             }
 

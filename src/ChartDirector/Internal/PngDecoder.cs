@@ -1066,16 +1066,16 @@ namespace ChartDirector.Internal
             this.m6 = m6;
             // Result.c and Result.d are set once here and not changed per call. They are the
             // lengths of (m1, m2) and (m4, m5), so m1=3, m2=4 gives 5.
-            Result.c = Math.Sqrt(m1 * m1 + m2 * m2);
-            Result.d = Math.Sqrt(m4 * m4 + m5 * m5);
+            Result.SpanX = Math.Sqrt(m1 * m1 + m2 * m2);
+            Result.SpanY = Math.Sqrt(m4 * m4 + m5 * m5);
         }
 
         internal override SourcePoint Transform(int tx, int ty)
         {
             // Overwrites and returns the shared Result, so callers must read it before the next
             // call.
-            Result.a = m1 * tx + m2 * ty + m3;
-            Result.b = m4 * tx + m5 * ty + m6;
+            Result.X = m1 * tx + m2 * ty + m3;
+            Result.Y = m4 * tx + m5 * ty + m6;
             return Result;
         }
     }
@@ -1149,8 +1149,8 @@ namespace ChartDirector.Internal
             // -1 forces the row terms to be computed on the first call, unless that call passes ty
             // = -1.
             this.lastRow = -1;
-            Result.c = 1.0;
-            Result.d = 1.0;
+            Result.SpanX = 1.0;
+            Result.SpanY = 1.0;
         }
 
         internal override SourcePoint Transform(int tx, int ty)
@@ -1177,20 +1177,20 @@ namespace ChartDirector.Internal
                 }
             }
 
-            Result.b = rowSourceY;
+            Result.Y = rowSourceY;
             if (rowSourceY < 0)
             {
                 return Result;
             }
             // Set before the range test, so columns outside the row's width come back as -1.
-            Result.a = -1;
+            Result.X = -1;
 
             double r = (halfDstWidth - tx) / rowHalfWidth;
             if (r < -1 || r > 1)
             {
                 return Result;
             }
-            Result.a = halfDstWidth - (xScale * Math.Asin(r));
+            Result.X = halfDstWidth - (xScale * Math.Asin(r));
 
             return Result;
         }
@@ -1225,8 +1225,8 @@ namespace ChartDirector.Internal
             }
 
             this.lastRow = -1;
-            Result.c = 1.0;
-            Result.d = 1.0;
+            Result.SpanX = 1.0;
+            Result.SpanY = 1.0;
         }
 
         internal override SourcePoint Transform(int tx, int ty)
@@ -1246,12 +1246,12 @@ namespace ChartDirector.Internal
                 }
             }
 
-            Result.b = rowSourceY;
+            Result.Y = rowSourceY;
             if (rowSourceY < 0)
             {
                 return Result;
             }
-            Result.a = tx;
+            Result.X = tx;
 
             return Result;
         }
@@ -1294,19 +1294,19 @@ namespace ChartDirector.Internal
                     table[ty] = ddc - (ddd * Math.Asin(a));
                 }
             }
-            Result.c = 1.0;
-            Result.d = 1.0;
+            Result.SpanX = 1.0;
+            Result.SpanY = 1.0;
         }
 
         internal override SourcePoint Transform(int tx, int ty)
         {
             // The table is indexed by tx, so tx must be within 0 to hf - 1 or the access throws.
-            Result.a = table[tx];
-            if (Result.a < 0)
+            Result.X = table[tx];
+            if (Result.X < 0)
             {
                 return Result;
             }
-            Result.b = ty;
+            Result.Y = ty;
             return Result;
         }
     }
@@ -1349,24 +1349,24 @@ namespace ChartDirector.Internal
 
             if (a < 0)
             {
-                Result.a = -1;
+                Result.X = -1;
             }
             else if (a == 0)
             {
                 // A zero scale would divide by zero, so every pixel maps to the middle column with
                 // c set to the full width.
-                Result.a = width / 2;
-                Result.c = width;
+                Result.X = width / 2;
+                Result.SpanX = width;
             }
             else
             {
                 // The row is centred: with width 400 and a = 0.5, c = 2 and tx from 100 to 300
                 // maps to 0 to 400.
-                Result.c = 1 / a;
-                Result.a = (tx - (width * (1 - a) / 2)) * Result.c;
+                Result.SpanX = 1 / a;
+                Result.X = (tx - (width * (1 - a) / 2)) * Result.SpanX;
             }
-            Result.b = ty;
-            Result.d = 1.0;
+            Result.Y = ty;
+            Result.SpanY = 1.0;
             return Result;
         }
     }
@@ -1407,21 +1407,21 @@ namespace ChartDirector.Internal
 
             if (a < 0)
             {
-                Result.b = -1;
+                Result.Y = -1;
             }
             else if (a == 0)
             {
                 // A zero scale would divide by zero, so every pixel maps to the middle row.
-                Result.b = height / 2;
-                Result.d = height;
+                Result.Y = height / 2;
+                Result.SpanY = height;
             }
             else
             {
-                Result.d = 1 / a;
-                Result.b = (ty - (height * (1 - a) / 2)) * Result.d;
+                Result.SpanY = 1 / a;
+                Result.Y = (ty - (height * (1 - a) / 2)) * Result.SpanY;
             }
-            Result.a = tx;
-            Result.c = 1.0;
+            Result.X = tx;
+            Result.SpanX = 1.0;
 
             return Result;
         }
@@ -1443,8 +1443,8 @@ namespace ChartDirector.Internal
             this.xOffset = xOffset;
             this.yOffset = yOffset;
             this.isRow = isRow;
-            Result.c = 1.0;
-            Result.d = 1.0;
+            Result.SpanX = 1.0;
+            Result.SpanY = 1.0;
         }
 
         internal override SourcePoint Transform(int tx, int ty)
@@ -1454,13 +1454,13 @@ namespace ChartDirector.Internal
             // own axis, otherwise by the other axis.
             if (isRow)
             {
-                Result.a = (tx - xOffset[tx % xOffset.Length]);
-                Result.b = ty - yOffset[ty % yOffset.Length];
+                Result.X = (tx - xOffset[tx % xOffset.Length]);
+                Result.Y = ty - yOffset[ty % yOffset.Length];
             }
             else
             {
-                Result.a = (tx - xOffset[ty %  xOffset.Length]);
-                Result.b = ty - yOffset[tx % yOffset.Length];
+                Result.X = (tx - xOffset[ty %  xOffset.Length]);
+                Result.Y = ty - yOffset[tx % yOffset.Length];
             }
             return Result;
         }

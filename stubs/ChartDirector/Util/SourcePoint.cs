@@ -5,11 +5,11 @@ namespace ChartDirector.Internal
     internal class SourcePoint
     {
         // the source x and y of a destination pixel
-        internal double a;
-        internal double b;
+        internal double X;
+        internal double Y;
 
         // the source pixels that one destination pixel spans, in x and in y
-        internal double c;
-        internal double d;
+        internal double SpanX;
+        internal double SpanY;
     }
 }
