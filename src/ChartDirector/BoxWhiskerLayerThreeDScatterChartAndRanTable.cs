@@ -596,10 +596,10 @@ namespace ChartDirector
                         ThreeDScatterGroup g = (ThreeDScatterGroup)m_scatterGroups[p0.groupIndex];
                         if (g.c())
                         {
-                            double xp1 = projector.b(p0.projectedPoint.akj);
-                            double yp1 = projector.a(p0.projectedPoint.akk);
-                            double xp0 = projector.b(p0.akj);
-                            double yp0 = projector.a(p0.akk);
+                            double xp1 = projector.b(p0.projectedPoint.X);
+                            double yp1 = projector.a(p0.projectedPoint.Y);
+                            double xp0 = projector.b(p0.X);
+                            double yp0 = projector.a(p0.Y);
                             g.a(xp0, yp0, xp1, yp1, p0.zValue);
                         }
                     }
@@ -610,8 +610,8 @@ namespace ChartDirector
                 }
 
                 ScatterPoint p = m_scatterPoints[i];
-                double xp = projector.b(p.akj);
-                double yp = projector.a(p.akk);
+                double xp = projector.b(p.X);
+                double yp = projector.a(p.Y);
                 ((ThreeDScatterGroup)m_scatterGroups[p.groupIndex]).a(xp, yp, p.zValue);
             }
         }
@@ -641,7 +641,7 @@ namespace ChartDirector
             {
                 ScatterPoint p = m_scatterPoints[i];
                 ThreeDScatterGroup g = (ThreeDScatterGroup)m_scatterGroups[p.groupIndex];
-                int[] coor = g.a(projector.b(p.akj), projector.a(p.akk));
+                int[] coor = g.a(projector.b(p.X), projector.a(p.Y));
                 if (coor != null)
                     ChartDirector.Internal.AngleMath.AppendAreaElement(result, coor, offsetX, offsetY,
                         formatTemplate(sink, url, p, 2), formatTemplate(sink, extraAttr, p, 1));
@@ -752,11 +752,11 @@ namespace ChartDirector
             public int CompareTo(object obj)
             {
                 ScatterPoint other = (ScatterPoint)obj;
-                // Orders points by their projected akl coordinate and breaks ties by data item,
+                // Orders points by their projected Z coordinate and breaks ties by data item,
                 // giving a stable drawing order.
-                if (akl < other.akl)
+                if (Z < other.Z)
                     return -1;
-                if (akl > other.akl)
+                if (Z > other.Z)
                     return 1;
 
                 if (dataItemIndex < other.dataItemIndex)
@@ -782,8 +782,8 @@ namespace ChartDirector
                 int indexA = (int)a;
                 int indexB = (int)b;
 
-                double depthA = points[indexA].projectedPoint.akl;
-                double depthB = points[indexB].projectedPoint.akl;
+                double depthA = points[indexA].projectedPoint.Z;
+                double depthB = points[indexB].projectedPoint.Z;
                 if (depthA < depthB)
                     return -1;
                 if (depthA > depthB)

@@ -602,7 +602,7 @@ namespace ChartDirector
 			ChartDirector.Internal.Point3D pXYZ = projector.c(plotWidth, plotHeight, plotDepth);
 
 			// Corner index bits: 1 = height, 2 = depth, 4 = width.
-			var modelCorners = new ChartDirector.Internal.Point3D[] { p000.c(), p0Y0.c(), p00Z.c(), p0YZ.c(), pX00.c(), pXY0.c(), pX0Z.c(), pXYZ.c() };
+			var modelCorners = new ChartDirector.Internal.Point3D[] { p000.Copy(), p0Y0.Copy(), p00Z.Copy(), p0YZ.Copy(), pX00.Copy(), pXY0.Copy(), pX0Z.Copy(), pXYZ.Copy() };
 			// The steps from here to projector.b() build the projection in order: center the box
 			// on its middle, rotate it, add perspective, then flip the vertical axis and move to
 			// the chart center. Changing the order changes the picture.
@@ -643,7 +643,7 @@ namespace ChartDirector
 			var origin = 0;
 			for (var index = 1; index < corners.Length; index++)
 			{
-				if (corners[index].akl < corners[origin].akl)
+				if (corners[index].Z < corners[origin].Z)
 				{
 					origin = index;
 				}
@@ -653,13 +653,13 @@ namespace ChartDirector
 			// Corner origin ^ 6 is diagonal to origin across the x-y wall. When the two have the
 			// same second component, the corner along the height edge (origin ^ 1) decides
 			// instead.
-			if (corners[origin].akk != corners[origin ^ 6].akk)
+			if (corners[origin].Y != corners[origin ^ 6].Y)
 			{
-				facingUp = corners[origin].akk < corners[origin ^ 6].akk;
+				facingUp = corners[origin].Y < corners[origin ^ 6].Y;
 			}
 			else
 			{
-				facingUp = corners[origin].akk > corners[origin ^ 1].akk;
+				facingUp = corners[origin].Y > corners[origin ^ 1].Y;
 			}
 
 			// The parity of the origin bits combined with facingUp tells whether the projected box
@@ -678,22 +678,22 @@ namespace ChartDirector
 			// corner. zAxisEnd is the corner diagonally opposite zAxisStart in the width-depth
 			// plane.
 			var zAxisStart = new ChartDirector.Internal.Point3D((origin & 2) == 0 ? 0 : plotWidth, 0.0, (origin & 4) == 0 ? plotDepth : 0);
-			var zAxisEnd = new ChartDirector.Internal.Point3D(plotWidth - zAxisStart.akj, 0.0, plotDepth - zAxisStart.akl);
+			var zAxisEnd = new ChartDirector.Internal.Point3D(plotWidth - zAxisStart.X, 0.0, plotDepth - zAxisStart.Z);
 			bool useZAxisEnd;
 			if (zAxisPos == ChartDirector.Chart.Left || zAxisPos == ChartDirector.Chart.Right)
 			{
 				// The two candidate edges are compared by projected horizontal position for Left
 				// and Right, and by projected vertical position for Top and Bottom. The small
 				// tolerance keeps edges at equal height from switching sides because of rounding.
-				useZAxisEnd = (projector.b(zAxisStart.c()).akj < projector.b(zAxisEnd.c()).akj) ^ (zAxisPos == ChartDirector.Chart.Left);
+				useZAxisEnd = (projector.b(zAxisStart.Copy()).X < projector.b(zAxisEnd.Copy()).X) ^ (zAxisPos == ChartDirector.Chart.Left);
 			}
 			else
 			{
-				useZAxisEnd = (projector.b(zAxisStart.c()).akk + 0.000001 < projector.b(zAxisEnd.c()).akk) ^ (zAxisPos == ChartDirector.Chart.Bottom);
+				useZAxisEnd = (projector.b(zAxisStart.Copy()).Y + 0.000001 < projector.b(zAxisEnd.Copy()).Y) ^ (zAxisPos == ChartDirector.Chart.Bottom);
 			}
 
 			var zAxisPoint = useZAxisEnd ? zAxisEnd : zAxisStart;
-			m_zAxis.a((int)zAxisPoint.akj, (int)zAxisPoint.akk, (int)zAxisPoint.akl);
+			m_zAxis.a((int)zAxisPoint.X, (int)zAxisPoint.Y, (int)zAxisPoint.Z);
 			// Tells whether the chosen z edge lies on the z-x wall or on the y-z wall. This picks
 			// the wall thickness and the label direction code.
 			var zAxisOnZXWall = ((origin & 4) != 0) ^ ((origin & 2) != 0) ^ useZAxisEnd;
@@ -726,9 +726,9 @@ namespace ChartDirector
 			var yzThickness = yzWallVisible ? yzWallThickness : 0;
 			// Each offset is a vector of length equal to the wall thickness, pointing across the
 			// edge from the wall toward the outside of the box. It extrudes that wall's edge face.
-			var xyOffset = xyThickness == 0 ? null : cornerX.c().a(cornerXY, -1.0).a().a((double)xyThickness);
-			var zxOffset = zxThickness == 0 ? null : cornerX.c().a(cornerXZ, -1.0).a().a((double)zxThickness);
-			var yzOffset = yzThickness == 0 ? null : cornerZ.c().a(cornerXZ, -1.0).a().a((double)yzThickness);
+			var xyOffset = xyThickness == 0 ? null : cornerX.Copy().AddScaled(cornerXY, -1.0).Normalized().Scale((double)xyThickness);
+			var zxOffset = zxThickness == 0 ? null : cornerX.Copy().AddScaled(cornerXZ, -1.0).Normalized().Scale((double)zxThickness);
+			var yzOffset = yzThickness == 0 ? null : cornerZ.Copy().AddScaled(cornerXZ, -1.0).Normalized().Scale((double)yzThickness);
 
 			// Between 45 and 315 degrees the back edge is painted first only when the view is
 			// roughly upside down, from 135 to 225 degrees. For other elevations it is always
@@ -751,7 +751,7 @@ namespace ChartDirector
 
 			// The side edge whose corner lies further back is painted first, so the nearer one
 			// covers it.
-			if (corners[origin ^ 4].akl <= corners[origin ^ 2].akl)
+			if (corners[origin ^ 4].Z <= corners[origin ^ 2].Z)
 			{
 				drawWallEdge(cornerXZ, cornerX, cornerXY, xyOffset, zxOffset, xyWallColor, zxWallColor, edgeBrightness1);
 				drawWallEdge(cornerXZ, cornerZ, cornerYZ, xyOffset, yzOffset, xyWallColor, yzWallColor, edgeBrightness2);
@@ -950,9 +950,9 @@ namespace ChartDirector
 			var yCoords = new double[xCoords.Length];
 			for (var index = 0; index < points.Length; index++)
 			{
-				var projected = projector.a(points[index].c());
-				xCoords[index] = projector.b(projected.akj);
-				yCoords[index] = projector.a(projected.akk);
+				var projected = projector.a(points[index].Copy());
+				xCoords[index] = projector.b(projected.X);
+				yCoords[index] = projector.a(projected.Y);
 			}
 
 			base.e.polygon(xCoords, yCoords, edgeColor, fillColor);
@@ -1002,7 +1002,7 @@ namespace ChartDirector
 
 			if (offsetB == null)
 			{
-				var face = new ChartDirector.Internal.Point3D[] { cornerA, cornerA.c().b(offsetA), cornerB.c().b(offsetA), cornerB };
+				var face = new ChartDirector.Internal.Point3D[] { cornerA, cornerA.Copy().Add(offsetA), cornerB.Copy().Add(offsetA), cornerB };
 				fillPolygon(face, unchecked((int)0xFF000000), colorA);
 				drawPolyline(face, wallBorderColor, 1);
 				return;
@@ -1010,7 +1010,7 @@ namespace ChartDirector
 
 			if (offsetA == null)
 			{
-				var face = new ChartDirector.Internal.Point3D[] { cornerB, cornerB.c().b(offsetB), cornerC.c().b(offsetB), cornerC };
+				var face = new ChartDirector.Internal.Point3D[] { cornerB, cornerB.Copy().Add(offsetB), cornerC.Copy().Add(offsetB), cornerC };
 				fillPolygon(face, unchecked((int)0xFF000000), colorB);
 				drawPolyline(face, wallBorderColor, 1);
 				return;
@@ -1020,19 +1020,19 @@ namespace ChartDirector
 			{
 				// This single outline covers both slabs. Only its outer part is bordered, so no
 				// line is drawn along the shared corner.
-				var outline = new ChartDirector.Internal.Point3D[] { cornerA, cornerA.c().b(offsetA), cornerB.c().b(offsetA).b(offsetB), cornerC.c().b(offsetB), cornerC, cornerB };
+				var outline = new ChartDirector.Internal.Point3D[] { cornerA, cornerA.Copy().Add(offsetA), cornerB.Copy().Add(offsetA).Add(offsetB), cornerC.Copy().Add(offsetB), cornerC, cornerB };
 				fillPolygon(outline, unchecked((int)0xFF000000), colorA);
 				var border = new ChartDirector.Internal.Point3D[] { outline[0], outline[1], outline[2], outline[3] };
 				drawPolyline(border, wallBorderColor, 1);
 				return;
 			}
 
-			var faceA = new ChartDirector.Internal.Point3D[] { cornerA, cornerA.c().b(offsetA), cornerB.c().b(offsetA), cornerB };
+			var faceA = new ChartDirector.Internal.Point3D[] { cornerA, cornerA.Copy().Add(offsetA), cornerB.Copy().Add(offsetA), cornerB };
 			fillPolygon(faceA, unchecked((int)0xFF000000), colorA);
 			drawPolyline(faceA, wallBorderColor, 1);
 			// Face B goes out to the point moved by both offsets, so it fills the corner notch
 			// left between the two slabs.
-			var faceB = new ChartDirector.Internal.Point3D[] { cornerC, cornerC.c().b(offsetB), cornerB.c().b(offsetA).b(offsetB), cornerB.c().b(offsetA) };
+			var faceB = new ChartDirector.Internal.Point3D[] { cornerC, cornerC.Copy().Add(offsetB), cornerB.Copy().Add(offsetA).Add(offsetB), cornerB.Copy().Add(offsetA) };
 			fillPolygon(faceB, unchecked((int)0xFF000000), colorB);
 			drawPolyline(faceB, wallBorderColor, 1);
 		}
@@ -1107,10 +1107,10 @@ namespace ChartDirector
 				return;
 			}
 
-			var previous = projector.a(points[0].c());
+			var previous = projector.a(points[0].Copy());
 			for (var index = 1; index < points.Length; index++)
 			{
-				var current = projector.a(points[index].c());
+				var current = projector.a(points[index].Copy());
 				this.drawLine(previous, current, color, width);
 				previous = current;
 			}

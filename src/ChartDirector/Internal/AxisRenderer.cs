@@ -155,8 +155,8 @@ namespace ChartDirector.Internal
 		{
 			if (color == -16777216 || length == 0 || width == 0)
 				return;
-			Point3D start = this.GetAxisVector().a(pos);
-			Point3D end = this.GetTickVector(projection).a((double)length).a(start, 1d);
+			Point3D start = this.GetAxisVector().Scale(pos);
+			Point3D end = this.GetTickVector(projection).Scale((double)length).AddScaled(start, 1d);
 			this.DrawProjectedLine(projection, area, start, end, color, width);
 		}
 
@@ -357,23 +357,23 @@ namespace ChartDirector.Internal
 		private void PlaceProjectedLabel(Projection projection, Axis axis, TextBoxImpl2 box, double pos, double offset, int extra)
 		{
 			int length = this.tickLength + extra;
-			Point3D anchor = this.ProjectPoint(projection, this.GetTickVector(projection).a((double)length).a(this.GetAxisVector(), pos));
+			Point3D anchor = this.ProjectPoint(projection, this.GetTickVector(projection).Scale((double)length).AddScaled(this.GetAxisVector(), pos));
 			switch (Math.Abs(this.direction))
 			{
 				case 1:
 				case 4:
 				{
 					Point3D axisDirection = projection.b(this.GetAxisVector());
-					double cosine = Math.Abs(axisDirection.akj);
+					double cosine = Math.Abs(axisDirection.X);
 					double sine = Math.Sqrt(1 - cosine * cosine);
 					// sin(80°) ≈ 0.985 is the cut-off for treating the projected axis as
 					// horizontal or vertical.
 					double limit = Math.Sin(NumericUtil.DegreesToRadians(80));
-					bool upward = projection.b(this.GetTickVector(projection)).akk > 0;
+					bool upward = projection.b(this.GetTickVector(projection)).Y > 0;
 					if (cosine >= limit)
 					{
-						int x = (int)NumericUtil.RoundHalfUp(projection.b(anchor.akj));
-						int y = (int)NumericUtil.RoundHalfUp(projection.a(anchor.akk) + this.labelGap * (upward ? -1 : 1));
+						int x = (int)NumericUtil.RoundHalfUp(projection.b(anchor.X));
+						int y = (int)NumericUtil.RoundHalfUp(projection.a(anchor.Y) + this.labelGap * (upward ? -1 : 1));
 						box.a(x, y, upward ? 2 : 8);
 						return;
 					}
@@ -382,8 +382,8 @@ namespace ChartDirector.Internal
 						int sideAlignment = (this.direction < 0) ? 3 : 1;
 						if (upward)
 							sideAlignment = AngleMath.FlipKeypadVertical(sideAlignment);
-						box.a((int)NumericUtil.RoundHalfUp(projection.b(anchor.akj) + NumericUtil.Sign((double)this.direction) * this.labelGap),
-							(int)NumericUtil.RoundHalfUp(projection.a(anchor.akk)), sideAlignment);
+						box.a((int)NumericUtil.RoundHalfUp(projection.b(anchor.X) + NumericUtil.Sign((double)this.direction) * this.labelGap),
+							(int)NumericUtil.RoundHalfUp(projection.a(anchor.Y)), sideAlignment);
 						return;
 					}
 					// Blends the vertical drop and the sideways push by the axis slope. With
@@ -394,19 +394,19 @@ namespace ChartDirector.Internal
 					int cornerAlignment = (this.direction < 0) ? 9 : 7;
 					if (upward)
 						cornerAlignment = AngleMath.FlipKeypadVertical(cornerAlignment);
-					box.a((int)NumericUtil.RoundHalfUp(projection.b(anchor.akj) + NumericUtil.Sign((double)this.direction) * dx),
-						(int)NumericUtil.RoundHalfUp(projection.a(anchor.akk) - dy), cornerAlignment);
+					box.a((int)NumericUtil.RoundHalfUp(projection.b(anchor.X) + NumericUtil.Sign((double)this.direction) * dx),
+						(int)NumericUtil.RoundHalfUp(projection.a(anchor.Y) - dy), cornerAlignment);
 					return;
 				}
 				case 2:
 				case 3:
 				{
 					Point3D tickDirection = projection.b(this.GetTickVector(projection));
-					int alignment = (tickDirection.akj >= 0) ? 4 : 6;
+					int alignment = (tickDirection.X >= 0) ? 4 : 6;
 					// Directions 2 and 3 add the gap along the tick itself and set the label on
 					// the side the projected tick points to.
-					anchor = this.ProjectPoint(projection, this.GetTickVector(projection).a((double)(length + this.labelGap)).a(this.GetAxisVector(), pos));
-					box.a((int)NumericUtil.RoundHalfUp(projection.b(anchor.akj)), (int)NumericUtil.RoundHalfUp(projection.a(anchor.akk)), alignment);
+					anchor = this.ProjectPoint(projection, this.GetTickVector(projection).Scale((double)(length + this.labelGap)).AddScaled(this.GetAxisVector(), pos));
+					box.a((int)NumericUtil.RoundHalfUp(projection.b(anchor.X)), (int)NumericUtil.RoundHalfUp(projection.a(anchor.Y)), alignment);
 					return;
 				}
 				default:
@@ -748,7 +748,7 @@ namespace ChartDirector.Internal
 					if (Math.Abs(dirY) > 0.0001)
 						offset *= NumericUtil.Sign((double)this.direction) * ((dirY > 0) ? -1 : 1);
 					else
-						offset *= NumericUtil.Sign(dirX) * ((projection.b(this.GetTickVector(projection)).akk >= 0) ? -1 : 1);
+						offset *= NumericUtil.Sign(dirX) * ((projection.b(this.GetTickVector(projection)).Y >= 0) ? -1 : 1);
 					double moveX = -offset * dirY;
 					double moveY = offset * dirX;
 					// A projected axis within 10 degrees of horizontal gets a title centred under
@@ -770,9 +770,9 @@ namespace ChartDirector.Internal
 					if (moveY < 0)
 						alignment = AngleMath.FlipKeypadVertical(alignment);
 					Point3D start = this.ProjectPoint(projection, new Point3D(0, 0, 0));
-					Point3D end = this.ProjectPoint(projection, this.GetAxisVector().a((double)axis.z()));
-					x = (int)NumericUtil.RoundHalfUp(projection.b((start.akj + end.akj) / 2) + moveX);
-					y = (int)NumericUtil.RoundHalfUp(projection.a((start.akk + end.akk) / 2) + moveY);
+					Point3D end = this.ProjectPoint(projection, this.GetAxisVector().Scale((double)axis.z()));
+					x = (int)NumericUtil.RoundHalfUp(projection.b((start.X + end.X) / 2) + moveX);
+					y = (int)NumericUtil.RoundHalfUp(projection.a((start.Y + end.Y) / 2) + moveY);
 					break;
 				}
 				case 2:
@@ -781,11 +781,11 @@ namespace ChartDirector.Internal
 					if (alignment == 4 || alignment == 6)
 					{
 						this.titleBox.SetAngle(90);
-						alignment = (projection.b(this.GetTickVector(projection)).akj >= 0) ? 4 : 6;
+						alignment = (projection.b(this.GetTickVector(projection)).X >= 0) ? 4 : 6;
 						Point3D start = this.ProjectPoint(projection, new Point3D(0, 0, 0));
-						Point3D end = this.ProjectPoint(projection, this.GetAxisVector().a((double)axis.z()));
-						x = (int)NumericUtil.RoundHalfUp(projection.b(start.akj) + ((alignment != 4) ? -1 : 1) * offset);
-						y = (int)NumericUtil.RoundHalfUp(projection.a((start.akk + end.akk) / 2));
+						Point3D end = this.ProjectPoint(projection, this.GetAxisVector().Scale((double)axis.z()));
+						x = (int)NumericUtil.RoundHalfUp(projection.b(start.X) + ((alignment != 4) ? -1 : 1) * offset);
+						y = (int)NumericUtil.RoundHalfUp(projection.a((start.Y + end.Y) / 2));
 					}
 					else
 					{
@@ -794,13 +794,13 @@ namespace ChartDirector.Internal
 						// The title goes below when the axis runs downward on the screen or toward
 						// the viewer, but not both. It is then set two label font heights from the
 						// axis end nearer the viewer.
-						bool below = (axisDirection.akk <= 0) ^ (axisDirection.akl < 0);
-						alignment = (projection.b(this.GetTickVector(projection)).akj >= 0) ? 1 : 3;
+						bool below = (axisDirection.Y <= 0) ^ (axisDirection.Z < 0);
+						alignment = (projection.b(this.GetTickVector(projection)).X >= 0) ? 1 : 3;
 						if (below)
 							alignment = AngleMath.FlipKeypadVertical(alignment);
-						Point3D end = this.ProjectPoint(projection, this.GetAxisVector().a((double)((axisDirection.akl >= 0) ? axis.z() : 0)));
-						x = (int)projection.b(end.akj);
-						y = (int)projection.a(end.akk);
+						Point3D end = this.ProjectPoint(projection, this.GetAxisVector().Scale((double)((axisDirection.Z >= 0) ? axis.z() : 0)));
+						x = (int)projection.b(end.X);
+						y = (int)projection.a(end.Y);
 						int height = (int)NumericUtil.RoundHalfUp(this.labelBox.getFontHeight() * 2);
 						y += height * (below ? 1 : -1);
 					}
@@ -1452,12 +1452,12 @@ namespace ChartDirector.Internal
 			for (int i = 0; i < ticks.Length; ++i)
 				axis.e(ticks[i]).SetOwner((TextBoxImpl2)null);
 			Point3D start = this.ProjectPoint(projection, new Point3D(0, 0, 0));
-			Point3D end = this.ProjectPoint(projection, this.GetAxisVector().a((double)axis.z()));
-			double startX = projection.b(start.akj);
-			double startY = projection.a(start.akk);
+			Point3D end = this.ProjectPoint(projection, this.GetAxisVector().Scale((double)axis.z()));
+			double startX = projection.b(start.X);
+			double startY = projection.a(start.Y);
 			bounds.a(0, 0);
-			double dx = projection.b(end.akj) - startX;
-			double dy = projection.a(end.akk) - startY;
+			double dx = projection.b(end.X) - startX;
+			double dy = projection.a(end.Y) - startY;
 			double length = Math.Sqrt(dx * dx + dy * dy);
 			// A zero-length projected axis gives a zero length, and the divisions below produce
 			// NaN.
@@ -1554,14 +1554,14 @@ namespace ChartDirector.Internal
 
 		internal void DrawTransformedAxis(Axis axis, DrawArea area, Projection projection)
 		{
-			this.DrawProjectedLine(projection, area, new Point3D(0, 0, 0), this.GetAxisVector().a((double)axis.z()), this.lineColor, this.lineWidth);
+			this.DrawProjectedLine(projection, area, new Point3D(0, 0, 0), this.GetAxisVector().Scale((double)axis.z()), this.lineColor, this.lineWidth);
 			if (!this.titleBox.w())
 				this.titleBox.paint(area);
 		}
 
 		private Point3D ProjectPoint(Projection projection, Point3D point)
 		{
-			return projection.a(this.GetOrigin3D().b(point));
+			return projection.a(this.GetOrigin3D().Add(point));
 		}
 
 		private void DrawProjectedLine(Projection projection, DrawArea area, Point3D from, Point3D to, int color, int width)

@@ -106,9 +106,9 @@ namespace ChartDirector.Internal
 			y = new double[outline.Length];
 			for (int i = 0; i < outline.Length; ++i)
 			{
-				Point3D p = projection.a(outline[i].c());
-				x[i] = projection.b(p.akj);
-				y[i] = projection.a(p.akk);
+				Point3D p = projection.a(outline[i].Copy());
+				x[i] = projection.b(p.X);
+				y[i] = projection.a(p.Y);
 			}
 		}
 
@@ -129,14 +129,14 @@ namespace ChartDirector.Internal
 		internal double CenterX()
 		{
 			double s = 0;
-			foreach (Point3D p in outline) s += p.akj;
+			foreach (Point3D p in outline) s += p.X;
 			return s / outline.Length;
 		}
 
 		internal double CenterY()
 		{
 			double s = 0;
-			foreach (Point3D p in outline) s += p.akk;
+			foreach (Point3D p in outline) s += p.Y;
 			return s / outline.Length;
 		}
 	}

@@ -9,50 +9,50 @@ using ChartDirector.Internal;
 namespace ChartDirector.Internal
 {
 	/// <summary>
-	/// A point or vector in 3-D: akj, akk, akl are x, y, z.
+	/// A point or vector in 3-D.
 	/// </summary>
 	internal class Point3D
 	{
-		internal double akj;
-		internal double akk;
-		internal double akl;
+		internal double X;
+		internal double Y;
+		internal double Z;
 
 		internal Point3D(double x, double y, double z)
 		{
-			akj = x;
-			akk = y;
-			akl = z;
+			X = x;
+			Y = y;
+			Z = z;
 		}
 
 		/// <summary>A copy.</summary>
-		internal Point3D c()
+		internal Point3D Copy()
 		{
-			return new Point3D(akj, akk, akl);
+			return new Point3D(X, Y, Z);
 		}
 
 		/// <summary>The vector scaled by s.</summary>
-		internal Point3D a(double s)
+		internal Point3D Scale(double s)
 		{
-			return new Point3D(akj * s, akk * s, akl * s);
+			return new Point3D(X * s, Y * s, Z * s);
 		}
 
 		/// <summary>This point plus p scaled by s.</summary>
-		internal Point3D a(Point3D p, double s)
+		internal Point3D AddScaled(Point3D p, double s)
 		{
-			return new Point3D(akj + p.akj * s, akk + p.akk * s, akl + p.akl * s);
+			return new Point3D(X + p.X * s, Y + p.Y * s, Z + p.Z * s);
 		}
 
 		/// <summary>The unit vector in the same direction.</summary>
-		internal Point3D a()
+		internal Point3D Normalized()
 		{
-			double len = Math.Sqrt(akj * akj + akk * akk + akl * akl);
-			return (len == 0) ? c() : a(1 / len);
+			double len = Math.Sqrt(X * X + Y * Y + Z * Z);
+			return (len == 0) ? Copy() : Scale(1 / len);
 		}
 
 		/// <summary>This point plus p.</summary>
-		internal Point3D b(Point3D p)
+		internal Point3D Add(Point3D p)
 		{
-			return a(p, 1);
+			return AddScaled(p, 1);
 		}
 	}
 
@@ -94,9 +94,9 @@ namespace ChartDirector.Internal
 
 		internal Point3D Apply(Point3D p)
 		{
-			return new Point3D(m[0] * p.akj + m[1] * p.akk + m[2] * p.akl,
-				m[3] * p.akj + m[4] * p.akk + m[5] * p.akl,
-				m[6] * p.akj + m[7] * p.akk + m[8] * p.akl);
+			return new Point3D(m[0] * p.X + m[1] * p.Y + m[2] * p.Z,
+				m[3] * p.X + m[4] * p.Y + m[5] * p.Z,
+				m[6] * p.X + m[7] * p.Y + m[8] * p.Z);
 		}
 	}
 
@@ -122,7 +122,7 @@ namespace ChartDirector.Internal
 		/// <summary>Moves the model by (dx, dy, dz).</summary>
 		internal void a(double dx, double dy, double dz)
 		{
-			steps.Add((Step)(p => new Point3D(p.akj + dx, p.akk + dy, p.akl + dz)));
+			steps.Add((Step)(p => new Point3D(p.X + dx, p.Y + dy, p.Z + dz)));
 		}
 
 		internal void a(TransformMatrix m)
@@ -136,15 +136,15 @@ namespace ChartDirector.Internal
 		{
 			steps.Add((Step)(p =>
 			{
-				double f = eyeDistance / Math.Max(1e-9, eyeDistance - p.akl);
-				return new Point3D(p.akj * f, p.akk * f, p.akl);
+				double f = eyeDistance / Math.Max(1e-9, eyeDistance - p.Z);
+				return new Point3D(p.X * f, p.Y * f, p.Z);
 			}));
 		}
 
 		/// <summary>Scales x and y and moves the result to (cx, cy) on the screen.</summary>
 		internal void a(double sx, double sy, double cx, double cy)
 		{
-			steps.Add((Step)(p => new Point3D(p.akj * sx + cx, p.akk * sy + cy, p.akl)));
+			steps.Add((Step)(p => new Point3D(p.X * sx + cx, p.Y * sy + cy, p.Z)));
 		}
 
 		/// <summary>Projects the points made by c(x, y, z) in place.</summary>
@@ -159,9 +159,9 @@ namespace ChartDirector.Internal
 			Point3D q = p;
 			foreach (Step s in steps)
 				q = s(q);
-			p.akj = q.akj;
-			p.akk = q.akk;
-			p.akl = q.akl;
+			p.X = q.X;
+			p.Y = q.Y;
+			p.Z = q.Z;
 			return p;
 		}
 
@@ -170,9 +170,9 @@ namespace ChartDirector.Internal
 		/// </summary>
 		internal Point3D b(Point3D v)
 		{
-			Point3D p = a(v.c());
+			Point3D p = a(v.Copy());
 			Point3D o = a(new Point3D(0, 0, 0));
-			return new Point3D(p.akj - o.akj, p.akk - o.akk, p.akl - o.akl);
+			return new Point3D(p.X - o.X, p.Y - o.Y, p.Z - o.Z);
 		}
 
 		/// <summary>The screen y of a projected y.</summary>
@@ -189,7 +189,7 @@ namespace ChartDirector.Internal
 
 		internal void a(DrawArea d, Point3D from, Point3D to, int color, int width)
 		{
-			d.line(b(from.akj), a(from.akk), b(to.akj), a(to.akk), color, width);
+			d.line(b(from.X), a(from.Y), b(to.X), a(to.Y), color, width);
 		}
 	}
 
