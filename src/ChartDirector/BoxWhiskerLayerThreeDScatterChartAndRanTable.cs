@@ -529,11 +529,11 @@ namespace ChartDirector
             // lineOrigin % 2 picks the floor (0) or ceiling (plotHeight) as the end of the drop
             // line; a negative origin means no line.
             ChartDirector.Internal.Point3D lineEnd = (lineOrigin < 0) ? null :
-                projector.a(new ChartDirector.Internal.Point3D(xCoor, lineOrigin % 2 * plotHeight, depthCoor));
+                projector.Project(new ChartDirector.Internal.Point3D(xCoor, lineOrigin % 2 * plotHeight, depthCoor));
 
             // The array is sized in onPaintContents from the total z counts, which is never less
             // than the points added here.
-            m_scatterPoints[m_noOfScatterPoints++] = (ScatterPoint)projector.a(
+            m_scatterPoints[m_noOfScatterPoints++] = (ScatterPoint)projector.Project(
                 new ScatterPoint(dataSetNumber, dataItem, x, y, z, xCoor, zCoor, depthCoor, lineEnd));
         }
 
@@ -596,10 +596,10 @@ namespace ChartDirector
                         ThreeDScatterGroup g = (ThreeDScatterGroup)m_scatterGroups[p0.groupIndex];
                         if (g.c())
                         {
-                            double xp1 = projector.b(p0.projectedPoint.X);
-                            double yp1 = projector.a(p0.projectedPoint.Y);
-                            double xp0 = projector.b(p0.X);
-                            double yp0 = projector.a(p0.Y);
+                            double xp1 = projector.ScreenX(p0.projectedPoint.X);
+                            double yp1 = projector.ScreenY(p0.projectedPoint.Y);
+                            double xp0 = projector.ScreenX(p0.X);
+                            double yp0 = projector.ScreenY(p0.Y);
                             g.a(xp0, yp0, xp1, yp1, p0.zValue);
                         }
                     }
@@ -610,8 +610,8 @@ namespace ChartDirector
                 }
 
                 ScatterPoint p = m_scatterPoints[i];
-                double xp = projector.b(p.X);
-                double yp = projector.a(p.Y);
+                double xp = projector.ScreenX(p.X);
+                double yp = projector.ScreenY(p.Y);
                 ((ThreeDScatterGroup)m_scatterGroups[p.groupIndex]).a(xp, yp, p.zValue);
             }
         }
@@ -641,7 +641,7 @@ namespace ChartDirector
             {
                 ScatterPoint p = m_scatterPoints[i];
                 ThreeDScatterGroup g = (ThreeDScatterGroup)m_scatterGroups[p.groupIndex];
-                int[] coor = g.a(projector.b(p.X), projector.a(p.Y));
+                int[] coor = g.a(projector.ScreenX(p.X), projector.ScreenY(p.Y));
                 if (coor != null)
                     ChartDirector.Internal.AngleMath.AppendAreaElement(result, coor, offsetX, offsetY,
                         formatTemplate(sink, url, p, 2), formatTemplate(sink, extraAttr, p, 1));

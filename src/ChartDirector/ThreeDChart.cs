@@ -592,21 +592,21 @@ namespace ChartDirector
 			// Corners are projected once before the view transform is set up, so these hold
 			// model-space coordinates with the height on the second component and the depth on the
 			// third; modelCorners below keeps copies of them for the walls.
-			ChartDirector.Internal.Point3D p000 = projector.c(0.0, 0.0, 0.0);
-			ChartDirector.Internal.Point3D pX00 = projector.c(plotWidth, 0.0, 0.0);
-			ChartDirector.Internal.Point3D p0Y0 = projector.c(0.0, plotHeight, 0.0);
-			ChartDirector.Internal.Point3D p00Z = projector.c(0.0, 0.0, plotDepth);
-			ChartDirector.Internal.Point3D pX0Z = projector.c(plotWidth, 0.0, plotDepth);
-			ChartDirector.Internal.Point3D pXY0 = projector.c(plotWidth, plotHeight, 0.0);
-			ChartDirector.Internal.Point3D p0YZ = projector.c(0.0, plotHeight, plotDepth);
-			ChartDirector.Internal.Point3D pXYZ = projector.c(plotWidth, plotHeight, plotDepth);
+			ChartDirector.Internal.Point3D p000 = projector.AddPoint(0.0, 0.0, 0.0);
+			ChartDirector.Internal.Point3D pX00 = projector.AddPoint(plotWidth, 0.0, 0.0);
+			ChartDirector.Internal.Point3D p0Y0 = projector.AddPoint(0.0, plotHeight, 0.0);
+			ChartDirector.Internal.Point3D p00Z = projector.AddPoint(0.0, 0.0, plotDepth);
+			ChartDirector.Internal.Point3D pX0Z = projector.AddPoint(plotWidth, 0.0, plotDepth);
+			ChartDirector.Internal.Point3D pXY0 = projector.AddPoint(plotWidth, plotHeight, 0.0);
+			ChartDirector.Internal.Point3D p0YZ = projector.AddPoint(0.0, plotHeight, plotDepth);
+			ChartDirector.Internal.Point3D pXYZ = projector.AddPoint(plotWidth, plotHeight, plotDepth);
 
 			// Corner index bits: 1 = height, 2 = depth, 4 = width.
 			var modelCorners = new ChartDirector.Internal.Point3D[] { p000.Copy(), p0Y0.Copy(), p00Z.Copy(), p0YZ.Copy(), pX00.Copy(), pXY0.Copy(), pX0Z.Copy(), pXYZ.Copy() };
-			// The steps from here to projector.b() build the projection in order: center the box
-			// on its middle, rotate it, add perspective, then flip the vertical axis and move to
-			// the chart center. Changing the order changes the picture.
-			projector.a(-plotWidth / 2.0, -plotHeight / 2.0, -plotDepth / 2.0);
+			// The steps from here to projector.ProjectPoints() build the projection in order: center
+			// the box on its middle, rotate it, add perspective, then flip the vertical axis and move
+			// to the chart center. Changing the order changes the picture.
+			projector.Translate(-plotWidth / 2.0, -plotHeight / 2.0, -plotDepth / 2.0);
 			// An elevation of exactly 90 or 270 degrees is nudged slightly off, so the top-down
 			// and bottom-up views keep a usable orientation of the box.
 			if (elevation == 90)
@@ -620,20 +620,20 @@ namespace ChartDirector
 
 			// Twist is applied first, then elevation, then rotation, each negated before
 			// conversion to radians.
-			var rotationMatrix = new ChartDirector.Internal.TransformMatrix().b(ChartDirector.Internal.NumericUtil.DegreesToRadians(-twist)).a(ChartDirector.Internal.NumericUtil.DegreesToRadians(-elevation)).c(ChartDirector.Internal.NumericUtil.DegreesToRadians(-rotation));
-			projector.a(rotationMatrix);
+			var rotationMatrix = new ChartDirector.Internal.TransformMatrix().RotateZ(ChartDirector.Internal.NumericUtil.DegreesToRadians(-twist)).RotateX(ChartDirector.Internal.NumericUtil.DegreesToRadians(-elevation)).RotateY(ChartDirector.Internal.NumericUtil.DegreesToRadians(-rotation));
+			projector.Rotate(rotationMatrix);
 			// With zero perspective no eye distance is applied and the projection stays
 			// orthographic.
 			var eyeDistance = getEyeDistance();
 			if (eyeDistance != 0)
 			{
-				projector.c(eyeDistance);
+				projector.Perspective(eyeDistance);
 			}
 
-			projector.a(1.0, -1.0, centerX, centerY);
-			projector.b();
-			// After projector.b() the same point objects hold projected values, so this array is
-			// in view space while modelCorners still holds model space. Both use the same index
+			projector.ScaleToScreen(1.0, -1.0, centerX, centerY);
+			projector.ProjectPoints();
+			// After projector.ProjectPoints() the same point objects hold projected values, so this
+			// array is in view space while modelCorners still holds model space. Both use the same index
 			// order.
 			var corners = new ChartDirector.Internal.Point3D[] { p000, p0Y0, p00Z, p0YZ, pX00, pXY0, pX0Z, pXYZ };
 
@@ -685,11 +685,11 @@ namespace ChartDirector
 				// The two candidate edges are compared by projected horizontal position for Left
 				// and Right, and by projected vertical position for Top and Bottom. The small
 				// tolerance keeps edges at equal height from switching sides because of rounding.
-				useZAxisEnd = (projector.b(zAxisStart.Copy()).X < projector.b(zAxisEnd.Copy()).X) ^ (zAxisPos == ChartDirector.Chart.Left);
+				useZAxisEnd = (projector.ProjectVector(zAxisStart.Copy()).X < projector.ProjectVector(zAxisEnd.Copy()).X) ^ (zAxisPos == ChartDirector.Chart.Left);
 			}
 			else
 			{
-				useZAxisEnd = (projector.b(zAxisStart.Copy()).Y + 0.000001 < projector.b(zAxisEnd.Copy()).Y) ^ (zAxisPos == ChartDirector.Chart.Bottom);
+				useZAxisEnd = (projector.ProjectVector(zAxisStart.Copy()).Y + 0.000001 < projector.ProjectVector(zAxisEnd.Copy()).Y) ^ (zAxisPos == ChartDirector.Chart.Bottom);
 			}
 
 			var zAxisPoint = useZAxisEnd ? zAxisEnd : zAxisStart;
@@ -950,9 +950,9 @@ namespace ChartDirector
 			var yCoords = new double[xCoords.Length];
 			for (var index = 0; index < points.Length; index++)
 			{
-				var projected = projector.a(points[index].Copy());
-				xCoords[index] = projector.b(projected.X);
-				yCoords[index] = projector.a(projected.Y);
+				var projected = projector.Project(points[index].Copy());
+				xCoords[index] = projector.ScreenX(projected.X);
+				yCoords[index] = projector.ScreenY(projected.Y);
 			}
 
 			base.e.polygon(xCoords, yCoords, edgeColor, fillColor);
@@ -1089,13 +1089,13 @@ namespace ChartDirector
 
 		private void drawLine(ChartDirector.Internal.Point3D from, ChartDirector.Internal.Point3D to, int color, int width)
 		{
-			projector.a(base.e, from, to, color, width);
+			projector.DrawLine(base.e, from, to, color, width);
 		}
 
 		private void drawLine3D(double x1, double y1, double z1, double x2, double y2, double z2, int color, int width)
 		{
-			var from = projector.a(new ChartDirector.Internal.Point3D(x1, y1, z1));
-			var to = projector.a(new ChartDirector.Internal.Point3D(x2, y2, z2));
+			var from = projector.Project(new ChartDirector.Internal.Point3D(x1, y1, z1));
+			var to = projector.Project(new ChartDirector.Internal.Point3D(x2, y2, z2));
 			this.drawLine(from, to, color, width);
 		}
 
@@ -1107,10 +1107,10 @@ namespace ChartDirector
 				return;
 			}
 
-			var previous = projector.a(points[0].Copy());
+			var previous = projector.Project(points[0].Copy());
 			for (var index = 1; index < points.Length; index++)
 			{
-				var current = projector.a(points[index].Copy());
+				var current = projector.Project(points[index].Copy());
 				this.drawLine(previous, current, color, width);
 				previous = current;
 			}

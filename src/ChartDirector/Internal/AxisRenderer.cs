@@ -363,17 +363,17 @@ namespace ChartDirector.Internal
 				case 1:
 				case 4:
 				{
-					Point3D axisDirection = projection.b(this.GetAxisVector());
+					Point3D axisDirection = projection.ProjectVector(this.GetAxisVector());
 					double cosine = Math.Abs(axisDirection.X);
 					double sine = Math.Sqrt(1 - cosine * cosine);
 					// sin(80°) ≈ 0.985 is the cut-off for treating the projected axis as
 					// horizontal or vertical.
 					double limit = Math.Sin(NumericUtil.DegreesToRadians(80));
-					bool upward = projection.b(this.GetTickVector(projection)).Y > 0;
+					bool upward = projection.ProjectVector(this.GetTickVector(projection)).Y > 0;
 					if (cosine >= limit)
 					{
-						int x = (int)NumericUtil.RoundHalfUp(projection.b(anchor.X));
-						int y = (int)NumericUtil.RoundHalfUp(projection.a(anchor.Y) + this.labelGap * (upward ? -1 : 1));
+						int x = (int)NumericUtil.RoundHalfUp(projection.ScreenX(anchor.X));
+						int y = (int)NumericUtil.RoundHalfUp(projection.ScreenY(anchor.Y) + this.labelGap * (upward ? -1 : 1));
 						box.a(x, y, upward ? 2 : 8);
 						return;
 					}
@@ -382,8 +382,8 @@ namespace ChartDirector.Internal
 						int sideAlignment = (this.direction < 0) ? 3 : 1;
 						if (upward)
 							sideAlignment = AngleMath.FlipKeypadVertical(sideAlignment);
-						box.a((int)NumericUtil.RoundHalfUp(projection.b(anchor.X) + NumericUtil.Sign((double)this.direction) * this.labelGap),
-							(int)NumericUtil.RoundHalfUp(projection.a(anchor.Y)), sideAlignment);
+						box.a((int)NumericUtil.RoundHalfUp(projection.ScreenX(anchor.X) + NumericUtil.Sign((double)this.direction) * this.labelGap),
+							(int)NumericUtil.RoundHalfUp(projection.ScreenY(anchor.Y)), sideAlignment);
 						return;
 					}
 					// Blends the vertical drop and the sideways push by the axis slope. With
@@ -394,19 +394,19 @@ namespace ChartDirector.Internal
 					int cornerAlignment = (this.direction < 0) ? 9 : 7;
 					if (upward)
 						cornerAlignment = AngleMath.FlipKeypadVertical(cornerAlignment);
-					box.a((int)NumericUtil.RoundHalfUp(projection.b(anchor.X) + NumericUtil.Sign((double)this.direction) * dx),
-						(int)NumericUtil.RoundHalfUp(projection.a(anchor.Y) - dy), cornerAlignment);
+					box.a((int)NumericUtil.RoundHalfUp(projection.ScreenX(anchor.X) + NumericUtil.Sign((double)this.direction) * dx),
+						(int)NumericUtil.RoundHalfUp(projection.ScreenY(anchor.Y) - dy), cornerAlignment);
 					return;
 				}
 				case 2:
 				case 3:
 				{
-					Point3D tickDirection = projection.b(this.GetTickVector(projection));
+					Point3D tickDirection = projection.ProjectVector(this.GetTickVector(projection));
 					int alignment = (tickDirection.X >= 0) ? 4 : 6;
 					// Directions 2 and 3 add the gap along the tick itself and set the label on
 					// the side the projected tick points to.
 					anchor = this.ProjectPoint(projection, this.GetTickVector(projection).Scale((double)(length + this.labelGap)).AddScaled(this.GetAxisVector(), pos));
-					box.a((int)NumericUtil.RoundHalfUp(projection.b(anchor.X)), (int)NumericUtil.RoundHalfUp(projection.a(anchor.Y)), alignment);
+					box.a((int)NumericUtil.RoundHalfUp(projection.ScreenX(anchor.X)), (int)NumericUtil.RoundHalfUp(projection.ScreenY(anchor.Y)), alignment);
 					return;
 				}
 				default:
@@ -748,7 +748,7 @@ namespace ChartDirector.Internal
 					if (Math.Abs(dirY) > 0.0001)
 						offset *= NumericUtil.Sign((double)this.direction) * ((dirY > 0) ? -1 : 1);
 					else
-						offset *= NumericUtil.Sign(dirX) * ((projection.b(this.GetTickVector(projection)).Y >= 0) ? -1 : 1);
+						offset *= NumericUtil.Sign(dirX) * ((projection.ProjectVector(this.GetTickVector(projection)).Y >= 0) ? -1 : 1);
 					double moveX = -offset * dirY;
 					double moveY = offset * dirX;
 					// A projected axis within 10 degrees of horizontal gets a title centred under
@@ -771,8 +771,8 @@ namespace ChartDirector.Internal
 						alignment = AngleMath.FlipKeypadVertical(alignment);
 					Point3D start = this.ProjectPoint(projection, new Point3D(0, 0, 0));
 					Point3D end = this.ProjectPoint(projection, this.GetAxisVector().Scale((double)axis.z()));
-					x = (int)NumericUtil.RoundHalfUp(projection.b((start.X + end.X) / 2) + moveX);
-					y = (int)NumericUtil.RoundHalfUp(projection.a((start.Y + end.Y) / 2) + moveY);
+					x = (int)NumericUtil.RoundHalfUp(projection.ScreenX((start.X + end.X) / 2) + moveX);
+					y = (int)NumericUtil.RoundHalfUp(projection.ScreenY((start.Y + end.Y) / 2) + moveY);
 					break;
 				}
 				case 2:
@@ -781,26 +781,26 @@ namespace ChartDirector.Internal
 					if (alignment == 4 || alignment == 6)
 					{
 						this.titleBox.SetAngle(90);
-						alignment = (projection.b(this.GetTickVector(projection)).X >= 0) ? 4 : 6;
+						alignment = (projection.ProjectVector(this.GetTickVector(projection)).X >= 0) ? 4 : 6;
 						Point3D start = this.ProjectPoint(projection, new Point3D(0, 0, 0));
 						Point3D end = this.ProjectPoint(projection, this.GetAxisVector().Scale((double)axis.z()));
-						x = (int)NumericUtil.RoundHalfUp(projection.b(start.X) + ((alignment != 4) ? -1 : 1) * offset);
-						y = (int)NumericUtil.RoundHalfUp(projection.a((start.Y + end.Y) / 2));
+						x = (int)NumericUtil.RoundHalfUp(projection.ScreenX(start.X) + ((alignment != 4) ? -1 : 1) * offset);
+						y = (int)NumericUtil.RoundHalfUp(projection.ScreenY((start.Y + end.Y) / 2));
 					}
 					else
 					{
 						this.titleBox.SetAngle(0);
-						Point3D axisDirection = projection.b(this.GetAxisVector());
+						Point3D axisDirection = projection.ProjectVector(this.GetAxisVector());
 						// The title goes below when the axis runs downward on the screen or toward
 						// the viewer, but not both. It is then set two label font heights from the
 						// axis end nearer the viewer.
 						bool below = (axisDirection.Y <= 0) ^ (axisDirection.Z < 0);
-						alignment = (projection.b(this.GetTickVector(projection)).X >= 0) ? 1 : 3;
+						alignment = (projection.ProjectVector(this.GetTickVector(projection)).X >= 0) ? 1 : 3;
 						if (below)
 							alignment = AngleMath.FlipKeypadVertical(alignment);
 						Point3D end = this.ProjectPoint(projection, this.GetAxisVector().Scale((double)((axisDirection.Z >= 0) ? axis.z() : 0)));
-						x = (int)projection.b(end.X);
-						y = (int)projection.a(end.Y);
+						x = (int)projection.ScreenX(end.X);
+						y = (int)projection.ScreenY(end.Y);
 						int height = (int)NumericUtil.RoundHalfUp(this.labelBox.getFontHeight() * 2);
 						y += height * (below ? 1 : -1);
 					}
@@ -1453,11 +1453,11 @@ namespace ChartDirector.Internal
 				axis.e(ticks[i]).SetOwner((TextBoxImpl2)null);
 			Point3D start = this.ProjectPoint(projection, new Point3D(0, 0, 0));
 			Point3D end = this.ProjectPoint(projection, this.GetAxisVector().Scale((double)axis.z()));
-			double startX = projection.b(start.X);
-			double startY = projection.a(start.Y);
+			double startX = projection.ScreenX(start.X);
+			double startY = projection.ScreenY(start.Y);
 			bounds.a(0, 0);
-			double dx = projection.b(end.X) - startX;
-			double dy = projection.a(end.Y) - startY;
+			double dx = projection.ScreenX(end.X) - startX;
+			double dy = projection.ScreenY(end.Y) - startY;
 			double length = Math.Sqrt(dx * dx + dy * dy);
 			// A zero-length projected axis gives a zero length, and the divisions below produce
 			// NaN.
@@ -1561,12 +1561,12 @@ namespace ChartDirector.Internal
 
 		private Point3D ProjectPoint(Projection projection, Point3D point)
 		{
-			return projection.a(this.GetOrigin3D().Add(point));
+			return projection.Project(this.GetOrigin3D().Add(point));
 		}
 
 		private void DrawProjectedLine(Projection projection, DrawArea area, Point3D from, Point3D to, int color, int width)
 		{
-			projection.a(area, this.ProjectPoint(projection, from), this.ProjectPoint(projection, to), color, width);
+			projection.DrawLine(area, this.ProjectPoint(projection, from), this.ProjectPoint(projection, to), color, width);
 		}
 
 		internal void SetReversed(bool reversed)

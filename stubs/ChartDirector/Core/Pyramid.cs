@@ -106,9 +106,9 @@ namespace ChartDirector.Internal
 			y = new double[outline.Length];
 			for (int i = 0; i < outline.Length; ++i)
 			{
-				Point3D p = projection.a(outline[i].Copy());
-				x[i] = projection.b(p.X);
-				y[i] = projection.a(p.Y);
+				Point3D p = projection.Project(outline[i].Copy());
+				x[i] = projection.ScreenX(p.X);
+				y[i] = projection.ScreenY(p.Y);
 			}
 		}
 

@@ -57,8 +57,8 @@ namespace ChartDirector.Internal
 	}
 
 	/// <summary>
-	/// A 3x3 rotation, built by chained rotations: b about the view axis (twist), a about the
-	/// horizontal axis (elevation), c about the vertical axis (rotation).
+	/// A 3x3 rotation, built by chained rotations: RotateZ about the view axis (twist), RotateX
+	/// about the horizontal axis (elevation), RotateY about the vertical axis (rotation).
 	/// </summary>
 	internal class TransformMatrix
 	{
@@ -74,19 +74,19 @@ namespace ChartDirector.Internal
 			return this;
 		}
 
-		internal TransformMatrix a(double angle)
+		internal TransformMatrix RotateX(double angle)
 		{
 			double c = Math.Cos(angle), s = Math.Sin(angle);
 			return Multiply(new double[] { 1, 0, 0, 0, c, -s, 0, s, c });
 		}
 
-		internal TransformMatrix b(double angle)
+		internal TransformMatrix RotateZ(double angle)
 		{
 			double c = Math.Cos(angle), s = Math.Sin(angle);
 			return Multiply(new double[] { c, -s, 0, s, c, 0, 0, 0, 1 });
 		}
 
-		internal TransformMatrix c(double angle)
+		internal TransformMatrix RotateY(double angle)
 		{
 			double c = Math.Cos(angle), s = Math.Sin(angle);
 			return Multiply(new double[] { c, 0, s, 0, 1, 0, -s, 0, c });
@@ -102,8 +102,8 @@ namespace ChartDirector.Internal
 
 	/// <summary>
 	/// The 3-D projection of a chart: a list of steps (move, rotate, perspective, scale and
-	/// move to the screen) applied to points. Points made by c(x, y, z) are kept and projected
-	/// in place by b(); a(Point3D) projects a point in place and returns it.
+	/// move to the screen) applied to points. Points made by AddPoint are kept and projected in
+	/// place by ProjectPoints; Project projects a point in place and returns it.
 	/// </summary>
 	internal class Projection
 	{
@@ -112,7 +112,7 @@ namespace ChartDirector.Internal
 
 		private delegate Point3D Step(Point3D p);
 
-		internal Point3D c(double x, double y, double z)
+		internal Point3D AddPoint(double x, double y, double z)
 		{
 			Point3D p = new Point3D(x, y, z);
 			points.Add(p);
@@ -120,19 +120,19 @@ namespace ChartDirector.Internal
 		}
 
 		/// <summary>Moves the model by (dx, dy, dz).</summary>
-		internal void a(double dx, double dy, double dz)
+		internal void Translate(double dx, double dy, double dz)
 		{
 			steps.Add((Step)(p => new Point3D(p.X + dx, p.Y + dy, p.Z + dz)));
 		}
 
-		internal void a(TransformMatrix m)
+		internal void Rotate(TransformMatrix m)
 		{
 			TransformMatrix r = m;
 			steps.Add((Step)(p => r.Apply(p)));
 		}
 
 		/// <summary>Perspective with the eye at the distance.</summary>
-		internal void c(double eyeDistance)
+		internal void Perspective(double eyeDistance)
 		{
 			steps.Add((Step)(p =>
 			{
@@ -142,19 +142,19 @@ namespace ChartDirector.Internal
 		}
 
 		/// <summary>Scales x and y and moves the result to (cx, cy) on the screen.</summary>
-		internal void a(double sx, double sy, double cx, double cy)
+		internal void ScaleToScreen(double sx, double sy, double cx, double cy)
 		{
 			steps.Add((Step)(p => new Point3D(p.X * sx + cx, p.Y * sy + cy, p.Z)));
 		}
 
-		/// <summary>Projects the points made by c(x, y, z) in place.</summary>
-		internal void b()
+		/// <summary>Projects the points made by AddPoint in place.</summary>
+		internal void ProjectPoints()
 		{
 			foreach (Point3D p in points)
-				a(p);
+				Project(p);
 		}
 
-		internal Point3D a(Point3D p)
+		internal Point3D Project(Point3D p)
 		{
 			Point3D q = p;
 			foreach (Step s in steps)
@@ -168,28 +168,28 @@ namespace ChartDirector.Internal
 		/// <summary>
 		/// The projection of a vector: where it goes relative to where the origin goes.
 		/// </summary>
-		internal Point3D b(Point3D v)
+		internal Point3D ProjectVector(Point3D v)
 		{
-			Point3D p = a(v.Copy());
-			Point3D o = a(new Point3D(0, 0, 0));
+			Point3D p = Project(v.Copy());
+			Point3D o = Project(new Point3D(0, 0, 0));
 			return new Point3D(p.X - o.X, p.Y - o.Y, p.Z - o.Z);
 		}
 
 		/// <summary>The screen y of a projected y.</summary>
-		internal double a(double y)
+		internal double ScreenY(double y)
 		{
 			return y;
 		}
 
 		/// <summary>The screen x of a projected x.</summary>
-		internal double b(double x)
+		internal double ScreenX(double x)
 		{
 			return x;
 		}
 
-		internal void a(DrawArea d, Point3D from, Point3D to, int color, int width)
+		internal void DrawLine(DrawArea d, Point3D from, Point3D to, int color, int width)
 		{
-			d.line(b(from.X), a(from.Y), b(to.X), a(to.Y), color, width);
+			d.line(ScreenX(from.X), ScreenY(from.Y), ScreenX(to.X), ScreenY(to.Y), color, width);
 		}
 	}
 
