@@ -572,7 +572,7 @@ namespace ChartDirector.Internal
 				case 1:
 				case 4:
 				case 7:
-					x = bounds.alp - this.titleGap;
+					x = bounds.MinX - this.titleGap;
 					break;
 				case 2:
 				case 5:
@@ -586,7 +586,7 @@ namespace ChartDirector.Internal
 				case 3:
 				case 6:
 				case 9:
-					x = bounds.c + this.titleGap;
+					x = bounds.MaxX + this.titleGap;
 					break;
 			}
 			switch (alignment)
@@ -647,7 +647,7 @@ namespace ChartDirector.Internal
 				case 1:
 				case 2:
 				case 3:
-					y = bounds.d + this.titleGap;
+					y = bounds.MaxY + this.titleGap;
 					break;
 				case 4:
 				case 5:
@@ -661,7 +661,7 @@ namespace ChartDirector.Internal
 				case 7:
 				case 8:
 				case 9:
-					y = bounds.b - this.titleGap;
+					y = bounds.MinY - this.titleGap;
 					break;
 			}
 			int x = 0;
@@ -847,8 +847,8 @@ namespace ChartDirector.Internal
 
 		private void IncludeBox(LayoutBounds bounds, TextBoxImpl2 box)
 		{
-			bounds.a(box.getLeftX() - this.GetX(), box.getTopY() - this.GetY());
-			bounds.a(box.getLeftX() + box.getWidth() - this.GetX(), box.getTopY() + box.getHeight() - this.GetY());
+			bounds.Include(box.getLeftX() - this.GetX(), box.getTopY() - this.GetY());
+			bounds.Include(box.getLeftX() + box.getWidth() - this.GetX(), box.getTopY() + box.getHeight() - this.GetY());
 		}
 
 		/// <summary>
@@ -873,7 +873,7 @@ namespace ChartDirector.Internal
 			extent = Math.Max(extent, Math.Abs(left * dirY - bottom * dirX));
 			extent = Math.Max(extent, Math.Abs(right * dirY - top * dirX));
 			extent = Math.Max(extent, Math.Abs(right * dirY - bottom * dirX));
-			bounds.a((int)Math.Ceiling(extent), 0);
+			bounds.Include((int)Math.Ceiling(extent), 0);
 		}
 
 		private Extent GetExtent(TextBoxImpl2 box, bool flip, bool horizontal)
@@ -915,11 +915,11 @@ namespace ChartDirector.Internal
 			if (axis.getLabelTable() != null)
 				return this.LayoutTableAxis(axis, area, horizontal);
 			LayoutBounds bounds = new LayoutBounds();
-			bounds.a(0, 0);
+			bounds.Include(0, 0);
 			if (horizontal)
-				bounds.a(axis.z(), 0);
+				bounds.Include(axis.z(), 0);
 			else
-				bounds.a(0, -axis.z());
+				bounds.Include(0, -axis.z());
 			double[] ticks = axis.getTicks();
 			// When no label layout is needed and there are no ticks, the bounds are just the bare
 			// axis line.
@@ -955,8 +955,8 @@ namespace ChartDirector.Internal
 			// With sign -1, ticks 4 and 2 give a range of -4 to -2.
 			int minTick = Math.Min(sign * this.tickLength, sign * this.minorTickLength);
 			int maxTick = Math.Max(sign * this.tickLength, sign * this.minorTickLength);
-			bounds.a(horizontal ? 0 : minTick, horizontal ? minTick : 0);
-			bounds.a(horizontal ? 0 : maxTick, horizontal ? maxTick : 0);
+			bounds.Include(horizontal ? 0 : minTick, horizontal ? minTick : 0);
+			bounds.Include(horizontal ? 0 : maxTick, horizontal ? maxTick : 0);
 
 			for (int i = 0; i < this.marks.Count; ++i)
 			{
@@ -1120,13 +1120,13 @@ namespace ChartDirector.Internal
 				int after = this.lineWidth - 1 - before;
 				if (horizontal)
 				{
-					bounds.a(0, before);
-					bounds.a(axis.z(), after);
+					bounds.Include(0, before);
+					bounds.Include(axis.z(), after);
 				}
 				else
 				{
-					bounds.a(before, 0);
-					bounds.a(after, -axis.z());
+					bounds.Include(before, 0);
+					bounds.Include(after, -axis.z());
 				}
 			}
 			if (!this.titleBox.w())
@@ -1235,11 +1235,11 @@ namespace ChartDirector.Internal
 			if (area == null)
 				axis.agd.layoutLegend();
 			LayoutBounds bounds = new LayoutBounds();
-			bounds.a(0, 0);
+			bounds.Include(0, 0);
 			if (horizontal)
-				bounds.a(axis.z(), 0);
+				bounds.Include(axis.z(), 0);
 			else
-				bounds.a(0, -axis.z());
+				bounds.Include(0, -axis.z());
 			if (area != null && !this.Reversed)
 				this.DrawAxisLine(area, axis, horizontal);
 			CDMLTable table = axis.getLabelTable();
@@ -1332,16 +1332,16 @@ namespace ChartDirector.Internal
 			switch (axis.ad())
 			{
 				case 2:
-					bounds.a(0, table.getHeight());
+					bounds.Include(0, table.getHeight());
 					break;
 				case 4:
-					bounds.a(-table.getWidth(), 0);
+					bounds.Include(-table.getWidth(), 0);
 					break;
 				case 6:
-					bounds.a(table.getWidth(), 0);
+					bounds.Include(table.getWidth(), 0);
 					break;
 				case 8:
-					bounds.a(0, -table.getHeight());
+					bounds.Include(0, -table.getHeight());
 					break;
 			}
 			if (!this.titleBox.w())
@@ -1455,7 +1455,7 @@ namespace ChartDirector.Internal
 			Point3D end = this.ProjectPoint(projection, this.GetAxisVector().Scale((double)axis.z()));
 			double startX = projection.ScreenX(start.X);
 			double startY = projection.ScreenY(start.Y);
-			bounds.a(0, 0);
+			bounds.Include(0, 0);
 			double dx = projection.ScreenX(end.X) - startX;
 			double dy = projection.ScreenY(end.Y) - startY;
 			double length = Math.Sqrt(dx * dx + dy * dy);
@@ -1548,7 +1548,7 @@ namespace ChartDirector.Internal
 			if (area != null)
 				this.DrawProjectedMarks(projection, area, axis);
 			if (!this.titleBox.w())
-				this.LayoutProjectedTitle(projection, (DrawArea)null, axis, bounds.c, dirY, dirX);
+				this.LayoutProjectedTitle(projection, (DrawArea)null, axis, bounds.MaxX, dirY, dirX);
 			return bounds;
 		}
 

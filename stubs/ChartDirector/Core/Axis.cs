@@ -709,8 +709,8 @@ namespace ChartDirector
 			if (bounds == null || bounds.IsEmpty())
 				return 0;
 			if (p())
-				return Math.Max(0, Math.Max(-bounds.alp, bounds.c));
-			return Math.Max(0, Math.Max(-bounds.b, bounds.d));
+				return Math.Max(0, Math.Max(-bounds.MinX, bounds.MaxX));
+			return Math.Max(0, Math.Max(-bounds.MinY, bounds.MaxY));
 		}
 
 		public virtual CDMLTable getLabelTable()

@@ -194,27 +194,27 @@ namespace ChartDirector.Internal
 	}
 
 	/// <summary>
-	/// The extent of an axis' parts around its origin: alp/c the least and greatest x, b/d the
-	/// least and greatest y; a(x, y) takes in a point.
+	/// The extent of an axis' parts around its origin, from the least to the greatest x and y;
+	/// Include takes in a point.
 	/// </summary>
 	internal class LayoutBounds
 	{
-		internal int alp = int.MaxValue;
-		internal int b = int.MaxValue;
-		internal int c = int.MinValue;
-		internal int d = int.MinValue;
+		internal int MinX = int.MaxValue;
+		internal int MinY = int.MaxValue;
+		internal int MaxX = int.MinValue;
+		internal int MaxY = int.MinValue;
 
-		internal void a(int x, int y)
+		internal void Include(int x, int y)
 		{
-			alp = Math.Min(alp, x);
-			c = Math.Max(c, x);
-			b = Math.Min(b, y);
-			d = Math.Max(d, y);
+			MinX = Math.Min(MinX, x);
+			MaxX = Math.Max(MaxX, x);
+			MinY = Math.Min(MinY, y);
+			MaxY = Math.Max(MaxY, y);
 		}
 
 		internal bool IsEmpty()
 		{
-			return alp > c;
+			return MinX > MaxX;
 		}
 	}
 }
