@@ -338,7 +338,7 @@ namespace ChartDirector
         {
             ThreeDScatterGroup g = new ThreeDScatterGroup(this, m_scatterGroups.Count, name);
             g.setDataSymbol(symbol, symbolSize, fillColor, edgeColor);
-            g.a(xData, yData, zData);
+            g.SetData(xData, yData, zData);
             m_scatterGroups.Add(g);
             return g;
         }
@@ -374,7 +374,7 @@ namespace ChartDirector
         override internal void onLayoutLegend()
         {
             for (int i = 0; i < m_scatterGroups.Count; ++i)
-                ((ThreeDScatterGroup)m_scatterGroups[i]).d();
+                ((ThreeDScatterGroup)m_scatterGroups[i]).LayoutLegend();
         }
 
         override internal void onLayoutContents()
@@ -390,14 +390,14 @@ namespace ChartDirector
             {
                 ThreeDScatterGroup g = (ThreeDScatterGroup)m_scatterGroups[i];
 
-                double hasXData = ChartDirector.Internal.NumericUtil.ArrayLength(g.anb);
-                double hasYData = ChartDirector.Internal.NumericUtil.ArrayLength(g.anc);
-                double hasZData = ChartDirector.Internal.NumericUtil.ArrayLength(g.ane);
+                double hasXData = ChartDirector.Internal.NumericUtil.ArrayLength(g.xData);
+                double hasYData = ChartDirector.Internal.NumericUtil.ArrayLength(g.yData);
+                double hasZData = ChartDirector.Internal.NumericUtil.ArrayLength(g.zData);
                 if (hasXData > 0)
                 {
-                    xMin = Math.Min(xMin, ArrayMath.MinOfArray(g.anb));
+                    xMin = Math.Min(xMin, ArrayMath.MinOfArray(g.xData));
                     // Groups with no data leave the start values of +/-1.7e308 untouched.
-                    xMax = Math.Max(xMax, ArrayMath.MaxOfArray(g.anb));
+                    xMax = Math.Max(xMax, ArrayMath.MaxOfArray(g.xData));
                 }
                 else if (hasYData > 0 && hasZData >= hasYData) //no x values, use the grid column indexes
                 {
@@ -409,8 +409,8 @@ namespace ChartDirector
 
                 if (hasYData > 0)
                 {
-                    yMin = Math.Min(yMin, ArrayMath.MinOfArray(g.anc));
-                    yMax = Math.Max(yMax, ArrayMath.MaxOfArray(g.anc));
+                    yMin = Math.Min(yMin, ArrayMath.MinOfArray(g.yData));
+                    yMax = Math.Max(yMax, ArrayMath.MaxOfArray(g.yData));
                 }
                 else if (hasXData > 0 && hasZData >= hasXData) //no y values, use the grid row indexes
                 {
@@ -418,8 +418,8 @@ namespace ChartDirector
                     yMax = Math.Max(yMax, hasZData / hasXData - 1);
                 }
 
-                zMin = Math.Min(zMin, ArrayMath.MinOfArray(g.ane));
-                zMax = Math.Max(zMax, ArrayMath.MaxOfArray(g.ane));
+                zMin = Math.Min(zMin, ArrayMath.MinOfArray(g.zData));
+                zMax = Math.Max(zMax, ArrayMath.MaxOfArray(g.zData));
             }
 
             //configure axes to fit data range
@@ -436,7 +436,7 @@ namespace ChartDirector
 
             // calculate plot coordinates
             for (int i = 0; i < m_scatterGroups.Count; ++i)
-                ((ThreeDScatterGroup)m_scatterGroups[i]).e();
+                ((ThreeDScatterGroup)m_scatterGroups[i]).PrepareSymbol();
         }
 
         private void addScatterPoints(int dataSetNumber, double[] xData,
@@ -546,8 +546,8 @@ namespace ChartDirector
             {
                 ThreeDScatterGroup g = (ThreeDScatterGroup)m_scatterGroups[i];
                 if (!hasLine)
-                    hasLine = g.c();
-                noOfScatterPoints += ChartDirector.Internal.NumericUtil.ArrayLength(g.ane);
+                    hasLine = g.HasDropLines();
+                noOfScatterPoints += ChartDirector.Internal.NumericUtil.ArrayLength(g.zData);
             }
 
             // The first pass only counts, so the array can hold every z value; points filtered out
@@ -557,7 +557,7 @@ namespace ChartDirector
             for (int i = 0; i < m_scatterGroups.Count; ++i)
             {
                 ThreeDScatterGroup g = (ThreeDScatterGroup)m_scatterGroups[i];
-                addScatterPoints(i, g.anb, g.anc, g.ane, hasLine ? origin : -1);
+                addScatterPoints(i, g.xData, g.yData, g.zData, hasLine ? origin : -1);
             }
 
             //sort the points so they are in ascending z order
@@ -594,13 +594,13 @@ namespace ChartDirector
                     {
                         ScatterPoint p0 = m_scatterPoints[highestDepthSeq[j]];
                         ThreeDScatterGroup g = (ThreeDScatterGroup)m_scatterGroups[p0.groupIndex];
-                        if (g.c())
+                        if (g.HasDropLines())
                         {
                             double xp1 = projector.ScreenX(p0.projectedPoint.X);
                             double yp1 = projector.ScreenY(p0.projectedPoint.Y);
                             double xp0 = projector.ScreenX(p0.X);
                             double yp0 = projector.ScreenY(p0.Y);
-                            g.a(xp0, yp0, xp1, yp1, p0.zValue);
+                            g.DrawDropLine(xp0, yp0, xp1, yp1, p0.zValue);
                         }
                     }
 
@@ -612,7 +612,7 @@ namespace ChartDirector
                 ScatterPoint p = m_scatterPoints[i];
                 double xp = projector.ScreenX(p.X);
                 double yp = projector.ScreenY(p.Y);
-                ((ThreeDScatterGroup)m_scatterGroups[p.groupIndex]).a(xp, yp, p.zValue);
+                ((ThreeDScatterGroup)m_scatterGroups[p.groupIndex]).DrawPoint(xp, yp, p.zValue);
             }
         }
 
@@ -641,7 +641,7 @@ namespace ChartDirector
             {
                 ScatterPoint p = m_scatterPoints[i];
                 ThreeDScatterGroup g = (ThreeDScatterGroup)m_scatterGroups[p.groupIndex];
-                int[] coor = g.a(projector.ScreenX(p.X), projector.ScreenY(p.Y));
+                int[] coor = g.GetImageMapRect(projector.ScreenX(p.X), projector.ScreenY(p.Y));
                 if (coor != null)
                     ChartDirector.Internal.AngleMath.AppendAreaElement(result, coor, offsetX, offsetY,
                         formatTemplate(sink, url, p, 2), formatTemplate(sink, extraAttr, p, 1));
@@ -693,7 +693,7 @@ namespace ChartDirector
                     return;
                 if (attr.Equals("dataSetName") || attr.Equals("name"))
                 {
-                    sink.SetReplacement(((ThreeDScatterGroup)m_scatterGroups[p.groupIndex]).ana);
+                    sink.SetReplacement(((ThreeDScatterGroup)m_scatterGroups[p.groupIndex]).name);
                     return;
                 }
                 if (formatValue(sink, attr, "dataItem", p.dataItemIndex))

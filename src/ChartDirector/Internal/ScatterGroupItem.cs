@@ -32,7 +32,7 @@ namespace ChartDirector.Internal {
 		/// Drawing is done by the group, which is given this item's index and sort key.
 		/// </summary>
 		internal override void Draw(DrawArea d, int x, int y) {
-			group.a(d, x, y, index, sortKey);
+			group.DrawSymbol(d, x, y, index, sortKey);
 		}
 	}
 }

@@ -222,18 +222,17 @@ namespace ChartDirector.Internal
 namespace ChartDirector
 {
 	/// <summary>
-	/// A group of points in a 3-D scatter chart: its data (anb, anc, ane), name (ana), symbol and
-	/// drop lines.
+	/// A group of points in a 3-D scatter chart: its data, name, symbol and drop lines.
 	/// </summary>
 	[System.Runtime.InteropServices.ComVisible(true)]
 	public class ThreeDScatterGroup
 	{
 		private ThreeDScatterChart chart;
 		private int index;
-		internal string ana;
-		internal double[] anb;
-		internal double[] anc;
-		internal double[] ane;
+		internal string name;
+		internal double[] xData;
+		internal double[] yData;
+		internal double[] zData;
 		private int symbol = 7;
 		private int symbolSize = 5;
 		private int fillColor = -1;
@@ -244,7 +243,7 @@ namespace ChartDirector
 		{
 			this.chart = chart;
 			this.index = index;
-			ana = name;
+			this.name = name;
 		}
 
 		public virtual void setDataSymbol(int symbol, int size, int fillColor, int edgeColor)
@@ -255,54 +254,54 @@ namespace ChartDirector
 			this.edgeColor = edgeColor;
 		}
 
-		internal void a(double[] xData, double[] yData, double[] zData)
+		internal void SetData(double[] xData, double[] yData, double[] zData)
 		{
-			anb = xData;
-			anc = yData;
-			ane = zData;
+			this.xData = xData;
+			this.yData = yData;
+			this.zData = zData;
 		}
 
 		/// <summary>Whether the group has drop lines (no call gives it any).</summary>
-		internal bool c()
+		internal bool HasDropLines()
 		{
 			return false;
 		}
 
 		/// <summary>Picks the group's colors and adds its legend key.</summary>
-		internal void d()
+		internal void LayoutLegend()
 		{
 			if (fillColor == -1)
 				fillColor = chart.autoColor();
 			if (edgeColor == -1)
 				edgeColor = Chart.Transparent;
-			if (!NumericUtil.IsNullOrEmptyString(ana))
-				chart.getLegend().a(index, new GroupName(ana), fillColor, 0, (DrawArea)null);
+			if (!NumericUtil.IsNullOrEmptyString(name))
+				chart.getLegend().a(index, new GroupName(name), fillColor, 0, (DrawArea)null);
 		}
 
 		/// <summary>Makes the symbol for painting.</summary>
-		internal void e()
+		internal void PrepareSymbol()
 		{
 			sprite.Configure(symbol, symbolSize, fillColor, edgeColor, 1);
 			sprite.Prepare(chart.e);
 		}
 
-		internal void a(double x0, double y0, double x1, double y1, double z)
+		internal void DrawDropLine(double x0, double y0, double x1, double y1, double z)
 		{
 			chart.e.line(x0, y0, x1, y1, edgeColor, 1);
 		}
 
-		internal void a(double x, double y, double z)
+		internal void DrawPoint(double x, double y, double z)
 		{
-			a(chart.e, (int)Math.Round(x), (int)Math.Round(y), 0, 0);
+			DrawSymbol(chart.e, (int)Math.Round(x), (int)Math.Round(y), 0, 0);
 		}
 
-		internal void a(DrawArea d, int x, int y, int item, int sortKey)
+		internal void DrawSymbol(DrawArea d, int x, int y, int item, int sortKey)
 		{
 			sprite.Draw(d, x - symbolSize / 2, y - symbolSize / 2, symbolSize, symbolSize);
 		}
 
 		/// <summary>The image map rectangle of a point.</summary>
-		internal int[] a(double x, double y)
+		internal int[] GetImageMapRect(double x, double y)
 		{
 			int r = Math.Max(3, symbolSize / 2);
 			int ix = (int)Math.Round(x), iy = (int)Math.Round(y);
