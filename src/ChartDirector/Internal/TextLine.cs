@@ -491,10 +491,10 @@ namespace ChartDirector.Internal
 				spacing = Math.Max(run.h, spacing);
 				if (run.e != null)
 				{
-					maxRight = Math.Max(maxRight, (int)run.l + run.e.e + run.e.f);
-					minLeft = Math.Min(minLeft, (int)run.l + run.e.e);
-					top = Math.Max(top, (int)run.m + run.e.d);
-					bottom = Math.Min(bottom, (int)run.m + run.e.d - run.e.g);
+					maxRight = Math.Max(maxRight, (int)run.l + run.e.xOffset + run.e.dx);
+					minLeft = Math.Min(minLeft, (int)run.l + run.e.xOffset);
+					top = Math.Max(top, (int)run.m + run.e.Top);
+					bottom = Math.Min(bottom, (int)run.m + run.e.Top - run.e.dy);
 				}
 				else
 				{
@@ -691,24 +691,24 @@ namespace ChartDirector.Internal
 				GlyphBitmap glyph = run.e;
 				if (runColor != -16777216 && glyph != null)
 				{
-					int offsetX = (int)(NumericUtil.RoundHalfUp(run.l + run.p)) + glyph.e;
-					int offsetY = -(int)(NumericUtil.RoundHalfUp(run.m + run.q)) - glyph.d;
-					int bytesPerPixel = (glyph.i != 5) ? 1 : 3;
-					for (int row = 0; row < glyph.g; ++row)
+					int offsetX = (int)(NumericUtil.RoundHalfUp(run.l + run.p)) + glyph.xOffset;
+					int offsetY = -(int)(NumericUtil.RoundHalfUp(run.m + run.q)) - glyph.Top;
+					int bytesPerPixel = (glyph.renderMethod != 5) ? 1 : 3;
+					for (int row = 0; row < glyph.dy; ++row)
 					{
 						// pos starts one pixel before the row, because the inner loop advances it
 						// before reading. For row 0 with 3 bytes per pixel it starts at -3, then
 						// reads at 0.
-						int pos = (row * glyph.f - 1) * bytesPerPixel;
-						for (int col = 0; col < glyph.f; ++col)
+						int pos = (row * glyph.dx - 1) * bytesPerPixel;
+						for (int col = 0; col < glyph.dx; ++col)
 						{
 							int px = x + col + offsetX;
 							int py = y + row + offsetY;
 							pos += bytesPerPixel;
-							int coverage = glyph.h[pos] & 255;
+							int coverage = glyph.bitmap[pos] & 255;
 							if (bytesPerPixel == 3)
 							{
-								coverage = ((coverage << 16) | ((glyph.h[pos + 1] & 255) << 8) | (glyph.h[pos + 2] & 255));
+								coverage = ((coverage << 16) | ((glyph.bitmap[pos + 1] & 255) << 8) | (glyph.bitmap[pos + 2] & 255));
 							}
 							if (coverage == 0)
 							{
@@ -721,7 +721,7 @@ namespace ChartDirector.Internal
 								area.pixel(px, py, runColor);
 								continue;
 							}
-							switch (glyph.i)
+							switch (glyph.renderMethod)
 							{
 								case 4:
 									area.BlendPixel(px, py, runColor, (coverage << 16) | (coverage << 8) | coverage);

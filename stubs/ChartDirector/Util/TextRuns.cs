@@ -39,19 +39,8 @@ namespace ChartDirector.Internal
         // the quality the bitmap was made with (5 = 3 bytes a pixel)
         internal int renderMethod;
 
-        // bitmap left relative to the pen position
-        internal int e { get { return xOffset; } }
-
         // bitmap top above the baseline
-        internal int d { get { return vDrawOffset + yOffset; } }
-
-        internal int f { get { return dx; } }
-
-        internal int g { get { return dy; } }
-
-        internal byte[] h { get { return bitmap; } }
-
-        internal int i { get { return renderMethod; } }
+        internal int Top { get { return vDrawOffset + yOffset; } }
     }
 
     // What a font returns for a piece of text.
