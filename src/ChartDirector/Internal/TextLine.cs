@@ -128,7 +128,7 @@ namespace ChartDirector.Internal
 
 			for (int index = 0; index < runs.Count; ++index)
 			{
-				classes[index] = ((TextRun)runs[index]).a();
+				classes[index] = ((TextRun)runs[index]).GetBidiClass();
 			}
 
 			// Unless the paragraph direction is given, it is taken from the first strong char in the line.
@@ -346,7 +346,7 @@ namespace ChartDirector.Internal
 				if (levels[index] % 2 == 1) // RTL element
 				{
 					TextRun run = (TextRun)(runs[index]);
-					string text = run.b;
+					string text = run.text;
 					if (text != null && text.Length == 1) // single char
 					{
 						// The string holds each bracket pair side by side, opener at an even index
@@ -356,7 +356,7 @@ namespace ChartDirector.Internal
 						int pos = "()<>[]{}«»‹›≤≥".IndexOf(text[0]);
 						if (pos != -1 && "()<>[]{}«»‹›≤≥"[pos] == text[0])
 						{
-							run.a("()<>[]{}«»‹›≤≥".Substring(pos ^ 1, 1));
+							run.SetText("()<>[]{}«»‹›≤≥".Substring(pos ^ 1, 1));
 						}
 					}
 				}
@@ -380,7 +380,7 @@ namespace ChartDirector.Internal
 
 				// Consecutive whitespace counts as one break point at its first char. afterSpace
 				// marks the index just past it.
-				if (IsWhitespace(run.b))
+				if (IsWhitespace(run.text))
 				{
 					// It is a word break point - if the last one is not a word break point,
 					// we update the last break point to this index.
@@ -392,8 +392,8 @@ namespace ChartDirector.Internal
 				}
 
 				// Compute the cumulative width of all chars up to the current char
-				run.a(startX, x, 0);
-				x = (run.n);
+				run.Place(startX, x, 0);
+				x = (run.right);
 
 				// Check if it has reached the bounding width
 				if (x > maxX - startX)
@@ -406,13 +406,13 @@ namespace ChartDirector.Internal
 						for (int last = index; last > startIndex; --last)
 						{
 							TextRun lastRun = ((TextRun)runs[last]);
-							lastRun.a("...");
-							if (lastRun.e == null)
+							lastRun.SetText("...");
+							if (lastRun.glyph == null)
 							{
 								return last;
 							}
-							lastRun.a(startX, lastRun.l, 0);
-							if (Math.Floor(lastRun.n) <= maxX - startX)
+							lastRun.Place(startX, lastRun.left, 0);
+							if (Math.Floor(lastRun.right) <= maxX - startX)
 							{
 								return last + 1;
 							}
@@ -446,7 +446,7 @@ namespace ChartDirector.Internal
 			int index = from;
 			while (index < runs.Count)
 			{
-				if (!IsWhitespace(((TextRun)runs[index]).b))
+				if (!IsWhitespace(((TextRun)runs[index]).text))
 				{
 					return index;
 				}
@@ -477,31 +477,31 @@ namespace ChartDirector.Internal
 			for (int index = startIndex; index < endIndex; ++index)
 			{
 				TextRun run = (TextRun)runs[index];
-				run.a(startX, x, y);
+				run.Place(startX, x, y);
 				if (!isVertical)
 				{
-					x = run.n;
+					x = run.right;
 				}
 				else
 				{
-					y = run.o;
+					y = run.bottom;
 				}
-				ascender = Math.Max(run.f, ascender);
-				descender = Math.Max(run.g, descender);
-				spacing = Math.Max(run.h, spacing);
-				if (run.e != null)
+				ascender = Math.Max(run.ascent, ascender);
+				descender = Math.Max(run.descent, descender);
+				spacing = Math.Max(run.spacing, spacing);
+				if (run.glyph != null)
 				{
-					maxRight = Math.Max(maxRight, (int)run.l + run.e.xOffset + run.e.dx);
-					minLeft = Math.Min(minLeft, (int)run.l + run.e.xOffset);
-					top = Math.Max(top, (int)run.m + run.e.Top);
-					bottom = Math.Min(bottom, (int)run.m + run.e.Top - run.e.dy);
+					maxRight = Math.Max(maxRight, (int)run.left + run.glyph.xOffset + run.glyph.dx);
+					minLeft = Math.Min(minLeft, (int)run.left + run.glyph.xOffset);
+					top = Math.Max(top, (int)run.top + run.glyph.Top);
+					bottom = Math.Min(bottom, (int)run.top + run.glyph.Top - run.glyph.dy);
 				}
 				else
 				{
-					maxRight = Math.Max(maxRight, (int)Math.Floor(run.n));
-					minLeft = Math.Min(minLeft, (int)Math.Ceiling(run.n));
-					top = Math.Max(top, (int)Math.Floor(run.o));
-					bottom = Math.Min(bottom, (int)Math.Ceiling(run.o));
+					maxRight = Math.Max(maxRight, (int)Math.Floor(run.right));
+					minLeft = Math.Min(minLeft, (int)Math.Ceiling(run.right));
+					top = Math.Max(top, (int)Math.Floor(run.bottom));
+					bottom = Math.Min(bottom, (int)Math.Ceiling(run.bottom));
 				}
 			}
 			// Glyph bounds replace font metrics only when nothing but whitespace follows this
@@ -584,10 +584,10 @@ namespace ChartDirector.Internal
 						for (int index = startIndex; index < endIndex; ++index)
 						{
 							TextRun run = (TextRun)runs[index];
-							double size = run.n - run.l;
-							run.l = pos;
+							double size = run.right - run.left;
+							run.left = pos;
 							pos += size;
-							run.n = pos;
+							run.right = pos;
 						}
 					}
 					else
@@ -596,8 +596,8 @@ namespace ChartDirector.Internal
 						for (int offset = 0; offset < endIndex - startIndex; ++offset)
 						{
 							TextRun run = (TextRun)runs[startIndex + offset];
-							double size = run.o - run.m;
-							run.m = pos;
+							double size = run.bottom - run.top;
+							run.top = pos;
 							pos += size;
 						}
 					}
@@ -609,7 +609,7 @@ namespace ChartDirector.Internal
 				TextRun run = (TextRun)runs[index];
 				// Positions are made relative to the line top, so drawing can offset them by y
 				// alone.
-				run.m -= top;
+				run.top -= top;
 			}
 
 			// True means this was the last permitted line and text remains beyond it.
@@ -668,13 +668,13 @@ namespace ChartDirector.Internal
 				TextRun run = (TextRun)(runs[index]);
 				// -16777216 is used as "no color" here, for backgrounds and again for glyphs and
 				// underlines.
-				if (run.j != -16777216) // background color specified
+				if (run.bgColor != -16777216) // background color specified
 				{
-					int left = x + (int)NumericUtil.RoundHalfUp(run.l);
-					int top = isVertical ? y - (int)NumericUtil.RoundHalfUp(run.m) + run.f : y;
-					int right = x + (int)NumericUtil.RoundHalfUp(run.n) - 1;
-					int bottom = y - (int)NumericUtil.RoundHalfUp(run.m) + descender - 1;
-					area.rect(left, top, right, bottom, run.j, run.j);
+					int left = x + (int)NumericUtil.RoundHalfUp(run.left);
+					int top = isVertical ? y - (int)NumericUtil.RoundHalfUp(run.top) + run.ascent : y;
+					int right = x + (int)NumericUtil.RoundHalfUp(run.right) - 1;
+					int bottom = y - (int)NumericUtil.RoundHalfUp(run.top) + descender - 1;
+					area.rect(left, top, right, bottom, run.bgColor, run.bgColor);
 				}
 			}
 
@@ -686,13 +686,13 @@ namespace ChartDirector.Internal
 			for (int index = startIndex; index < endIndex; ++index)
 			{
 				TextRun run = (TextRun)(runs[index]);
-				int runColor = (run.i != -1) ? run.i : color;
+				int runColor = (run.color != -1) ? run.color : color;
 				int alpha = (runColor >> 24) & 255;
-				GlyphBitmap glyph = run.e;
+				GlyphBitmap glyph = run.glyph;
 				if (runColor != -16777216 && glyph != null)
 				{
-					int offsetX = (int)(NumericUtil.RoundHalfUp(run.l + run.p)) + glyph.xOffset;
-					int offsetY = -(int)(NumericUtil.RoundHalfUp(run.m + run.q)) - glyph.Top;
+					int offsetX = (int)(NumericUtil.RoundHalfUp(run.left + run.xOffset)) + glyph.xOffset;
+					int offsetY = -(int)(NumericUtil.RoundHalfUp(run.top + run.yOffset)) - glyph.Top;
 					int bytesPerPixel = (glyph.renderMethod != 5) ? 1 : 3;
 					for (int row = 0; row < glyph.dy; ++row)
 					{
@@ -761,15 +761,15 @@ namespace ChartDirector.Internal
 			for (int index = startIndex; index < endIndex; ++index)
 			{
 				TextRun run = (TextRun)(runs[index]);
-				int runColor = (run.i != -1) ? run.i : color;
-				if (run.k > 0)
+				int runColor = (run.color != -1) ? run.color : color;
+				if (run.underlineWidth > 0)
 				{
-					int left = x + (int)NumericUtil.RoundHalfUp(run.l);
-					int right = x + (int)NumericUtil.RoundHalfUp(run.n) - 1;
-					int underlineY = y + height - descender + 1 + (run.k / 2);
+					int left = x + (int)NumericUtil.RoundHalfUp(run.left);
+					int right = x + (int)NumericUtil.RoundHalfUp(run.right) - 1;
+					int underlineY = y + height - descender + 1 + (run.underlineWidth / 2);
 					// Adjacent underlined runs with the same color, y and thickness are merged
 					// into one line. A change in any of them flushes the pending segment.
-					if (runColor == lineColor && left == lineEnd + 1 && underlineY == lineY && run.k == lineWidth)
+					if (runColor == lineColor && left == lineEnd + 1 && underlineY == lineY && run.underlineWidth == lineWidth)
 					{
 						lineEnd = right;
 					}
@@ -783,7 +783,7 @@ namespace ChartDirector.Internal
 						lineEnd = right;
 						lineY = underlineY;
 						lineColor = runColor;
-						lineWidth = run.k;
+						lineWidth = run.underlineWidth;
 					}
 				}
 			}
@@ -800,7 +800,7 @@ namespace ChartDirector.Internal
 			string text = "\"";
 			for (int index = startIndex; index < endIndex; ++index)
 			{
-				text = text + ((TextRun)runs[index]).b;
+				text = text + ((TextRun)runs[index]).text;
 			}
 			text = text + "\"";
 			return text;

@@ -301,19 +301,19 @@ namespace ChartDirector.Internal
             for (int i = startIndex; i < endIndex; ++i)
             {
                 TextRun run = (TextRun)runs[i];
-                if (run.b == null || run.b.Trim().Length == 0)
+                if (run.text == null || run.text.Trim().Length == 0)
                     continue;
-                int c = run.i != -1 ? run.i : color;
+                int c = run.color != -1 ? run.color : color;
                 string font = "";
-                if (run.e != null && run.e.font != null)
+                if (run.glyph != null && run.glyph.font != null)
                 {
-                    System.Drawing.Font f = run.e.font;
+                    System.Drawing.Font f = run.glyph.font;
                     font = " font-family=\"" + Escape(f.OriginalFontName ?? f.FontFamily.Name) + "\" font-size=\"" + N(f.SizeInPoints * 96 / 72) + "\""
                         + (f.Bold ? " font-weight=\"bold\"" : "") + (f.Italic ? " font-style=\"italic\"" : "");
                 }
                 // The baseline lies at y - m (the run's y is measured up from the line top).
-                Element("<text x=\"" + N(x + run.l + run.p) + "\" y=\"" + N(y - run.m - run.q) + "\"" + font
-                    + Paint("fill", c) + " xml:space=\"preserve\">" + Escape(run.b) + "</text>");
+                Element("<text x=\"" + N(x + run.left + run.xOffset) + "\" y=\"" + N(y - run.top - run.yOffset) + "\"" + font
+                    + Paint("fill", c) + " xml:space=\"preserve\">" + Escape(run.text) + "</text>");
             }
         }
 

@@ -56,17 +56,17 @@ namespace ChartDirector.Internal
         private int advance, advanceTo;
 
         // the text
-        internal string b;
+        internal string text;
         // the glyph, or null
-        internal GlyphBitmap e;
+        internal GlyphBitmap glyph;
         // ascent, descent and the line spacing below the ascent
-        internal int f, g, h;
+        internal int ascent, descent, spacing;
         // color (-1 = the line's), background color, underline width
-        internal int i, j, k;
+        internal int color, bgColor, underlineWidth;
         // left x, top y (y up, at the baseline), right x, bottom y
-        internal double l, m, n, o;
+        internal double left, top, right, bottom;
         // x and y offsets of the character
-        internal int p, q;
+        internal int xOffset, yOffset;
 
         // For a run with no text, the last two arguments are the advance and the advance-to
         // position; otherwise they are the x and y offsets. The third is the text's alignment,
@@ -75,9 +75,9 @@ namespace ChartDirector.Internal
         internal TextRun(string text, FontSource font, int alignment, int color, int bgColor, int underline, int arg1, int arg2)
         {
             this.font = font;
-            this.i = color;
-            this.j = bgColor;
-            this.k = underline;
+            this.color = color;
+            this.bgColor = bgColor;
+            this.underlineWidth = underline;
             if (text == null)
             {
                 advance = arg1;
@@ -85,48 +85,48 @@ namespace ChartDirector.Internal
             }
             else
             {
-                p = arg1;
-                q = arg2;
+                xOffset = arg1;
+                yOffset = arg2;
             }
             if (font != null)
             {
-                f = font.ascent;
-                g = font.descent;
-                h = Math.Max(0, font.lineHeight - font.ascent);
+                ascent = font.ascent;
+                descent = font.descent;
+                spacing = Math.Max(0, font.lineHeight - font.ascent);
             }
-            a(text);
+            SetText(text);
         }
 
         // Replaces the text.
-        internal void a(string text)
+        internal void SetText(string text)
         {
-            b = text;
-            e = (text == null || font == null) ? null : font.FindGlyph(text, 0);
+            this.text = text;
+            glyph = (text == null || font == null) ? null : font.FindGlyph(text, 0);
         }
 
         // Places the run at (x, y) of a line starting at startX.
-        internal void a(int startX, double x, double y)
+        internal void Place(int startX, double x, double y)
         {
-            l = x;
-            m = y;
-            if (b == null)
+            left = x;
+            top = y;
+            if (text == null)
             {
-                n = x + advance;
+                right = x + advance;
                 if (advanceTo > 0)
-                    n = Math.Max(n, advanceTo - startX);
-                o = y;
+                    right = Math.Max(right, advanceTo - startX);
+                bottom = y;
                 return;
             }
-            n = x + (e == null ? 0 : e.width);
-            o = y - (f + g);
+            right = x + (glyph == null ? 0 : glyph.width);
+            bottom = y - (ascent + descent);
         }
 
         // The bidi class of the text.
-        internal BidiClass a()
+        internal BidiClass GetBidiClass()
         {
-            if (string.IsNullOrEmpty(b))
+            if (string.IsNullOrEmpty(text))
                 return BidiClass.a;
-            char ch = b[0];
+            char ch = text[0];
             if ((ch >= 0x660 && ch <= 0x669) || (ch >= 0x6F0 && ch <= 0x6F9))
                 return BidiClass.g;
             if (ch >= '0' && ch <= '9')
