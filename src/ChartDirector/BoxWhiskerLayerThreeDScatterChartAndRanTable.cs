@@ -979,17 +979,17 @@ namespace ChartDirector
             ChartDirector.Internal.CalendarCursor dt = new ChartDirector.Internal.CalendarCursor((long)ChartDirector.Internal.NumericUtil.RoundHalfUp(startTime));
             for (int k = 0; k < col.Length; ++k)
             {
-                col[k] = dt.g();
+                col[k] = dt.ChartTime();
                 // For weekday-only columns the cursor keeps stepping until it lands on a day where
                 // f() is neither 0 nor 6.
                 do
                 {
                     if (forward)
-                        dt.b(unitIncYears, unitIncMonths, unitIncDays, unitIncHours, unitIncMinutes, unitIncSeconds);
+                        dt.Add(unitIncYears, unitIncMonths, unitIncDays, unitIncHours, unitIncMinutes, unitIncSeconds);
                     else
-                        dt.a(unitIncYears, unitIncMonths, unitIncDays, unitIncHours, unitIncMinutes, unitIncSeconds);
+                        dt.Subtract(unitIncYears, unitIncMonths, unitIncDays, unitIncHours, unitIncMinutes, unitIncSeconds);
                 }
-                while ((weekDayOnly) && ((dt.f() == 0) || (dt.f() == 6)));
+                while ((weekDayOnly) && ((dt.DayOfWeek() == 0) || (dt.DayOfWeek() == 6)));
             }
         }
 

@@ -1436,7 +1436,7 @@ namespace ChartDirector
                         {
                             if (result[i] != NoValue)
                             {
-                                if (new CalendarCursor((long)result[i]).c() % param != 0)
+                                if (new CalendarCursor((long)result[i]).Hour() % param != 0)
                                 {
                                     result[i] = NoValue;
                                 }
@@ -1465,7 +1465,7 @@ namespace ChartDirector
                             {
                                 // Months are 1-based, so subtracting 1 keeps January plus every
                                 // step-th month after it.
-                                if ((new CalendarCursor((long)month[i]).h() - 1) % param != 0)
+                                if ((new CalendarCursor((long)month[i]).Month() - 1) % param != 0)
                                 {
                                     month[i] = NoValue;
                                 }
@@ -1650,7 +1650,7 @@ namespace ChartDirector
         public static double chartTime(int y, int m, int d, int h, int n, int s)
         {
             CalendarCursor time = new CalendarCursor(y, m, d, h, n, s);
-            return time.g();
+            return time.ChartTime();
         }
 
         public static double chartTime(int y, int m, int d)
@@ -1685,7 +1685,7 @@ namespace ChartDirector
         {
             CalendarCursor d = new CalendarCursor((long)t);
             // The result is encoded as YYYYMMDD, for example 20240315.
-            return d.a() * 10000 + d.h() * 100 + d.b();
+            return d.Year() * 10000 + d.Month() * 100 + d.Day();
         }
 
         /// <summary>
@@ -1742,7 +1742,7 @@ namespace ChartDirector
         {
             CalendarCursor d = new CalendarCursor((long)time);
             // The fractional seconds are dropped by the cast to long.
-            return new DateTime(d.a(), d.h(), d.b(), d.c(), d.e(), d.d());
+            return new DateTime(d.Year(), d.Month(), d.Day(), d.Hour(), d.Minute(), d.Second());
         }
 
         /// <summary>

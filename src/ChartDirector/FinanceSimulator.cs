@@ -140,18 +140,18 @@ namespace ChartDirector
 				ChartDirector.Internal.CalendarCursor dt = new ChartDirector.Internal.CalendarCursor(startTime2 - startTime2 % 86400);
 				// A start that is not on the first of the month moves to the first of the next
 				// month, so no stamp falls before startTime.
-				if (dt.b() != 1)
+				if (dt.Day() != 1)
 				{
-					dt = new ChartDirector.Internal.CalendarCursor(dt.a(), dt.h(), 1);
-					dt.b(0, 1, 0);
+					dt = new ChartDirector.Internal.CalendarCursor(dt.Year(), dt.Month(), 1);
+					dt.Add(0, 1, 0);
 				}
 				// Monthly resolution is counted in whole 30-day units, so 60 days gives a 2-month
 				// step.
 				int monthPeriod = resolution / (30 * 24 * 60 * 60);
-				for (ts = dt.g(); ts <= endTime2; ts = dt.g())
+				for (ts = dt.ChartTime(); ts <= endTime2; ts = dt.ChartTime())
 				{
 					tsArray.Add(ts);
-					dt.b(0, monthPeriod, 0);
+					dt.Add(0, monthPeriod, 0);
 				}
 			}
 			else if (resolution >= (7 * 24 * 60 * 60))

@@ -187,17 +187,17 @@ namespace ChartDirector
 			{
 				// The value is recorded before stepping, so the first element is the rounded start
 				// time even when it falls on a weekend.
-				ret[j] = dt.g();
+				ret[j] = dt.ChartTime();
 				do
 				{
 					if (isPositive)
-						dt.b((int)ymdhns[0], (int)ymdhns[1], (int)ymdhns[2], (int)ymdhns[3], (int)ymdhns[4], (int)ymdhns[
+						dt.Add((int)ymdhns[0], (int)ymdhns[1], (int)ymdhns[2], (int)ymdhns[3], (int)ymdhns[4], (int)ymdhns[
 							5]);
 					else
-						dt.a((int)ymdhns[0], (int)ymdhns[1], (int)ymdhns[2], (int)ymdhns[3], (int)ymdhns[4], (int)ymdhns[
+						dt.Subtract((int)ymdhns[0], (int)ymdhns[1], (int)ymdhns[2], (int)ymdhns[3], (int)ymdhns[4], (int)ymdhns[
 							5]);
 				}
-				while (weekDayOnly && (dt.f() == 0 || dt.f() == 6));
+				while (weekDayOnly && (dt.DayOfWeek() == 0 || dt.DayOfWeek() == 6));
 			}
 			return ret;
 		}

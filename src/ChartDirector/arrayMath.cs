@@ -1858,7 +1858,7 @@ namespace ChartDirector
             public long ToBucket(long time)
             {
                 CalendarCursor cursor = new CalendarCursor(time);
-                return (cursor.a() * 12) + cursor.h();
+                return (cursor.Year() * 12) + cursor.Month();
             }
         }
 
@@ -1867,7 +1867,7 @@ namespace ChartDirector
             public long ToBucket(long time)
             {
                 CalendarCursor cursor = new CalendarCursor(time);
-                return cursor.a();
+                return cursor.Year();
             }
         }
 

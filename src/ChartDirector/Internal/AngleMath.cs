@@ -900,8 +900,8 @@ namespace ChartDirector.Internal
         /// <summary>
         /// Both limits are computed once, when the type is initialized.
         /// </summary>
-        static readonly double MIN_DATE = new CalendarCursor(1800, 1, 1).g(); // minimum date
-        static readonly double MAX_DATE = new CalendarCursor(2200, 1, 1).g(); // maximum date
+        static readonly double MIN_DATE = new CalendarCursor(1800, 1, 1).ChartTime(); // minimum date
+        static readonly double MAX_DATE = new CalendarCursor(2200, 1, 1).ChartTime(); // maximum date
 
         /**
          * Check if a value is a valid date.

@@ -151,15 +151,15 @@ namespace ChartDirector.Internal
             // Snaps the start down to a calendar boundary that matches the step size. The second
             // value returned is the granularity used to walk back toward the data start.
             CalendarCursor cursor = new CalendarCursor((long) NumericUtil.RoundHalfUp(start));
-            int year = cursor.a();
-            int month = cursor.h();
-            int day = cursor.b();
-            int hour = cursor.c();
-            int minute = cursor.e();
+            int year = cursor.Year();
+            int month = cursor.Month();
+            int day = cursor.Day();
+            int hour = cursor.Hour();
+            int minute = cursor.Minute();
             if (step >= 31104000.0)
             {
                 CalendarCursor yearStart = new CalendarCursor(year, 1, 1);
-                return new AxisScaler.TimeStepPair(yearStart.g(), 31104000.0);
+                return new AxisScaler.TimeStepPair(yearStart.ChartTime(), 31104000.0);
             }
             if (step >= 2592000.0)
             {
@@ -169,39 +169,39 @@ namespace ChartDirector.Internal
                 if ((span >= (3.0 * step)) && (span >= 31104000.0))
                 {
                     CalendarCursor yearStart = new CalendarCursor(year, 1, 1);
-                    return new AxisScaler.TimeStepPair(yearStart.g(), step);
+                    return new AxisScaler.TimeStepPair(yearStart.ChartTime(), step);
                 }
                 CalendarCursor monthStart = new CalendarCursor(year, month, 1);
-                return new AxisScaler.TimeStepPair(monthStart.g(), 2592000.0);
+                return new AxisScaler.TimeStepPair(monthStart.ChartTime(), 2592000.0);
             }
             if (step >= 86400.0)
             {
                 CalendarCursor dayStart = new CalendarCursor(year, month, day);
-                return new AxisScaler.TimeStepPair(dayStart.g(), 86400.0);
+                return new AxisScaler.TimeStepPair(dayStart.ChartTime(), 86400.0);
             }
             if (step >= 3600.0)
             {
                 if ((span >= (3.0 * step)) && (span >= 86400.0))
                 {
                     CalendarCursor dayStart = new CalendarCursor(year, month, day);
-                    return new AxisScaler.TimeStepPair(dayStart.g(), step);
+                    return new AxisScaler.TimeStepPair(dayStart.ChartTime(), step);
                 }
                 CalendarCursor hourStart = new CalendarCursor(year, month, day, hour, 0, 0);
-                return new AxisScaler.TimeStepPair(hourStart.g(), 3600.0);
+                return new AxisScaler.TimeStepPair(hourStart.ChartTime(), 3600.0);
             }
             if (step >= 60.0)
             {
                 if ((span >= (3.0 * step)) && (span >= 3600.0))
                 {
                     CalendarCursor hourStart = new CalendarCursor(year, month, day, hour, 0, 0);
-                    return new AxisScaler.TimeStepPair(hourStart.g(), step);
+                    return new AxisScaler.TimeStepPair(hourStart.ChartTime(), step);
                 }
                 CalendarCursor minuteStart = new CalendarCursor(year, month, day, hour, minute, 0);
-                return new AxisScaler.TimeStepPair(minuteStart.g(), 60.0);
+                return new AxisScaler.TimeStepPair(minuteStart.ChartTime(), 60.0);
             }
             // Sub-minute steps are aligned to the whole minute.
             CalendarCursor secondStart = new CalendarCursor(year, month, day, hour, minute, 0);
-            return new AxisScaler.TimeStepPair(secondStart.g(), step);
+            return new AxisScaler.TimeStepPair(secondStart.ChartTime(), step);
         }
 
         private void GenerateTicks(TickSet ticks, double min, double max, double start, double step, double minorStep)

@@ -161,11 +161,11 @@ namespace ChartDirector.Internal
 			if (HasAmPmMarker(format))
 			{
 				// Maps hours 0..23 to 12,1..11,12,1..11. For example, 0 gives 12 and 13 gives 1.
-				hour = (calendar.c() + 11) % 12 + 1;
+				hour = (calendar.Hour() + 11) % 12 + 1;
 			}
 			else
 			{
-				hour = calendar.c();
+				hour = calendar.Hour();
 			}
 			int pos = 0;
 			char quote = '\0';
@@ -199,7 +199,7 @@ namespace ChartDirector.Internal
 					switch (c)
 					{
 					case 'd':
-						pos = AppendField(stringBuilder, calendar.b(), format, pos, 'd');
+						pos = AppendField(stringBuilder, calendar.Day(), format, pos, 'd');
 						break;
 					case 'h':
 						pos = AppendField(stringBuilder, hour, format, pos, 'h');
@@ -219,16 +219,16 @@ namespace ChartDirector.Internal
 						int extra = SkipRepeated(format, 'm', pos, pos + 2) - pos;
 						if (extra == 0)
 						{
-							stringBuilder.Append(NumericUtil.FormatLong((long)calendar.h()));
+							stringBuilder.Append(NumericUtil.FormatLong((long)calendar.Month()));
 						}
 						else if (extra == 1)
 						{
-							stringBuilder.Append(NumericUtil.FormatLongPadded((long)calendar.h(), 2));
+							stringBuilder.Append(NumericUtil.FormatLongPadded((long)calendar.Month(), 2));
 						}
 						else if (extra == 2)
 						{
 							// "mmm" shows a month name. calendar.h() is taken to be 1-based here.
-							stringBuilder.Append(GetMonthNames()[calendar.h() - 1]);
+							stringBuilder.Append(GetMonthNames()[calendar.Month() - 1]);
 						}
 						pos += extra;
 						break;
@@ -236,7 +236,7 @@ namespace ChartDirector.Internal
 					case 'M':
 					{
 						int extra = SkipRepeated(format, 'M', pos, pos + 2) - pos;
-						string text = GetMonthNames()[calendar.h() - 1].ToUpper();
+						string text = GetMonthNames()[calendar.Month() - 1].ToUpper();
 						// Upper-cases the month name and keeps one to three letters. For example,
 						// "MMM" gives "JAN".
 						stringBuilder.Append(text.Substring(0, System.Math.Min(text.Length, extra + 1)));
@@ -244,33 +244,33 @@ namespace ChartDirector.Internal
 						break;
 					}
 					case 'n':
-						pos = AppendField(stringBuilder, calendar.e(), format, pos, 'n');
+						pos = AppendField(stringBuilder, calendar.Minute(), format, pos, 'n');
 						break;
 					case 's':
-						pos = AppendField(stringBuilder, calendar.d(), format, pos, 's');
+						pos = AppendField(stringBuilder, calendar.Second(), format, pos, 's');
 						break;
 					case 'y':
 					{
 						int extra = SkipRepeated(format, 'y', pos, pos + 3) - pos;
 						if (extra == 0)
 						{
-							stringBuilder.Append(NumericUtil.FormatLong((long)calendar.a()));
+							stringBuilder.Append(NumericUtil.FormatLong((long)calendar.Year()));
 						}
 						else
 						{
 							// "yy" gives the year mod 100 padded to two digits. "yyyy" gives the
 							// year mod 10000.
 							int modulus = (int)NumericUtil.RoundHalfUp(System.Math.Pow(10.0, extra + 1));
-							stringBuilder.Append(NumericUtil.FormatLongPadded((long)(calendar.a() % modulus), extra + 1));
+							stringBuilder.Append(NumericUtil.FormatLongPadded((long)(calendar.Year() % modulus), extra + 1));
 						}
 						pos += extra;
 						break;
 					}
 					case 'a':
-						stringBuilder.Append(GetAmPmNames()[(calendar.c() < 12) ? 0 : 1]);
+						stringBuilder.Append(GetAmPmNames()[(calendar.Hour() < 12) ? 0 : 1]);
 						break;
 					case 'w':
-						stringBuilder.Append(GetWeekdayNames()[calendar.f()]);
+						stringBuilder.Append(GetWeekdayNames()[calendar.DayOfWeek()]);
 						break;
 					default:
 						stringBuilder.Append(c);

@@ -342,15 +342,15 @@ namespace ChartDirector
 				foreach (double t in majorTicks)
 				{
 					CalendarCursor c = new CalendarCursor((long)t);
-					bool midnight = c.c() == 0 && c.e() == 0 && c.d() == 0;
-					if (!(midnight && c.b() == 1))
+					bool midnight = c.Hour() == 0 && c.Minute() == 0 && c.Second() == 0;
+					if (!(midnight && c.Day() == 1))
 						months = false;
-					if (!(midnight && c.b() == 1 && c.h() == 1))
+					if (!(midnight && c.Day() == 1 && c.Month() == 1))
 						years = false;
 				}
 				CalendarCursor c0 = new CalendarCursor((long)majorTicks[0]);
 				CalendarCursor c1 = new CalendarCursor((long)majorTicks[1]);
-				int monthDiff = (c1.a() - c0.a()) * 12 + (c1.h() - c0.h());
+				int monthDiff = (c1.Year() - c0.Year()) * 12 + (c1.Month() - c0.Month());
 				if (years && monthDiff % 12 == 0)
 					return monthDiff / 12 * 31104000.0;
 				if (months && monthDiff > 0)

@@ -167,12 +167,12 @@ namespace ChartDirector.Internal
 			{
 				int m = (int)Math.Round(months);
 				CalendarCursor c = new CalendarCursor((long)Math.Floor(chartTime));
-				double rest = chartTime - c.g() + (c.c() * 3600.0 + c.e() * 60.0 + c.d());
-				int total = c.a() * 12 + (c.h() - 1) + m;
+				double rest = chartTime - c.ChartTime() + (c.Hour() * 3600.0 + c.Minute() * 60.0 + c.Second());
+				int total = c.Year() * 12 + (c.Month() - 1) + m;
 				int year = (int)Math.Floor(total / 12.0);
 				int month = total - year * 12 + 1;
-				int day = Math.Min(c.b(), DateTime.DaysInMonth(Math.Max(1, Math.Min(9999, year)), month));
-				return new CalendarCursor(year, month, day).g() + rest;
+				int day = Math.Min(c.Day(), DateTime.DaysInMonth(Math.Max(1, Math.Min(9999, year)), month));
+				return new CalendarCursor(year, month, day).ChartTime() + rest;
 			}
 			return chartTime + step;
 		}

@@ -26,41 +26,41 @@ namespace ChartDirector.Internal
         }
 
         // year
-        public int a() { return year; }
+        public int Year() { return year; }
 
         // month, 1 to 12
-        public int h() { return month; }
+        public int Month() { return month; }
 
         // day of month, 1 to 31
-        public int b() { return day; }
+        public int Day() { return day; }
 
         // hour
-        public int c() { return hour; }
+        public int Hour() { return hour; }
 
         // minute
-        public int e() { return minute; }
+        public int Minute() { return minute; }
 
         // second
-        public int d() { return second; }
+        public int Second() { return second; }
 
         // the chart time
-        public long g() { return time; }
+        public long ChartTime() { return time; }
 
         // day of week, 0 = Sunday to 6 = Saturday (0001-01-01 is a Monday)
-        public int f()
+        public int DayOfWeek()
         {
             return (int)PositiveMod(FloorDiv(time, 86400) + 1, 7);
         }
 
         // Moves forward by the given years, months and days.
-        public void b(int years, int months, int days)
+        public void Add(int years, int months, int days)
         {
-            b(years, months, days, 0, 0, 0);
+            Add(years, months, days, 0, 0, 0);
         }
 
         // Moves forward by calendar years and months (the day is kept, or cut to the month's last
         // day), then by the days, hours, minutes and seconds.
-        public void b(int years, int months, int days, int hours, int minutes, int seconds)
+        public void Add(int years, int months, int days, int hours, int minutes, int seconds)
         {
             long totalMonths = (long)year * 12 + (month - 1) + (long)years * 12 + months;
             int y = (int)FloorDiv(totalMonths, 12);
@@ -69,9 +69,9 @@ namespace ChartDirector.Internal
             Set(ToSeconds(y, m, dd, hour, minute, second) + ((((long)days * 24 + hours) * 60 + minutes) * 60 + seconds));
         }
 
-        public void a(int years, int months, int days, int hours, int minutes, int seconds)
+        public void Subtract(int years, int months, int days, int hours, int minutes, int seconds)
         {
-            b(-years, -months, -days, -hours, -minutes, -seconds);
+            Add(-years, -months, -days, -hours, -minutes, -seconds);
         }
 
         private void Set(long seconds)
