@@ -1188,7 +1188,7 @@ namespace ChartDirector
                 // forwarded to it.
                 if (!A_2 && Owner.recorder != null)
                 {
-                    Owner.recorder.Path.a();
+                    Owner.recorder.Path.Begin();
                 }
             }
 
@@ -1203,7 +1203,7 @@ namespace ChartDirector
                 cb[ca] = new DrawArea.SlantedLine(A_0, A_1, A_2, A_3, A_4, A_5);
                 if (!Silent && Owner.recorder != null)
                 {
-                    Owner.recorder.Path.a(A_0, A_1, A_2, A_3, A_4, A_5);
+                    Owner.recorder.Path.AddLine(A_0, A_1, A_2, A_3, A_4, A_5);
                 }
             }
 
@@ -1218,7 +1218,7 @@ namespace ChartDirector
                 cb[ca] = new DrawArea.EllipseScanline(A_0, A_1, A_2, A_3, A_4, A_5, A_6, A_7, A_8, false);
                 if (!Silent && Owner.recorder != null)
                 {
-                    Owner.recorder.Path.a((double)A_0, (double)A_1, A_2, A_3, A_4, A_5, A_6, A_7, A_8);
+                    Owner.recorder.Path.AddArc((double)A_0, (double)A_1, A_2, A_3, A_4, A_5, A_6, A_7, A_8);
                 }
             }
 
@@ -1228,7 +1228,7 @@ namespace ChartDirector
                 Count = Owner.AddShapeArcEdges(Shapes, Count, A_0, A_1, A_2, A_3, A_4, A_5, A_6, A_7, A_8, A_9, A_10, A_11);
                 if (!Silent && Owner.recorder != null)
                 {
-                    Owner.recorder.Path.a((double)A_0, (double)A_1, A_2, A_3, A_4, A_5, A_6, A_7, A_8, A_9, A_10, A_11);
+                    Owner.recorder.Path.AddArcSpan((double)A_0, (double)A_1, A_2, A_3, A_4, A_5, A_6, A_7, A_8, A_9, A_10, A_11);
                 }
             }
 
@@ -1239,7 +1239,7 @@ namespace ChartDirector
                 Owner.FillShapeEdgeList(Shapes, Count, A_0, A_1, A_2);
                 if (!Silent && Owner.recorder != null)
                 {
-                    Owner.recorder.Path.a(Owner.recorder, A_0, A_1, A_2);
+                    Owner.recorder.Path.Fill(Owner.recorder, A_0, A_1, A_2);
                 }
             }
         }

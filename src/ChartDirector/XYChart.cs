@@ -355,7 +355,7 @@ namespace ChartDirector
 			// runs only when e.recorder is set.
 			int id = e.dynamicColor(ret);
 			if (e.recorder != null)
-				e.recorder.a(id, this, layer, axis, 
+				e.recorder.AddZoneFill(id, this, layer, axis, 
 					threshold, belowColor, aboveColor);
 			return id;
 		}

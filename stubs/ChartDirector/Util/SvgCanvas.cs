@@ -491,7 +491,7 @@ namespace ChartDirector.Internal
         // A zone colour of an XY chart: one colour below a threshold of an axis and another above.
         // The boundary is found by reading the colour down and across the middle of the canvas,
         // and written as a gradient with a hard stop there.
-        internal void a(int id, XYChart chart, Layer layer, Axis axis, double threshold, int belowColor, int aboveColor)
+        internal void AddZoneFill(int id, XYChart chart, Layer layer, Axis axis, double threshold, int belowColor, int aboveColor)
         {
             for (int pass = 0; pass < 2; ++pass)
             {
@@ -564,40 +564,40 @@ namespace ChartDirector.Internal
         // Collects the outline of a filled shape, piece by piece, and writes it when it is filled.
         internal class PathRecorder
         {
-            private StringBuilder d = new StringBuilder();
+            private StringBuilder path = new StringBuilder();
             private double lastX = double.NaN, lastY = double.NaN;
 
             // begin a new shape
-            internal void a()
+            internal void Begin()
             {
-                d.Length = 0;
+                path.Length = 0;
                 lastX = lastY = double.NaN;
             }
 
             private void MoveTo(double x, double y)
             {
                 if (x != lastX || y != lastY)
-                    d.Append(d.Length == 0 ? "M" : " M").Append(N(x)).Append(',').Append(N(y));
+                    path.Append(path.Length == 0 ? "M" : " M").Append(N(x)).Append(',').Append(N(y));
             }
 
             // a straight edge
-            internal void a(double x1, double y1, double x2, double y2, int color, bool antiAlias)
+            internal void AddLine(double x1, double y1, double x2, double y2, int color, bool antiAlias)
             {
                 MoveTo(x1, y1);
-                d.Append(" L").Append(N(x2)).Append(',').Append(N(y2));
+                path.Append(" L").Append(N(x2)).Append(',').Append(N(y2));
                 lastX = x2;
                 lastY = y2;
             }
 
             // an elliptical arc of under half a turn, clockwise from the start to the end offset
             // (offsets from the centre, y up)
-            internal void a(double cx, double cy, int rx, int ry, double startX, double startY, double endX, double endY, int color)
+            internal void AddArc(double cx, double cy, int rx, int ry, double startX, double startY, double endX, double endY, int color)
             {
                 Arc(cx, cy, rx, ry, startX, startY, endX, endY, false);
             }
 
             // an elliptical arc over the angles spanStart to spanEnd (clockwise from the top)
-            internal void a(double cx, double cy, int rx, int ry, double spanStart, double spanEnd, double startX, double startY,
+            internal void AddArcSpan(double cx, double cy, int rx, int ry, double spanStart, double spanEnd, double startX, double startY,
                 double endX, double endY, int color, bool flip)
             {
                 double span = NumericUtil.PositiveModuloDouble(spanEnd - spanStart, 360);
@@ -609,17 +609,17 @@ namespace ChartDirector.Internal
                 MoveTo(cx + startX, cy - startY);
                 lastX = cx + endX;
                 lastY = cy - endY;
-                d.Append(" A").Append(rx).Append(',').Append(ry).Append(" 0 ").Append(large ? '1' : '0').Append(" 1 ")
+                path.Append(" A").Append(rx).Append(',').Append(ry).Append(" 0 ").Append(large ? '1' : '0').Append(" 1 ")
                     .Append(N(lastX)).Append(',').Append(N(lastY));
             }
 
             // fill the shape
-            internal void a(SvgCanvas canvas, int color, bool windingMode, bool skipEdges)
+            internal void Fill(SvgCanvas canvas, int color, bool windingMode, bool skipEdges)
             {
-                if (d.Length > 0)
-                    canvas.Element("<path d=\"" + d + "\"" + canvas.Paint("fill", color)
+                if (path.Length > 0)
+                    canvas.Element("<path d=\"" + path + "\"" + canvas.Paint("fill", color)
                         + (windingMode ? "" : " fill-rule=\"evenodd\"") + "/>");
-                a();
+                Begin();
             }
         }
     }
