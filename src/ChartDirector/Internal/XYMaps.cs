@@ -76,7 +76,7 @@ namespace ChartDirector.Internal
 
 		internal void TraceContour(double level, double unusedLevel, int direction)
 		{
-			this.a();
+			this.Reset();
 			int rows = this.data.Length / this.columns;
 			int blockColumns = (this.columns + 16 - 1) / 16;
 			int blockRows = (rows + 16 - 1) / 16;
@@ -171,37 +171,37 @@ namespace ChartDirector.Internal
 									{
 										if (NumericUtil.IsBetweenDouble(bottomRight, level, bottomLeft))
 										{
-											base.a((double)column - this.Interpolate(bottomRight, level, bottomLeft), (double)row, (double)column - this.Interpolate(topRight, level, topLeft), (double)(row - 1));
-											base.a((double)(column - 1), (double)row - this.Interpolate(bottomLeft, level, topLeft), (double)column, (double)row - this.Interpolate(bottomRight, level, topRight));
+											base.AddSegment((double)column - this.Interpolate(bottomRight, level, bottomLeft), (double)row, (double)column - this.Interpolate(topRight, level, topLeft), (double)(row - 1));
+											base.AddSegment((double)(column - 1), (double)row - this.Interpolate(bottomLeft, level, topLeft), (double)column, (double)row - this.Interpolate(bottomRight, level, topRight));
 										}
 										else
 										{
-											base.a((double)column, (double)row - this.Interpolate(bottomRight, level, topRight), (double)column - this.Interpolate(topRight, level, topLeft), (double)(row - 1));
+											base.AddSegment((double)column, (double)row - this.Interpolate(bottomRight, level, topRight), (double)column - this.Interpolate(topRight, level, topLeft), (double)(row - 1));
 										}
 									}
 									else if (NumericUtil.IsBetweenDouble(bottomRight, level, bottomLeft))
 									{
-										base.a((double)column - this.Interpolate(bottomRight, level, bottomLeft), (double)row, (double)column - this.Interpolate(topRight, level, topLeft), (double)(row - 1));
+										base.AddSegment((double)column - this.Interpolate(bottomRight, level, bottomLeft), (double)row, (double)column - this.Interpolate(topRight, level, topLeft), (double)(row - 1));
 									}
 									else
 									{
-										base.a((double)(column - 1), (double)row - this.Interpolate(bottomLeft, level, topLeft), (double)column - this.Interpolate(topRight, level, topLeft), (double)(row - 1));
+										base.AddSegment((double)(column - 1), (double)row - this.Interpolate(bottomLeft, level, topLeft), (double)column - this.Interpolate(topRight, level, topLeft), (double)(row - 1));
 									}
 								}
 								else if (NumericUtil.IsBetweenDouble(topRight, level, bottomRight))
 								{
 									if (NumericUtil.IsBetweenDouble(bottomRight, level, bottomLeft))
 									{
-										base.a((double)column, (double)row - this.Interpolate(bottomRight, level, topRight), (double)column - this.Interpolate(bottomRight, level, bottomLeft), (double)row);
+										base.AddSegment((double)column, (double)row - this.Interpolate(bottomRight, level, topRight), (double)column - this.Interpolate(bottomRight, level, bottomLeft), (double)row);
 									}
 									else
 									{
-										base.a((double)(column - 1), (double)row - this.Interpolate(bottomLeft, level, topLeft), (double)column, (double)row - this.Interpolate(bottomRight, level, topRight));
+										base.AddSegment((double)(column - 1), (double)row - this.Interpolate(bottomLeft, level, topLeft), (double)column, (double)row - this.Interpolate(bottomRight, level, topRight));
 									}
 								}
 								else if (NumericUtil.IsBetweenDouble(bottomRight, level, bottomLeft))
 								{
-									base.a((double)(column - 1), (double)row - this.Interpolate(bottomLeft, level, topLeft), (double)column - this.Interpolate(bottomRight, level, bottomLeft), (double)row);
+									base.AddSegment((double)(column - 1), (double)row - this.Interpolate(bottomLeft, level, topLeft), (double)column - this.Interpolate(bottomRight, level, bottomLeft), (double)row);
 								}
 							}
 						}
@@ -217,27 +217,27 @@ namespace ChartDirector.Internal
 								int signBottomRight = NumericUtil.Sign(bottomRight - level);
 								if (signTopLeft == signTopRight || signBottomLeft == signBottomRight)
 								{
-									base.a((double)(column - 1), (double)row - this.Interpolate(bottomLeft, level, topLeft), (double)column, (double)row - this.Interpolate(bottomRight, level, topRight));
+									base.AddSegment((double)(column - 1), (double)row - this.Interpolate(bottomLeft, level, topLeft), (double)column, (double)row - this.Interpolate(bottomRight, level, topRight));
 								}
 								else if (signTopLeft == signBottomLeft || signTopRight == signBottomRight)
 								{
-									base.a((double)column - this.Interpolate(bottomRight, level, bottomLeft), (double)row, (double)column - this.Interpolate(topRight, level, topLeft), (double)(row - 1));
+									base.AddSegment((double)column - this.Interpolate(bottomRight, level, bottomLeft), (double)row, (double)column - this.Interpolate(topRight, level, topLeft), (double)(row - 1));
 								}
 								else if (topLeft == level)
 								{
-									base.a((double)column, (double)row - this.Interpolate(bottomRight, level, topRight), (double)column - this.Interpolate(bottomRight, level, bottomLeft), (double)row);
+									base.AddSegment((double)column, (double)row - this.Interpolate(bottomRight, level, topRight), (double)column - this.Interpolate(bottomRight, level, bottomLeft), (double)row);
 								}
 								else if (topRight == level)
 								{
-									base.a((double)(column - 1), (double)row - this.Interpolate(bottomLeft, level, topLeft), (double)column - this.Interpolate(bottomRight, level, bottomLeft), (double)row);
+									base.AddSegment((double)(column - 1), (double)row - this.Interpolate(bottomLeft, level, topLeft), (double)column - this.Interpolate(bottomRight, level, bottomLeft), (double)row);
 								}
 								else if (bottomLeft == level)
 								{
-									base.a((double)column, (double)row - this.Interpolate(bottomRight, level, topRight), (double)column - this.Interpolate(topRight, level, topLeft), (double)(row - 1));
+									base.AddSegment((double)column, (double)row - this.Interpolate(bottomRight, level, topRight), (double)column - this.Interpolate(topRight, level, topLeft), (double)(row - 1));
 								}
 								else
 								{
-									base.a((double)(column - 1), (double)row - this.Interpolate(bottomLeft, level, topLeft), (double)column - this.Interpolate(topRight, level, topLeft), (double)(row - 1));
+									base.AddSegment((double)(column - 1), (double)row - this.Interpolate(bottomLeft, level, topLeft), (double)column - this.Interpolate(topRight, level, topLeft), (double)(row - 1));
 								}
 							}
 						}
@@ -270,12 +270,12 @@ namespace ChartDirector.Internal
 								{
 									if (drawEdges || this.IsTopEdge(level, previousRowOffset, column, direction))
 									{
-										base.a((double)(column - 1), (double)(row - 1), (double)column, (double)(row - 1));
+										base.AddSegment((double)(column - 1), (double)(row - 1), (double)column, (double)(row - 1));
 									}
 								}
 								else if (bottomLeft == level && (drawEdges || this.IsLeftEdge(level, previousRowOffset, column, direction)))
 								{
-									base.a((double)(column - 1), (double)(row - 1), (double)(column - 1), (double)row);
+									base.AddSegment((double)(column - 1), (double)(row - 1), (double)(column - 1), (double)row);
 								}
 							}
 							if (aboveCount == 1)
@@ -284,31 +284,31 @@ namespace ChartDirector.Internal
 								{
 									if (topRight == level)
 									{
-										base.a((double)column - this.Interpolate(bottomRight, level, bottomLeft), (double)row, (double)column - 0.5, (double)(row - 1));
+										base.AddSegment((double)column - this.Interpolate(bottomRight, level, bottomLeft), (double)row, (double)column - 0.5, (double)(row - 1));
 									}
 									else if (bottomLeft == level)
 									{
-										base.a((double)(column - 1), (double)row - 0.5, (double)column, (double)row - this.Interpolate(bottomRight, level, topRight));
+										base.AddSegment((double)(column - 1), (double)row - 0.5, (double)column, (double)row - this.Interpolate(bottomRight, level, topRight));
 									}
 									else
 									{
-										base.a((double)(column - 1), (double)(row - 1), (double)column, (double)row);
+										base.AddSegment((double)(column - 1), (double)(row - 1), (double)column, (double)row);
 									}
 								}
 								else if (topRight == level)
 								{
 									if (bottomRight == level)
 									{
-										base.a((double)(column - 1), (double)row - this.Interpolate(bottomLeft, level, topLeft), (double)column, (double)row - 0.5);
+										base.AddSegment((double)(column - 1), (double)row - this.Interpolate(bottomLeft, level, topLeft), (double)column, (double)row - 0.5);
 									}
 									else
 									{
-										base.a((double)(column - 1), (double)row, (double)column, (double)(row - 1));
+										base.AddSegment((double)(column - 1), (double)row, (double)column, (double)(row - 1));
 									}
 								}
 								else
 								{
-									base.a((double)column - 0.5, (double)row, (double)column - this.Interpolate(topRight, level, topLeft), (double)(row - 1));
+									base.AddSegment((double)column - 0.5, (double)row, (double)column - this.Interpolate(topRight, level, topLeft), (double)(row - 1));
 								}
 							}
 						}
@@ -333,22 +333,22 @@ namespace ChartDirector.Internal
 							bool drawAllEdges = flag3;
 							if (topLeft == topRight && (drawAllEdges || this.IsTopEdge(level, previousRowOffset, column, direction)))
 							{
-								base.a((double)(column - 1), (double)(row - 1), (double)column, (double)(row - 1));
+								base.AddSegment((double)(column - 1), (double)(row - 1), (double)column, (double)(row - 1));
 							}
 							if (bottomLeft == topLeft && (drawAllEdges || this.IsLeftEdge(level, previousRowOffset, column, direction)))
 							{
-								base.a((double)(column - 1), (double)(row - 1), (double)(column - 1), (double)row);
+								base.AddSegment((double)(column - 1), (double)(row - 1), (double)(column - 1), (double)row);
 							}
 						}
 						else
 						{
 							if (this.IsTopEdge(level, previousRowOffset, column, direction))
 							{
-								base.a((double)(column - 1), (double)(row - 1), (double)column, (double)(row - 1));
+								base.AddSegment((double)(column - 1), (double)(row - 1), (double)column, (double)(row - 1));
 							}
 							if (this.IsLeftEdge(level, previousRowOffset, column, direction))
 							{
-								base.a((double)(column - 1), (double)(row - 1), (double)(column - 1), (double)row);
+								base.AddSegment((double)(column - 1), (double)(row - 1), (double)(column - 1), (double)row);
 							}
 						}
 						// Bottom and right edges are drawn here only when no usable cell lies
@@ -359,11 +359,11 @@ namespace ChartDirector.Internal
 							int nextRowOffset = rowOffset + this.columns;
 							if (bottomLeft == level && bottomRight == level && (nextRowOffset >= this.data.Length || this.data[nextRowOffset + column - 1] == 1.7E+308 || this.data[nextRowOffset + column] == 1.7E+308))
 							{
-								base.a((double)(column - 1), (double)row, (double)column, (double)row);
+								base.AddSegment((double)(column - 1), (double)row, (double)column, (double)row);
 							}
 							if (topRight == level && bottomRight == level && (column >= this.columns - 1 || this.data[previousRowOffset + column + 1] == 1.7E+308 || this.data[rowOffset + column + 1] == 1.7E+308))
 							{
-								base.a((double)column, (double)(row - 1), (double)column, (double)row);
+								base.AddSegment((double)column, (double)(row - 1), (double)column, (double)row);
 							}
 						}
 						topLeft = topRight;

@@ -10,13 +10,13 @@ namespace ChartDirector.Internal
         internal ArrayList segments = new ArrayList();
 
         // Starts a new trace.
-        internal void a()
+        internal void Reset()
         {
             segments.Clear();
         }
 
         // Adds one segment.
-        internal void a(double x1, double y1, double x2, double y2)
+        internal void AddSegment(double x1, double y1, double x2, double y2)
         {
             segments.Add(new double[] { x1, y1, x2, y2 });
         }
