@@ -206,19 +206,19 @@ namespace ChartDirector.Internal
 
         private void GenerateTicks(TickSet ticks, double min, double max, double start, double step, double minorStep)
         {
-            ticks.b(min, max, start, step, minorStep);
+            ticks.Generate(min, max, start, step, minorStep);
             // When there are fewer than two major ticks and no minor ticks, the range endpoints
             // themselves become the major ticks, so the axis always has at least two labels.
-            if ((ticks.a().Length >= 2) || (ticks.b().Length > 0))
+            if ((ticks.MajorTicks().Length >= 2) || (ticks.MinorTicks().Length > 0))
             {
-                this.majorTicks = ticks.a();
+                this.majorTicks = ticks.MajorTicks();
             }
             else
             {
                 double[] endPoints = new double[] { min, max };
                 this.majorTicks = endPoints;
             }
-            this.minorTicks = ticks.b();
+            this.minorTicks = ticks.MinorTicks();
         }
 
         private double FloorLogDigit(double logValue, double tolerance)
@@ -358,13 +358,13 @@ namespace ChartDirector.Internal
             {
                 return (num + 1.0);
             }
-            if (fraction > (LogTickSet.b - tolerance))
+            if (fraction > (LogTickSet.Log5 - tolerance))
             {
-                return (num + LogTickSet.b);
+                return (num + LogTickSet.Log5);
             }
-            if (fraction > (LogTickSet.alo - tolerance))
+            if (fraction > (LogTickSet.Log2 - tolerance))
             {
-                return (num + LogTickSet.alo);
+                return (num + LogTickSet.Log2);
             }
             return num;
         }
@@ -375,17 +375,17 @@ namespace ChartDirector.Internal
             double fraction = logValue - num;
             // Rounds up to the next nice log value in the decade; the tolerance keeps values just
             // above a nice value from moving to the next one.
-            if (fraction > (LogTickSet.b + tolerance))
+            if (fraction > (LogTickSet.Log5 + tolerance))
             {
                 return (num + 1.0);
             }
-            if (fraction > (LogTickSet.alo + tolerance))
+            if (fraction > (LogTickSet.Log2 + tolerance))
             {
-                return (num + LogTickSet.b);
+                return (num + LogTickSet.Log5);
             }
             if (fraction > tolerance)
             {
-                return (num + LogTickSet.alo);
+                return (num + LogTickSet.Log2);
             }
             return num;
         }
@@ -703,9 +703,9 @@ namespace ChartDirector.Internal
             double start = aligned.Step;
             double alignStep = aligned.MinorStep;
             // Moves start forward to the last step boundary at or before the data min.
-            while (AxisStepper.b(start, step) <= range.Min)
+            while (AxisStepper.Step(start, step) <= range.Min)
             {
-                start = AxisStepper.b(start, step);
+                start = AxisStepper.Step(start, step);
             }
             // On time axes an unset extend flag means extend only when an explicit nonzero margin
             // was set, since time margins default to none.
@@ -718,11 +718,11 @@ namespace ChartDirector.Internal
             // as alignment allows.
             if ((start != range.Min) && (step > alignStep))
             {
-                double previous = AxisStepper.b(start, -alignStep);
-                while (AxisStepper.b(previous, step) >= range.Min)
+                double previous = AxisStepper.Step(start, -alignStep);
+                while (AxisStepper.Step(previous, step) >= range.Min)
                 {
                     start = previous;
-                    previous = AxisStepper.b(previous, -alignStep);
+                    previous = AxisStepper.Step(previous, -alignStep);
                 }
             }
             if ((this.extendUpper == 1) || (((this.extendUpper == -1) && (this.upperMargin != 0.0)) && (this.upperMargin != 1.7E+308)))
@@ -730,7 +730,7 @@ namespace ChartDirector.Internal
                 double end = start;
                 while (end < range.Max)
                 {
-                    end = AxisStepper.b(end, step);
+                    end = AxisStepper.Step(end, step);
                 }
                 range.Max = end;
             }

@@ -586,8 +586,8 @@ namespace ChartDirector
 					ticks = new LogTickSet();
 					double l0 = Math.Log10(Math.Max(lo2, 1e-300)), l1 = Math.Log10(Math.Max(hi2, 1e-300));
 					double s = Math.Log10(step);
-					ticks.b(l0, l1, Math.Ceiling(l0 / s - 1e-9) * s, s, (minorStep > 0) ? Math.Log10(minorStep) : 0);
-					double[] ma = ticks.a(), mi = ticks.b();
+					ticks.Generate(l0, l1, Math.Ceiling(l0 / s - 1e-9) * s, s, (minorStep > 0) ? Math.Log10(minorStep) : 0);
+					double[] ma = ticks.MajorTicks(), mi = ticks.MinorTicks();
 					for (int i = 0; i < ma.Length; ++i) ma[i] = Math.Pow(10, ma[i]);
 					for (int i = 0; i < mi.Length; ++i) mi[i] = Math.Pow(10, mi[i]);
 					SetTicks(ma, mi);
@@ -595,8 +595,8 @@ namespace ChartDirector
 				}
 				ticks = date ? (TickSet)new TimeTickSet() : new LinearTickSet();
 				double start = date ? lo2 : Math.Ceiling(lo2 / step - 1e-9) * step;
-				ticks.b(lo2, hi2, start, step, minorStep);
-				SetTicks(ticks.a(), ticks.b());
+				ticks.Generate(lo2, hi2, start, step, minorStep);
+				SetTicks(ticks.MajorTicks(), ticks.MinorTicks());
 				return;
 			}
 			AxisScaler s2 = new AxisScaler();

@@ -7,7 +7,7 @@ using System.Collections;
 namespace ChartDirector.Internal
 {
 	/// <summary>
-	/// The major (a) and minor (b) ticks of a scale from min to max, made by b(min, max, start,
+	/// The major and minor ticks of a scale from min to max, made by Generate(min, max, start,
 	/// step, minorStep).
 	/// </summary>
 	internal abstract class TickSet
@@ -15,12 +15,12 @@ namespace ChartDirector.Internal
 		private double[] major = new double[0];
 		private double[] minor = new double[0];
 
-		internal double[] a()
+		internal double[] MajorTicks()
 		{
 			return major;
 		}
 
-		internal double[] b()
+		internal double[] MinorTicks()
 		{
 			return minor;
 		}
@@ -38,7 +38,7 @@ namespace ChartDirector.Internal
 			return t;
 		}
 
-		internal void b(double min, double max, double start, double step, double minorStep)
+		internal void Generate(double min, double max, double start, double step, double minorStep)
 		{
 			double span = Math.Abs(max - min);
 			double tolerance = (span > 0) ? span * 1e-9 : 1e-12;
@@ -116,7 +116,7 @@ namespace ChartDirector.Internal
 	{
 		internal override double Next(double t, double step)
 		{
-			return AxisStepper.b(t, step);
+			return AxisStepper.Step(t, step);
 		}
 	}
 
@@ -128,10 +128,10 @@ namespace ChartDirector.Internal
 	internal class LogTickSet : TickSet
 	{
 		/// <summary>log10(5), the upper nice value in a decade.</summary>
-		internal static readonly double b = Math.Log10(5);
+		internal static readonly double Log5 = Math.Log10(5);
 
 		/// <summary>log10(2), the lower nice value in a decade.</summary>
-		internal static readonly double alo = Math.Log10(2);
+		internal static readonly double Log2 = Math.Log10(2);
 
 		internal override double Next(double t, double step)
 		{
@@ -145,9 +145,9 @@ namespace ChartDirector.Internal
 					return (d >= 10) ? decade + 1 : decade + Math.Log10(d);
 				}
 				if (digit < 2 - 1e-6)
-					return decade + alo;
+					return decade + Log2;
 				if (digit < 5 - 1e-6)
-					return decade + b;
+					return decade + Log5;
 				return decade + 1;
 			}
 			return t + step;
@@ -160,7 +160,7 @@ namespace ChartDirector.Internal
 	/// </summary>
 	internal class AxisStepper
 	{
-		internal static double b(double chartTime, double step)
+		internal static double Step(double chartTime, double step)
 		{
 			double months = step / 2592000.0;
 			if (step != 0 && Math.Abs(months - Math.Round(months)) < 1e-9)
