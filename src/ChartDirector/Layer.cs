@@ -615,7 +615,7 @@ namespace ChartDirector
 				p.SetReplacement("");
 				return;
 			}
-			else if (!extraFieldStore.a(p, valueFormatter, dataSet, dataItem, attr))
+			else if (!extraFieldStore.ReplaceField(p, valueFormatter, dataSet, dataItem, attr))
 				chart.formatCustomAttr(p, valueFormatter, dataSet, dataItem, attr);
 		}
 		internal virtual double getXValue(int pos) {
@@ -843,10 +843,10 @@ namespace ChartDirector
 			addDataGroup(null);
 		}
 		public virtual void addExtraField(string[] texts) {
-			extraFieldStore.a(texts);
+			extraFieldStore.AddField(texts);
 		}
 		public virtual void addExtraField(double[] numbers) {
-			extraFieldStore.a(numbers);
+			extraFieldStore.AddField(numbers);
 		}
 		public virtual void addExtraField(DateTime[] dates) {
 			addExtraField(Chart.CTime(dates));

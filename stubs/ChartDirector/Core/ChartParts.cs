@@ -32,12 +32,12 @@ namespace ChartDirector
 	{
 		private ArrayList fields = new ArrayList();
 
-		internal void a(string[] texts)
+		internal void AddField(string[] texts)
 		{
 			fields.Add(texts);
 		}
 
-		internal void a(double[] numbers)
+		internal void AddField(double[] numbers)
 		{
 			fields.Add(numbers);
 		}
@@ -46,7 +46,7 @@ namespace ChartDirector
 		/// Puts field N's entry for the data item in place of attribute "fieldN" and returns
 		/// true; returns false for any other attribute.
 		/// </summary>
-		internal bool a(AttributeSink p, ValueFormatter formatter, int dataSet, int dataItem, string attr)
+		internal bool ReplaceField(AttributeSink p, ValueFormatter formatter, int dataSet, int dataItem, string attr)
 		{
 			if (attr == null || !attr.StartsWith("field"))
 				return false;
