@@ -915,10 +915,10 @@ namespace ChartDirector
             {
                 // A custom shape in b takes precedence. Otherwise shape codes other than 1 to 5
                 // fall back to the diamond.
-                int[] shape = base.b;
+                int[] shape = base.shapePoints;
                 if (shape == null)
                 {
-                    switch (base.a)
+                    switch (base.pointerShape)
                     {
                         case 1:
                             shape = TriangularShape;
@@ -947,7 +947,7 @@ namespace ChartDirector
                 }
                 // Shape units are per mille of the needle length. With radius 100 and a size field
                 // of 1000, the scale is 0.1, so the tip at 1000 lands on the rim.
-                d.DrawRotatedPolygon(shape, (double) this.Owner.centerX, (double) this.Owner.centerY, this.Owner.getExactCoor(base.g), (base.f * this.Owner.radius) / 1000d, (base.e * this.Owner.radius) / 1000d, base.d, base.c);
+                d.DrawRotatedPolygon(shape, (double) this.Owner.centerX, (double) this.Owner.centerY, this.Owner.getExactCoor(base.position), (base.lengthRatio * this.Owner.radius) / 1000d, (base.widthRatio * this.Owner.radius) / 1000d, base.fillColor, base.edgeColor);
             }
 
             static NeedlePointer()

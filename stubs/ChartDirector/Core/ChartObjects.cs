@@ -244,26 +244,22 @@ namespace ChartDirector
 	}
 
 	/// <summary>
-	/// A pointer of a meter: a = shape, b = custom shape points, c = edge color, d = fill color,
-	/// e = width ratio (radius), f = length ratio (indent), g = value (position).
+	/// A pointer of a meter: its shape, custom shape points, edge and fill colors, width ratio
+	/// (radius to the linear meter), length ratio (indent) and value (position).
 	/// </summary>
 	[System.Runtime.InteropServices.ComVisible(true)]
 	public abstract class MeterPointer : DrawObj
 	{
-		internal int a;
-		internal int[] b;
-		internal int c = Chart.LineColor;
-		internal int d = Chart.LineColor;
-		internal double e = 1;
-		internal double f = 1;
-		internal double g;
+		internal int pointerShape;
+		internal int[] shapePoints;
+		internal int edgeColor = Chart.LineColor;
+		internal int fillColor = Chart.LineColor;
+		internal double widthRatio = 1;
+		internal double lengthRatio = 1;
+		internal double position;
 
-		internal int pointerShape { get { return a; } set { a = value; } }
-		internal int edgeColor { get { return c; } set { c = value; } }
-		internal int fillColor { get { return d; } set { d = value; } }
-		internal double radius { get { return e; } set { e = value; } }
-		internal double indent { get { return f; } set { f = value; } }
-		internal double position { get { return g; } set { g = value; } }
+		internal double radius { get { return widthRatio; } set { widthRatio = value; } }
+		internal double indent { get { return lengthRatio; } set { lengthRatio = value; } }
 
 		protected MeterPointer()
 		{
@@ -271,23 +267,23 @@ namespace ChartDirector
 
 		public virtual void setPos(double value)
 		{
-			g = value;
+			position = value;
 		}
 
 		public virtual void setColor(int fillColor, int edgeColor)
 		{
-			d = fillColor;
-			c = (edgeColor == -1) ? fillColor : edgeColor;
+			this.fillColor = fillColor;
+			this.edgeColor = (edgeColor == -1) ? fillColor : edgeColor;
 		}
 
 		public virtual void setShape(int pointerType, double lengthRatio, double widthRatio)
 		{
-			a = pointerType;
-			b = null;
+			pointerShape = pointerType;
+			shapePoints = null;
 			if (lengthRatio != Chart.NoValue)
-				f = lengthRatio;
+				this.lengthRatio = lengthRatio;
 			if (widthRatio != Chart.NoValue)
-				e = widthRatio;
+				this.widthRatio = widthRatio;
 		}
 
 		public virtual void setShape(int pointerType, double lengthRatio)
@@ -302,7 +298,7 @@ namespace ChartDirector
 
 		internal int[] getShape()
 		{
-			return b;
+			return shapePoints;
 		}
 	}
 
