@@ -142,7 +142,7 @@ namespace ChartDirector
                 for (int i = 0; i < m_boxColors.Length; ++i)
                     if (m_boxColorNames != null && i < m_boxColorNames.Length && 
                         m_boxColorNames[i] != null && m_boxColorNames[i].Length > 0)
-                        legend.a(getLegendZ(i), new BoxWhiskerLayer.LegendTextProvider(this, i), GetBoxColor(i));
+                        legend.addKey(getLegendZ(i), new BoxWhiskerLayer.LegendTextProvider(this, i), GetBoxColor(i));
             }
             else
                 base.addLegendKeys();
@@ -305,7 +305,7 @@ namespace ChartDirector
         internal override void Draw(DrawArea d, int x, int y)
         {
             BoxWhiskerLayer layer = (BoxWhiskerLayer)dataSet.layer;
-            getLegend().a(d, x, y, layer.GetBoxColor(itemNo), 0, (ChartDirector.Internal.IIconSource)null, (TTFText)null, -16777216);
+            getLegend().DrawIcon(d, x, y, layer.GetBoxColor(itemNo), 0, (ChartDirector.Internal.IIconSource)null, (TTFText)null, -16777216);
         }
     }
     

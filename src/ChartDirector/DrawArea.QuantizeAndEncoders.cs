@@ -87,7 +87,7 @@ namespace ChartDirector
             bool isGap = false;
             double nextValue1 = firstLine.getY(0);
             double nextValue2 = secondLine.getY(0);
-            bool nextIsGap = firstLine.aay || secondLine.aay;
+            bool nextIsGap = firstLine.isGap || secondLine.isGap;
             DrawArea.Geometry.EdgeSample edge1 = new DrawArea.Geometry.EdgeSample(0.0, 0.0, 0.0, 0.0);
             DrawArea.Geometry.EdgeSample edge2 = new DrawArea.Geometry.EdgeSample(0.0, 0.0, 0.0, 0.0);
             // Index 0 has no previous point, so its previous values are missing.
@@ -110,7 +110,7 @@ namespace ChartDirector
                 {
                     nextValue1 = firstLine.getY(i + 1);
                     nextValue2 = secondLine.getY(i + 1);
-                    nextIsGap = firstLine.aay || secondLine.aay;
+                    nextIsGap = firstLine.isGap || secondLine.isGap;
                 }
 
                 if (value1 != 1.7e+308 && value2 != 1.7e+308)

@@ -242,7 +242,7 @@ namespace ChartDirector
 			}
 		}
 		internal virtual void addLegendKey(int dataSetId) {
-			chart.getLegend().a(getLegendZ(dataSetId), new LegendKeyCallback(
+			chart.getLegend().addKey(getLegendZ(dataSetId), new LegendKeyCallback(
 				this, dataSetId)
 				, getDataSet(dataSetId).dataColor);
 		}
@@ -1648,13 +1648,13 @@ namespace ChartDirector
 				return dataSet.layer.chart.getLegend();
 			}
 			internal override int GetWidth() {
-				return getLegend().b();
+				return getLegend().IconWidth();
 			}
 			internal override int GetHeight() {
-				return getLegend().c();
+				return getLegend().IconHeight();
 			}
 			internal override void Draw(DrawArea area, int x, int y) {
-				getLegend().a(area, x, y, dataSet.dataColor, 0, null, null, -16777216);
+				getLegend().DrawIcon(area, x, y, dataSet.dataColor, 0, null, null, -16777216);
 			}
 		}
 		internal class LegendKeyCallback : ILegendCallback {

@@ -1115,13 +1115,13 @@ namespace ChartDirector {
 
 		internal override void addLegendKey(int dataSetId) {
 			DataSet ds = getDataSet(dataSetId);
-			chart.getLegend().a(getLegendZ(dataSetId), (ILegendCallback)new LegendKeyCallback(this, dataSetId),
+			chart.getLegend().addKey(getLegendZ(dataSetId), (ILegendCallback)new LegendKeyCallback(this, dataSetId),
 				ds.dataColor, ds.lineWidth, ds.getSymbol());
 		}
 
 		internal override void addDummyKey(int dataSetId) {
 			DataSet ds = getDataSet(dataSetId);
-			chart.getLegend().a(int.MaxValue, (ILegendCallback)null, ds.dataColor, ds.lineWidth, ds.getSymbol());
+			chart.getLegend().addKey(int.MaxValue, (ILegendCallback)null, ds.dataColor, ds.lineWidth, ds.getSymbol());
 		}
 
 		internal override int onGetIcon(int dataSetNo) {
@@ -1445,7 +1445,7 @@ namespace ChartDirector {
 			}
 
 			internal override double getY(double x) {
-				aay = false;
+				isGap = false;
 				if (points.Count <= 0)
 					return Chart.NoValue;
 				x += OffsetX;
@@ -1461,13 +1461,13 @@ namespace ChartDirector {
 				LinePoint p = (LinePoint)points[index];
 				if (p.X == x) {
 					// The gap flag shows whether the returned point or segment lies within a gap.
-					aay = p.IsGap;
+					isGap = p.IsGap;
 					return p.Y - OffsetY;
 				}
 				if (index == 0)
 					return Chart.NoValue;
 				LinePoint prev = (LinePoint)points[index - 1];
-				aay = prev.IsGap;
+				isGap = prev.IsGap;
 				// Linear interpolation; for example, prev (0, 10), p (10, 20) and x = 4 give ratio
 				// 0.6 and y = 14.
 				double ratio = (p.X - x) / (p.X - prev.X);
@@ -1649,7 +1649,7 @@ namespace ChartDirector {
 			internal override void Draw(DrawArea d, int x, int y) {
 				DrawArea symbol = dataSet.getSymbol();
 				LegendBox legend = getLegend();
-				legend.a(d, x, y, dataSet.dataColor, dataSet.lineWidth,
+				legend.DrawIcon(d, x, y, dataSet.dataColor, dataSet.lineWidth,
 					(IIconSource)((symbol != null) ? new AreaSymbol(symbol) : null), (TTFText)null, Chart.Transparent);
 			}
 		}

@@ -85,7 +85,7 @@ namespace ChartDirector
 
             // A series without a non-empty name gets no legend entry.
             if ((chart.getLegend() != null) && (SeriesName != null) && (SeriesName.Length > 0))
-                chart.getLegend().a(getLegendZ(), new LabelCallback(this), Color, LineWidth,
+                chart.getLegend().addKey(getLegendZ(), new LabelCallback(this), Color, LineWidth,
                     SymbolSet.GetResult());
         }
 

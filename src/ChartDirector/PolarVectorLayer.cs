@@ -190,7 +190,7 @@ namespace ChartDirector
 
         private void AddLegendEntry()
         {
-            chart.getLegend().a(this.getLegendZ(), new PolarLayer.LabelCallback(this), Color, 0, this.arrow.CreateElement(LineWidth, Color, BorderColor, Color, BorderColor));
+            chart.getLegend().addKey(this.getLegendZ(), new PolarLayer.LabelCallback(this), Color, 0, this.arrow.CreateElement(LineWidth, Color, BorderColor, Color, BorderColor));
         }
 
         internal override void onPaint()

@@ -349,9 +349,9 @@ public class TrendLayer : Layer {
 
 	internal override void addDummyKey(int dataSetId) {
 		DataSet dataSet = getDataSet(dataSetId);
-		// int.MaxValue z-order places the dummy key after all real keys.
-		chart.getLegend().addKey(int.MaxValue, null, dataSet.dataColor, dataSet
-			.lineWidth, null);
+            // int.MaxValue z-order places the dummy key after all real keys.
+            chart.getLegend().addKey(int.MaxValue, null, dataSet.dataColor, dataSet
+			.lineWidth, (DrawArea)null);
 	}
 
 	//
@@ -659,7 +659,7 @@ public class TrendLayer : Layer {
 	private class LegendIcon : Layer.LegendIconBase {
 		internal LegendIcon(DataSet dataSet) : base(dataSet) {}
 		internal override void Draw(DrawArea d, int x, int y) {
-			getLegend().a(d, x, y, dataSet.dataColor, dataSet.lineWidth,
+			getLegend().DrawIcon(d, x, y, dataSet.dataColor, dataSet.lineWidth,
 				null, null, unchecked((int)0xff000000));
 		}
 	}

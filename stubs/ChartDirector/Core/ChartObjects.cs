@@ -9,7 +9,7 @@ using ChartDirector.Internal;
 namespace ChartDirector
 {
 	/// <summary>
-	/// The legend: a box of keys (icon and text), entered by the layers with a(...) or addKey.
+	/// The legend: a box of keys (icon and text), entered by the layers with addKey.
 	/// The keys are drawn in z order; cols 0 flows them in rows, 1 stacks them, n makes n
 	/// columns.
 	/// </summary>
@@ -37,42 +37,37 @@ namespace ChartDirector
 		}
 
 		/// <summary>Adds a key in z order whose text comes from the callback.</summary>
-		internal void a(int z, ILegendCallback text, int color, int lineWidth, DrawArea symbol)
+		internal void addKey(int z, ILegendCallback text, int color, int lineWidth, DrawArea symbol)
 		{
 			keys.Add(new Key(z, text, null, color, lineWidth, symbol, keys.Count));
 		}
 
 		/// <summary>Adds a key in z order with an icon of its own.</summary>
-		internal void a(int z, ILegendCallback text, int color, int lineWidth, IIconSource icon)
+		internal void addKey(int z, ILegendCallback text, int color, int lineWidth, IIconSource icon)
 		{
 			Key key = new Key(z, text, null, color, lineWidth, null, keys.Count);
 			key.icon = icon;
 			keys.Add(key);
 		}
 
-		internal void a(int z, ILegendCallback text, int color)
+		internal void addKey(int z, ILegendCallback text, int color)
 		{
-			a(z, text, color, 0, (DrawArea)null);
-		}
-
-		internal void addKey(int z, ILegendCallback text, int color, int lineWidth, DrawArea symbol)
-		{
-			a(z, text, color, lineWidth, symbol);
+			addKey(z, text, color, 0, (DrawArea)null);
 		}
 
 		internal void addKey(int z, ILegendCallback text, int color, int lineWidth)
 		{
-			a(z, text, color, lineWidth, (DrawArea)null);
+			addKey(z, text, color, lineWidth, (DrawArea)null);
 		}
 
 		/// <summary>The icon width.</summary>
-		internal int b()
+		internal int IconWidth()
 		{
-			return lineStyleKey ? c() * 2 + 2 : c();
+			return lineStyleKey ? IconHeight() * 2 + 2 : IconHeight();
 		}
 
 		/// <summary>The icon height.</summary>
-		internal int c()
+		internal int IconHeight()
 		{
 			return Math.Max(6, (int)Math.Round(getFontHeight() * 0.9));
 		}
@@ -81,9 +76,9 @@ namespace ChartDirector
 		/// Draws a key icon at (x, y): a line of the width (with the symbol on it) for line keys,
 		/// else a filled box; a symbol alone is drawn centred.
 		/// </summary>
-		internal void a(DrawArea d, int x, int y, int color, int lineWidth, IIconSource symbol, TTFText text, int edgeColor)
+		internal void DrawIcon(DrawArea d, int x, int y, int color, int lineWidth, IIconSource symbol, TTFText text, int edgeColor)
 		{
-			int w = b(), h = c();
+			int w = IconWidth(), h = IconHeight();
 			if (lineWidth > 0 || lineStyleKey)
 			{
 				int lw = Math.Max(1, lineWidth);
@@ -122,7 +117,7 @@ namespace ChartDirector
 			int n = list.Count;
 			TTFText[] texts = new TTFText[n];
 			int[] widths = new int[n];
-			int rowH = c();
+			int rowH = IconHeight();
 			for (int i = 0; i < n; ++i)
 			{
 				string s = KeyText((Key)list[i]);
@@ -131,7 +126,7 @@ namespace ChartDirector
 					texts[i] = area.text(s, j, k, getFontHeight(), (l > 0) ? l : getFontHeight(), 0, false);
 					rowH = Math.Max(rowH, texts[i].getHeight());
 				}
-				widths[i] = b() + keySpacing + ((texts[i] == null) ? 0 : texts[i].getWidth());
+				widths[i] = IconWidth() + keySpacing + ((texts[i] == null) ? 0 : texts[i].getWidth());
 			}
 			int columns = (cols <= 0) ? Math.Max(1, n) : cols;
 			int[] colW = new int[Math.Max(1, columns)];
@@ -160,9 +155,9 @@ namespace ChartDirector
 					x += colW[cc] + keySpacing * 2;
 				int y = top + TopMargin() + row * (rowH + lineSpacing);
 				IIconSource symbol = (key.icon != null) ? key.icon : ((key.symbol != null) ? new AreaSymbol(key.symbol) : null);
-				a(area, x, y + (rowH - c()) / 2, key.color, key.lineWidth, symbol, null, Chart.Transparent);
+				DrawIcon(area, x, y + (rowH - IconHeight()) / 2, key.color, key.lineWidth, symbol, null, Chart.Transparent);
 				if (texts[i] != null)
-					texts[i].DrawAligned(x + b() + keySpacing, y + rowH / 2, p, Chart.Left);
+					texts[i].DrawAligned(x + IconWidth() + keySpacing, y + rowH / 2, p, Chart.Left);
 			}
 		}
 
@@ -202,12 +197,12 @@ namespace ChartDirector
 
 	/// <summary>
 	/// A line of a layer in plot area pixels: getY(x) gives the y of column x (relative to
-	/// the plot area) or NoValue, and sets aay when the column lies on a gap.
+	/// the plot area) or NoValue, and sets isGap when the column lies on a gap.
 	/// </summary>
 	[System.Runtime.InteropServices.ComVisible(true)]
 	public abstract class LineObj
 	{
-		internal bool aay;
+		internal bool isGap;
 
 		internal abstract double getY(double x);
 

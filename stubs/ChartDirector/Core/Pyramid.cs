@@ -194,7 +194,7 @@ namespace ChartDirector
 			for (int i = 0; i < layers.Length; ++i)
 			{
 				if (!NumericUtil.IsNullOrEmptyString(layers[i].name))
-					getLegend().a(i, new LayerName(layers[i].name), layers[i].getFillColor(), 0, (DrawArea)null);
+					getLegend().addKey(i, new LayerName(layers[i].name), layers[i].getFillColor(), 0, (DrawArea)null);
 			}
 		}
 

@@ -275,7 +275,7 @@ namespace ChartDirector
 			if (edgeColor == -1)
 				edgeColor = Chart.Transparent;
 			if (!NumericUtil.IsNullOrEmptyString(name))
-				chart.getLegend().a(index, new GroupName(name), fillColor, 0, (DrawArea)null);
+				chart.getLegend().addKey(index, new GroupName(name), fillColor, 0, (DrawArea)null);
 		}
 
 		/// <summary>Makes the symbol for painting.</summary>

@@ -326,7 +326,7 @@ namespace ChartDirector.Internal
             for (int i = 0; i < pointCount; ++i)
             {
                 double v1 = firstLine.getY(i), v2 = secondLine.getY(i);
-                bool gap = firstLine.aay || secondLine.aay;
+                bool gap = firstLine.isGap || secondLine.isGap;
                 bool valid = v1 != Chart.NoValue && v2 != Chart.NoValue;
                 if (valid && hasPrev)
                 {
