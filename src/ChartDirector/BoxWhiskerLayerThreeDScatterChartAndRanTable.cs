@@ -170,7 +170,7 @@ namespace ChartDirector
                         m_keyIcons = a;
                     }
 
-                    int n = chart.e.RegisterShape(new BoxWhiskerLayer.LegendIconDrawer(getDataSet(0), dataSetNo));
+                    int n = chart.drawArea.RegisterShape(new BoxWhiskerLayer.LegendIconDrawer(getDataSet(0), dataSetNo));
                     return m_keyIcons[dataSetNo] = "<*img=@@" + n + "*>";
                 }
             }
@@ -669,7 +669,7 @@ namespace ChartDirector
             while ((attr = sink.ProcessDirectives()) != null)
                 substituteAttr(sink, p, attr);
 
-            return sink.Render(f);
+            return sink.Render(valueFormatter);
         }
 
         private void substituteAttr(ChartDirector.Internal.AttributeSink sink, ScatterPoint p, string attr)
@@ -703,7 +703,7 @@ namespace ChartDirector
             }
 
             // If p is null this throws before reaching the custom attribute lookup.
-            formatCustomAttr(sink, f, p.groupIndex, p.dataItemIndex, attr);
+            formatCustomAttr(sink, valueFormatter, p.groupIndex, p.dataItemIndex, attr);
         }
 
         private bool formatValue(ChartDirector.Internal.AttributeSink sink, string attr, string name, double value)
@@ -711,7 +711,7 @@ namespace ChartDirector
             if (!attr.Equals(name))
                 return false;
 
-            sink.SetReplacement(f.FormatValue(sink.GetValue(), value));
+            sink.SetReplacement(valueFormatter.FormatValue(sink.GetValue(), value));
             return true;
         }
 

@@ -263,7 +263,7 @@ namespace ChartDirector
 			return ds.labelText;
 		}
 		internal virtual int onGetIcon(int dataSetNo) {
-			return chart.e.RegisterShape(new LegendIconBase(getDataSet(
+			return chart.drawArea.RegisterShape(new LegendIconBase(getDataSet(
 				dataSetNo)));
 		}
 		internal virtual TextBoxImpl getDataLabelStyle(int dataSetNo, int dataItem) {

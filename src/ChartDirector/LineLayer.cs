@@ -1125,7 +1125,7 @@ namespace ChartDirector {
 		}
 
 		internal override int onGetIcon(int dataSetNo) {
-			return chart.e.RegisterShape((IIconSource)new LineLegendIcon(getDataSet(dataSetNo)));
+			return chart.drawArea.RegisterShape((IIconSource)new LineLegendIcon(getDataSet(dataSetNo)));
 		}
 
 		//

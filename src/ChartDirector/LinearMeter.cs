@@ -166,7 +166,7 @@ namespace ChartDirector
 
         private class LinearMeterZone : TextBoxImpl2 {
             public LinearMeterZone(LinearMeter parent, double startValue, double endValue, int color, string label) :
-                base(parent.e) {
+                base(parent.drawArea) {
                 this.m_meter = parent;
                 this.m_startValue = startValue;
                 this.m_endValue = endValue;

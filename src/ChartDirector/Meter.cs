@@ -462,10 +462,10 @@ namespace ChartDirector
             {
                 if (str.Equals("value"))
                 {
-                    sink.SetReplacement(base.f.FormatValue(sink.GetValue(), value));
+                    sink.SetReplacement(base.valueFormatter.FormatValue(sink.GetValue(), value));
                 }
             }
-            return sink.Render(base.f);
+            return sink.Render(base.valueFormatter);
         }
 
         internal abstract ChartDirector.MeterPointer createPointer(double pos, int fillColor, int edgeColor);
@@ -533,8 +533,8 @@ namespace ChartDirector
         internal override void onPaint()
         {
             this.drawExtraObjs(0x1fff);
-            this.drawAxis(base.e, this.AxisColor, this.AxisWidth);
-            this.DrawScale(base.e);
+            this.drawAxis(base.drawArea, this.AxisColor, this.AxisWidth);
+            this.DrawScale(base.drawArea);
             this.drawExtraObjs(0xfffe);
         }
 

@@ -45,8 +45,8 @@ namespace ChartDirector
             this.layers = new System.Collections.ArrayList();
             // The axes are created before setSize and setBackground run. The plot area defaults
             // here apply until setPlotArea is called.
-            this.angAxis = new AngularAxis(this, base.e, base.f);
-            this.radAxis = new RadialAxis(this, base.e, base.f);
+            this.angAxis = new AngularAxis(this, base.drawArea, base.valueFormatter);
+            this.radAxis = new RadialAxis(this, base.drawArea, base.valueFormatter);
             this.setSize(width, height);
             this.setBackground(bgColor, edgeColor, raisedEffect);
         }
@@ -337,7 +337,7 @@ namespace ChartDirector
                     double num2 = NumericUtil.DegreesToRadians(angles[i]);
                     double x = ((double) this.centerX) + (((double) this.radius) * System.Math.Sin(num2));
                     double y = ((double) this.centerY) - (((double) this.radius) * System.Math.Cos(num2));
-                    base.e.line((double) this.centerX, (double) this.centerY, x, y, this.rGridColor, this.rGridWidth);
+                    base.drawArea.line((double) this.centerX, (double) this.centerY, x, y, this.rGridColor, this.rGridWidth);
                 }
             }
         }
@@ -352,7 +352,7 @@ namespace ChartDirector
             layer.setData(data, color, name);
             // Init gets layers.Count before the Add, so the index equals the layer's eventual
             // position in the list.
-            layer.init(this.layers.Count, this, base.e, base.f);
+            layer.init(this.layers.Count, this, base.drawArea, base.valueFormatter);
             this.layers.Add(layer);
         }
 
@@ -368,12 +368,12 @@ namespace ChartDirector
                 {
                     for (int i = 0; i < ticks.Length; i++)
                     {
-                        RadialAxis.DrawRadialOutline(base.e, this.centerX, this.centerY, ticks[i], gridAngles, this.aGridColor, this.aGridWidth);
+                        RadialAxis.DrawRadialOutline(base.drawArea, this.centerX, this.centerY, ticks[i], gridAngles, this.aGridColor, this.aGridWidth);
                     }
                 }
             }
             // The outer edge is drawn even when the angular grid is turned off.
-            RadialAxis.DrawRadialOutline(base.e, this.centerX, this.centerY, this.radius, gridAngles, this.edgeColor, this.edgeWidth);
+            RadialAxis.DrawRadialOutline(base.drawArea, this.centerX, this.centerY, this.radius, gridAngles, this.edgeColor, this.edgeWidth);
         }
 
         /// <summary>
@@ -386,14 +386,14 @@ namespace ChartDirector
             double[] gridAngles = this.polygonGrid ? angles : null;
             if ((this.bgColor2 == -1) || (this.bgColor1 == this.bgColor2))
             {
-                RadialAxis.FillRadialArea(base.e, this.centerX, this.centerY, 0, this.radius, gridAngles, this.bgColor1);
+                RadialAxis.FillRadialArea(base.drawArea, this.centerX, this.centerY, 0, this.radius, gridAngles, this.bgColor1);
             }
             else if (this.altRings)
             {
                 int[] ticks = this.radAxis.b(false);
                 if ((ticks == null) || (ticks.Length < 2))
                 {
-                    RadialAxis.FillRadialArea(base.e, this.centerX, this.centerY, 0, this.radius, gridAngles, this.bgColor1);
+                    RadialAxis.FillRadialArea(base.drawArea, this.centerX, this.centerY, 0, this.radius, gridAngles, this.bgColor1);
                 }
                 else
                 {
@@ -403,13 +403,13 @@ namespace ChartDirector
                     for (int i = 1; i < ticks.Length; i++)
                     {
                         int color = ((i % 2) == 0) ? this.bgColor2 : this.bgColor1;
-                        RadialAxis.FillRadialArea(base.e, this.centerX, this.centerY, ticks[i - 1], ticks[i], gridAngles, color);
+                        RadialAxis.FillRadialArea(base.drawArea, this.centerX, this.centerY, ticks[i - 1], ticks[i], gridAngles, color);
                     }
                 }
             }
             else if ((angles == null) || (angles.Length < 2))
             {
-                RadialAxis.FillRadialArea(base.e, this.centerX, this.centerY, 0, this.radius, gridAngles, this.bgColor1);
+                RadialAxis.FillRadialArea(base.drawArea, this.centerX, this.centerY, 0, this.radius, gridAngles, this.bgColor1);
             }
             else if (!this.polygonGrid)
             {
@@ -424,11 +424,11 @@ namespace ChartDirector
                     // are swapped.
                     if (this.angAxis.IsInverted())
                     {
-                        base.e.sector(this.centerX, this.centerY, this.radius, this.radius, angles[j], angles[prev], num6, num6);
+                        base.drawArea.sector(this.centerX, this.centerY, this.radius, this.radius, angles[j], angles[prev], num6, num6);
                     }
                     else
                     {
-                        base.e.sector(this.centerX, this.centerY, this.radius, this.radius, angles[prev], angles[j], num6, num6);
+                        base.drawArea.sector(this.centerX, this.centerY, this.radius, this.radius, angles[prev], angles[j], num6, num6);
                     }
                 }
             }
@@ -451,7 +451,7 @@ namespace ChartDirector
                     // bgColor2, bgColor1, bgColor2, bgColor1. With an odd count, the first and
                     // last wedges share a color.
                     int num7 = ((k % 2) == 0) ? this.bgColor2 : this.bgColor1;
-                    base.e.polygon(numArray3, numArray4, num7, num7);
+                    base.drawArea.polygon(numArray3, numArray4, num7, num7);
                     // The current rim point becomes the start of the next triangle.
                     numArray3[0] = numArray3[1];
                     numArray4[0] = numArray4[1];

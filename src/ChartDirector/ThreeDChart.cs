@@ -123,28 +123,28 @@ namespace ChartDirector
 			edgeBrightness0 = DefaultEdgeBrightness0;
 			edgeBrightness1 = DefaultEdgeBrightness1;
 			edgeBrightness2 = DefaultEdgeBrightness2;
-			m_xAxis = new ChartDirector.Axis(this, base.e, base.f);
+			m_xAxis = new ChartDirector.Axis(this, base.drawArea, base.valueFormatter);
 			m_xAxis.setAutoScale(0, 0, 0);
 			m_xAxis.setTickDensity(50, 10);
 			m_xAxis.setLabelStyle().setMargin(2, 2, 0, 0);
 			m_xAxis.setTitle(null, "bold", 8.0, Chart.TextColor).setAlignment(Chart.Center);
 			m_xAxis.setLabelGap(3);
 			m_xAxis.setTickLength(0, 0);
-			m_yAxis = new ChartDirector.Axis(this, base.e, base.f);
+			m_yAxis = new ChartDirector.Axis(this, base.drawArea, base.valueFormatter);
 			m_yAxis.setAutoScale(0, 0, 0);
 			m_yAxis.setTickDensity(50, 10);
 			m_yAxis.setLabelStyle().setMargin(2, 2, 0, 0);
 			m_yAxis.setTitle(null, "bold", 8.0, Chart.TextColor).setAlignment(Chart.Center);
 			m_yAxis.setLabelGap(3);
 			m_yAxis.setTickLength(0, 0);
-			m_zAxis = new ChartDirector.Axis(this, base.e, base.f);
+			m_zAxis = new ChartDirector.Axis(this, base.drawArea, base.valueFormatter);
 			m_zAxis.setAutoScale(0, 0, 0);
 			m_zAxis.setTickDensity(20);
 			m_zAxis.setLabelStyle().setMargin(2, 2, 0, 0);
 			m_zAxis.setTitle(null, "bold", 8.0, Chart.TextColor).setAlignment(Chart.Left);
 			m_zAxis.setLabelGap(3);
 			m_zAxis.setTickLength(0, 0);
-			m_colorAxis = new ChartDirector.ColorAxis(this, base.e, base.f);
+			m_colorAxis = new ChartDirector.ColorAxis(this, base.drawArea, base.valueFormatter);
 			m_colorAxis.syncAxis(m_zAxis);
 			m_colorAxis.b(6);
 			m_colorAxis.setAxisBorder(unchecked((int)0xFF000000), ChartDirector.Chart.cylinderEffect());
@@ -955,7 +955,7 @@ namespace ChartDirector
 				yCoords[index] = projector.ScreenY(projected.Y);
 			}
 
-			base.e.polygon(xCoords, yCoords, edgeColor, fillColor);
+			base.drawArea.polygon(xCoords, yCoords, edgeColor, fillColor);
 		}
 
 		private void fillQuad(ChartDirector.Internal.Point3D p0, ChartDirector.Internal.Point3D p1, ChartDirector.Internal.Point3D p2, ChartDirector.Internal.Point3D p3, int edgeColor, int fillColor)
@@ -983,7 +983,7 @@ namespace ChartDirector
 			// so no seam appears along cornerB.
 			if (colorA == colorB)
 			{
-				var adjusted = base.e.adjustBrightness(colorA, brightness);
+				var adjusted = base.drawArea.adjustBrightness(colorA, brightness);
 				colorB = adjusted;
 				colorA = adjusted;
 			}
@@ -991,12 +991,12 @@ namespace ChartDirector
 			{
 				if (offsetA != null)
 				{
-					colorA = base.e.adjustBrightness(colorA, brightness);
+					colorA = base.drawArea.adjustBrightness(colorA, brightness);
 				}
 
 				if (offsetB != null)
 				{
-					colorB = base.e.adjustBrightness(colorB, brightness);
+					colorB = base.drawArea.adjustBrightness(colorB, brightness);
 				}
 			}
 
@@ -1089,7 +1089,7 @@ namespace ChartDirector
 
 		private void drawLine(ChartDirector.Internal.Point3D from, ChartDirector.Internal.Point3D to, int color, int width)
 		{
-			projector.DrawLine(base.e, from, to, color, width);
+			projector.DrawLine(base.drawArea, from, to, color, width);
 		}
 
 		private void drawLine3D(double x1, double y1, double z1, double x2, double y2, double z2, int color, int width)

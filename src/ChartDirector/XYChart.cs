@@ -19,7 +19,7 @@ namespace ChartDirector
 			dataLen = int.MaxValue;
 			// The plot area must exist before setSize and setBackground, since later calls on this
 			// chart forward to it.
-			plotArea = new PlotArea(this, e, f);
+			plotArea = new PlotArea(this, drawArea, valueFormatter);
 			setSize(width, height);
 			setBackground(bgColor, edgeColor, raisedEffect);
 		}
@@ -353,9 +353,9 @@ namespace ChartDirector
 				threshold, belowColor, aboveColor);
 			// The color is registered first so the returned id is valid. The extra recording step
 			// runs only when e.recorder is set.
-			int id = e.dynamicColor(ret);
-			if (e.recorder != null)
-				e.recorder.AddZoneFill(id, this, layer, axis, 
+			int id = drawArea.dynamicColor(ret);
+			if (drawArea.recorder != null)
+				drawArea.recorder.AddZoneFill(id, this, layer, axis, 
 					threshold, belowColor, aboveColor);
 			return id;
 		}

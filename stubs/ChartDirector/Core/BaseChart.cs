@@ -1,7 +1,7 @@
 // Stand-in for an absent part of the ChartDirector renderer: BaseChart, the base of every chart,
 // written from its subclasses (XYChart, PolarChart, BaseMeter, ThreeDChart, MultiChart) and its
 // callers (Layer.cs, Box.cs, winchartviewer.cs, the GARRITIX timeline). It holds the chart's
-// DrawArea (e) and value formatter (f), the palette, the titles, texts, lines and legend, and
+// DrawArea and value formatter, the palette, the titles, texts, lines and legend, and
 // runs the layout and paint passes that the subclasses fill in.
 using System;
 using System.Collections;
@@ -16,10 +16,10 @@ namespace ChartDirector
 	public abstract class BaseChart
 	{
 		/// <summary>The chart image.</summary>
-		internal DrawArea e;
+		internal DrawArea drawArea;
 
 		/// <summary>The value formatter for labels.</summary>
-		internal ValueFormatter f;
+		internal ValueFormatter valueFormatter;
 
 		/// <summary>The MultiChart this chart is part of, if any.</summary>
 		internal MultiChart root;
@@ -39,14 +39,13 @@ namespace ChartDirector
 
 		protected BaseChart()
 		{
-			e = new DrawArea();
-			f = new ValueFormatter();
-			e.setColorTable(Chart.defaultPalette, 0);
+			drawArea = new DrawArea();
+			valueFormatter = new ValueFormatter();
+			drawArea.setColorTable(Chart.defaultPalette, 0);
 		}
 
-		// The same DrawArea under the names some callers use.
-		internal DrawArea drawArea { get { return e; } }
-		internal DrawArea context { get { return e; } }
+		// The same DrawArea under the name some callers use.
+		internal DrawArea context { get { return drawArea; } }
 
 		//
 		// Size and background
@@ -86,7 +85,7 @@ namespace ChartDirector
 
 		public virtual void setColor(int paletteEntry, int color)
 		{
-			e.SetPaletteEntry(color, paletteEntry);
+			drawArea.SetPaletteEntry(color, paletteEntry);
 		}
 
 		/// <summary>
@@ -100,17 +99,17 @@ namespace ChartDirector
 
 		public virtual int halfColor(int c)
 		{
-			return e.halfColor(c);
+			return drawArea.halfColor(c);
 		}
 
 		public virtual int dashLineColor(int color, int dashPattern)
 		{
-			return e.dashLineColor(color, dashPattern);
+			return drawArea.dashLineColor(color, dashPattern);
 		}
 
 		public virtual int linearGradientColor(int startX, int startY, int endX, int endY, int startColor, int endColor)
 		{
-			return e.linearGradientColor(startX, startY, endX, endY, startColor, endColor);
+			return drawArea.linearGradientColor(startX, startY, endX, endY, startColor, endColor);
 		}
 
 		//
@@ -123,7 +122,7 @@ namespace ChartDirector
 		/// </summary>
 		public virtual string formatValue(double v, string format)
 		{
-			return FormatTemplate(f, format, v);
+			return FormatTemplate(valueFormatter, format, v);
 		}
 
 		internal static string FormatTemplate(ValueFormatter formatter, string format, double value)
@@ -221,7 +220,7 @@ namespace ChartDirector
 			foreach (int k in keys)
 			{
 				drawnObjs[items[k]] = true;
-				items[k].paint(e);
+				items[k].paint(drawArea);
 			}
 		}
 
@@ -317,16 +316,16 @@ namespace ChartDirector
 			{
 				layout();
 				painted = true;
-				e.setSize(width, height, bgColor);
+				drawArea.setSize(width, height, bgColor);
 				if (edgeColor != Chart.Transparent || raisedEffect != 0)
-					Box.DrawRoundedBox(e, this, 0, 0, width - 1, height - 1, -1, -1, -1, -1, edgeColor,
-						raisedEffect > 0 ? e.adjustBrightness(bgColor, 1.5) : bgColor,
-						raisedEffect > 0 ? e.halfColor(bgColor) : bgColor);
+					Box.DrawRoundedBox(drawArea, this, 0, 0, width - 1, height - 1, -1, -1, -1, -1, edgeColor,
+						raisedEffect > 0 ? drawArea.adjustBrightness(bgColor, 1.5) : bgColor,
+						raisedEffect > 0 ? drawArea.halfColor(bgColor) : bgColor);
 				drawExtraObjs(Chart.ChartBackZ);
 				onPaint();
 				drawExtraObjs(int.MaxValue);
 			}
-			return e;
+			return drawArea;
 		}
 
 		internal DrawArea makeChart3()
@@ -343,7 +342,7 @@ namespace ChartDirector
 			string ext = Path.GetExtension(filename ?? "").ToLowerInvariant();
 			// SVG is recorded as vectors while the chart is painted.
 			if (!painted && (ext == ".svg" || ext == ".svgz"))
-				e.enableVectorOutput();
+				drawArea.enableVectorOutput();
 			DrawArea d = makeChart();
 			switch (ext)
 			{
@@ -384,7 +383,7 @@ namespace ChartDirector
 
 		public virtual void removeDynamicLayer()
 		{
-			e.removeDynamicLayer();
+			drawArea.removeDynamicLayer();
 		}
 
 		//

@@ -179,14 +179,14 @@ namespace ChartDirector
 			while ((name = sink.ProcessDirectives()) != null)
 			{
 				if (name.Equals("value"))
-					sink.SetReplacement(f.FormatValue(sink.GetValue(), value));
+					sink.SetReplacement(valueFormatter.FormatValue(sink.GetValue(), value));
 				else if (name.Equals("percent"))
-					sink.SetReplacement(f.FormatValue(NumericUtil.IsNullOrEmptyString(sink.GetValue()) ? "2" :
+					sink.SetReplacement(valueFormatter.FormatValue(NumericUtil.IsNullOrEmptyString(sink.GetValue()) ? "2" :
 						sink.GetValue(), (total == 0) ? 0 : Math.Abs(value) / total * 100));
 				else if (name.Equals("label") || name.Equals("dataSetName"))
 					sink.SetReplacement((dataSet >= 0 && dataSet < labels.Length) ? labels[dataSet] : "");
 			}
-			return sink.Render(f);
+			return sink.Render(valueFormatter);
 		}
 
 		internal override void onLayoutLegend()
@@ -228,7 +228,7 @@ namespace ChartDirector
 				PyramidLayer layer = layers[i];
 				layer.sections.Clear();
 				layer.sections.Add(s);
-				layer.drawLayers(identity, e, false, false);
+				layer.drawLayers(identity, drawArea, false, false);
 				layer.refreshLabels();
 				DrawLabel(layer.centerLabel, (int)s.CenterX(), (int)s.CenterY(), Chart.Center);
 				DrawLabel(layer.rightLabel, (int)(cx + Math.Max(half0, half1)) + textGap, (int)s.CenterY(), Chart.Left);
@@ -244,8 +244,8 @@ namespace ChartDirector
 			TextBoxImpl t = label.Clone();
 			t.setPos(x, y);
 			t.q = alignment;
-			t.layout(e);
-			t.paint(e, 0, 0);
+			t.layout(drawArea);
+			t.paint(drawArea, 0, 0);
 		}
 
 		private class LayerName : ILegendCallback

@@ -282,17 +282,17 @@ namespace ChartDirector
 		internal void PrepareSymbol()
 		{
 			sprite.Configure(symbol, symbolSize, fillColor, edgeColor, 1);
-			sprite.Prepare(chart.e);
+			sprite.Prepare(chart.drawArea);
 		}
 
 		internal void DrawDropLine(double x0, double y0, double x1, double y1, double z)
 		{
-			chart.e.line(x0, y0, x1, y1, edgeColor, 1);
+			chart.drawArea.line(x0, y0, x1, y1, edgeColor, 1);
 		}
 
 		internal void DrawPoint(double x, double y, double z)
 		{
-			DrawSymbol(chart.e, (int)Math.Round(x), (int)Math.Round(y), 0, 0);
+			DrawSymbol(chart.drawArea, (int)Math.Round(x), (int)Math.Round(y), 0, 0);
 		}
 
 		internal void DrawSymbol(DrawArea d, int x, int y, int item, int sortKey)
