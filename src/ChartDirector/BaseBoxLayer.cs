@@ -70,7 +70,7 @@ namespace ChartDirector
                     if (ab != null)
                     {
                         BaseBoxLayer.AnchorPoint ac = new BaseBoxLayer.AnchorPoint(z, 0);
-                        if (aa.PlaceLabel(ac, ab.q))
+                        if (aa.PlaceLabel(ac, ab.alignment))
                         {
                             int ad = ac.X;
                             int ae = ac.Y;
@@ -81,7 +81,7 @@ namespace ChartDirector
                                 double x2 = this.getDataValue(aq, x);
                                 if (x2 != 1.7E+308)
                                 {
-                                    this.drawTextLabel(aq, x, x2, ab, ad, ae, ab.q);
+                                    this.drawTextLabel(aq, x, x2, ab, ad, ae, ab.alignment);
                                     break;
                                 }
                             }

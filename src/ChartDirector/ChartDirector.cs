@@ -231,18 +231,18 @@ public class Sector
     internal Sector(int colorIndex)
     {
         fillColor += colorIndex;
-        labelBox.m = -1;
+        labelBox.fontSize = -1;
     }
     public virtual void setExplode(int distance) { explodeDistance = distance; }
     public virtual void setExplode() { setExplode(-1); }
     public virtual void setLabelFormat(string formatString)
-        { labelBox.i = formatString; }
+        { labelBox.labelFormat = formatString; }
     public virtual TextBox setLabelStyle(string font, double fontSize,
         int fontColor)
     {
-        labelBox.j = font;
-        labelBox.m = fontSize;
-        labelBox.p = fontColor;
+        labelBox.fontName = font;
+        labelBox.fontSize = fontSize;
+        labelBox.fontColor = fontColor;
         return labelBox;
     }
     public virtual TextBox setLabelStyle(string font, double fontSize)
@@ -318,7 +318,7 @@ public class Sector
     {
         if (1.7E+308 == emptyMarker)
             return null;
-        if ((labelBox.i.Length == 0) || (labelBox.p == -0x1000000) || (labelBox.i.Equals(" ")))
+        if ((labelBox.labelFormat.Length == 0) || (labelBox.fontColor == -0x1000000) || (labelBox.labelFormat.Equals(" ")))
             return null;
         return labelBox.getImageCoor(offsetX, offsetY);
     }
@@ -510,7 +510,7 @@ public class Sector
             return;
         // No label for an empty format, a single space or font colour -0x1000000. The format must
         // not be null, since its Length is read first here, in PaintLabel and in getLabelCoor.
-        if ((labelBox.i.Length == 0) || (labelBox.p == -0x1000000) || (labelBox.i.Equals(" ")))
+        if ((labelBox.labelFormat.Length == 0) || (labelBox.fontColor == -0x1000000) || (labelBox.labelFormat.Equals(" ")))
             return;
         double sinA = Math.Sin(midAngle);
         double cosA = Math.Cos(midAngle);
@@ -528,38 +528,38 @@ public class Sector
         // rim.
         int gap = ((labelLayout != 0) ? labelPos : (labelPos / 10));
         int distance = gap;
-        labelBox.aii = baseX + (int)ChartDirector.Internal.NumericUtil.RoundHalfUp((radiusX + distance) * sinA);
+        labelBox.posX = baseX + (int)ChartDirector.Internal.NumericUtil.RoundHalfUp((radiusX + distance) * sinA);
         // The Y gap is scaled by ry/rx in integer division: rx 100, ry 50, gap 20 at angle 0 puts
         // the label 60 above baseY.
-        labelBox.b = baseY - (int)ChartDirector.Internal.NumericUtil.RoundHalfUp((radiusY + distance * radiusY / radiusX) * cosA);
+        labelBox.posY = baseY - (int)ChartDirector.Internal.NumericUtil.RoundHalfUp((radiusY + distance * radiusY / radiusX) * cosA);
         if (labelPos < 0)
-            labelBox.q = 5;
+            labelBox.alignment = 5;
         else {
             joinEndX = baseX + (int)ChartDirector.Internal.NumericUtil.RoundHalfUp(radiusX * sinA);
             joinEndY = baseY - (int)ChartDirector.Internal.NumericUtil.RoundHalfUp(radiusY * cosA);
             // Layout 0 picks q by half only (up to π or past it); other layouts use bands bounded
             // at π/4, 3π/4, π, 5π/4 and 7π/4.
             if (labelLayout == 0)
-                labelBox.q = ((!(midAngle > 3.1415926535897931)) ? 4 : 6);
+                labelBox.alignment = ((!(midAngle > 3.1415926535897931)) ? 4 : 6);
             else if (midAngle < 0.78539816339744828) {
-                labelBox.q = 1;
+                labelBox.alignment = 1;
             }
             else if (midAngle >= 0.78539816339744828 && midAngle <= 2.3561944901923448) {
-                labelBox.q = 4;
+                labelBox.alignment = 4;
             }
             else if (midAngle > 2.3561944901923448 && midAngle <= 3.1415926535897931) {
-                labelBox.q = 7;
+                labelBox.alignment = 7;
             }
             else if (midAngle > 3.1415926535897931 && midAngle <
                 3.9269908169872414) {
-                labelBox.q = 9;
+                labelBox.alignment = 9;
             }
             else if (midAngle >= 3.9269908169872414 && midAngle <=
                 5.497787143782138) {
-                labelBox.q = 6;
+                labelBox.alignment = 6;
             }
             else {
-                labelBox.q = 3;
+                labelBox.alignment = 3;
             }
         }
         labelBox.layout(area);
@@ -568,15 +568,15 @@ public class Sector
     {
         if (1.7E+308 == emptyMarker)
             return;
-        if ((labelBox.i.Length == 0) || (labelBox.p == -0x1000000) || (labelBox.i.Equals(" ")))
+        if ((labelBox.labelFormat.Length == 0) || (labelBox.fontColor == -0x1000000) || (labelBox.labelFormat.Equals(" ")))
             return;
         area.SetPaletteEntry(fillColor, -65529);
         // A joinLineColor of -0x1000000 turns the join line off. Labels with labelPos < 0 never
         // get one.
         if ((labelPos >= 0) && (joinLineColor != -0x1000000))
         {
-            int labelX = labelBox.aii + DrawArea.ScaleByMode(labelBox.c, labelBox.q);
-            int labelY = labelBox.b + DrawArea.ScaleByOtherMode(labelBox.d, labelBox.q);
+            int labelX = labelBox.posX + DrawArea.ScaleByMode(labelBox.boxWidth, labelBox.alignment);
+            int labelY = labelBox.posY + DrawArea.ScaleByOtherMode(labelBox.boxHeight, labelBox.alignment);
             // Layout 1 joins label and rim with one straight line. Other layouts draw rim → elbow
             // → bend → end → label.
             if (labelLayout == 1)
@@ -606,7 +606,7 @@ public class Sector
                 int slope = Math.Abs(endY - elbowY);
                 // A vertical offset of at most a quarter of labelBox.d is levelled to the elbow
                 // for a flat leader; the labelY change affects only the line.
-                if (slope <= labelBox.d / 4)
+                if (slope <= labelBox.boxHeight / 4)
                 {
                     endY = elbowY;
                     labelY = elbowY;

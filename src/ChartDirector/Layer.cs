@@ -76,12 +76,12 @@ namespace ChartDirector
 			dataCombineMethod = 1;
 			useYAxis = null;
 			baseLineValue = 0;
-			aggregateLabelStyle.m = 8;
-			aggregateLabelStyle.p = -16777216;
-			aggregateLabelStyle.q = -1;
-			defaultDataLabelStyle.m = 8;
-			defaultDataLabelStyle.p = -16777216;
-			defaultDataLabelStyle.q = -1;
+			aggregateLabelStyle.fontSize = 8;
+			aggregateLabelStyle.fontColor = -16777216;
+			aggregateLabelStyle.alignment = -1;
+			defaultDataLabelStyle.fontSize = 8;
+			defaultDataLabelStyle.fontColor = -16777216;
+			defaultDataLabelStyle.alignment = -1;
 			borderColor = -65535;
 			borderLightingEffect = 0;
 			xRangeMin = 1.7E308;
@@ -122,12 +122,12 @@ namespace ChartDirector
 				return defaultDataLabelStyle;
 			TextBoxImpl style =
 				getDataSet(dataSet).dataLabelStyle;
-			if (style.p == -16777216)
+			if (style.fontColor == -16777216)
 				return defaultDataLabelStyle;
 			// This writes the default format into the data set's own style object, so the fallback
 			// stays after the first call.
-			if (NumericUtil.IsNullOrEmptyString(style.i))
-				style.i = defaultDataLabelStyle.i;
+			if (NumericUtil.IsNullOrEmptyString(style.labelFormat))
+				style.labelFormat = defaultDataLabelStyle.labelFormat;
 			return style;
 		}
 		internal virtual double getReducedX(Layer.ValueReducer f) {
@@ -271,11 +271,11 @@ namespace ChartDirector
 				resolveLabelStyle(dataSetNo, dataItem);
 			// -1 means alignment is unset. It is filled in on the shared style object, so the
 			// choice sticks.
-			if (style.q == -1)
-				style.q = (swapXY ? 4 : 2);
+			if (style.alignment == -1)
+				style.alignment = (swapXY ? 4 : 2);
 			// A style whose p is still -16777216 yields null, and drawTextLabel then draws
 			// nothing. The label setters change p to turn labels on.
-			if (style.p != -16777216)
+			if (style.fontColor != -16777216)
 				return style;
 			return null;
 		}
@@ -658,18 +658,18 @@ namespace ChartDirector
 			TextBoxImpl label =
 				(TextBoxImpl)labelFormat.Clone();
 			string format;
-			if (NumericUtil.IsNullOrEmptyString(label.i))
+			if (NumericUtil.IsNullOrEmptyString(label.labelFormat))
 				format = getDefaultDataLabel();
 			else
-				format = label.i;
-			label.i = formatAttr(format, dataSet, dataItem, v, 4);
-			label.aii = label.aii + xCoor;
-			label.b = label.b + yCoor;
-			label.q = align;
+				format = label.labelFormat;
+			label.labelFormat = formatAttr(format, dataSet, dataItem, v, 4);
+			label.posX = label.posX + xCoor;
+			label.posY = label.posY + yCoor;
+			label.alignment = align;
 			label.layout(drawArea);
 			// A negative maxHeight or maxWidth turns off the size check. Otherwise a label that
 			// doesn't fit is not painted.
-			if ((maxHeight < 0 || label.d <= (maxHeight + label.v + label.w)) && (maxWidth < 0 || label.c < (maxWidth + label.t + label.u)))
+			if ((maxHeight < 0 || label.boxHeight <= (maxHeight + label.topMargin + label.bottomMargin)) && (maxWidth < 0 || label.boxWidth < (maxWidth + label.leftMargin + label.rightMargin)))
 				label.paint(drawArea);
 		}
 		internal virtual void drawTextLabel(int dataSet, int dataItem, double v, TextBoxImpl labelFormat, int xCoor, int yCoor, int align) {
@@ -1424,17 +1424,17 @@ namespace ChartDirector
 			writer.EndObject();
 		}
 		public virtual void setDataLabelFormat(string formatString) {
-			defaultDataLabelStyle.i = formatString;
+			defaultDataLabelStyle.labelFormat = formatString;
 			// Setting a format turns labels on if no colour was set yet.
-			if (defaultDataLabelStyle.p == -16777216)
-				defaultDataLabelStyle.p = -65534;
+			if (defaultDataLabelStyle.fontColor == -16777216)
+				defaultDataLabelStyle.fontColor = -65534;
 		}
 		public virtual TextBox setDataLabelStyle(string font, double fontSize, int fontColor, double fontAngle) {
-			defaultDataLabelStyle.j = font;
-			defaultDataLabelStyle.m = fontSize;
-			defaultDataLabelStyle.l = 0;
-			defaultDataLabelStyle.p = fontColor;
-			defaultDataLabelStyle.n = fontAngle;
+			defaultDataLabelStyle.fontName = font;
+			defaultDataLabelStyle.fontSize = fontSize;
+			defaultDataLabelStyle.fontWidth = 0;
+			defaultDataLabelStyle.fontColor = fontColor;
+			defaultDataLabelStyle.fontAngle = fontAngle;
 			return defaultDataLabelStyle;
 		}
 		public virtual TextBox setDataLabelStyle(string font, double fontSize, int fontColor) {
@@ -1450,16 +1450,16 @@ namespace ChartDirector
 			return setDataLabelStyle(null, 8, -65534, 0);
 		}
 		public virtual void setAggregateLabelFormat(string formatString) {
-			aggregateLabelStyle.i = formatString;
-			if (aggregateLabelStyle.p == -16777216)
-				aggregateLabelStyle.p = -65534;
+			aggregateLabelStyle.labelFormat = formatString;
+			if (aggregateLabelStyle.fontColor == -16777216)
+				aggregateLabelStyle.fontColor = -65534;
 		}
 		public virtual TextBox setAggregateLabelStyle(string font, double fontSize, int fontColor, double fontAngle) {
-			aggregateLabelStyle.j = font;
-			aggregateLabelStyle.m = fontSize;
-			aggregateLabelStyle.l = 0;
-			aggregateLabelStyle.p = fontColor;
-			aggregateLabelStyle.n = fontAngle;
+			aggregateLabelStyle.fontName = font;
+			aggregateLabelStyle.fontSize = fontSize;
+			aggregateLabelStyle.fontWidth = 0;
+			aggregateLabelStyle.fontColor = fontColor;
+			aggregateLabelStyle.fontAngle = fontAngle;
 			return aggregateLabelStyle;
 		}
 		public virtual TextBox setAggregateLabelStyle(string font, double fontSize, int fontColor) {

@@ -1186,7 +1186,7 @@ namespace ChartDirector {
 							// Draw the text label
 							//
 							if (label != null) {
-								int alignment = label.q;
+								int alignment = label.alignment;
 								if (symbol != null) {
 									switch (alignment) {
 										case Chart.BottomLeft:
@@ -1218,7 +1218,7 @@ namespace ChartDirector {
 								// Close to either end of the range, labels that would stick out
 								// past the edge switch to the inward alignment.
 								if (xx <= low + 1) {
-									switch (label.q) {
+									switch (label.alignment) {
 										case Chart.BottomCenter:
 										case Chart.BottomRight:
 											alignment = Chart.BottomLeft;
@@ -1229,7 +1229,7 @@ namespace ChartDirector {
 											break;
 									}
 								} else if (xx >= high - 2) {
-									switch (label.q) {
+									switch (label.alignment) {
 										case Chart.BottomLeft:
 										case Chart.BottomCenter:
 											alignment = Chart.BottomRight;

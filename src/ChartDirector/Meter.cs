@@ -321,14 +321,14 @@ namespace ChartDirector
 
         public virtual ChartDirector.TextBox setLabelStyle(string font, double fontSize, int fontColor, double fontAngle)
         {
-            this.LabelStyle.j = font;
+            this.LabelStyle.fontName = font;
             // A negative size keeps the current font size.
             if (fontSize >= 0)
             {
-                this.LabelStyle.m = fontSize;
+                this.LabelStyle.fontSize = fontSize;
             }
-            this.LabelStyle.p = fontColor;
-            this.LabelStyle.n = fontAngle;
+            this.LabelStyle.fontColor = fontColor;
+            this.LabelStyle.fontAngle = fontAngle;
             return this.LabelStyle;
         }
 
@@ -365,7 +365,7 @@ namespace ChartDirector
 
         public virtual void setLabelFormat(string formatString)
         {
-            this.LabelStyle.i = formatString;
+            this.LabelStyle.labelFormat = formatString;
         }
 
         public virtual void setTickLength(int majorLen, int minorLen, int microLen)
@@ -420,7 +420,7 @@ namespace ChartDirector
             // all three tick levels.
             if (labelColor != -1)
             {
-                this.LabelStyle.p = labelColor;
+                this.LabelStyle.fontColor = labelColor;
             }
             if (tickColor != -1)
             {
@@ -450,7 +450,7 @@ namespace ChartDirector
         {
             if (format.Equals("^"))
             {
-                format = this.LabelStyle.i;
+                format = this.LabelStyle.labelFormat;
                 if (ChartDirector.Internal.NumericUtil.IsNullOrEmptyString(format))
                 {
                     format = "{value}";
@@ -508,7 +508,7 @@ namespace ChartDirector
                     // Each label is drawn on a copy, so setting its text leaves the shared
                     // LabelStyle unchanged.
                     ChartDirector.TextBoxImpl t = (ChartDirector.TextBoxImpl) this.LabelStyle.Clone();
-                    t.i = this.FormatLabel(str, ticks[index]);
+                    t.labelFormat = this.FormatLabel(str, ticks[index]);
                     this.drawLabel(d, t, ticks[index]);
                 }
             }
@@ -781,12 +781,12 @@ namespace ChartDirector
             exactCoor = ChartDirector.Internal.NumericUtil.PositiveModuloDouble(exactCoor, 360);
             // Moves the anchor by the larger of the style's l and m sizes, inward or outward. The
             // result is truncated to an integer.
-            double fontSize = Math.Max(base.LabelStyle.l, base.LabelStyle.m);
+            double fontSize = Math.Max(base.LabelStyle.fontWidth, base.LabelStyle.fontSize);
             labelRadius = (int)(labelRadius + (base.LabelInside ? -fontSize : ((double) fontSize)));
             exactCoor = ChartDirector.Internal.NumericUtil.DegreesToRadians(exactCoor);
             int x = (int)ChartDirector.Internal.NumericUtil.RoundHalfUp(this.centerX + (labelRadius * Math.Sin(exactCoor)));
             int y = (int)ChartDirector.Internal.NumericUtil.RoundHalfUp(this.centerY - (labelRadius * Math.Cos(exactCoor)));
-            t.setPos(x + t.aii, y + t.b);
+            t.setPos(x + t.posX, y + t.posY);
             t.paint(d);
         }
 

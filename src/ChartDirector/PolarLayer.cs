@@ -54,10 +54,10 @@ namespace ChartDirector
         internal PolarLayer()
         {
             // Default data label format
-            DataLabelStyle.m = 8;
+            DataLabelStyle.fontSize = 8;
             // Disabled-label color, so labels are off by default.
-            DataLabelStyle.p = unchecked((int)0xff000000);
-            DataLabelStyle.q = 2;
+            DataLabelStyle.fontColor = unchecked((int)0xff000000);
+            DataLabelStyle.alignment = 2;
         }
 
         //
@@ -169,7 +169,7 @@ namespace ChartDirector
                 if (labelFormat != null)
                 {
                     // Outside alignment only
-                    int align = labelFormat.q;
+                    int align = labelFormat.alignment;
                     switch (align)
                     {
                         case Chart.BottomLeft:
@@ -210,7 +210,7 @@ namespace ChartDirector
                 ret = DataLabelStyle;
 
             // If fontColor is not define, it means no data label is needed.
-            if (ret.p == unchecked((int)0xff000000))
+            if (ret.fontColor == unchecked((int)0xff000000))
                 return null;
             else
                 return ret;
@@ -297,13 +297,13 @@ namespace ChartDirector
             TextBoxImpl t = (TextBoxImpl)labelFormat.Clone();
 
             // Format the label using the given formatCondition;
-            t.i = formatAttr(i, (!Internal.NumericUtil.IsNullOrEmptyString(labelFormat.i) ? labelFormat.i : getDefaultDataLabel()),
+            t.labelFormat = formatAttr(i, (!Internal.NumericUtil.IsNullOrEmptyString(labelFormat.labelFormat) ? labelFormat.labelFormat : getDefaultDataLabel()),
                 0);
 
             // Set position and alignment
-            t.aii += xCoor;
-            t.b += yCoor;
-            t.q = align;
+            t.posX += xCoor;
+            t.posY += yCoor;
+            t.alignment = align;
 
             // Draw the label
             t.paint(Area);
@@ -705,21 +705,21 @@ namespace ChartDirector
 
         public virtual void setDataLabelFormat(string formatString)
         {
-            DataLabelStyle.i = formatString;
+            DataLabelStyle.labelFormat = formatString;
 
             // enable the string if it is disabled
-            if (DataLabelStyle.p == unchecked((int)0xff000000))
-                DataLabelStyle.p = unchecked((int)0xffff0002); // default text color
+            if (DataLabelStyle.fontColor == unchecked((int)0xff000000))
+                DataLabelStyle.fontColor = unchecked((int)0xffff0002); // default text color
         }
 
         public virtual TextBox setDataLabelStyle(string font, double fontSize, int fontColor, double fontAngle)
         {
-            DataLabelStyle.j = font;
-            DataLabelStyle.m = fontSize;
+            DataLabelStyle.fontName = font;
+            DataLabelStyle.fontSize = fontSize;
             // Resetting the font width makes the new font size apply to both dimensions.
-            DataLabelStyle.l = 0;  // unset font width
-            DataLabelStyle.p = fontColor;
-            DataLabelStyle.n = fontAngle;
+            DataLabelStyle.fontWidth = 0;  // unset font width
+            DataLabelStyle.fontColor = fontColor;
+            DataLabelStyle.fontAngle = fontAngle;
             // The returned box is the shared default style, so changes to it affect every point
             // without a custom label.
             return DataLabelStyle;

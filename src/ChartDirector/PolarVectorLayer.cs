@@ -245,7 +245,7 @@ namespace ChartDirector
                         double ae = NumericUtil.DegreesToRadians(this.arrowDirection);
                         ac += (int)NumericUtil.RoundHalfUp(Math.Sin(ae) * this.arrowLength / 2.0);
                         ad -= (int)NumericUtil.RoundHalfUp(Math.Cos(ae) * this.arrowLength / 2.0);
-                        ab = z.q;
+                        ab = z.alignment;
                         if (ab != 5)
                         {
                             // Records whether the style asked for the opposite side, so the chosen

@@ -422,32 +422,32 @@ namespace ChartDirector
 
 			internal override void paint(DrawArea area)
 			{
-				q = Chart.TopLeft;
-				aii = 0;
-				b = 0;
+				alignment = Chart.TopLeft;
+				posX = 0;
+				posY = 0;
 				int oldWidth = userWidth;
 				Measure(area);
-				int h = d;
+				int h = boxHeight;
 				switch (side)
 				{
 					case Chart.BottomLeft:
 					case Chart.BottomCenter:
 					case Chart.BottomRight:
-						c = chart.getWidth();
-						b = chart.getHeight() - h;
+						boxWidth = chart.getWidth();
+						posY = chart.getHeight() - h;
 						break;
 					case Chart.Left:
-						c = d; d = chart.getHeight();
+						boxWidth = boxHeight; boxHeight = chart.getHeight();
 						break;
 					case Chart.Right:
-						c = d; d = chart.getHeight(); aii = chart.getWidth() - c;
+						boxWidth = boxHeight; boxHeight = chart.getHeight(); posX = chart.getWidth() - boxWidth;
 						break;
 					default:
-						c = chart.getWidth();
+						boxWidth = chart.getWidth();
 						break;
 				}
 				if (oldWidth >= 0)
-					c = oldWidth;
+					boxWidth = oldWidth;
 				paint(area, 0, 0);
 			}
 		}

@@ -25,9 +25,9 @@ namespace ChartDirector
 
 		internal LegendBox()
 		{
-			m = 10;
-			p = Chart.TextColor;
-			t = u = v = w = 5;
+			fontSize = 10;
+			fontColor = Chart.TextColor;
+			leftMargin = rightMargin = topMargin = bottomMargin = 5;
 			textAlignment = Chart.TopLeft;
 		}
 
@@ -123,7 +123,7 @@ namespace ChartDirector
 				string s = KeyText((Key)list[i]);
 				if (!NumericUtil.IsNullOrEmptyString(s))
 				{
-					texts[i] = area.text(s, j, k, getFontHeight(), (l > 0) ? l : getFontHeight(), 0, false);
+					texts[i] = area.text(s, fontName, fontIndex, getFontHeight(), (fontWidth > 0) ? fontWidth : getFontHeight(), 0, false);
 					rowH = Math.Max(rowH, texts[i].getHeight());
 				}
 				widths[i] = IconWidth() + keySpacing + ((texts[i] == null) ? 0 : texts[i].getWidth());
@@ -139,9 +139,9 @@ namespace ChartDirector
 			int innerH = rows * rowH + Math.Max(0, rows - 1) * lineSpacing;
 			int boxW = (userWidth >= 0) ? userWidth : innerW + LeftMargin() + RightMargin();
 			int boxH = (userHeight >= 0) ? userHeight : innerH + TopMargin() + BottomMargin();
-			BoxWidth = boxW;
-			BoxHeight = boxH;
-			int left = aii - DrawArea.ScaleByMode(boxW, q), top = getTopY() - DrawArea.ScaleByOtherMode(boxH, q);
+			boxWidth = boxW;
+			boxHeight = boxH;
+			int left = posX - DrawArea.ScaleByMode(boxW, alignment), top = getTopY() - DrawArea.ScaleByOtherMode(boxH, alignment);
 			if (n == 0)
 				return;
 			if (bgColor != Chart.Transparent || edgeColor != Chart.Transparent || raisedEffect != 0)
@@ -157,7 +157,7 @@ namespace ChartDirector
 				IIconSource symbol = (key.icon != null) ? key.icon : ((key.symbol != null) ? new AreaSymbol(key.symbol) : null);
 				DrawIcon(area, x, y + (rowH - IconHeight()) / 2, key.color, key.lineWidth, symbol, null, Chart.Transparent);
 				if (texts[i] != null)
-					texts[i].DrawAligned(x + IconWidth() + keySpacing, y + rowH / 2, p, Chart.Left);
+					texts[i].DrawAligned(x + IconWidth() + keySpacing, y + rowH / 2, fontColor, Chart.Left);
 			}
 		}
 

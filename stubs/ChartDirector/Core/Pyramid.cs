@@ -32,12 +32,12 @@ namespace ChartDirector.Internal
 		/// <summary>Makes the text again from the template.</summary>
 		internal void Refresh()
 		{
-			shown = (callback == null || i == null) ? i : callback(i, arg);
+			shown = (callback == null || labelFormat == null) ? labelFormat : callback(labelFormat, arg);
 		}
 
 		internal override string getText()
 		{
-			return shown ?? i;
+			return shown ?? labelFormat;
 		}
 	}
 
@@ -243,7 +243,7 @@ namespace ChartDirector
 				return;
 			TextBoxImpl t = label.Clone();
 			t.setPos(x, y);
-			t.q = alignment;
+			t.alignment = alignment;
 			t.layout(drawArea);
 			t.paint(drawArea, 0, 0);
 		}

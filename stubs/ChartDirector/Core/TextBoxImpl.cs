@@ -9,31 +9,29 @@ namespace ChartDirector
 {
 	/// <summary>
 	/// A text box: a text with its font, a box with background, edge and margins, and an
-	/// anchor. The single letters are the names the in-commit callers use:
-	/// i text or label format, j font name, k font index, l font width, m font height, n font
-	/// angle, o vertical text, p font color, q alignment of the box to its anchor (-1 = default),
-	/// aii/b the anchor (the left/top after layout), c/d the laid out width/height,
-	/// t/u/v/w the left/right/top/bottom margins (negative = default).
+	/// anchor. labelFormat is the text or label format, fontSize the font height; alignment is
+	/// that of the box to its anchor (-1 = default); posX/posY are the anchor (the left/top
+	/// after layout), boxWidth/boxHeight the laid out size; margins below 0 are the default.
 	/// </summary>
 	public class TextBoxImpl : TextBox
 	{
-		internal string i;
-		internal string j;
-		internal int k;
-		internal double l;
-		internal double m = 8;
-		internal double n;
-		internal bool o;
-		internal int p = Chart.TextColor;
-		internal int q = -1;
-		internal int aii;
-		internal int b;
-		internal int c;
-		internal int d;
-		internal int t = -1;
-		internal int u = -1;
-		internal int v = -1;
-		internal int w = -1;
+		internal string labelFormat;
+		internal string fontName;
+		internal int fontIndex;
+		internal double fontWidth;
+		internal double fontSize = 8;
+		internal double fontAngle;
+		internal bool vertical;
+		internal int fontColor = Chart.TextColor;
+		internal int alignment = -1;
+		internal int posX;
+		internal int posY;
+		internal int boxWidth;
+		internal int boxHeight;
+		internal int leftMargin = -1;
+		internal int rightMargin = -1;
+		internal int topMargin = -1;
+		internal int bottomMargin = -1;
 
 		internal int bgColor = Chart.Transparent;
 		internal int edgeColor = Chart.Transparent;
@@ -48,13 +46,7 @@ namespace ChartDirector
 		{
 		}
 
-		// The descriptive names of the same fields, as multichart_cs.cs uses them.
-		internal string labelFormat { get { return i; } set { i = value; } }
-		internal string fontName { get { return j; } set { j = value; } }
-		internal int fontIndex { get { return k; } set { k = value; } }
-		internal double fontSize { get { return m; } set { m = value; } }
-		internal double fontAngle { get { return n; } set { n = value; } }
-		internal int fontColor { get { return p; } set { p = value; } }
+		// The background color under the name multichart_cs.cs uses.
 		internal int backgroundColor { get { return bgColor; } set { bgColor = value; } }
 
 		internal virtual TextBoxImpl Clone()
@@ -67,18 +59,18 @@ namespace ChartDirector
 		/// </summary>
 		internal void CopyStyle(TextBoxImpl s)
 		{
-			i = s.i;
-			j = s.j;
-			k = s.k;
-			l = s.l;
-			m = s.m;
-			n = s.n;
-			o = s.o;
-			p = s.p;
-			t = s.t;
-			u = s.u;
-			v = s.v;
-			w = s.w;
+			labelFormat = s.labelFormat;
+			fontName = s.fontName;
+			fontIndex = s.fontIndex;
+			fontWidth = s.fontWidth;
+			fontSize = s.fontSize;
+			fontAngle = s.fontAngle;
+			vertical = s.vertical;
+			fontColor = s.fontColor;
+			leftMargin = s.leftMargin;
+			rightMargin = s.rightMargin;
+			topMargin = s.topMargin;
+			bottomMargin = s.bottomMargin;
 			bgColor = s.bgColor;
 			edgeColor = s.edgeColor;
 			raisedEffect = s.raisedEffect;
@@ -96,8 +88,8 @@ namespace ChartDirector
 
 		public override void setPos(int x, int y)
 		{
-			aii = x;
-			b = y;
+			posX = x;
+			posY = y;
 		}
 
 		public override void setSize(int w, int h)
@@ -123,49 +115,49 @@ namespace ChartDirector
 			this.raisedEffect = raisedEffect;
 		}
 
-		public override int getLeftX() { return aii; }
+		public override int getLeftX() { return posX; }
 
-		public override int getTopY() { return b; }
+		public override int getTopY() { return posY; }
 
-		public override int getWidth() { return c; }
+		public override int getWidth() { return boxWidth; }
 
-		public override int getHeight() { return d; }
+		public override int getHeight() { return boxHeight; }
 
 		public override string getImageCoor(int offsetX, int offsetY)
 		{
-			return AngleMath.BuildAreaCoords(new int[] { aii, b, aii + c, b + d }, offsetX, offsetY);
+			return AngleMath.BuildAreaCoords(new int[] { posX, posY, posX + boxWidth, posY + boxHeight }, offsetX, offsetY);
 		}
 
-		public override void setText(string text) { i = text; }
+		public override void setText(string text) { labelFormat = text; }
 
 		public override void setAlignment(int a) { textAlignment = a; }
 
 		public override void setFontStyle(string font, int fontIndex)
 		{
-			j = font;
-			k = fontIndex;
+			fontName = font;
+			this.fontIndex = fontIndex;
 		}
 
 		public override void setFontSize(double fontHeight, double fontWidth)
 		{
-			m = fontHeight;
-			l = fontWidth;
+			fontSize = fontHeight;
+			this.fontWidth = fontWidth;
 		}
 
 		public override void setFontAngle(double angle, bool vertical)
 		{
-			n = angle;
-			o = vertical;
+			fontAngle = angle;
+			this.vertical = vertical;
 		}
 
-		public override void setFontColor(int color) { p = color; }
+		public override void setFontColor(int color) { fontColor = color; }
 
 		public override void setMargin(int leftMargin, int rightMargin, int topMargin, int bottomMargin)
 		{
-			t = leftMargin;
-			u = rightMargin;
-			v = topMargin;
-			w = bottomMargin;
+			this.leftMargin = leftMargin;
+			this.rightMargin = rightMargin;
+			this.topMargin = topMargin;
+			this.bottomMargin = bottomMargin;
 		}
 
 		public override void setTruncate(int maxWidth, int maxLines)
@@ -174,11 +166,11 @@ namespace ChartDirector
 			truncateLines = maxLines;
 		}
 
-		internal override double getFontHeight() { return m; }
+		internal override double getFontHeight() { return fontSize; }
 
-		internal override double getFontWidth() { return (l > 0) ? l : m; }
+		internal override double getFontWidth() { return (fontWidth > 0) ? fontWidth : fontSize; }
 
-		internal override double getTextAngle() { return n; }
+		internal override double getTextAngle() { return fontAngle; }
 
 		internal override int getRaisedEffect() { return raisedEffect; }
 
@@ -186,19 +178,15 @@ namespace ChartDirector
 
 		internal override int getRaisedMargin(int r) { return r; }
 
-		internal int BoxWidth { get { return c; } set { c = value; } }
+		internal int getXAdj() { return DrawArea.ScaleByMode(boxWidth, alignment); }
 
-		internal int BoxHeight { get { return d; } set { d = value; } }
+		internal int getYAdj() { return DrawArea.ScaleByOtherMode(boxHeight, alignment); }
 
-		internal int getXAdj() { return DrawArea.ScaleByMode(c, q); }
+		internal int getAlignment() { return alignment; }
 
-		internal int getYAdj() { return DrawArea.ScaleByOtherMode(d, q); }
+		internal virtual string getText() { return labelFormat; }
 
-		internal int getAlignment() { return q; }
-
-		internal virtual string getText() { return i; }
-
-		internal virtual int getFontColor() { return p; }
+		internal virtual int getFontColor() { return fontColor; }
 
 		internal virtual int getMaxWidth()
 		{
@@ -209,10 +197,10 @@ namespace ChartDirector
 		// Layout and painting
 		//
 
-		internal int LeftMargin() { return ComputeMargin(t, 1); }
-		internal int RightMargin() { return ComputeMargin(u, 3); }
-		internal int TopMargin() { return ComputeMargin(v, 0); }
-		internal int BottomMargin() { return ComputeMargin(w, 2); }
+		internal int LeftMargin() { return ComputeMargin(leftMargin, 1); }
+		internal int RightMargin() { return ComputeMargin(rightMargin, 3); }
+		internal int TopMargin() { return ComputeMargin(topMargin, 0); }
+		internal int BottomMargin() { return ComputeMargin(bottomMargin, 2); }
 
 		/// <summary>
 		/// Makes the text object for the box's text in the given area, or null when there is
@@ -224,26 +212,26 @@ namespace ChartDirector
 			if (s == null || s.Length == 0 || area == null)
 				return null;
 			double h = getFontHeight();
-			double fw = (l > 0) ? l : h;
+			double fw = (fontWidth > 0) ? fontWidth : h;
 			int maxW = getMaxWidth();
 			if (maxW != int.MaxValue || truncateLines != int.MaxValue)
-				return area.RenderText(s, j, k, h, fw, getTextAngle(), o, maxW, truncateLines);
-			return area.text(s, j, k, h, fw, getTextAngle(), o);
+				return area.RenderText(s, fontName, fontIndex, h, fw, getTextAngle(), vertical, maxW, truncateLines);
+			return area.text(s, fontName, fontIndex, h, fw, getTextAngle(), vertical);
 		}
 
 		/// <summary>
-		/// Measures the box (c, d) in the area and turns the anchor (aii, b) into the box's
-		/// left and top by the box alignment q.
+		/// Measures the box (boxWidth, boxHeight) in the area and turns the anchor (posX, posY)
+		/// into the box's left and top by the box alignment.
 		/// </summary>
 		internal virtual void layout(DrawArea area)
 		{
 			Measure(area);
-			aii -= DrawArea.ScaleByMode(c, q);
-			b -= DrawArea.ScaleByOtherMode(d, q);
+			posX -= DrawArea.ScaleByMode(boxWidth, alignment);
+			posY -= DrawArea.ScaleByOtherMode(boxHeight, alignment);
 		}
 
 		/// <summary>
-		/// Sets c and d to the size of the box: the user size if set, else the text plus the
+		/// Sets boxWidth and boxHeight to the size of the box: the user size if set, else the text plus the
 		/// margins.
 		/// </summary>
 		internal void Measure(DrawArea area)
@@ -255,8 +243,8 @@ namespace ChartDirector
 				tw = text.getWidth();
 				th = text.getHeight();
 			}
-			c = (userWidth >= 0) ? userWidth : tw + LeftMargin() + RightMargin();
-			d = (userHeight >= 0) ? userHeight : th + TopMargin() + BottomMargin();
+			boxWidth = (userWidth >= 0) ? userWidth : tw + LeftMargin() + RightMargin();
+			boxHeight = (userHeight >= 0) ? userHeight : th + TopMargin() + BottomMargin();
 		}
 
 		internal override void paint(DrawArea area, int x, int y)
@@ -264,27 +252,27 @@ namespace ChartDirector
 			if (area == null)
 				return;
 			TTFText text = CreateText(area);
-			int left = aii + x, top = b + y;
-			if (c <= 0 && d <= 0)
+			int left = posX + x, top = posY + y;
+			if (boxWidth <= 0 && boxHeight <= 0)
 			{
 				int tw = (text == null) ? 0 : text.getWidth();
 				int th = (text == null) ? 0 : text.getHeight();
-				c = (userWidth >= 0) ? userWidth : tw + LeftMargin() + RightMargin();
-				d = (userHeight >= 0) ? userHeight : th + TopMargin() + BottomMargin();
+				boxWidth = (userWidth >= 0) ? userWidth : tw + LeftMargin() + RightMargin();
+				boxHeight = (userHeight >= 0) ? userHeight : th + TopMargin() + BottomMargin();
 			}
 			if (bgColor != Chart.Transparent || edgeColor != Chart.Transparent || raisedEffect != 0)
 			{
 				int bg = (bgColor == -1) ? Chart.Transparent : bgColor;
 				int edge = (edgeColor == -1) ? Chart.Transparent : edgeColor;
-				if (c > 0 && d > 0)
-					DrawBox(area, left, top, left + c - 1, top + d - 1, edge, bg, raisedEffect);
+				if (boxWidth > 0 && boxHeight > 0)
+					DrawBox(area, left, top, left + boxWidth - 1, top + boxHeight - 1, edge, bg, raisedEffect);
 			}
 			if (text == null || getFontColor() == Chart.Transparent)
 				return;
 			int innerLeft = left + LeftMargin();
 			int innerTop = top + TopMargin();
-			int innerW = Math.Max(0, c - LeftMargin() - RightMargin());
-			int innerH = Math.Max(0, d - TopMargin() - BottomMargin());
+			int innerW = Math.Max(0, boxWidth - LeftMargin() - RightMargin());
+			int innerH = Math.Max(0, boxHeight - TopMargin() - BottomMargin());
 			int align = (textAlignment <= 0) ? Chart.Center : textAlignment;
 			int ax = innerLeft + DrawArea.ScaleByMode(innerW, align);
 			int ay = innerTop + DrawArea.ScaleByOtherMode(innerH, align);
@@ -376,7 +364,7 @@ namespace ChartDirector
 		/// <summary>The box rectangle (left, top, right, bottom).</summary>
 		internal new int[] q()
 		{
-			return new int[] { aii, b, aii + c, b + d };
+			return new int[] { posX, posY, posX + boxWidth, posY + boxHeight };
 		}
 
 		internal int[] getImageMapCoor()
@@ -391,8 +379,8 @@ namespace ChartDirector
 		internal void a(int x, int y, int alignment)
 		{
 			Measure(area);
-			aii = x - DrawArea.ScaleByMode(c, alignment);
-			b = y - DrawArea.ScaleByOtherMode(d, alignment);
+			posX = x - DrawArea.ScaleByMode(boxWidth, alignment);
+			posY = y - DrawArea.ScaleByOtherMode(boxHeight, alignment);
 		}
 
 		/// <summary>
