@@ -93,7 +93,7 @@ namespace ChartDirector {
 #region Drawing Utilities
         internal bool HasVisibleText()
         {
-            return (!w()) && (j() != -16777216);
+            return (!isEmpty()) && (getFontColor() != -16777216);
         }
 
         internal bool HasVisibleLine()
@@ -593,7 +593,7 @@ namespace ChartDirector {
             // The hover position is cleared before reading the style's size, so that column styles
             // resolve their defaults without being tied to a cell.
             setHoverCell(-1, -1);
-            return colStyles[col].r();
+            return colStyles[col].getUserWidth();
         }
 
         private int getUserRowHeight(int row)
@@ -602,7 +602,7 @@ namespace ChartDirector {
                 return -1;
 
             setHoverCell(-1, -1);
-            return rowStyles[row].n();
+            return rowStyles[row].getUserHeight();
         }
         public virtual int getColWidth(int col)
         {
@@ -1031,9 +1031,9 @@ namespace ChartDirector {
             {
                 // Keeps the maximum-width setting (adc) when the layout code forces a width, so a
                 // user's wrap limit survives repeated relayouts.
-                int oldMaxWidth = adc;
+                int oldMaxWidth = maxWidth;
                 base.setWidth(width);
-                adc = oldMaxWidth;
+                maxWidth = oldMaxWidth;
             }
 
             internal override int getMaxWidth()
@@ -1041,16 +1041,16 @@ namespace ChartDirector {
                 TextBoxImpl2 t = this;
                 // Goes up the style chain until one sets a maximum width. A value of -2147483647
                 // means the setting is unset.
-                while (t.adc == -2147483647)
+                while (t.maxWidth == -2147483647)
                     t = t.getDefault();
-                if ((t != t.getDefault()) && (t.adc != -2147483647))
-                    return t.adc;
+                if ((t != t.getDefault()) && (t.maxWidth != -2147483647))
+                    return t.maxWidth;
                 // Text that is roughly vertical, with an angle within 5 degrees of 0 or 180 and so
                 // outside 5 to 175, uses the user width as its wrap limit. Otherwise it is
                 // unlimited.
                 if (!ChartDirector.Internal.NumericUtil.IsBetweenDouble(5, ChartDirector.Internal.NumericUtil.PositiveModuloDouble(getTextAngle(), 180), 175))
                 {
-                    int userWidth = r();
+                    int userWidth = getUserWidth();
                     if (userWidth > 0)
                         return userWidth;
                 }

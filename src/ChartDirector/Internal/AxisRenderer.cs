@@ -210,7 +210,7 @@ namespace ChartDirector.Internal
 				{
 					this.DrawTick(area, axis.d(mark.value), this.tickLength, mark.tickColor, mark.lineWidth);
 					if (mark.HasVisibleText())
-						mark.a(area, this.GetLabelAlignment((TextBoxImpl2)mark, flip, horizontal));
+						mark.PaintAligned(area, this.GetLabelAlignment((TextBoxImpl2)mark, flip, horizontal));
 				}
 			}
 		}
@@ -224,7 +224,7 @@ namespace ChartDirector.Internal
 				{
 					this.DrawAngledTick(area, axis.j(mark.value), sin, cos, this.tickLength, mark.tickColor, mark.lineWidth);
 					if (mark.HasVisibleText())
-						mark.a(area, this.GetAngledLabelAlignment((TextBoxImpl2)mark, gap));
+						mark.PaintAligned(area, this.GetAngledLabelAlignment((TextBoxImpl2)mark, gap));
 				}
 			}
 		}
@@ -244,7 +244,7 @@ namespace ChartDirector.Internal
 
 		private void PlaceBox(TextBoxImpl2 box, int x, int y, int alignment)
 		{
-			box.a(this.GetX() + x, this.GetY() + y, alignment);
+			box.PlaceAt(this.GetX() + x, this.GetY() + y, alignment);
 		}
 
 		/// <summary>
@@ -374,7 +374,7 @@ namespace ChartDirector.Internal
 					{
 						int x = (int)NumericUtil.RoundHalfUp(projection.ScreenX(anchor.X));
 						int y = (int)NumericUtil.RoundHalfUp(projection.ScreenY(anchor.Y) + this.labelGap * (upward ? -1 : 1));
-						box.a(x, y, upward ? 2 : 8);
+						box.PlaceAt(x, y, upward ? 2 : 8);
 						return;
 					}
 					if (sine >= limit)
@@ -382,7 +382,7 @@ namespace ChartDirector.Internal
 						int sideAlignment = (this.direction < 0) ? 3 : 1;
 						if (upward)
 							sideAlignment = AngleMath.FlipKeypadVertical(sideAlignment);
-						box.a((int)NumericUtil.RoundHalfUp(projection.ScreenX(anchor.X) + NumericUtil.Sign((double)this.direction) * this.labelGap),
+						box.PlaceAt((int)NumericUtil.RoundHalfUp(projection.ScreenX(anchor.X) + NumericUtil.Sign((double)this.direction) * this.labelGap),
 							(int)NumericUtil.RoundHalfUp(projection.ScreenY(anchor.Y)), sideAlignment);
 						return;
 					}
@@ -394,7 +394,7 @@ namespace ChartDirector.Internal
 					int cornerAlignment = (this.direction < 0) ? 9 : 7;
 					if (upward)
 						cornerAlignment = AngleMath.FlipKeypadVertical(cornerAlignment);
-					box.a((int)NumericUtil.RoundHalfUp(projection.ScreenX(anchor.X) + NumericUtil.Sign((double)this.direction) * dx),
+					box.PlaceAt((int)NumericUtil.RoundHalfUp(projection.ScreenX(anchor.X) + NumericUtil.Sign((double)this.direction) * dx),
 						(int)NumericUtil.RoundHalfUp(projection.ScreenY(anchor.Y) - dy), cornerAlignment);
 					return;
 				}
@@ -406,7 +406,7 @@ namespace ChartDirector.Internal
 					// Directions 2 and 3 add the gap along the tick itself and set the label on
 					// the side the projected tick points to.
 					anchor = this.ProjectPoint(projection, this.GetTickVector(projection).Scale((double)(length + this.labelGap)).AddScaled(this.GetAxisVector(), pos));
-					box.a((int)NumericUtil.RoundHalfUp(projection.ScreenX(anchor.X)), (int)NumericUtil.RoundHalfUp(projection.ScreenY(anchor.Y)), alignment);
+					box.PlaceAt((int)NumericUtil.RoundHalfUp(projection.ScreenX(anchor.X)), (int)NumericUtil.RoundHalfUp(projection.ScreenY(anchor.Y)), alignment);
 					return;
 				}
 				default:
@@ -513,7 +513,7 @@ namespace ChartDirector.Internal
 		/// </summary>
 		private void LayoutVerticalTitle(DrawArea area, Axis axis, LayoutBounds bounds)
 		{
-			int alignment = this.titleBox.f();
+			int alignment = this.titleBox.getTextAlignment();
 			if (alignment == -1)
 			{
 				// With no thresholds the title follows the axis side, mirrored on a reversed
@@ -627,12 +627,12 @@ namespace ChartDirector.Internal
 			// A null area means layout only: the title is placed so its box can be measured, but
 			// not painted.
 			if (area != null)
-				this.titleBox.a(area, alignment);
+				this.titleBox.PaintAligned(area, alignment);
 		}
 
 		private void LayoutHorizontalTitle(DrawArea area, Axis axis, LayoutBounds bounds)
 		{
-			int alignment = this.titleBox.f();
+			int alignment = this.titleBox.getTextAlignment();
 			if (alignment == -1)
 			{
 				if (this.threshold1 == Int32.MaxValue && this.threshold2 == Int32.MaxValue)
@@ -727,7 +727,7 @@ namespace ChartDirector.Internal
 			}
 			this.PlaceBox((TextBoxImpl2)this.titleBox, x, y, alignment);
 			if (area != null)
-				this.titleBox.a(area, alignment);
+				this.titleBox.PaintAligned(area, alignment);
 		}
 
 		/// <summary>
@@ -737,7 +737,7 @@ namespace ChartDirector.Internal
 		private void LayoutProjectedTitle(Projection projection, DrawArea area, Axis axis, int offset, double dirY, double dirX)
 		{
 			offset += this.titleGap;
-			int alignment = this.titleBox.f();
+			int alignment = this.titleBox.getTextAlignment();
 			int x = 0;
 			int y = 0;
 			switch (Math.Abs(this.direction))
@@ -807,7 +807,7 @@ namespace ChartDirector.Internal
 					break;
 				}
 			}
-			this.titleBox.a(x, y, alignment);
+			this.titleBox.PlaceAt(x, y, alignment);
 			if (area != null)
 				this.titleBox.paint(area);
 		}
@@ -885,9 +885,9 @@ namespace ChartDirector.Internal
 
 		private int GetLabelAlignment(TextBoxImpl2 box, bool flip, bool horizontal)
 		{
-			if (box.f() == -1)
+			if (box.getTextAlignment() == -1)
 				return this.GetDefaultLabelAlignment(box, flip, horizontal);
-			return box.f();
+			return box.getTextAlignment();
 		}
 
 		private int GetDefaultLabelAlignment(TextBoxImpl2 box, bool flip, bool horizontal)
@@ -899,8 +899,8 @@ namespace ChartDirector.Internal
 
 		private int GetAngledLabelAlignment(TextBoxImpl2 box, int gap)
 		{
-			if (box.f() != -1)
-				return box.f();
+			if (box.getTextAlignment() != -1)
+				return box.getTextAlignment();
 			if (gap == 0)
 				return 5;
 			bool nearUp = this.angle >= 315 || this.angle <= 45;
@@ -973,7 +973,7 @@ namespace ChartDirector.Internal
 					else
 					{
 						int lineOffset = this.lineWidth * sign;
-						int alignment = mark.f();
+						int alignment = mark.getTextAlignment();
 						if (!horizontal)
 						{
 							// For a vertical axis the box starts on the far side, beyond both the
@@ -1021,7 +1021,7 @@ namespace ChartDirector.Internal
 			}
 
 			double firstTick = axis.w();
-			if (this.labelBox.j() != -16777216)
+			if (this.labelBox.getFontColor() != -16777216)
 			{
 				int labelAlignment = this.GetLabelAlignment(this.labelBox, flip, horizontal);
 				TextBoxImpl2[] labels = new TextBoxImpl2[ticks.Length];
@@ -1129,7 +1129,7 @@ namespace ChartDirector.Internal
 					bounds.Include(after, -axis.z());
 				}
 			}
-			if (!this.titleBox.w())
+			if (!this.titleBox.isEmpty())
 			{
 				this.LayoutTitle(area, axis, bounds, horizontal);
 				this.IncludeBox(bounds, (TextBoxImpl2)this.titleBox);
@@ -1344,7 +1344,7 @@ namespace ChartDirector.Internal
 					bounds.Include(0, -table.getHeight());
 					break;
 			}
-			if (!this.titleBox.w())
+			if (!this.titleBox.isEmpty())
 			{
 				this.LayoutTitle(area, axis, bounds, horizontal);
 				this.IncludeBox(bounds, (TextBoxImpl2)this.titleBox);
@@ -1395,7 +1395,7 @@ namespace ChartDirector.Internal
 					this.PlaceAngledAxisLabel(axis, (TextBoxImpl2)mark, (int)(pos * sin + offsetX), (int)(-pos * cos + offsetY), this.labelGap);
 				}
 			}
-			if (this.labelBox.j() != -16777216)
+			if (this.labelBox.getFontColor() != -16777216)
 			{
 				for (int i = 0; i < ticks.Length; ++i)
 				{
@@ -1483,7 +1483,7 @@ namespace ChartDirector.Internal
 				}
 			}
 			double firstTick = axis.w();
-			if (this.labelBox.j() != -16777216)
+			if (this.labelBox.getFontColor() != -16777216)
 			{
 				// One box is reused while labels are only being measured. A new clone is needed
 				// only after a painted box has been handed to its label as owner.
@@ -1547,7 +1547,7 @@ namespace ChartDirector.Internal
 			}
 			if (area != null)
 				this.DrawProjectedMarks(projection, area, axis);
-			if (!this.titleBox.w())
+			if (!this.titleBox.isEmpty())
 				this.LayoutProjectedTitle(projection, (DrawArea)null, axis, bounds.MaxX, dirY, dirX);
 			return bounds;
 		}
@@ -1555,7 +1555,7 @@ namespace ChartDirector.Internal
 		internal void DrawTransformedAxis(Axis axis, DrawArea area, Projection projection)
 		{
 			this.DrawProjectedLine(projection, area, new Point3D(0, 0, 0), this.GetAxisVector().Scale((double)axis.z()), this.lineColor, this.lineWidth);
-			if (!this.titleBox.w())
+			if (!this.titleBox.isEmpty())
 				this.titleBox.paint(area);
 		}
 
@@ -1581,7 +1581,7 @@ namespace ChartDirector.Internal
 
 		internal bool NeedsLabelLayout()
 		{
-			return ((this.alwaysLayout) || (this.marks.Count > 0) || !this.titleBox.w());
+			return ((this.alwaysLayout) || (this.marks.Count > 0) || !this.titleBox.isEmpty());
 		}
 
 		internal void SetOrigin(int x, int y, int z)
@@ -1829,7 +1829,7 @@ namespace ChartDirector.Internal
 					}
 					if (!mark.isDefaultAlignment || axis.getLabelTable() != null)
 					{
-						int align = mark.f();
+						int align = mark.getTextAlignment();
 						if (mark.isDefaultAlignment)
 						{
 							if (axis.ad() == 6)
@@ -1847,8 +1847,8 @@ namespace ChartDirector.Internal
 							labelY -= depthY;
 						}
 						align = AngleMath.FlipKeypadVertical(align);
-						mark.a(labelX, labelY, align);
-						mark.a(area, align);
+						mark.PlaceAt(labelX, labelY, align);
+						mark.PaintAligned(area, align);
 					}
 				}
 			}
@@ -1883,7 +1883,7 @@ namespace ChartDirector.Internal
 					}
 					if (!mark.isDefaultAlignment || axis.getLabelTable() != null)
 					{
-						int align = mark.f();
+						int align = mark.getTextAlignment();
 						if (mark.isDefaultAlignment)
 						{
 							if (axis.ad() == 8)
@@ -1899,8 +1899,8 @@ namespace ChartDirector.Internal
 							labelY -= depthY;
 						}
 						align = AngleMath.FlipKeypadHorizontal(align);
-						mark.a(labelX, labelY, align);
-						mark.a(area, align);
+						mark.PlaceAt(labelX, labelY, align);
+						mark.PaintAligned(area, align);
 					}
 				}
 			}
@@ -1982,7 +1982,7 @@ namespace ChartDirector.Internal
 				TextBoxImpl2 textBoxImpl = axis.e(ticks[i]).GetOwner();
 				if (textBoxImpl != null)
 				{
-					AngleMath.AppendAreaTag(stringBuilder, AngleMath.BuildAreaCoords(textBoxImpl.q(), offsetX, offsetY), axis.a(url, ticks[i], 2), axis.a(toolTip, ticks[i], 1));
+					AngleMath.AppendAreaTag(stringBuilder, AngleMath.BuildAreaCoords(textBoxImpl.getRect(), offsetX, offsetY), axis.a(url, ticks[i], 2), axis.a(toolTip, ticks[i], 1));
 				}
 			}
 			return stringBuilder.ToString();
@@ -2011,7 +2011,7 @@ namespace ChartDirector.Internal
 						{
 							double value = NumericUtil.ParseDouble(s.Substring(2));
 							TextBoxImpl2 textBoxImpl = (TextBoxImpl2)labelTable.getCell(i, row);
-							AngleMath.AppendAreaTag(stringBuilder, AngleMath.BuildAreaCoords(textBoxImpl.q(), offsetX, offsetY), axis.a(url, value, 2), axis.a(toolTip, value, 1));
+							AngleMath.AppendAreaTag(stringBuilder, AngleMath.BuildAreaCoords(textBoxImpl.getRect(), offsetX, offsetY), axis.a(url, value, 2), axis.a(toolTip, value, 1));
 						}
 					}
 				}
@@ -2033,7 +2033,7 @@ namespace ChartDirector.Internal
 						{
 							double value = NumericUtil.ParseDouble(s.Substring(2));
 							TextBoxImpl2 textBoxImpl = (TextBoxImpl2)labelTable.getCell(col, i);
-							AngleMath.AppendAreaTag(stringBuilder, AngleMath.BuildAreaCoords(textBoxImpl.q(), offsetX, offsetY), axis.a(url, value, 2), axis.a(toolTip, value, 1));
+							AngleMath.AppendAreaTag(stringBuilder, AngleMath.BuildAreaCoords(textBoxImpl.getRect(), offsetX, offsetY), axis.a(url, value, 2), axis.a(toolTip, value, 1));
 						}
 					}
 				}

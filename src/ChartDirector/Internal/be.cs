@@ -179,12 +179,12 @@ namespace ChartDirector.Internal
             TextBoxImpl2 impl2;
             // A width of -2147483647 means inherit, so the chain of defaults is followed until a
             // box has its own setting.
-            for (impl2 = this; impl2.adc == -2147483647; impl2 = impl2.getDefault())
+            for (impl2 = this; impl2.maxWidth == -2147483647; impl2 = impl2.getDefault())
             {
             }
             // An explicit positive width wins, but not on the chain's root default. Otherwise the
             // base r() limit applies if positive, and if not, the width is unlimited.
-            return (((impl2 != impl2.getDefault()) && (impl2.adc > 0)) ? impl2.adc : (((base.r() > 0) ? base.r() : 0x7fffffff)));
+            return (((impl2 != impl2.getDefault()) && (impl2.maxWidth > 0)) ? impl2.maxWidth : (((base.getUserWidth() > 0) ? base.getUserWidth() : 0x7fffffff)));
         }
     }
 }

@@ -282,12 +282,12 @@ namespace ChartDirector
 
 	/// <summary>
 	/// A text box bound to a draw area, whose unset settings are taken from a default box
-	/// (getDefault). adc is the maximum width (-2147483647 = inherit).
+	/// (getDefault). maxWidth is the maximum width (-2147483647 = inherit).
 	/// </summary>
 	public class TextBoxImpl2 : TextBoxImpl
 	{
 		internal DrawArea area;
-		internal int adc = -2147483647;
+		internal int maxWidth = -2147483647;
 
 		internal TextBoxImpl2(DrawArea area)
 		{
@@ -295,10 +295,10 @@ namespace ChartDirector
 		}
 
 		/// <summary>
-		/// The root of every chain of defaults: it sets no maximum width (adc 0) and is its own
-		/// default.
+		/// The root of every chain of defaults: it sets no maximum width (maxWidth 0) and is its
+		/// own default.
 		/// </summary>
-		private static readonly TextBoxImpl2 root = new TextBoxImpl2(null) { adc = 0 };
+		private static readonly TextBoxImpl2 root = new TextBoxImpl2(null) { maxWidth = 0 };
 
 		internal virtual TextBoxImpl2 getDefault()
 		{
@@ -308,9 +308,9 @@ namespace ChartDirector
 		internal override int getMaxWidth()
 		{
 			TextBoxImpl2 box = this;
-			while (box.adc == -2147483647 && box.getDefault() != box)
+			while (box.maxWidth == -2147483647 && box.getDefault() != box)
 				box = box.getDefault();
-			return (box.adc > 0) ? box.adc : base.getMaxWidth();
+			return (box.maxWidth > 0) ? box.maxWidth : base.getMaxWidth();
 		}
 
 		internal new TextBoxImpl2 Clone()
@@ -329,7 +329,7 @@ namespace ChartDirector
 		/// <summary>
 		/// The user width (setWidth), or -1.
 		/// </summary>
-		internal int r()
+		internal int getUserWidth()
 		{
 			return userWidth;
 		}
@@ -337,46 +337,40 @@ namespace ChartDirector
 		/// <summary>
 		/// The user height (setHeight), or -1.
 		/// </summary>
-		internal new int n()
+		internal int getUserHeight()
 		{
 			return userHeight;
 		}
 
 		/// <summary>The text alignment (-1 = default).</summary>
-		internal int f()
+		internal int getTextAlignment()
 		{
 			return textAlignment;
 		}
 
-		/// <summary>The font color.</summary>
-		internal new int j()
-		{
-			return getFontColor();
-		}
-
 		/// <summary>Whether there is no text.</summary>
-		internal new bool w()
+		internal bool isEmpty()
 		{
 			string s = getText();
 			return (s == null) || (s.Length == 0);
 		}
 
 		/// <summary>The box rectangle (left, top, right, bottom).</summary>
-		internal new int[] q()
+		internal int[] getRect()
 		{
 			return new int[] { posX, posY, posX + boxWidth, posY + boxHeight };
 		}
 
 		internal int[] getImageMapCoor()
 		{
-			return q();
+			return getRect();
 		}
 
 		/// <summary>
 		/// Measures the box in its area and places it so that (x, y) is its point of the
 		/// alignment.
 		/// </summary>
-		internal void a(int x, int y, int alignment)
+		internal void PlaceAt(int x, int y, int alignment)
 		{
 			Measure(area);
 			posX = x - DrawArea.ScaleByMode(boxWidth, alignment);
@@ -386,7 +380,7 @@ namespace ChartDirector
 		/// <summary>
 		/// Paints the placed box, its text aligned by the alignment unless it has its own.
 		/// </summary>
-		internal void a(DrawArea target, int alignment)
+		internal void PaintAligned(DrawArea target, int alignment)
 		{
 			int own = textAlignment;
 			if (own == -1)
