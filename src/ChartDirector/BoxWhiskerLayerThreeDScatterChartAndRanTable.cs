@@ -423,16 +423,16 @@ namespace ChartDirector
             }
 
             //configure axes to fit data range
-            xAxis().a(xMin, xMax);
-            yAxis().a(yMin, yMax);
-            zAxis().a(zMin, zMax);
+            xAxis().SetDataRange(xMin, xMax);
+            yAxis().SetDataRange(yMin, yMax);
+            zAxis().SetDataRange(zMin, zMax);
             // The colour axis takes the same range as the z axis.
-            colorAxis().a(zMin, zMax);
+            colorAxis().SetDataRange(zMin, zMax);
             // The axes are scaled before the groups work out coordinates, because those
             // coordinates depend on the axis scales.
-            xAxis().af();
-            yAxis().af();
-            zAxis().af();
+            xAxis().CommitScale();
+            yAxis().CommitScale();
+            zAxis().CommitScale();
 
             // calculate plot coordinates
             for (int i = 0; i < m_scatterGroups.Count; ++i)
@@ -520,11 +520,11 @@ namespace ChartDirector
 
         private void addScatterPoint(int dataSetNumber, int dataItem, double x, double y, double z, int lineOrigin)
         {
-            double xCoor = xAxis().j(x);
+            double xCoor = xAxis().ValueToOffset(x);
             // Depth runs opposite to the y axis coordinate, so larger y values sit nearer the
             // front.
-            double depthCoor = plotDepth - yAxis().j(y);
-            double zCoor = zAxis().j(z);
+            double depthCoor = plotDepth - yAxis().ValueToOffset(y);
+            double zCoor = zAxis().ValueToOffset(z);
 
             // lineOrigin % 2 picks the floor (0) or ceiling (plotHeight) as the end of the drop
             // line; a negative origin means no line.
@@ -720,7 +720,7 @@ namespace ChartDirector
             if (!attr.Equals(name))
                 return false;
 
-            sink.SetReplacement(axis.b(sink.GetValue(), value));
+            sink.SetReplacement(axis.FormatLabel(sink.GetValue(), value));
             return true;
         }
 

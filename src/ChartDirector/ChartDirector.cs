@@ -27,7 +27,7 @@ public class StepLineLayer: LineLayer
     {
         // When chart.xAxis().o() is true the two neighbours are exchanged before the step mode
         // picks which side to extend.
-        if (chart.xAxis().o())
+        if (chart.xAxis().IsReversed())
         {
             ChartDirector.Internal.NumericUtil.SwapInts(ref leftX, ref rightX);
             ChartDirector.Internal.NumericUtil.SwapInts(ref leftY, ref rightY);

@@ -119,7 +119,7 @@ namespace ChartDirector
                 int num5;
                 // The open tick goes to the left of the bar unless exactly one of axis swap or a
                 // reversed x axis applies, which flips it.
-                if (!(this.swapXY ^ this.chart.xAxis().o()))
+                if (!(this.swapXY ^ this.chart.xAxis().IsReversed()))
                 {
                     num5 = -this.LeftOffset;
                 }
@@ -143,7 +143,7 @@ namespace ChartDirector
                 int yCoor4 = this.getYCoor(dataValue4, dataSet.yAxis);
                 int num8 = xCoor;
                 int num9;
-                if (!(this.swapXY ^ this.chart.xAxis().o()))
+                if (!(this.swapXY ^ this.chart.xAxis().IsReversed()))
                 {
                     num9 = this.RightOffset;
                 }

@@ -292,7 +292,7 @@ namespace ChartDirector
 			if (baseY >= plotTop + plotHeight)
 				return false;
 			bool downward =
-				swapXY ^ axis.o();
+				swapXY ^ axis.IsReversed();
 			bool hasBelow = false;
 			int index = 0;
 			for(; index < dataSets.Count; index = index + 1) {
@@ -365,9 +365,9 @@ namespace ChartDirector
 				offset = alignOffset;
 			}
 			if (!swapXY)
-				return plotLeft + chart.xAxis().j(v) + offset;
+				return plotLeft + chart.xAxis().ValueToOffset(v) + offset;
 			// With swapped axes, X runs the other way across plotWidth.
-			return plotLeft + plotWidth - chart.xAxis().j(v) + offset;
+			return plotLeft + plotWidth - chart.xAxis().ValueToOffset(v) + offset;
 		}
 		internal double getXPixelOfItem(int item) {
 			if (item < 0)
@@ -381,8 +381,8 @@ namespace ChartDirector
 		internal virtual double getExactYCoor(double v, Axis a) {
 			a = resolveAxis(a);
 			if (!swapXY)
-				return plotTop + plotHeight - a.j(v);
-			return plotTop + a.j(v);
+				return plotTop + plotHeight - a.ValueToOffset(v);
+			return plotTop + a.ValueToOffset(v);
 		}
 		internal virtual string getDefaultQueryString() {
 			if (dataCombineMethod != 4)
@@ -499,7 +499,7 @@ namespace ChartDirector
 						labelAxis = chart.xAxis();
 					else
 						labelAxis = chart.xAxis2();
-					p.SetReplacement(labelAxis.b(p.GetValue(), getXValue(dataItem)));
+					p.SetReplacement(labelAxis.FormatLabel(p.GetValue(), getXValue(dataItem)));
 					return;
 				}
 				else if (attr.Equals("totalValue")) {
@@ -1154,7 +1154,7 @@ namespace ChartDirector
 			for(; step < maxItems; step = step + 1) {
 				int item;
 				// Items are emitted from last to first unless chart.xAxis().o() is true.
-				if (!chart.xAxis().o())
+				if (!chart.xAxis().IsReversed())
 					item = maxItems - step - 1;
 				else
 					item = step;

@@ -223,7 +223,7 @@ namespace ChartDirector {
 					getXCoor(chart.xAxis().getMinValue())) * 3))
 				{
 					for (int j = 0; j < dataSize; ++j) {
-						int i = chart.xAxis().o() ? ds.values.Length - j - 1 : j;
+						int i = chart.xAxis().IsReversed() ? ds.values.Length - j - 1 : j;
 						double y = ds.values[i];
 						double xx = getXValue(i);
 						if (xx != Chart.NoValue)
@@ -256,7 +256,7 @@ namespace ChartDirector {
 					// Runs one step past the data with a missing point, so the last slice is still
 					// emitted.
 					for (int j = 0; j <= dataSize; ++j) {
-						int i = chart.xAxis().o() ? dataSize - j - 1 : j;
+						int i = chart.xAxis().IsReversed() ? dataSize - j - 1 : j;
 						double positionY = (j >= dataSize) ? undefined : ds.values[i];
 						double positionX = (j >= dataSize) ? undefined : getXValue(i);
 						if (positionX != Chart.NoValue)
@@ -1148,7 +1148,7 @@ namespace ChartDirector {
 				DrawArea symbol = ds.getSymbol();
 				for (int j = 0; j < ((ds.values != null) ? ds.values.Length : 0); ++j) {
 					int i;
-					if (!chart.xAxis().o())
+					if (!chart.xAxis().IsReversed())
 						i = j;
 					else
 						i = ds.values.Length - j - 1;

@@ -404,7 +404,7 @@ namespace ChartDirector
 					else
 					    bandAxis = PrimaryYAxis();
 
-					int[] v = bandAxis.b(false);
+					int[] v = bandAxis.GetTickOffsets(false);
 					// When the primary axis gives no positions, the secondary axis of the same
 					// direction is tried; if that is null too, no band is drawn.
 					if ((v == null) || (v.Length == 0))
@@ -414,12 +414,12 @@ namespace ChartDirector
 						else
 						    bandAxis = SecondaryYAxis();
 
-					    v = bandAxis.b(false);
+					    v = bandAxis.GetTickOffsets(false);
 				    }
 
 				    bool evenFlag = true;
-				    bool flipped = bandAxis.o();
-				    int last = flipped ? bandAxis.z() : 0;
+				    bool flipped = bandAxis.IsReversed();
+				    int last = flipped ? bandAxis.GetLength() : 0;
 				    // The loop runs one step past the array, so the last band ends at
 				    // bandAxis.z(), or at 0 when bandAxis.o() is true; last starts from the other
 				    // end. Each change of position flips evenFlag before it is used, so the first
@@ -432,7 +432,7 @@ namespace ChartDirector
 						if (i < v.Length)
 						    current = v[i];
 						else
-						    current = flipped ? 0 : bandAxis.z();
+						    current = flipped ? 0 : bandAxis.GetLength();
 
 						if (current != last)
 				        {
@@ -600,12 +600,12 @@ namespace ChartDirector
 			// An explicit grid axis wins. Otherwise the first axis is used, and the second only
 			// when the first gives no positions.
 			if (gridAxis != null)
-				gridPos = gridAxis.b(true);
+				gridPos = gridAxis.GetTickOffsets(true);
 			else
 			{
-				gridPos = axis1.b(true);
+				gridPos = axis1.GetTickOffsets(true);
 				if (ChartDirector.Internal.NumericUtil.ArrayLength(gridPos) == 0)
-					gridPos = axis2.b(true);
+					gridPos = axis2.GetTickOffsets(true);
 			}
 
 			if (ChartDirector.Internal.NumericUtil.ArrayLength(gridPos) == 0)
@@ -765,7 +765,7 @@ namespace ChartDirector
 		    // f() runs on every axis, last added first, before the front parts of the axes are
 		    // drawn.
 		    for(int i = axesList.Count - 1; i >= 0; --i)
-				GetAxis(i).f();
+				GetAxis(i).Paint();
 
 			drawAxes(true, xDepth, yDepth);
 		}
@@ -789,22 +789,22 @@ namespace ChartDirector
 		/// <param name="axis">The axis object to draw.</param>
 		private void drawAxis(Axis axis, bool front, int x, int y)
 		{
-		    switch (axis.ad()) {
+		    switch (axis.GetDirection()) {
 				// Codes 2 and 4 always pass false as the last argument, while 6 and 8 pass front.
 				case 2:
-				    axis.b(leftX, topY + areaHeight, areaHeight, x, y, front, false);
+				    axis.DrawMarkLinesVertical(leftX, topY + areaHeight, areaHeight, x, y, front, false);
 				    break;
 
 				case 4:
-				    axis.a(leftX, topY + areaHeight, areaWidth, x, y, front, false);
+				    axis.DrawMarkLinesHorizontal(leftX, topY + areaHeight, areaWidth, x, y, front, false);
 				    break;
 
 				case 6:
-				    axis.a(leftX, topY + areaHeight, areaWidth, x, y, front, front);
+				    axis.DrawMarkLinesHorizontal(leftX, topY + areaHeight, areaWidth, x, y, front, front);
 				    break;
 
 				case 8:
-				    axis.b(leftX, topY + areaHeight, areaHeight, x, y, front, front);
+				    axis.DrawMarkLinesVertical(leftX, topY + areaHeight, areaHeight, x, y, front, front);
 				    break;
 
 				default:
@@ -818,10 +818,10 @@ namespace ChartDirector
 		/// <param name="axis">The axis object to draw.</param>
 		private void drawAxis(Axis axis)
 		{
-	    	if (axis.p())
-				axis.a(leftX, topY + areaHeight, areaWidth, xDepth, yDepth);
+	    	if (axis.IsVerticalAxis())
+				axis.DrawBandsAndMarksHorizontal(leftX, topY + areaHeight, areaWidth, xDepth, yDepth);
 	    	else
-				axis.b(leftX, topY + areaHeight, areaHeight, xDepth, yDepth);
+				axis.DrawBandsAndMarksVertical(leftX, topY + areaHeight, areaHeight, xDepth, yDepth);
 		}
 
 		/// <summary>
@@ -954,9 +954,9 @@ namespace ChartDirector
 			// Unswapped, this position runs right from leftX; swapped, it runs up from the bottom
 			// edge. DataYToPixel uses the opposite layout.
 			if (!swapXY)
-				return leftX + PrimaryYAxis().j(a);
+				return leftX + PrimaryYAxis().ValueToOffset(a);
 			else
-				return topY + areaHeight - PrimaryYAxis().j(a);
+				return topY + areaHeight - PrimaryYAxis().ValueToOffset(a);
 		}
 
 		/// <summary>
@@ -972,9 +972,9 @@ namespace ChartDirector
 				axis = PrimaryXAxis();
 
 		    if (!swapXY)
-				return topY + areaHeight - axis.j(a);
+				return topY + areaHeight - axis.ValueToOffset(a);
 		    else
-				return leftX + axis.j(a);
+				return leftX + axis.ValueToOffset(a);
 		}
 
 	 	/// <summary>
@@ -989,7 +989,7 @@ namespace ChartDirector
 		    double currMaxValue = axis.getMaxValue();
 
 		    return pixel2AxisValue(v, DataXToPixel(currMinValue), DataXToPixel(currMaxValue),
-				currMinValue, currMaxValue, axis.v() == 4);
+				currMinValue, currMaxValue, axis.GetViewerScaleType() == 4);
 		}
 
 		/// <summary>
@@ -1007,7 +1007,7 @@ namespace ChartDirector
 		    double currMaxValue = axis.getMaxValue();
 
 		    return pixel2AxisValue(v, DataYToPixel(currMinValue, axis), DataYToPixel(currMaxValue, axis),
-				currMinValue, currMaxValue, axis.v() == 4);
+				currMinValue, currMaxValue, axis.GetViewerScaleType() == 4);
 		}
 
 		/// <summary>
@@ -1497,26 +1497,26 @@ namespace ChartDirector
 				{
 					Axis axis = GetAxis(i);
 					// Axes for which p() ^ swapXY holds use hMode; the others use vMode.
-					int mode = (axis.p() ^ swapXY) ? hMode : vMode;
+					int mode = (axis.IsVerticalAxis() ^ swapXY) ? hMode : vMode;
 					switch (mode) {
 						case 1:
 						case 2:
-							axis.a(0.05, 0.05, 0.25);
+							axis.SetDefaultMargins(0.05, 0.05, 0.25);
 							break;
 
 						case 3:
-							axis.a(0.1, 0.1, 0);
+							axis.SetDefaultMargins(0.1, 0.1, 0);
 							break;
 
 						case 4:
-							axis.a(0.0, 0.0, 0.0);
+							axis.SetDefaultMargins(0.0, 0.0, 0.0);
 							break;
 
 						default:
-							if (axis.p() ^ swapXY)
-								axis.a(0.1, 0.1, 0.8);
+							if (axis.IsVerticalAxis() ^ swapXY)
+								axis.SetDefaultMargins(0.1, 0.1, 0.8);
 							else
-								axis.a(0.0, 0.0, 0.0);
+								axis.SetDefaultMargins(0.0, 0.0, 0.0);
 							break;
 					}
 				}
@@ -1646,10 +1646,10 @@ namespace ChartDirector
 		private void setAxesDefaultStyle() {
 		    // The bottom, top, left and right axes receive 2, 8, 4 and 6, the same codes that
 		    // drawAxis, layoutLayersAndAxes and EdgeCoordinate branch on.
-		    bottomAxis().b(2);
-		    topAxis().b(8);
-		    leftAxis().b(4);
-		    rightAxis().b(6);
+		    bottomAxis().SetDirection(2);
+		    topAxis().SetDirection(8);
+		    leftAxis().SetDirection(4);
+		    rightAxis().SetDirection(6);
 		}
 
 		/// <summary>
@@ -1677,31 +1677,31 @@ namespace ChartDirector
 		    for(int i = 0; i < axesList.Count; ++i)
 		    {
 				Axis a = GetAxis(i);
-				switch (a.ad()) {
+				switch (a.GetDirection()) {
     				case 2:
-						a.b(leftX, topY + areaHeight);
+						a.SetOrigin(leftX, topY + areaHeight);
 						break;
 
 				    case 4:
-						a.b(leftX, topY + areaHeight);
+						a.SetOrigin(leftX, topY + areaHeight);
 						break;
 
 				    // Axes with codes 6 and 8 lie on the back plane, shifted by the depth, while
 				    // codes 2 and 4 stay at the front bottom-left corner.
 				    case 6:
-						a.b(leftX + areaWidth + xDepth, topY + areaHeight
+						a.SetOrigin(leftX + areaWidth + xDepth, topY + areaHeight
 							- yDepth);
 				    	break;
 
 				    case 8:
-						a.b(leftX + xDepth, topY - yDepth);
+						a.SetOrigin(leftX + xDepth, topY - yDepth);
 						break;
 
 				    default:
 						break;
 				}
 
-				a.setLength(a.p() ? areaHeight : areaWidth);
+				a.setLength(a.IsVerticalAxis() ? areaHeight : areaWidth);
 		    }
 		}
 
@@ -1712,15 +1712,15 @@ namespace ChartDirector
 		private void layoutBaseAxes(bool allNoXRange, double minValue, double maxValue)
 		{
 		    // An axis whose x() is -1 takes the indent choice of the other Y axis.
-		    if ((PrimaryYAxis().x() == -1) && (SecondaryYAxis().x() != -1))
-				PrimaryYAxis().setIndent(SecondaryYAxis().x() == 1);
-		    if ((SecondaryYAxis().x() == -1) && (PrimaryYAxis().x() != -1))
-				SecondaryYAxis().setIndent(PrimaryYAxis().x() == 1);
+		    if ((PrimaryYAxis().GetIndent() == -1) && (SecondaryYAxis().GetIndent() != -1))
+				PrimaryYAxis().setIndent(SecondaryYAxis().GetIndent() == 1);
+		    if ((SecondaryYAxis().GetIndent() == -1) && (PrimaryYAxis().GetIndent() != -1))
+				SecondaryYAxis().setIndent(PrimaryYAxis().GetIndent() == 1);
 
-		    int type1 = PrimaryYAxis().ac();
-		    int type2 = SecondaryYAxis().ac();
-		    PrimaryYAxis().c(type1 != 0);
-		    SecondaryYAxis().c(type2 != 0);
+		    int type1 = PrimaryYAxis().GetScaleType();
+		    int type2 = SecondaryYAxis().GetScaleType();
+		    PrimaryYAxis().SetActive(type1 != 0);
+		    SecondaryYAxis().SetActive(type2 != 0);
 
 		    // When either axis has type 2, the shared range is widened by that axis's current min
 		    // and max and then passed to e() on that axis.
@@ -1739,9 +1739,9 @@ namespace ChartDirector
 					SecondaryYAxis().getMaxValue()));
 		    }
 		    if (type1 == 2)
-				PrimaryYAxis().e(minValue, maxValue);
+				PrimaryYAxis().SetIndexRange(minValue, maxValue);
 		    if (type2 == 2)
-				SecondaryYAxis().e(minValue, maxValue);
+				SecondaryYAxis().SetIndexRange(minValue, maxValue);
 
 		    // With a secondary axis of type 0, 6 or 7, the primary is fitted first, and a type 0
 		    // secondary then starts from the primary's linear scale before its own fit. The next
@@ -1750,7 +1750,7 @@ namespace ChartDirector
 		    if ((type2 == 0) || (type2 == 6) || (type2 == 7))
 		    {
 				if ((type1 == 0) && allNoXRange)
-					PrimaryYAxis().e(minValue, maxValue);
+					PrimaryYAxis().SetIndexRange(minValue, maxValue);
 
 				fitAxisScale(PrimaryYAxis(), false, minValue, maxValue);
 				if ((type2 != 6) && (type2 != 7))
@@ -1781,7 +1781,7 @@ namespace ChartDirector
 		{
 			if (isStacked)
 				setPercentageFormat(axis);
-			axis.c(minValue <= maxValue);
+			axis.SetActive(minValue <= maxValue);
 			fitAxisScale(axis, true, minValue, maxValue);
 		}
 
@@ -1791,8 +1791,8 @@ namespace ChartDirector
 		/// </summary>
 		private void fitAxisScale(Axis axis, bool useAxisData, double minValue, double maxValue)
 		{
-			int type = axis.ac();
-			if (((type == 0) || (type == 1)) && axis.ah())
+			int type = axis.GetScaleType();
+			if (((type == 0) || (type == 1)) && axis.IsLogScale())
 			{
 				// For type 0 or 1 with ah() true, a range that crosses zero keeps only its larger
 				// side. A zero end is then replaced by a ten-thousandth of the other end, or by a
@@ -1830,7 +1830,7 @@ namespace ChartDirector
 				}
 			}
 
-			axis.a(minValue, maxValue);
+			axis.SetDataRange(minValue, maxValue);
 		}
 
 		/// <summary>
@@ -1839,10 +1839,10 @@ namespace ChartDirector
 		/// <param name="axis">The axis to set.</param>
 		private void setPercentageFormat(Axis axis)
 		{
-		    if (axis.ac() == 0)
+		    if (axis.GetScaleType() == 0)
 				axis.setAutoScale(0, 0, 0);
-		    // The percent format is set only when axis.u() is null or empty.
-		    if (ChartDirector.Internal.NumericUtil.IsNullOrEmptyString(axis.u()))
+		    // The percent format is set only when axis.GetLabelFormat() is null or empty.
+		    if (ChartDirector.Internal.NumericUtil.IsNullOrEmptyString(axis.GetLabelFormat()))
 		    	axis.setLabelFormat("{value}%");
 		}
 
@@ -1858,7 +1858,7 @@ namespace ChartDirector
 				// Axes where swapXY ^ p() holds take their range from the layer values on that
 				// axis. The others share the X range and, when ac() is 0, start from the primary Y
 				// axis scale and copy its indent.
-				if (swapXY ^ a1.p())
+				if (swapXY ^ a1.IsVerticalAxis())
 				{
 		    		double axisMin = 1.7e308;
 		    		double axisMax = -1.7e308;
@@ -1882,11 +1882,11 @@ namespace ChartDirector
 		    	}
 		    	else
 		    	{
-					if (a1.ac() == 0)
+					if (a1.GetScaleType() == 0)
 						a1.setLinearScale(PrimaryYAxis().getMinValue(), PrimaryYAxis().getMaxValue(), 1.7e308);
 
-					if ((PrimaryYAxis().x() != -1) && (a1.x() == -1))
-					    a1.setIndent(PrimaryYAxis().x() == 1);
+					if ((PrimaryYAxis().GetIndent() != -1) && (a1.GetIndent() == -1))
+					    a1.setIndent(PrimaryYAxis().GetIndent() == 1);
 
 					fitAxisScale(a1, false, minValue, maxValue);
 		    	}
@@ -1898,7 +1898,7 @@ namespace ChartDirector
 	    /// </summary>
 	 	private void commitAxes() {
 			for(int i = 0; i < axesList.Count; ++i)
-				GetAxis(i).af();
+				GetAxis(i).CommitScale();
 		}
 
 		/// <summary>
@@ -1930,15 +1930,15 @@ namespace ChartDirector
 		    if (moveHAxis)
 		    {
 	    		// An axis that lands exactly on the top edge takes code 8; otherwise it takes 2.
-	    		hAxis.b(hAxisPos != topY ? 2 : 8);
-	    		hAxis.b(leftX, hAxisPos);
+	    		hAxis.SetDirection(hAxisPos != topY ? 2 : 8);
+	    		hAxis.SetOrigin(leftX, hAxisPos);
 
 	    		if ((hAxisPos != topY) && (hAxisPos != topY + areaHeight))
 	    		{
 					// int.MaxValue stands for no position; pos0 and pos1 are filled only for axes
 					// whose r() is true.
 					int pos0 = int.MaxValue;
-					if (vAxis.r())
+					if (vAxis.IsActive())
 					{
 						if (moveVAxis)
 							pos0 = vAxisPos;
@@ -1951,26 +1951,26 @@ namespace ChartDirector
 					int pos1 = int.MaxValue;
 					if (vAxis == leftAxis())
 					{
-						if (rightAxis().r())
+						if (rightAxis().IsActive())
 							pos1 = leftX + areaWidth;
 					}
-					else if (leftAxis().r())
+					else if (leftAxis().IsActive())
 						pos1 = leftX;
 
-					hAxis.a(pos0, pos1);
+					hAxis.SetOriginSpan(pos0, pos1);
 	    		}
 		    }
 
 		    if (moveVAxis)
 		    {
 	    		// An axis that lands exactly on the right edge takes code 6; otherwise it takes 4.
-	    		vAxis.b(vAxisPos != leftX + areaWidth ? 4 : 6);
-	    		vAxis.b(vAxisPos, topY + areaHeight);
+	    		vAxis.SetDirection(vAxisPos != leftX + areaWidth ? 4 : 6);
+	    		vAxis.SetOrigin(vAxisPos, topY + areaHeight);
 
 	    		if ((vAxisPos != leftX) && (vAxisPos != leftX + areaWidth))
 	    		{
 					int pos0 = int.MaxValue;
-					if (hAxis.r())
+					if (hAxis.IsActive())
 					{
 						if (moveHAxis)
 							pos0 = hAxisPos;
@@ -1983,13 +1983,13 @@ namespace ChartDirector
 					int pos1 = int.MaxValue;
 					if (hAxis == bottomAxis())
 					{
-						if (topAxis().r())
+						if (topAxis().IsActive())
 							pos1 = topY;
 					}
-					else if (bottomAxis().r())
+					else if (bottomAxis().IsActive())
 						pos1 = topY + areaHeight;
 
-					vAxis.a(pos0, pos1);
+					vAxis.SetOriginSpan(pos0, pos1);
 	    		}
 		    }
 		}
@@ -2047,7 +2047,7 @@ namespace ChartDirector
 				Axis a = GetAxis(i);
 				if (a == null)
 					break;
-				a.a(writer);
+				a.WriteJson(writer);
 			}
 			writer.EndArray();
 			writer.WriteKey("layers"); writer.BeginArray();

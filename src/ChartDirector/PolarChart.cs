@@ -90,7 +90,7 @@ namespace ChartDirector
         /// </summary>
         internal virtual double getExactXCoor(double r, double a)
         {
-            return (double) (((double) this.centerX) + (this.radAxis.j(r) * System.Math.Sin(NumericUtil.DegreesToRadians(this.angAxis.ValueToAngle(a)))));
+            return (double) (((double) this.centerX) + (this.radAxis.ValueToOffset(r) * System.Math.Sin(NumericUtil.DegreesToRadians(this.angAxis.ValueToAngle(a)))));
         }
 
         /// <summary>
@@ -99,7 +99,7 @@ namespace ChartDirector
         /// </summary>
         internal virtual double getExactYCoor(double r, double a)
         {
-            return (double) (((double) this.centerY) - (this.radAxis.j(r) * System.Math.Cos(NumericUtil.DegreesToRadians(this.angAxis.ValueToAngle(a)))));
+            return (double) (((double) this.centerY) - (this.radAxis.ValueToOffset(r) * System.Math.Cos(NumericUtil.DegreesToRadians(this.angAxis.ValueToAngle(a)))));
         }
 
         internal virtual void formatExtraField(AttributeSink sink, ValueFormatter formatter, PolarLayer layer, int i, string attr)
@@ -138,8 +138,8 @@ namespace ChartDirector
 
         internal override void onLayoutChart()
         {
-            this.radAxis.b(this.centerX, this.centerY);
-            this.radAxis.b(5);
+            this.radAxis.SetOrigin(this.centerX, this.centerY);
+            this.radAxis.SetDirection(5);
             this.radAxis.setLength(this.radius);
             // These start values mean that with no layers the bounds are passed on unchanged. The
             // upper bound never goes below 0, even when every layer's data is negative.
@@ -153,7 +153,7 @@ namespace ChartDirector
             }
             // The combined r range of all layers is set before any layer lays out. The loop below
             // depends on this order.
-            this.radAxis.a(minValue, size);
+            this.radAxis.SetDataRange(minValue, size);
             for (int j = 0; j < this.layers.Count; j++)
             {
                 ((PolarLayer) this.layers[j]).layoutChart();
@@ -363,7 +363,7 @@ namespace ChartDirector
             double[] gridAngles = this.polygonGrid ? angles : null;
             if ((this.aGridColor != -16777216) && (this.aGridWidth > 0))
             {
-                int[] ticks = this.radAxis.b(false);
+                int[] ticks = this.radAxis.GetTickOffsets(false);
                 if (ticks != null)
                 {
                     for (int i = 0; i < ticks.Length; i++)
@@ -390,7 +390,7 @@ namespace ChartDirector
             }
             else if (this.altRings)
             {
-                int[] ticks = this.radAxis.b(false);
+                int[] ticks = this.radAxis.GetTickOffsets(false);
                 if ((ticks == null) || (ticks.Length < 2))
                 {
                     RadialAxis.FillRadialArea(base.drawArea, this.centerX, this.centerY, 0, this.radius, gridAngles, this.bgColor1);
@@ -457,7 +457,7 @@ namespace ChartDirector
                     numArray4[0] = numArray4[1];
                 }
             }
-            this.radAxis.a(this.centerX, this.centerY, gridAngles);
+            this.radAxis.DrawRadialBands(this.centerX, this.centerY, gridAngles);
             this.angAxis.DrawZones(this.centerX, this.centerY, this.radius, this.polygonGrid);
             this.drawExtraObjs(0x1fff);
             // The grid is drawn here, under the data layers, only when gridOnTop is false.
@@ -467,7 +467,7 @@ namespace ChartDirector
                 this.drawRadialGridLines(angles);
                 this.drawAngularGridLines(angles);
             }
-            this.radAxis.a(this.centerX, this.centerY, gridAngles, false);
+            this.radAxis.DrawRadialMarks(this.centerX, this.centerY, gridAngles, false);
             this.drawExtraObjs(0xfffe);
         }
 
@@ -479,9 +479,9 @@ namespace ChartDirector
                 this.drawRadialGridLines(angles);
                 this.drawAngularGridLines(angles);
             }
-            this.radAxis.a(this.centerX, this.centerY, this.polygonGrid ? angles : null, true);
+            this.radAxis.DrawRadialMarks(this.centerX, this.centerY, this.polygonGrid ? angles : null, true);
             this.angAxis.DrawTickLabels(this.centerX, this.centerY, this.radius);
-            this.radAxis.f();
+            this.radAxis.Paint();
         }
 
         public virtual void setGridColor()
@@ -576,7 +576,7 @@ namespace ChartDirector
 
         public virtual void setStartAngle(double startAngle, bool clockwise)
         {
-            this.radAxis.f(startAngle);
+            this.radAxis.SetStartAngle(startAngle);
             this.angAxis.setAngle(startAngle);
             // Passing false for clockwise reverses the angular axis.
             this.angAxis.setReverse(!clockwise);

@@ -249,8 +249,8 @@ namespace ChartDirector
                         break;
                     case RadialAxisScale:
                         double rCoor = Values[i];
-                        samp = chart.radialAxis().j(rCoor - samp / 2) - 
-                            chart.radialAxis().j(rCoor + samp / 2);
+                        samp = chart.radialAxis().ValueToOffset(rCoor - samp / 2) - 
+                            chart.radialAxis().ValueToOffset(rCoor + samp / 2);
                         break;
                 }
                 symbolWidth = (int)Internal.NumericUtil.RoundHalfUp(Math.Abs(samp));

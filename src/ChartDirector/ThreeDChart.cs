@@ -146,7 +146,7 @@ namespace ChartDirector
 			m_zAxis.setTickLength(0, 0);
 			m_colorAxis = new ChartDirector.ColorAxis(this, base.drawArea, base.valueFormatter);
 			m_colorAxis.syncAxis(m_zAxis);
-			m_colorAxis.b(6);
+			m_colorAxis.SetDirection(6);
 			m_colorAxis.setAxisBorder(unchecked((int)0xFF000000), ChartDirector.Chart.cylinderEffect());
 			m_colorAxis.setLength(-1);
 			zAxisPos = Chart.Top;
@@ -199,7 +199,7 @@ namespace ChartDirector
 			var axis = colorAxis();
 			axis.setAxisPos(x, y, alignment);
 			axis.setLength(length);
-			axis.b(orientation);
+			axis.SetDirection(orientation);
 			return axis;
 		}
 
@@ -579,7 +579,7 @@ namespace ChartDirector
 			m_xAxis.setLength(plotWidth);
 			m_yAxis.setLength(plotDepth);
 			m_zAxis.setLength(plotHeight);
-			if (m_colorAxis.z() < 0)
+			if (m_colorAxis.GetLength() < 0)
 			{
 				m_colorAxis.setLength(plotHeight);
 			}
@@ -669,10 +669,10 @@ namespace ChartDirector
 			// The x axis runs along the width on the x-y wall, at the height and depth of the edge
 			// nearest the viewer. The y axis runs along the depth at the width position opposite
 			// the origin.
-			m_xAxis.a(0, (origin & 1) != 0 ? plotHeight : 0, (origin & 2) != 0 ? 0 : plotDepth);
-			m_xAxis.b(mirrored ? 1 : -1);
-			m_yAxis.a((origin & 4) != 0 ? 0 : plotWidth, (origin & 1) != 0 ? plotHeight : 0, plotDepth);
-			m_yAxis.b(mirrored ? -4 : 4);
+			m_xAxis.SetOrigin(0, (origin & 1) != 0 ? plotHeight : 0, (origin & 2) != 0 ? 0 : plotDepth);
+			m_xAxis.SetDirection(mirrored ? 1 : -1);
+			m_yAxis.SetOrigin((origin & 4) != 0 ? 0 : plotWidth, (origin & 1) != 0 ? plotHeight : 0, plotDepth);
+			m_yAxis.SetDirection(mirrored ? -4 : 4);
 
 			// The two candidates for the z axis are the vertical edges on either side of the back
 			// corner. zAxisEnd is the corner diagonally opposite zAxisStart in the width-depth
@@ -693,7 +693,7 @@ namespace ChartDirector
 			}
 
 			var zAxisPoint = useZAxisEnd ? zAxisEnd : zAxisStart;
-			m_zAxis.a((int)zAxisPoint.X, (int)zAxisPoint.Y, (int)zAxisPoint.Z);
+			m_zAxis.SetOrigin((int)zAxisPoint.X, (int)zAxisPoint.Y, (int)zAxisPoint.Z);
 			// Tells whether the chosen z edge lies on the z-x wall or on the y-z wall. This picks
 			// the wall thickness and the label direction code.
 			var zAxisOnZXWall = ((origin & 4) != 0) ^ ((origin & 2) != 0) ^ useZAxisEnd;
@@ -707,7 +707,7 @@ namespace ChartDirector
 				zLabelsForward = (origin & 2) == 0;
 			}
 
-			m_zAxis.b((zAxisOnZXWall ? 3 : 2) * (zLabelsForward ? 1 : -1));
+			m_zAxis.SetDirection((zAxisOnZXWall ? 3 : 2) * (zLabelsForward ? 1 : -1));
 
 			// Each wall corner is found by flipping origin bits, so the walls are always built on
 			// the three faces around the back corner, whatever the view.
@@ -767,22 +767,22 @@ namespace ChartDirector
 			// same wall visibility.
 			if (xyWallVisible)
 			{
-				m_xAxis.a(projector, xyWallThickness);
+				m_xAxis.LayoutTransformedLabels(projector, xyWallThickness);
 			}
 
 			if (xyWallVisible)
 			{
-				m_yAxis.a(projector, xyWallThickness);
+				m_yAxis.LayoutTransformedLabels(projector, xyWallThickness);
 			}
 
 			if (zAxisOnZXWall && zxWallVisible)
 			{
-				m_zAxis.a(projector, zxWallThickness);
+				m_zAxis.LayoutTransformedLabels(projector, zxWallThickness);
 			}
 
 			if (!zAxisOnZXWall && yzWallVisible)
 			{
-				m_zAxis.a(projector, yzWallThickness);
+				m_zAxis.LayoutTransformedLabels(projector, yzWallThickness);
 			}
 
 			if (!backEdgeFirst)
@@ -809,7 +809,7 @@ namespace ChartDirector
 
 			// Grid lines are drawn in x, z, y order. Marks that are not drawOnTop are painted
 			// here, under the data that onPaintContents draws later.
-			var xTicks = m_xAxis.y();
+			var xTicks = m_xAxis.GetGridTicks();
 			var xTickValues = (double[])xTicks[0];
 			var xTickIsMinor = (bool[])xTicks[1];
 			for (var index = 0; index < xTickValues.Length; index++)
@@ -817,7 +817,7 @@ namespace ChartDirector
 				drawXGridLine(xTickValues[index], origin, xTickIsMinor[index] ? minorXGridColor : majorXGridColor, 1);
 			}
 
-			var zTicks = m_zAxis.y();
+			var zTicks = m_zAxis.GetGridTicks();
 			var zTickValues = (double[])zTicks[0];
 			var zTickIsMinor = (bool[])zTicks[1];
 			for (var index = 0; index < zTickValues.Length; index++)
@@ -825,7 +825,7 @@ namespace ChartDirector
 				drawZGridLine(zTickValues[index], origin, zTickIsMinor[index] ? minorZGridColor : majorZGridColor, 1);
 			}
 
-			var yTicks = m_yAxis.y();
+			var yTicks = m_yAxis.GetGridTicks();
 			var yTickValues = (double[])yTicks[0];
 			var yTickIsMinor = (bool[])yTicks[1];
 			for (var index = 0; index < yTickValues.Length; index++)
@@ -834,7 +834,7 @@ namespace ChartDirector
 			}
 
 			ChartDirector.Mark mark;
-			for (var index = 0; (mark = m_xAxis.a(index)) != null; index++)
+			for (var index = 0; (mark = m_xAxis.GetMark(index)) != null; index++)
 			{
 				if (mark.IsInRange() && mark.HasVisibleLine() && !mark.drawOnTop)
 				{
@@ -842,7 +842,7 @@ namespace ChartDirector
 				}
 			}
 
-			for (var index = 0; (mark = m_zAxis.a(index)) != null; index++)
+			for (var index = 0; (mark = m_zAxis.GetMark(index)) != null; index++)
 			{
 				if (mark.IsInRange() && mark.HasVisibleLine() && !mark.drawOnTop)
 				{
@@ -850,7 +850,7 @@ namespace ChartDirector
 				}
 			}
 
-			for (var index = 0; (mark = m_yAxis.a(index)) != null; index++)
+			for (var index = 0; (mark = m_yAxis.GetMark(index)) != null; index++)
 			{
 				if (mark.IsInRange() && mark.HasVisibleLine() && !mark.drawOnTop)
 				{
@@ -907,23 +907,23 @@ namespace ChartDirector
 
 			if (xyWallVisible)
 			{
-				m_xAxis.a(projector);
+				m_xAxis.DrawTransformed(projector);
 			}
 
 			if (xyWallVisible)
 			{
-				m_yAxis.a(projector);
+				m_yAxis.DrawTransformed(projector);
 			}
 
 			if (zAxisOnZXWall && zxWallVisible || !zAxisOnZXWall && yzWallVisible)
 			{
-				m_zAxis.a(projector);
+				m_zAxis.DrawTransformed(projector);
 			}
 
 			// The chart content is painted after all walls, grids and axes, so it appears in front
 			// of them. The color axis is painted last.
 			onPaintContents(origin);
-			m_colorAxis.f();
+			m_colorAxis.Paint();
 		}
 
 		/// <summary>
@@ -1039,7 +1039,7 @@ namespace ChartDirector
 
 		private void drawXGridLine(double value, int origin, int color, int width)
 		{
-			value = m_xAxis.j(value);
+			value = m_xAxis.ValueToOffset(value);
 			if (xyWallVisible)
 			{
 				var heightPos = (origin & 1) != 0 ? plotHeight : 0;
@@ -1055,7 +1055,7 @@ namespace ChartDirector
 
 		private void drawZGridLine(double value, int origin, int color, int width)
 		{
-			value = m_zAxis.j(value);
+			value = m_zAxis.ValueToOffset(value);
 			if (yzWallVisible)
 			{
 				var widthPos = (origin & 4) != 0 ? plotWidth : 0;
@@ -1073,7 +1073,7 @@ namespace ChartDirector
 		{
 			// The y value is measured back from the axis length, which reverses the depth
 			// direction for y grid lines.
-			value = m_yAxis.z() - m_yAxis.j(value);
+			value = m_yAxis.GetLength() - m_yAxis.ValueToOffset(value);
 			if (yzWallVisible)
 			{
 				var widthPos = (origin & 4) != 0 ? plotWidth : 0;

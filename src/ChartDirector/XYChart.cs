@@ -78,7 +78,7 @@ namespace ChartDirector
 			case 8:
 			case 2: {
 				Axis ret = plotArea.AddAxis();
-				ret.b(align);
+				ret.SetDirection(align);
 				switch (align) {
 				case 2:     // Bottom axis
 					// The offset moves the axis away from the plot area. Left and top use negative
@@ -671,7 +671,7 @@ namespace ChartDirector
 			InitLayer(ret, dataCombineMethod, depth);
 			// An axis whose x() is -1 gets the indent turned on here. Any other value is left as
 			// it stands.
-			if (xAxis().x() == -1) {
+			if (xAxis().GetIndent() == -1) {
 				xAxis().setIndent(true);
 			}
 			return ret;
@@ -1000,7 +1000,7 @@ namespace ChartDirector
 		private void InitBoxLayer(BaseBoxLayer layer) 
 		{
 			InitLayer(layer, 0, 0);
-			if (xAxis().x() == -1) {
+			if (xAxis().GetIndent() == -1) {
 				xAxis().setIndent(true);
 			}
 		}

@@ -103,7 +103,7 @@ namespace ChartDirector {
 
         internal bool IsInRange()
         {
-            return axis.i(value);
+            return axis.IsOnScale(value);
         }
 
         public virtual LineObj getLine()
@@ -125,7 +125,7 @@ namespace ChartDirector {
         {
             // On an axis where p() is true, the position is mirrored over z(), so the mark line
             // follows the axis direction.
-            return axis.p() ? axis.z() - axis.d(value) : axis.d(value);
+            return axis.IsVerticalAxis() ? axis.GetLength() - axis.ValueToIntOffset(value) : axis.ValueToIntOffset(value);
         }
         #endregion
         public override string getImageCoor(int offsetX, int offsetY)

@@ -208,7 +208,7 @@ namespace ChartDirector.Internal
 				Mark mark = (Mark)(this.marks[i]);
 				if ((mark.isDefaultAlignment || this.Reversed) && mark.IsInRange())
 				{
-					this.DrawTick(area, axis.d(mark.value), this.tickLength, mark.tickColor, mark.lineWidth);
+					this.DrawTick(area, axis.ValueToIntOffset(mark.value), this.tickLength, mark.tickColor, mark.lineWidth);
 					if (mark.HasVisibleText())
 						mark.PaintAligned(area, this.GetLabelAlignment((TextBoxImpl2)mark, flip, horizontal));
 				}
@@ -222,7 +222,7 @@ namespace ChartDirector.Internal
 				Mark mark = (Mark)(this.marks[i]);
 				if (mark.IsInRange())
 				{
-					this.DrawAngledTick(area, axis.j(mark.value), sin, cos, this.tickLength, mark.tickColor, mark.lineWidth);
+					this.DrawAngledTick(area, axis.ValueToOffset(mark.value), sin, cos, this.tickLength, mark.tickColor, mark.lineWidth);
 					if (mark.HasVisibleText())
 						mark.PaintAligned(area, this.GetAngledLabelAlignment((TextBoxImpl2)mark, gap));
 				}
@@ -236,7 +236,7 @@ namespace ChartDirector.Internal
 				Mark mark = (Mark)(this.marks[i]);
 				if (mark.IsInRange() && mark.HasVisibleText())
 				{
-					this.DrawProjectedTick(projection, area, (double)axis.d(mark.value), this.tickLength, mark.tickColor, mark.lineWidth);
+					this.DrawProjectedTick(projection, area, (double)axis.ValueToIntOffset(mark.value), this.tickLength, mark.tickColor, mark.lineWidth);
 					mark.paint(area);
 				}
 			}
@@ -297,7 +297,7 @@ namespace ChartDirector.Internal
 			if (this.IsAtThreshold(y + this.GetY()))
 			{
 				if (alignment == 4 || alignment == 6)
-					dy += ((y != -axis.z()) ? -box.getHeight() : box.getHeight()) / 2;
+					dy += ((y != -axis.GetLength()) ? -box.getHeight() : box.getHeight()) / 2;
 			}
 			this.PlaceBox(box, x, y + dy, alignment);
 		}
@@ -321,7 +321,7 @@ namespace ChartDirector.Internal
 			if (this.IsAtThreshold(x + this.GetX()))
 			{
 				if (alignment == 8 || alignment == 2)
-					dx += ((x != axis.z()) ? box.getWidth() : -box.getWidth()) / 2;
+					dx += ((x != axis.GetLength()) ? box.getWidth() : -box.getWidth()) / 2;
 			}
 			this.PlaceBox(box, x + dx, y, alignment);
 		}
@@ -488,8 +488,9 @@ namespace ChartDirector.Internal
 
 		/// <summary>
 		/// On an axis that crosses zero, the title goes to the far end when zero sits in the last
-		/// fifth of the axis or within 20 (if axis.p()) or 50 pixels of its end. Otherwise it goes
-		/// to whichever end has the larger magnitude. For 0 to 100 that is the near end.
+		/// fifth of the axis or within 20 (if axis.IsVerticalAxis()) or 50 pixels of its end.
+		/// Otherwise it goes to whichever end has the larger magnitude. For 0 to 100 that is the
+		/// near end.
 		/// </summary>
 		private bool IsTitleAtFarEnd(Axis axis)
 		{
@@ -499,9 +500,9 @@ namespace ChartDirector.Internal
 			// does not count.
 			if (minValue * maxValue < 0)
 			{
-				int zeroPos = axis.d(0);
-				int length = axis.z();
-				return zeroPos >= Math.Max(length * 4 / 5, length - (axis.p() ? 20 : 50));
+				int zeroPos = axis.ValueToIntOffset(0);
+				int length = axis.GetLength();
+				return zeroPos >= Math.Max(length * 4 / 5, length - (axis.IsVerticalAxis() ? 20 : 50));
 			}
 			return Math.Abs(minValue) >= Math.Abs(maxValue);
 		}
@@ -554,16 +555,16 @@ namespace ChartDirector.Internal
 				case 4:
 				case 5:
 				case 6:
-					y = -axis.z() / 2;
+					y = -axis.GetLength() / 2;
 					break;
 				case 7:
 				case 9:
-					y = -axis.z();
+					y = -axis.GetLength();
 					break;
 				case 8:
 				case 10:
 				case 11:
-					y = -axis.z() - this.titleGap - (int)(this.labelBox.getFontHeight() * 3 / 4);
+					y = -axis.GetLength() - this.titleGap - (int)(this.labelBox.getFontHeight() * 3 / 4);
 					break;
 			}
 			int x = 0;
@@ -674,11 +675,11 @@ namespace ChartDirector.Internal
 				case 2:
 				case 5:
 				case 8:
-					x = axis.z() / 2;
+					x = axis.GetLength() / 2;
 					break;
 				case 3:
 				case 9:
-					x = axis.z();
+					x = axis.GetLength();
 					break;
 				case 4:
 				case 10:
@@ -688,7 +689,7 @@ namespace ChartDirector.Internal
 				case 6:
 				case 11:
 				case 13:
-					x = axis.z() + this.titleGap;
+					x = axis.GetLength() + this.titleGap;
 					break;
 			}
 			switch (alignment)
@@ -770,7 +771,7 @@ namespace ChartDirector.Internal
 					if (moveY < 0)
 						alignment = AngleMath.FlipKeypadVertical(alignment);
 					Point3D start = this.ProjectPoint(projection, new Point3D(0, 0, 0));
-					Point3D end = this.ProjectPoint(projection, this.GetAxisVector().Scale((double)axis.z()));
+					Point3D end = this.ProjectPoint(projection, this.GetAxisVector().Scale((double)axis.GetLength()));
 					x = (int)NumericUtil.RoundHalfUp(projection.ScreenX((start.X + end.X) / 2) + moveX);
 					y = (int)NumericUtil.RoundHalfUp(projection.ScreenY((start.Y + end.Y) / 2) + moveY);
 					break;
@@ -783,7 +784,7 @@ namespace ChartDirector.Internal
 						this.titleBox.SetAngle(90);
 						alignment = (projection.ProjectVector(this.GetTickVector(projection)).X >= 0) ? 4 : 6;
 						Point3D start = this.ProjectPoint(projection, new Point3D(0, 0, 0));
-						Point3D end = this.ProjectPoint(projection, this.GetAxisVector().Scale((double)axis.z()));
+						Point3D end = this.ProjectPoint(projection, this.GetAxisVector().Scale((double)axis.GetLength()));
 						x = (int)NumericUtil.RoundHalfUp(projection.ScreenX(start.X) + ((alignment != 4) ? -1 : 1) * offset);
 						y = (int)NumericUtil.RoundHalfUp(projection.ScreenY((start.Y + end.Y) / 2));
 					}
@@ -798,7 +799,7 @@ namespace ChartDirector.Internal
 						alignment = (projection.ProjectVector(this.GetTickVector(projection)).X >= 0) ? 1 : 3;
 						if (below)
 							alignment = AngleMath.FlipKeypadVertical(alignment);
-						Point3D end = this.ProjectPoint(projection, this.GetAxisVector().Scale((double)((axisDirection.Z >= 0) ? axis.z() : 0)));
+						Point3D end = this.ProjectPoint(projection, this.GetAxisVector().Scale((double)((axisDirection.Z >= 0) ? axis.GetLength() : 0)));
 						x = (int)projection.ScreenX(end.X);
 						y = (int)projection.ScreenY(end.Y);
 						int height = (int)NumericUtil.RoundHalfUp(this.labelBox.getFontHeight() * 2);
@@ -816,7 +817,7 @@ namespace ChartDirector.Internal
 		{
 			int x = this.GetX();
 			int y = this.GetY();
-			int length = axis.z();
+			int length = axis.GetLength();
 			if (horizontal)
 			{
 				area.line(x, y, x + length, y, this.lineColor, this.lineWidth);
@@ -917,9 +918,9 @@ namespace ChartDirector.Internal
 			LayoutBounds bounds = new LayoutBounds();
 			bounds.Include(0, 0);
 			if (horizontal)
-				bounds.Include(axis.z(), 0);
+				bounds.Include(axis.GetLength(), 0);
 			else
-				bounds.Include(0, -axis.z());
+				bounds.Include(0, -axis.GetLength());
 			double[] ticks = axis.getTicks();
 			// When no label layout is needed and there are no ticks, the bounds are just the bare
 			// axis line.
@@ -928,7 +929,7 @@ namespace ChartDirector.Internal
 			// Clears the label owner of every tick before layout, so that only labels painted in
 			// this pass take hover regions in FormatTickLabels.
 			for (int i = 0; i < ticks.Length; ++i)
-				axis.e(ticks[i]).SetOwner((TextBoxImpl2)null);
+				axis.GetTickLabel(ticks[i]).SetOwner((TextBoxImpl2)null);
 			// A reversed renderer skips the axis line and its thickness padding below. Only its
 			// marks are placed, and those on both alignments.
 			if (area != null && !this.Reversed)
@@ -946,8 +947,8 @@ namespace ChartDirector.Internal
 			if ((this.labelGap >= 0 && this.tickLength >= 0) || (this.labelGap < 0 && this.tickLength < 0))
 				labelOffset += this.tickLength;
 			labelOffset *= sign;
-			double labelShift = axis.n();
-			double tickShift = axis.ae();
+			double labelShift = axis.GetLabelShift();
+			double tickShift = axis.GetTickShift();
 			// When the labels are shifted from the ticks, they sit between tick positions and no
 			// tick lies beside them. They then clear only the gap, not the tick length.
 			int tickLabelOffset = (tickShift == labelShift || this.Reversed) ? labelOffset : this.labelGap * sign;
@@ -968,7 +969,7 @@ namespace ChartDirector.Internal
 					// label offset according to their own alignment.
 					if (mark.isDefaultAlignment)
 					{
-						this.PlaceAxisLabel(axis, (TextBoxImpl2)mark, axis.d(mark.value), labelOffset, flip, horizontal);
+						this.PlaceAxisLabel(axis, (TextBoxImpl2)mark, axis.ValueToIntOffset(mark.value), labelOffset, flip, horizontal);
 					}
 					else
 					{
@@ -980,7 +981,7 @@ namespace ChartDirector.Internal
 							// line edge and the label offset. Left-aligned groups (1, 4, 7) flip
 							// to the near side, and the centre group sits on the line's midpoint.
 							int x = Math.Max(Math.Max(0, lineOffset), labelOffset);
-							int y = -axis.d(mark.value);
+							int y = -axis.ValueToIntOffset(mark.value);
 							switch (alignment)
 							{
 								case 1:
@@ -998,7 +999,7 @@ namespace ChartDirector.Internal
 						}
 						else
 						{
-							int x = axis.d(mark.value);
+							int x = axis.ValueToIntOffset(mark.value);
 							int y = Math.Max(Math.Max(0, lineOffset), labelOffset);
 							switch (alignment)
 							{
@@ -1020,7 +1021,7 @@ namespace ChartDirector.Internal
 				}
 			}
 
-			double firstTick = axis.w();
+			double firstTick = axis.GetFirstTick();
 			if (this.labelBox.getFontColor() != -16777216)
 			{
 				int labelAlignment = this.GetLabelAlignment(this.labelBox, flip, horizontal);
@@ -1031,31 +1032,31 @@ namespace ChartDirector.Internal
 				for (int i = 0; i < ticks.Length; ++i)
 				{
 					double tick = ticks[i];
-					LabelFormat label = axis.e(tick);
+					LabelFormat label = axis.GetTickLabel(tick);
 					if (area != null && !label.HasFlag(2))
 					{
 						// The first tick also gets a tick mark on its left, shifted by -tickShift.
 						// This closes the leading edge when the ticks are shifted from their
 						// values.
 						if (tick == firstTick)
-							this.DrawTick(area, axis.d(tick - tickShift), false);
+							this.DrawTick(area, axis.ValueToIntOffset(tick - tickShift), false);
 						// Tick marks are drawn at the shifted position and only where that
 						// position is still on the axis. Flag 1 selects the minor tick style and
 						// flag 2 suppresses the tick.
-						if (axis.i(tick + tickShift))
-							this.DrawTick(area, axis.d(tick + tickShift), label.HasFlag(1));
+						if (axis.IsOnScale(tick + tickShift))
+							this.DrawTick(area, axis.ValueToIntOffset(tick + tickShift), label.HasFlag(1));
 					}
 					// Flag 4 hides the label. Labels with no text, or whose shifted position falls
 					// off the axis, never enter the overlap pass.
-					if (!label.HasFlag(4) && !NumericUtil.IsNullOrEmptyString(label.GetLabelText()) && axis.i(tick + labelShift))
+					if (!label.HasFlag(4) && !NumericUtil.IsNullOrEmptyString(label.GetLabelText()) && axis.IsOnScale(tick + labelShift))
 					{
-						int pos = axis.d(tick + labelShift);
+						int pos = axis.ValueToIntOffset(tick + labelShift);
 						// A label is skipped only when all of these hold: it sits within about a
 						// pixel of a threshold, its tick value is 0, and it carries flag 8. On a
 						// horizontal axis it is also kept if it lies strictly inside the axis
 						// rather than at either end.
 						if (!this.IsAtThreshold(horizontal ? this.GetX() + pos : this.GetY() - pos) || tick != 0 || !label.HasFlag(8)
-							|| (horizontal && pos != 0 && pos != axis.z()))
+							|| (horizontal && pos != 0 && pos != axis.GetLength()))
 						{
 							TextBoxImpl2 box = this.labelBox.Clone();
 							box.setAlignment(labelAlignment);
@@ -1105,7 +1106,7 @@ namespace ChartDirector.Internal
 							box.paint(area);
 							// The owner is recorded only when drawing, because a layout-only pass
 							// must not leave stale boxes for the hover regions.
-							axis.e(ticks[i]).SetOwner(box);
+							axis.GetTickLabel(ticks[i]).SetOwner(box);
 						}
 					}
 				}
@@ -1121,12 +1122,12 @@ namespace ChartDirector.Internal
 				if (horizontal)
 				{
 					bounds.Include(0, before);
-					bounds.Include(axis.z(), after);
+					bounds.Include(axis.GetLength(), after);
 				}
 				else
 				{
 					bounds.Include(before, 0);
-					bounds.Include(after, -axis.z());
+					bounds.Include(after, -axis.GetLength());
 				}
 			}
 			if (!this.titleBox.isEmpty())
@@ -1233,19 +1234,19 @@ namespace ChartDirector.Internal
 		private LayoutBounds LayoutTableAxis(Axis axis, DrawArea area, bool horizontal)
 		{
 			if (area == null)
-				axis.agd.layoutLegend();
+				axis.chart.layoutLegend();
 			LayoutBounds bounds = new LayoutBounds();
 			bounds.Include(0, 0);
 			if (horizontal)
-				bounds.Include(axis.z(), 0);
+				bounds.Include(axis.GetLength(), 0);
 			else
-				bounds.Include(0, -axis.z());
+				bounds.Include(0, -axis.GetLength());
 			if (area != null && !this.Reversed)
 				this.DrawAxisLine(area, axis, horizontal);
 			CDMLTable table = axis.getLabelTable();
 			// The return value is not used.
-			axis.n();
-			double shift = axis.ae();
+			axis.GetLabelShift();
+			double shift = axis.GetTickShift();
 			if (horizontal)
 			{
 				int colCount = table.getColCount();
@@ -1259,20 +1260,20 @@ namespace ChartDirector.Internal
 					if (!this.IsValueKey(key))
 						break;
 					int pos;
-					// When the shift points against the axis direction (as reported by axis.o()),
-					// a cell runs up to the next value rather than starting at its own. The last
-					// cell runs to the axis end.
-					if (shift == 0 || (axis.o() ^ (shift > 0)))
+					// When the shift points against the axis direction (as reported by
+					// axis.IsReversed()), a cell runs up to the next value rather than starting at
+					// its own. The last cell runs to the axis end.
+					if (shift == 0 || (axis.IsReversed() ^ (shift > 0)))
 					{
-						pos = axis.d(NumericUtil.ParseDouble(key.Substring(2)) + shift);
+						pos = axis.ValueToIntOffset(NumericUtil.ParseDouble(key.Substring(2)) + shift);
 					}
 					else
 					{
 						key = (col >= colCount - 1) ? null : ((TextBoxImpl2)table.getColStyle(col + 1)).getText();
 						if (!this.IsValueKey(key))
-							pos = axis.z();
+							pos = axis.GetLength();
 						else
-							pos = axis.d(NumericUtil.ParseDouble(key.Substring(2)) + shift);
+							pos = axis.ValueToIntOffset(NumericUtil.ParseDouble(key.Substring(2)) + shift);
 					}
 					// Widths come from the gap to the previous edge, so cells have to follow axis
 					// order.
@@ -1286,9 +1287,9 @@ namespace ChartDirector.Internal
 				for (int col = 0; col < firstCol; ++col)
 					leading += table.getColWidth(col);
 				if (this.direction == 2)
-					table.SetOffset(this.GetX() - leading, this.GetY() + (axis.aa() - 1) / 2);
+					table.SetOffset(this.GetX() - leading, this.GetY() + (axis.GetLineWidth() - 1) / 2);
 				else
-					table.SetOffset(this.GetX() - leading, this.GetY() - axis.aa() / 2 - table.getHeight());
+					table.SetOffset(this.GetX() - leading, this.GetY() - axis.GetLineWidth() / 2 - table.getHeight());
 			}
 			else
 			{
@@ -1296,16 +1297,16 @@ namespace ChartDirector.Internal
 				int firstRow = 0;
 				while (firstRow < rowCount && !this.IsValueKey(((TextBoxImpl2)table.getRowStyle(firstRow)).getText()))
 					++firstRow;
-				int lastPos = axis.z();
+				int lastPos = axis.GetLength();
 				for (int row = firstRow; row < rowCount; ++row)
 				{
 					string key = ((TextBoxImpl2)table.getRowStyle(row)).getText();
 					if (!this.IsValueKey(key))
 						break;
 					int pos;
-					if (shift == 0 || (axis.o() ^ (shift < 0)))
+					if (shift == 0 || (axis.IsReversed() ^ (shift < 0)))
 					{
-						pos = axis.d(NumericUtil.ParseDouble(key.Substring(2)) + shift);
+						pos = axis.ValueToIntOffset(NumericUtil.ParseDouble(key.Substring(2)) + shift);
 					}
 					else
 					{
@@ -1313,7 +1314,7 @@ namespace ChartDirector.Internal
 						if (!this.IsValueKey(key))
 							pos = 0;
 						else
-							pos = axis.d(NumericUtil.ParseDouble(key.Substring(2)) + shift);
+							pos = axis.ValueToIntOffset(NumericUtil.ParseDouble(key.Substring(2)) + shift);
 					}
 					table.getRowStyle(row).setHeight(Math.Abs(pos - lastPos));
 					lastPos = pos;
@@ -1323,13 +1324,13 @@ namespace ChartDirector.Internal
 				for (int row = 0; row < firstRow; ++row)
 					leading += table.getRowHeight(row);
 				if (this.direction == 6)
-					table.SetOffset(this.GetX() + (axis.aa() - 1) / 2, this.GetY() - axis.z() - leading);
+					table.SetOffset(this.GetX() + (axis.GetLineWidth() - 1) / 2, this.GetY() - axis.GetLength() - leading);
 				else
-					table.SetOffset(this.GetX() - axis.aa() / 2 - table.getWidth(), this.GetY() - axis.z() - leading);
+					table.SetOffset(this.GetX() - axis.GetLineWidth() / 2 - table.getWidth(), this.GetY() - axis.GetLength() - leading);
 			}
 			if (area != null)
 				table.paint(area);
-			switch (axis.ad())
+			switch (axis.GetDirection())
 			{
 				case 2:
 					bounds.Include(0, table.getHeight());
@@ -1373,12 +1374,12 @@ namespace ChartDirector.Internal
 			if ((ticks == null || ticks.Length == 0) && this.marks.Count == 0)
 				return null;
 			for (int i = 0; i < ticks.Length; ++i)
-				axis.e(ticks[i]).SetOwner((TextBoxImpl2)null);
+				axis.GetTickLabel(ticks[i]).SetOwner((TextBoxImpl2)null);
 			double radians = NumericUtil.DegreesToRadians(this.angle);
 			double cos = Math.Cos(radians);
 			double sin = Math.Sin(radians);
-			double dx = axis.z() * sin;
-			double dy = -axis.z() * cos;
+			double dx = axis.GetLength() * sin;
+			double dy = -axis.GetLength() * cos;
 			area.line(this.GetX(), this.GetY(), this.GetX() + dx, this.GetY() + dy, this.lineColor, this.lineWidth);
 			int offset = this.labelGap;
 			// Unlike the linear axis, a zero gap does not add the tick length.
@@ -1391,7 +1392,7 @@ namespace ChartDirector.Internal
 				Mark mark = (Mark)(this.marks[i]);
 				if (mark.isDefaultAlignment && mark.IsInRange() && mark.HasVisibleText())
 				{
-					double pos = axis.j(mark.value);
+					double pos = axis.ValueToOffset(mark.value);
 					this.PlaceAngledAxisLabel(axis, (TextBoxImpl2)mark, (int)(pos * sin + offsetX), (int)(-pos * cos + offsetY), this.labelGap);
 				}
 			}
@@ -1399,8 +1400,8 @@ namespace ChartDirector.Internal
 			{
 				for (int i = 0; i < ticks.Length; ++i)
 				{
-					LabelFormat label = axis.e(ticks[i]);
-					double pos = axis.j(ticks[i]);
+					LabelFormat label = axis.GetTickLabel(ticks[i]);
+					double pos = axis.ValueToOffset(ticks[i]);
 					if (!label.HasFlag(2))
 						this.DrawAngledTick(area, pos, sin, cos, label.HasFlag(1));
 					if (!label.HasFlag(4) && !NumericUtil.IsNullOrEmptyString(label.GetLabelText()))
@@ -1450,9 +1451,9 @@ namespace ChartDirector.Internal
 			if (!this.NeedsLabelLayout() && (ticks == null || ticks.Length == 0))
 				return bounds;
 			for (int i = 0; i < ticks.Length; ++i)
-				axis.e(ticks[i]).SetOwner((TextBoxImpl2)null);
+				axis.GetTickLabel(ticks[i]).SetOwner((TextBoxImpl2)null);
 			Point3D start = this.ProjectPoint(projection, new Point3D(0, 0, 0));
-			Point3D end = this.ProjectPoint(projection, this.GetAxisVector().Scale((double)axis.z()));
+			Point3D end = this.ProjectPoint(projection, this.GetAxisVector().Scale((double)axis.GetLength()));
 			double startX = projection.ScreenX(start.X);
 			double startY = projection.ScreenY(start.Y);
 			bounds.Include(0, 0);
@@ -1470,19 +1471,19 @@ namespace ChartDirector.Internal
 			if ((this.labelGap >= 0 && projectedTickLength >= 0) || (this.labelGap < 0 && projectedTickLength < 0))
 				labelOffset += projectedTickLength;
 			labelOffset *= sign;
-			double labelShift = axis.n();
-			double tickShift = axis.ae();
+			double labelShift = axis.GetLabelShift();
+			double tickShift = axis.GetTickShift();
 			int tickLabelOffset = (tickShift == labelShift || this.Reversed) ? labelOffset : this.labelGap * sign;
 			for (int i = 0; i < this.marks.Count; ++i)
 			{
 				Mark mark = (Mark)(this.marks[i]);
 				if (mark.IsInRange() && mark.HasVisibleText())
 				{
-					this.PlaceProjectedLabel(projection, axis, (TextBoxImpl2)mark, (double)axis.d(mark.value), (double)tickLabelOffset, extra);
+					this.PlaceProjectedLabel(projection, axis, (TextBoxImpl2)mark, (double)axis.ValueToIntOffset(mark.value), (double)tickLabelOffset, extra);
 					this.IncludeProjectedBox(bounds, (TextBoxImpl2)mark, startX, startY, dirY, dirX);
 				}
 			}
-			double firstTick = axis.w();
+			double firstTick = axis.GetFirstTick();
 			if (this.labelBox.getFontColor() != -16777216)
 			{
 				// One box is reused while labels are only being measured. A new clone is needed
@@ -1492,17 +1493,17 @@ namespace ChartDirector.Internal
 				for (int i = 0; i < ticks.Length; ++i)
 				{
 					double tick = ticks[i];
-					LabelFormat label = axis.e(tick);
+					LabelFormat label = axis.GetTickLabel(tick);
 					if (area != null && !label.HasFlag(2))
 					{
 						if (tick == firstTick)
-							this.DrawProjectedTick(projection, area, axis.j(tick - tickShift), false, extra);
-						if (axis.i(tick + tickShift))
-							this.DrawProjectedTick(projection, area, axis.j(tick + tickShift), label.HasFlag(1), extra);
+							this.DrawProjectedTick(projection, area, axis.ValueToOffset(tick - tickShift), false, extra);
+						if (axis.IsOnScale(tick + tickShift))
+							this.DrawProjectedTick(projection, area, axis.ValueToOffset(tick + tickShift), label.HasFlag(1), extra);
 					}
-					if (!label.HasFlag(4) && !NumericUtil.IsNullOrEmptyString(label.GetLabelText()) && axis.i(tick + labelShift))
+					if (!label.HasFlag(4) && !NumericUtil.IsNullOrEmptyString(label.GetLabelText()) && axis.IsOnScale(tick + labelShift))
 					{
-						double pos = axis.j(tick + labelShift);
+						double pos = axis.ValueToOffset(tick + labelShift);
 						if (box == null)
 							box = this.labelBox.Clone();
 						box.setAlignment(labelAlignment);
@@ -1554,7 +1555,7 @@ namespace ChartDirector.Internal
 
 		internal void DrawTransformedAxis(Axis axis, DrawArea area, Projection projection)
 		{
-			this.DrawProjectedLine(projection, area, new Point3D(0, 0, 0), this.GetAxisVector().Scale((double)axis.z()), this.lineColor, this.lineWidth);
+			this.DrawProjectedLine(projection, area, new Point3D(0, 0, 0), this.GetAxisVector().Scale((double)axis.GetLength()), this.lineColor, this.lineWidth);
 			if (!this.titleBox.isEmpty())
 				this.titleBox.paint(area);
 		}
@@ -1807,7 +1808,7 @@ namespace ChartDirector.Internal
 				Mark mark = (Mark)(this.marks[i]);
 				if (mark.drawOnTop == onTop && mark.IsInRange())
 				{
-					int markY = y - axis.d(mark.value);
+					int markY = y - axis.ValueToIntOffset(mark.value);
 					if (mark.HasVisibleLine())
 					{
 						if (!onTop)
@@ -1832,7 +1833,7 @@ namespace ChartDirector.Internal
 						int align = mark.getTextAlignment();
 						if (mark.isDefaultAlignment)
 						{
-							if (axis.ad() == 6)
+							if (axis.GetDirection() == 6)
 								align = 9;
 							else
 								align = 7;
@@ -1861,7 +1862,7 @@ namespace ChartDirector.Internal
 				Mark mark = (Mark)(this.marks[i]);
 				if (mark.drawOnTop == onTop && mark.IsInRange())
 				{
-					int markX = x + axis.d(mark.value);
+					int markX = x + axis.ValueToIntOffset(mark.value);
 					if (mark.HasVisibleLine())
 					{
 						if (!onTop)
@@ -1886,7 +1887,7 @@ namespace ChartDirector.Internal
 						int align = mark.getTextAlignment();
 						if (mark.isDefaultAlignment)
 						{
-							if (axis.ad() == 8)
+							if (axis.GetDirection() == 8)
 								align = 7;
 							else
 								align = 1;
@@ -1913,7 +1914,7 @@ namespace ChartDirector.Internal
 				Mark mark = (Mark)(this.marks[i]);
 				if (mark.drawOnTop == onTop && mark.IsInRange())
 				{
-					RadialAxis.DrawRadialOutline(area, centerX, centerY, axis.d(mark.value), angles, mark.lineColor, mark.lineWidth);
+					RadialAxis.DrawRadialOutline(area, centerX, centerY, axis.ValueToIntOffset(mark.value), angles, mark.lineColor, mark.lineWidth);
 				}
 			}
 		}
@@ -1927,8 +1928,8 @@ namespace ChartDirector.Internal
 			for (int i = 0; i < this.bands.Count; ++i)
 			{
 				Band band = (Band)(this.bands[i]);
-				int start = NumericUtil.ClampInt(0, axis.d(band.Start), axis.z());
-				int end = NumericUtil.ClampInt(0, axis.d(band.End), axis.z());
+				int start = NumericUtil.ClampInt(0, axis.ValueToIntOffset(band.Start), axis.GetLength());
+				int end = NumericUtil.ClampInt(0, axis.ValueToIntOffset(band.End), axis.GetLength());
 				area.rect(x + depthX, y - end - depthY, x + depthX + width, y - depthY - start, band.Color, band.Color);
 				if (depthX > 0 || depthY > 0)
 					area.surface(x, y - start, x, y - end, depthX, depthY, band.Color, band.Color);
@@ -1940,8 +1941,8 @@ namespace ChartDirector.Internal
 			for (int i = 0; i < this.bands.Count; ++i)
 			{
 				Band band = (Band)(this.bands[i]);
-				int start = NumericUtil.ClampInt(0, axis.d(band.Start), axis.z());
-				int end = NumericUtil.ClampInt(0, axis.d(band.End), axis.z());
+				int start = NumericUtil.ClampInt(0, axis.ValueToIntOffset(band.Start), axis.GetLength());
+				int end = NumericUtil.ClampInt(0, axis.ValueToIntOffset(band.End), axis.GetLength());
 				area.rect(x + depthX + start, y - depthY, x + depthX + end, y - depthY - height, band.Color, band.Color);
 				if (depthX > 0 || depthY > 0)
 					area.surface(x + start, y, x + end, y, depthX, depthY, band.Color, band.Color);
@@ -1953,8 +1954,8 @@ namespace ChartDirector.Internal
 			for (int i = 0; i < this.bands.Count; ++i)
 			{
 				Band band = (Band)(this.bands[i]);
-				int start = NumericUtil.ClampInt(0, axis.d(band.Start), axis.z());
-				int end = NumericUtil.ClampInt(0, axis.d(band.End), axis.z());
+				int start = NumericUtil.ClampInt(0, axis.ValueToIntOffset(band.Start), axis.GetLength());
+				int end = NumericUtil.ClampInt(0, axis.ValueToIntOffset(band.End), axis.GetLength());
 				RadialAxis.FillRadialArea(area, centerX, centerY, start, end, angles, band.Color);
 			}
 		}
@@ -1979,10 +1980,10 @@ namespace ChartDirector.Internal
 			double[] ticks = axis.getTicks();
 			for (int i = 0; i < ticks.Length; ++i)
 			{
-				TextBoxImpl2 textBoxImpl = axis.e(ticks[i]).GetOwner();
+				TextBoxImpl2 textBoxImpl = axis.GetTickLabel(ticks[i]).GetOwner();
 				if (textBoxImpl != null)
 				{
-					AngleMath.AppendAreaTag(stringBuilder, AngleMath.BuildAreaCoords(textBoxImpl.getRect(), offsetX, offsetY), axis.a(url, ticks[i], 2), axis.a(toolTip, ticks[i], 1));
+					AngleMath.AppendAreaTag(stringBuilder, AngleMath.BuildAreaCoords(textBoxImpl.getRect(), offsetX, offsetY), axis.ExpandTickTemplate(url, ticks[i], 2), axis.ExpandTickTemplate(toolTip, ticks[i], 1));
 				}
 			}
 			return stringBuilder.ToString();
@@ -2011,7 +2012,7 @@ namespace ChartDirector.Internal
 						{
 							double value = NumericUtil.ParseDouble(s.Substring(2));
 							TextBoxImpl2 textBoxImpl = (TextBoxImpl2)labelTable.getCell(i, row);
-							AngleMath.AppendAreaTag(stringBuilder, AngleMath.BuildAreaCoords(textBoxImpl.getRect(), offsetX, offsetY), axis.a(url, value, 2), axis.a(toolTip, value, 1));
+							AngleMath.AppendAreaTag(stringBuilder, AngleMath.BuildAreaCoords(textBoxImpl.getRect(), offsetX, offsetY), axis.ExpandTickTemplate(url, value, 2), axis.ExpandTickTemplate(toolTip, value, 1));
 						}
 					}
 				}
@@ -2033,7 +2034,7 @@ namespace ChartDirector.Internal
 						{
 							double value = NumericUtil.ParseDouble(s.Substring(2));
 							TextBoxImpl2 textBoxImpl = (TextBoxImpl2)labelTable.getCell(col, i);
-							AngleMath.AppendAreaTag(stringBuilder, AngleMath.BuildAreaCoords(textBoxImpl.getRect(), offsetX, offsetY), axis.a(url, value, 2), axis.a(toolTip, value, 1));
+							AngleMath.AppendAreaTag(stringBuilder, AngleMath.BuildAreaCoords(textBoxImpl.getRect(), offsetX, offsetY), axis.ExpandTickTemplate(url, value, 2), axis.ExpandTickTemplate(toolTip, value, 1));
 						}
 					}
 				}
@@ -2057,9 +2058,9 @@ namespace ChartDirector.Internal
 			}
 			queryFormat = AngleMath.ReplaceDefaultPlaceholder(queryFormat, DefaultQueryFormat);
 			url = AngleMath.AppendQueryParam(url, queryFormat);
-			double length = axis.z();
+			double length = axis.GetLength();
 			double tolerance;
-			if (axis.ac() != 2)
+			if (axis.GetScaleType() != 2)
 				tolerance = 0;
 			else
 				tolerance = Math.Abs(axis.getMaxValue() - axis.getMinValue()) / (segments * 100);
@@ -2068,8 +2069,8 @@ namespace ChartDirector.Internal
 			{
 				double start = length * i / segments;
 				double end = length * (i + 1.0) / segments;
-				double value = NumericUtil.SnapToNearestInteger(axis.h((start + end) / 2), tolerance);
-				AngleMath.AppendAreaTag(stringBuilder, AngleMath.BuildAreaCoords(this.GetSegmentCoordinates(start, end, size), offsetX, offsetY), axis.a(url, value, 2), axis.a(toolTip, value, 1));
+				double value = NumericUtil.SnapToNearestInteger(axis.OffsetToValue((start + end) / 2), tolerance);
+				AngleMath.AppendAreaTag(stringBuilder, AngleMath.BuildAreaCoords(this.GetSegmentCoordinates(start, end, size), offsetX, offsetY), axis.ExpandTickTemplate(url, value, 2), axis.ExpandTickTemplate(toolTip, value, 1));
 			}
 			return stringBuilder.ToString();
 		}

@@ -506,9 +506,9 @@ namespace ChartDirector.Internal
 		/// </summary>
 		internal virtual void UpdateState()
 		{
-			this.axisFlag = this.axis.p();
+			this.axisFlag = this.axis.IsVerticalAxis();
 			double a2;
-			if (this.axisFlag ^ this.chart.yAxis().p())
+			if (this.axisFlag ^ this.chart.yAxis().IsVerticalAxis())
 			{
 				double num;
 				if (this.layer != null)
@@ -535,7 +535,7 @@ namespace ChartDirector.Internal
 				a2 = num2;
 			}
 			this.coordinate = (int)System.Math.Floor(a2);
-			if (this.axis.o() ^ this.axisFlag)
+			if (this.axis.IsReversed() ^ this.axisFlag)
 			{
 				int num3 = this.firstValue;
 				this.firstValue = this.secondValue;

@@ -2,7 +2,7 @@
 // (range, ticks, labels, pixel mapping) that hands its painting to Internal/AxisRenderer.cs and
 // its auto-scaling to Internal/AxisScaler.cs. Written from its callers: PlotArea.cs, XYChart.cs,
 // Layer.cs, Internal/AxisRenderer.cs, PolarChart.cs, ThreeDChart.cs, the viewers and the GARRITIX
-// timeline. The single letters are the names those callers use.
+// timeline.
 using System;
 using System.Collections;
 using ChartDirector.Internal;
@@ -12,7 +12,7 @@ namespace ChartDirector
 	[System.Runtime.InteropServices.ComVisible(true)]
 	public class Axis
 	{
-		// Scale kinds (ac()): auto, auto with set margins, text labels, fixed linear, fixed log,
+		// Scale kinds (GetScaleType()): auto, auto with set margins, text labels, fixed linear, fixed log,
 		// fixed date, and synced to another axis.
 		internal const int AutoScale = 0;
 		internal const int AutoScaleSet = 1;
@@ -23,7 +23,7 @@ namespace ChartDirector
 		internal const int SyncScale = 6;
 
 		/// <summary>The chart the axis belongs to.</summary>
-		internal BaseChart agd;
+		internal BaseChart chart;
 		private DrawArea area;
 		private ValueFormatter formatter;
 		private AxisRenderer renderer;
@@ -65,7 +65,7 @@ namespace ChartDirector
 
 		internal Axis(BaseChart c, DrawArea d, ValueFormatter formatter)
 		{
-			agd = c;
+			chart = c;
 			area = d;
 			this.formatter = formatter;
 			renderer = new AxisRenderer(d);
@@ -302,7 +302,7 @@ namespace ChartDirector
 		/// The value formatted with a label template ("{value|...}" fields) or, when it has no
 		/// field, with the value format itself.
 		/// </summary>
-		private string FormatLabel(string format, double value)
+		internal string FormatLabel(string format, double value)
 		{
 			if (format == null)
 				return DefaultLabel(value);
@@ -481,7 +481,7 @@ namespace ChartDirector
 		/// Sets the scale from the data range (min, max), unless the scale is fixed, synced or
 		/// made of labels; then the ticks.
 		/// </summary>
-		internal void a(double min, double max)
+		internal void SetDataRange(double min, double max)
 		{
 			dataMin = min;
 			dataMax = max;
@@ -622,7 +622,7 @@ namespace ChartDirector
 		/// Default margins of the automatic scale: upper and lower (fractions of the axis) and the
 		/// zero affinity.
 		/// </summary>
-		internal void a(double upperMargin, double lowerMargin, double zeroAffinity)
+		internal void SetDefaultMargins(double upperMargin, double lowerMargin, double zeroAffinity)
 		{
 			scaler.SetDefaultMargins(upperMargin, lowerMargin, zeroAffinity);
 		}
@@ -631,7 +631,7 @@ namespace ChartDirector
 		/// The data range of an axis whose values are item indexes (x data by index, or text
 		/// labels): its ticks step by whole items.
 		/// </summary>
-		internal void e(double min, double max)
+		internal void SetIndexRange(double min, double max)
 		{
 			if (min <= max)
 			{
@@ -644,7 +644,7 @@ namespace ChartDirector
 		/// <summary>
 		/// Commits the scale: the labels of the ticks are made from the final scale.
 		/// </summary>
-		internal void af()
+		internal void CommitScale()
 		{
 			if (scaleType == SyncScale || scaleType == LinearScale || scaleType == LogScale || scaleType == DateScale)
 				ComputeScale();
@@ -672,7 +672,7 @@ namespace ChartDirector
 
 		public virtual bool isVertical()
 		{
-			return p();
+			return IsVerticalAxis();
 		}
 
 		public virtual bool isUsingLogScale()
@@ -687,12 +687,12 @@ namespace ChartDirector
 
 		public virtual int getCoor(double v)
 		{
-			return d(v);
+			return ValueToIntOffset(v);
 		}
 
 		public virtual string getLabel(double i)
 		{
-			LabelFormat lf = e(i);
+			LabelFormat lf = GetTickLabel(i);
 			return lf.GetLabelText();
 		}
 
@@ -708,7 +708,7 @@ namespace ChartDirector
 			LayoutBounds bounds = renderer.LayoutAxis(this, null);
 			if (bounds == null || bounds.IsEmpty())
 				return 0;
-			if (p())
+			if (IsVerticalAxis())
 				return Math.Max(0, Math.Max(-bounds.MinX, bounds.MaxX));
 			return Math.Max(0, Math.Max(-bounds.MinY, bounds.MaxY));
 		}
@@ -736,7 +736,7 @@ namespace ChartDirector
 		/// <summary>
 		/// The pixel offset of the value from the axis origin (0 to the length).
 		/// </summary>
-		internal double j(double v)
+		internal double ValueToOffset(double v)
 		{
 			double lo = Map(minValue), hi = Map(maxValue);
 			int usable = length - marginLow - marginHigh;
@@ -744,15 +744,15 @@ namespace ChartDirector
 			return pos;
 		}
 
-		internal int d(double v)
+		internal int ValueToIntOffset(double v)
 		{
-			return (int)NumericUtil.RoundHalfUp(NumericUtil.ClampDouble(-1073741823, j(v), 1073741823));
+			return (int)NumericUtil.RoundHalfUp(NumericUtil.ClampDouble(-1073741823, ValueToOffset(v), 1073741823));
 		}
 
 		/// <summary>
 		/// The value at a pixel offset from the origin.
 		/// </summary>
-		internal double h(double pos)
+		internal double OffsetToValue(double pos)
 		{
 			double lo = Map(minValue), hi = Map(maxValue);
 			int usable = length - marginLow - marginHigh;
@@ -763,7 +763,7 @@ namespace ChartDirector
 		/// <summary>
 		/// Whether a value lies on the scale.
 		/// </summary>
-		internal bool i(double v)
+		internal bool IsOnScale(double v)
 		{
 			double lo = Math.Min(minValue, maxValue), hi = Math.Max(minValue, maxValue);
 			double tolerance = (hi - lo) * 1e-9;
@@ -771,7 +771,7 @@ namespace ChartDirector
 		}
 
 		/// <summary>The label of the tick at a value (a blank one off the ticks).</summary>
-		internal LabelFormat e(double tick)
+		internal LabelFormat GetTickLabel(double tick)
 		{
 			if (labelFormats == null)
 				MakeLabels();
@@ -785,65 +785,65 @@ namespace ChartDirector
 		}
 
 		/// <summary>Label and tick shifts (0: labels and ticks on the values).</summary>
-		internal double n()
+		internal double GetLabelShift()
 		{
 			return 0;
 		}
 
-		internal double ae()
+		internal double GetTickShift()
 		{
 			return (scaleType == LabelScale && indent != 0) ? 0.5 : 0;
 		}
 
 		/// <summary>The first tick.</summary>
-		internal double w()
+		internal double GetFirstTick()
 		{
 			return (allTicks.Length > 0) ? allTicks[0] : Chart.NoValue;
 		}
 
 		/// <summary>Whether the axis runs reversed (no call reverses an Axis).</summary>
-		internal bool o()
+		internal bool IsReversed()
 		{
 			return false;
 		}
 
 		/// <summary>Whether the axis runs vertically.</summary>
-		internal bool p()
+		internal bool IsVerticalAxis()
 		{
 			return renderer.IsVerticalAxis();
 		}
 
 		/// <summary>Whether the axis is in use (has data or a scale of its own).</summary>
-		internal bool r()
+		internal bool IsActive()
 		{
 			return active;
 		}
 
-		internal void c(bool active)
+		internal void SetActive(bool active)
 		{
 			this.active = active;
 		}
 
-		internal string u()
+		internal string GetLabelFormat()
 		{
 			FormatGroup g = (formatGroups.Count > 0) ? (FormatGroup)formatGroups[formatGroups.Count - 1] : null;
 			return (g == null) ? null : g.labelFormat;
 		}
 
 		/// <summary>The scale kind for the viewers: 3 linear, 4 log, 5 date.</summary>
-		internal int v()
+		internal int GetViewerScaleType()
 		{
 			return logScale ? 4 : (dateScale ? 5 : 3);
 		}
 
 		/// <summary>The indent setting: -1 unset, 0 off, 1 on.</summary>
-		internal int x()
+		internal int GetIndent()
 		{
 			return indent;
 		}
 
 		/// <summary>The ticks and whether each is minor, for the 3-D grid.</summary>
-		internal object[] y()
+		internal object[] GetGridTicks()
 		{
 			bool[] minor = new bool[allTicks.Length];
 			for (int k = 0; k < allTicks.Length; ++k)
@@ -852,44 +852,44 @@ namespace ChartDirector
 		}
 
 		/// <summary>The axis length in pixels.</summary>
-		internal int z()
+		internal int GetLength()
 		{
 			return length;
 		}
 
-		internal int aa()
+		internal int GetLineWidth()
 		{
 			return renderer.GetLineWidth();
 		}
 
-		internal int ac()
+		internal int GetScaleType()
 		{
 			return scaleType;
 		}
 
-		internal int ad()
+		internal int GetDirection()
 		{
 			return renderer.GetDirection();
 		}
 
-		internal bool ah()
+		internal bool IsLogScale()
 		{
 			return logScale;
 		}
 
 		/// <summary>The side (2 bottom, 4 left, 6 right, 8 top, 5 angular) or 3-D direction.</summary>
-		internal void b(int direction)
+		internal void SetDirection(int direction)
 		{
 			renderer.SetDirection(direction);
 		}
 
 		/// <summary>The origin of the axis (the low end of the scale).</summary>
-		internal void b(int x, int y)
+		internal void SetOrigin(int x, int y)
 		{
 			renderer.SetOrigin(x, y, 0);
 		}
 
-		internal void a(int x, int y, int z)
+		internal void SetOrigin(int x, int y, int z)
 		{
 			renderer.SetOrigin(x, y, z);
 		}
@@ -898,14 +898,14 @@ namespace ChartDirector
 		/// The pixel offsets of the ticks, for grid lines (with the minor ones, flagged by the
 		/// sign bit) or for bands (major only).
 		/// </summary>
-		internal int[] b(bool withMinor)
+		internal int[] GetTickOffsets(bool withMinor)
 		{
 			ArrayList ret = new ArrayList();
 			foreach (double t in withMinor ? allTicks : majorTicks)
 			{
-				if (!i(t))
+				if (!IsOnScale(t))
 					continue;
-				int pos = d(t);
+				int pos = ValueToIntOffset(t);
 				if (withMinor && Array.IndexOf(minorTicks, t) >= 0)
 					pos |= int.MinValue;
 				ret.Add(pos);
@@ -914,17 +914,9 @@ namespace ChartDirector
 		}
 
 		/// <summary>
-		/// A value in a label format (a template or a plain value format).
-		/// </summary>
-		internal string b(string format, double value)
-		{
-			return FormatLabel(format, value);
-		}
-
-		/// <summary>
 		/// An image map url or tool tip template with {value} and {label} of a tick filled in.
 		/// </summary>
-		internal string a(string template, double value, int flags)
+		internal string ExpandTickTemplate(string template, double value, int flags)
 		{
 			if (template == null)
 				return null;
@@ -935,7 +927,7 @@ namespace ChartDirector
 				if (name.Equals("value"))
 					sink.SetReplacement(formatter.FormatValue(sink.GetValue(), value));
 				else if (name.Equals("label"))
-					sink.SetReplacement(e(value).GetLabelText());
+					sink.SetReplacement(GetTickLabel(value).GetLabelText());
 			}
 			return sink.Render(formatter);
 		}
@@ -944,12 +936,12 @@ namespace ChartDirector
 		/// The span between the other axes that an axis moved to the origin would cover
 		/// (int.MaxValue for none); the axis line is drawn over its whole length all the same.
 		/// </summary>
-		internal void a(int pos0, int pos1)
+		internal void SetOriginSpan(int pos0, int pos1)
 		{
 		}
 
 		/// <summary>Draws the axis: line, ticks, labels, title and the marks' labels.</summary>
-		internal void f()
+		internal void Paint()
 		{
 			if (IsShown())
 				renderer.LayoutAxis(this, area);
@@ -957,8 +949,8 @@ namespace ChartDirector
 
 		/// <summary>
 		/// The bottom, left and angular axes are always drawn; an axis on the top or right side
-		/// (a secondary one) only when it is in use (c(true)), has marks, or was styled by the
-		/// program (colors, title, labels, width).
+		/// (a secondary one) only when it is in use (SetActive(true)), has marks, or was styled by
+		/// the program (colors, title, labels, width).
 		/// </summary>
 		private bool IsShown()
 		{
@@ -968,67 +960,67 @@ namespace ChartDirector
 			return active || configured || renderer.GetMark(0) != null;
 		}
 
-		internal void f(double startAngle)
+		internal void SetStartAngle(double startAngle)
 		{
 			renderer.SetAngle(startAngle);
 		}
 
 		/// <summary>The zones and marks of a vertical axis behind the layers.</summary>
-		internal void a(int x, int y, int width, int depthX, int depthY)
+		internal void DrawBandsAndMarksHorizontal(int x, int y, int width, int depthX, int depthY)
 		{
 			renderer.DrawBands(area, this, x, y, width, depthX, depthY);
 			renderer.DrawMarkLeadersHorizontal(area, this, x, y, width, depthX, depthY, false, false);
 		}
 
 		/// <summary>The zones and marks of a horizontal axis behind the layers.</summary>
-		internal void b(int x, int y, int height, int depthX, int depthY)
+		internal void DrawBandsAndMarksVertical(int x, int y, int height, int depthX, int depthY)
 		{
 			renderer.DrawBandsVertical(area, this, x, y, height, depthX, depthY);
 			renderer.DrawMarkLeadersVertical(area, this, x, y, height, depthX, depthY, false, false);
 		}
 
 		/// <summary>The mark lines of a vertical axis across the plot area.</summary>
-		internal void a(int x, int y, int width, int depthX, int depthY, bool front, bool bendAtEnd)
+		internal void DrawMarkLinesHorizontal(int x, int y, int width, int depthX, int depthY, bool front, bool bendAtEnd)
 		{
 			if (front)
 				renderer.DrawMarkLeadersHorizontal(area, this, x, y, width, depthX, depthY, true, bendAtEnd);
 		}
 
 		/// <summary>The mark lines of a horizontal axis across the plot area.</summary>
-		internal void b(int x, int y, int height, int depthX, int depthY, bool front, bool bendAtEnd)
+		internal void DrawMarkLinesVertical(int x, int y, int height, int depthX, int depthY, bool front, bool bendAtEnd)
 		{
 			if (front)
 				renderer.DrawMarkLeadersVertical(area, this, x, y, height, depthX, depthY, true, bendAtEnd);
 		}
 
 		/// <summary>The zones of a radial axis.</summary>
-		internal void a(int centerX, int centerY, double[] angles)
+		internal void DrawRadialBands(int centerX, int centerY, double[] angles)
 		{
 			renderer.DrawRadialBands(area, this, centerX, centerY, angles);
 		}
 
 		/// <summary>The marks of a radial axis, behind or on top.</summary>
-		internal void a(int centerX, int centerY, double[] angles, bool onTop)
+		internal void DrawRadialMarks(int centerX, int centerY, double[] angles, bool onTop)
 		{
 			renderer.DrawRadialMarks(area, this, centerX, centerY, angles, onTop);
 		}
 
-		internal void a(Projection projection, int wallThickness)
+		internal void LayoutTransformedLabels(Projection projection, int wallThickness)
 		{
 			renderer.LayoutTransformedLabels(this, area, projection, wallThickness);
 		}
 
-		internal void a(Projection projection)
+		internal void DrawTransformed(Projection projection)
 		{
 			renderer.DrawTransformedAxis(this, area, projection);
 		}
 
-		internal Mark a(int index)
+		internal Mark GetMark(int index)
 		{
 			return renderer.GetMark(index);
 		}
 
-		internal void a(JsonWriter writer)
+		internal void WriteJson(JsonWriter writer)
 		{
 			writer.BeginObject();
 			writer.WriteNumberProperty("min", minValue);

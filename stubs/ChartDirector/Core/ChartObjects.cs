@@ -332,12 +332,12 @@ namespace ChartDirector
 		/// <summary>
 		/// Draws the color bar and the axis beside it.
 		/// </summary>
-		internal new void f()
+		internal new void Paint()
 		{
-			if (z() <= 0)
+			if (GetLength() <= 0)
 				return;
-			int len = z();
-			bool vertical = p();
+			int len = GetLength();
+			bool vertical = IsVerticalAxis();
 			int left = posX - (vertical ? 0 : len / 2), top = posY - (vertical ? len / 2 : 0);
 			int right = left + (vertical ? barWidth : len), bottom = top + (vertical ? len : barWidth);
 			for (int i = 0; i < len; ++i)
@@ -351,8 +351,8 @@ namespace ChartDirector
 			}
 			if (borderColor != Chart.Transparent)
 				target.rect(left, top, right, bottom, borderColor, Chart.Transparent);
-			b(vertical ? right : left, bottom);
-			base.f();
+			SetOrigin(vertical ? right : left, bottom);
+			base.Paint();
 		}
 	}
 }
