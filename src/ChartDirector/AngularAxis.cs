@@ -29,8 +29,8 @@ public class AngularAxis {
     private const int SameAsFillColor = -1;
 
     private PolarChart polarChart;
-    private DrawArea d;
-    private ValueFormatter lm;
+    private DrawArea drawArea;
+    private ValueFormatter valueFormatter;
     /// <summary>
     /// Keys are axis values and values are label strings, which may carry the tick markers read by
     /// IdentifyActualLabel. SortedList keeps the keys ascending, and getTicks and the binary
@@ -62,16 +62,16 @@ public class AngularAxis {
     /// Defaults: a 0..360 range, start angle 0, clockwise, a 10 pixel label gap, and bold 10 pt
     /// labels.
     /// </summary>
-    internal AngularAxis(PolarChart polarChart, DrawArea d, ValueFormatter lm) {
+    internal AngularAxis(PolarChart polarChart, DrawArea drawArea, ValueFormatter valueFormatter) {
         this.polarChart = polarChart;
-        this.d = d;
-        this.lm = lm;
+        this.drawArea = drawArea;
+        this.valueFormatter = valueFormatter;
         startValue = 0;
         endValue = 360;
         internalStartAngle = 0;
         reversed = false;
         labelGap = 10;
-        defaultLabelStyle = new TextBoxImpl2(d);
+        defaultLabelStyle = new TextBoxImpl2(drawArea);
         defaultLabelStyle.setFontStyle("bold");
         defaultLabelStyle.setFontSize(10);
         // This text is the template for "^" ticks, which show their own value.
@@ -996,7 +996,7 @@ public class AngularAxis {
                     axisLabel.setText(label);
                     axisLabel.setAlignment(alignment);
                     axisLabel.setPos((int)x, (int)y);
-                    axisLabel.paint(d);
+                    axisLabel.paint(drawArea);
                     // The tick value is the key getHTMLImageMap uses to find this label.
                     labelStyleMap[ticks[i]] = axisLabel;
                 }
@@ -1024,12 +1024,12 @@ public class AngularAxis {
                 // covers the zone's span.
                 if (IsInverted())
                 {
-                    d.DrawArcSector(cx, cy, innerRadius, innerRadius, outerRadius, outerRadius, ValueToAngle(
+                    drawArea.DrawArcSector(cx, cy, innerRadius, innerRadius, outerRadius, outerRadius, ValueToAngle(
                             z.endValue), ValueToAngle(z.startValue), z.edgeColor, z.fillColor);
                 }
                 else
                 {
-                    d.DrawArcSector(cx, cy, innerRadius, innerRadius, outerRadius, outerRadius, ValueToAngle(
+                    drawArea.DrawArcSector(cx, cy, innerRadius, innerRadius, outerRadius, outerRadius, ValueToAngle(
                             z.startValue), ValueToAngle(z.endValue), z.edgeColor, z.fillColor);
                 }
             }
@@ -1172,7 +1172,7 @@ public class AngularAxis {
             }
 
             // Draw the polygon
-            d.polygon(xCoor, yCoor, z.edgeColor, z.fillColor);
+            drawArea.polygon(xCoor, yCoor, z.edgeColor, z.fillColor);
         }
     }
 
@@ -1257,11 +1257,11 @@ public class AngularAxis {
             if (key.Equals("value"))
             {
                 // Only {value} is replaced here, formatted with the directive's own parameter.
-                t.SetReplacement(lm.FormatValue(t.GetValue(), value));
+                t.SetReplacement(valueFormatter.FormatValue(t.GetValue(), value));
             }
         }
 
-        string ret = t.Render(lm);
+        string ret = t.Render(valueFormatter);
         // A result that starts with "-" although the template does not, such as -5 formatted by
         // "{value}", gets a backslash. IdentifyActualLabel then shows "-5" as text instead of
         // treating it as a minor tick. A template that itself starts with "-" keeps the marker.
@@ -1280,7 +1280,7 @@ public class AngularAxis {
         {
             if (key.Equals("value"))
             {
-                t.SetReplacement(lm.FormatValue(t.GetValue(), value));
+                t.SetReplacement(valueFormatter.FormatValue(t.GetValue(), value));
             }
             else if (key.Equals("label"))
             {
@@ -1290,12 +1290,12 @@ public class AngularAxis {
             {
                 // Other keys go to the chart's custom attribute formatter, with the value rounded
                 // half up to an integer.
-                polarChart.formatCustomAttr(t, lm, 0,
+                polarChart.formatCustomAttr(t, valueFormatter, 0,
                     (int)NumericUtil.RoundHalfUp(value), key);
             }
         }
 
-        return t.Render(lm);
+        return t.Render(valueFormatter);
     }
 
     //

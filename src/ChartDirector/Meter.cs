@@ -967,11 +967,11 @@ namespace ChartDirector
     [ComVisible(true)]
     public class PolarSplineAreaLayer : ChartDirector.PolarAreaLayer
     {
-        private double apz;
+        private double tension;
 
         public virtual void setTension(double tension)
         {
-            this.apz = tension;
+            this.tension = tension;
         }
 
         internal override void onPaint()
@@ -997,7 +997,7 @@ namespace ChartDirector
         {
             // Cardinal-spline weight. Tension 0 gives s = 0.5, the Catmull-Rom case, and tension 1
             // gives s = 0.
-            double s = (1 - this.apz) / 2;
+            double s = (1 - this.tension) / 2;
             // 4×4 cardinal basis matrix in row-major order, applied to four consecutive points.
             double[] coefficients = new double[] { -s, (2 - s), (s - 2), s, (2 * s), (s - 3), (3 - (2 * s)), -s, -s, 0, s, 0, 0, 1, 0, 0 };
             double[] d = coefficients;
