@@ -1,6 +1,6 @@
 // Stand-in for an absent part of the ChartDirector renderer: the legend box, the line object of
 // line layers, the meter pointer and the color axis. Written from their callers in Layer.cs,
-// LineLayer.cs, TrendLayer.cs, DrawArea.8.cs, Meter.cs, LinearMeter.cs, ThreeDChart.cs and the
+// LineLayer.cs, TrendLayer.cs, DrawArea.QuantizeAndEncoders.cs, Meter.cs, LinearMeter.cs, ThreeDChart.cs and the
 // GARRITIX timeline.
 using System;
 using System.Collections;

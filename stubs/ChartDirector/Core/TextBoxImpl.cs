@@ -1,6 +1,6 @@
 // Stand-in for an absent part of the ChartDirector renderer: the concrete text boxes
 // (TextBoxImpl, and TextBoxImpl2 with its chain of default styles), written from their callers
-// in Layer.cs, ChartDirector.cs, multichart_cs.cs, misc.cs, Internal/be.cs and
+// in Layer.cs, ChartDirector.cs, multichart_cs.cs, misc.cs, Internal/LabelFormatAndTextBoxes.cs and
 // Internal/AxisRenderer.cs. Text is measured and drawn through DrawArea.text (TTFText).
 using System;
 using ChartDirector.Internal;

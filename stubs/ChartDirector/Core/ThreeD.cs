@@ -1,6 +1,6 @@
 // Stand-in for an absent part of the ChartDirector renderer: the 3-D helpers (Point3D,
 // TransformMatrix, Projection), the 3-D scatter group, and the layout bounds of an axis. Written
-// from their callers in ThreeDChart.cs, ChartDirector.2.cs (ThreeDScatterChart),
+// from their callers in ThreeDChart.cs, BoxWhiskerLayerThreeDScatterChartAndRanTable.cs (ThreeDScatterChart),
 // Internal/AxisRenderer.cs, Internal/ScatterGroupItem.cs and PyramidLayer.cs; plain geometry.
 using System;
 using System.Collections;

@@ -1,5 +1,5 @@
 // Stand-in for the Telerik virtualized scroll panel that the in-commit RadPdfViewerElement
-// (src/Telerik/WinControls/UI/RadPdfViewerElement.2.cs) derives from: a vertical stack of items of
+// (src/Telerik/WinControls/UI/RadPdfViewerElement.cs) derives from: a vertical stack of items of
 // which only the ones in view get elements, a scroller that maps the scroll bar onto the items,
 // and the scroll bar elements. Written from the viewer's calls.
 using System;
