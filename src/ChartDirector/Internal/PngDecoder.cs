@@ -226,15 +226,8 @@ namespace ChartDirector.Internal
         private int ReadRawInt()
         {
             // Bypasses ReadBytes, so these four bytes never reach the CRC. It is used for the
-            // signature, chunk lengths and stored CRCs, none of which the PNG CRC covers. Like
-            // ReadBytes, it reads until the four bytes are in.
-            for (int got = 0, n; got < 4; got += n)
-            {
-                if ((n = stream.Read(buffer, got, 4 - got)) <= 0)
-                {
-                    throw new IOException("Unexpected EOF");
-                }
-            }
+            // signature, chunk lengths and stored CRCs, none of which the PNG CRC covers.
+            ReadFully(4);
             return (((buffer[0] & 255) << 24) | ((buffer[1] & 255) << 16) | ((buffer[2] & 255) << 8) | (buffer[3] & 255));
         }
 
@@ -260,7 +253,17 @@ namespace ChartDirector.Internal
             {
                 buffer = new byte[bytes];
             }
-            // Reads until the request is filled. Running out of input is treated as truncated input.
+            ReadFully(bytes);
+            crc.Update(buffer, 0, bytes);
+        }
+
+        /**
+         * Read into the start of buffer until the request is filled.
+         */
+        private void ReadFully(int bytes)
+        {
+            // A stream may return fewer bytes than asked before its end. Running out of input is
+            // treated as truncated input.
             for (int got = 0; got < bytes; )
             {
                 int n = stream.Read(buffer, got, bytes - got);
@@ -270,7 +273,6 @@ namespace ChartDirector.Internal
                 }
                 got += n;
             }
-            crc.Update(buffer, 0, bytes);
         }
 
         /**
