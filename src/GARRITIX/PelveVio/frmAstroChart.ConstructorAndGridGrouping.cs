@@ -89,23 +89,9 @@ namespace GARRITIX.PelveVio
             RadSpinEditorLowerLimit.Enabled = false;
             RadSpinEditorHigherLimit.Enabled = false;
             RadCheckBoxColourAspects.IsChecked = false;
-            var bw = new System.ComponentModel.BackgroundWorker() { };
-            bw.WorkerReportsProgress = false;
-            bw.WorkerSupportsCancellation = false;
-            bw.DoWork += bw_DoWork;
-            bw.RunWorkerCompleted += bw_RunWorkerCompleted;
-            bw.RunWorkerAsync();
             RadGridViewAspects.GridViewElement.Enabled = false;
             RadGridViewAspects.GridViewElement.UseDefaultDisabledPaint = false;
             RadGridViewAspects.AutoSizeRows = true;
-        }
-
-        private void bw_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
-        {
-        }
-
-        private void bw_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
-        {
         }
 
         /// <summary>
