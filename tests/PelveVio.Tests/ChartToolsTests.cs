@@ -68,6 +68,22 @@ namespace PelveVio.Tests
                     ChartWindow.Close();
                 }
             }
+            // A query that fails is reported, and the window still opens.
+            var broken = ChartWindow.Open(0);
+            try
+            {
+                Ui.Run(() =>
+                {
+                    ChartWindow.Execute("ALTER TABLE astroDigDebil RENAME TO astroDigDebilGone");
+                    broken.RadMenuItemDignitiesDebilities.PerformClick();
+                    Assert.True(MyProject.Forms.frmDignitiesDebilities.Visible);
+                });
+                Assert.Contains("Failed Dignities and Debilities into List", Ui.Messages);
+            }
+            finally
+            {
+                ChartWindow.Close();
+            }
         }
 
         /// <summary>The lines of the wheel's caption (dark text at the panel's top left), each as its pixels.</summary>

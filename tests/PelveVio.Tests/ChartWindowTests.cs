@@ -111,6 +111,12 @@ namespace PelveVio.Tests
                 Ui.Run(() => f.ComboBoxHouseSystem.SelectedIndex = f.ComboBoxHouseSystem.Items.Select(i => i.Text).ToList().IndexOf("Equal"));
                 Ui.Pump();
                 Assert.True(WheelTests.Differing(placidus, WheelTests.Picture(f.RadPanelAstro)) > 500);
+                // Each planet stands in the Equal house of its longitude: thirty degrees a house from the Ascendant.
+                Ui.Run(() =>
+                {
+                    for (int p = 0; p < 10; p++)
+                        Assert.Equal(1 + (int)((astroChartCalcs.PlanetsPositionsOnce[p, 0, 0, 0] - astroChartCalcs.AscmcOnce[0] + 360) % 360 / 30), (int)astroChartCalcs.PlanetsPositionsOnce[p, 0, 0, 1]);
+                });
             });
         }
 

@@ -218,9 +218,12 @@ namespace PelveVio.Tests
                 Ui.Run(main.RadMenuItemRetain.PerformClick);
                 Assert.Equal(1, Convert.ToInt32(Sql("SELECT Retain FROM AstroChartsList WHERE ChartName = 'Kept'")));
 
+                Sql("INSERT INTO StockChartList (StockName, StockTableName, AutoLoad, Retain) VALUES ('Stock', 'StockData', 1, 0)");
                 SelectRow(main, "Kept");
                 Ui.Run(main.RadButtonAutoLoad.PerformClick);
                 Assert.Equal("Kept", Sql("SELECT group_concat(ChartName) FROM AstroChartsList WHERE AutoLoad = 1"));
+                // One chart of either kind auto-loads: the financial one is no longer marked.
+                Assert.Equal(0L, Sql("SELECT count(*) FROM StockChartList WHERE AutoLoad = 1"));
                 SelectRow(main, "Millennium");
                 Ui.Run(main.RadMenuItemAutoLoad.PerformClick);
                 Assert.Equal("Millennium", Sql("SELECT group_concat(ChartName) FROM AstroChartsList WHERE AutoLoad = 1"));

@@ -79,7 +79,7 @@ namespace GARRITIX.PelveVio
                         else if (Operators.CompareString(_trSecSa, "Solar Arc", false) == 0)
                         {
                             secondaryBase = astroChartCalcs.PlanetsPositions[natalValue, 0, 1, 0];
-                            secondaryTarget = astroChartCalcs.PlanetsPositions[natalValue, 0, 1, 0] +
+                            secondaryTarget = astroChartCalcs.PlanetsPositions[transitValue, 0, 1, 0] +
                                               _SAValue;
                         }
 
@@ -184,7 +184,7 @@ namespace GARRITIX.PelveVio
                     foreach (TransitsToNatal.combinationTransitsToNatal ttw in astroFinance
                         .InstanceOfAspectsTransitToNatalCombination)
                     {
-                        if (ttw.T2N & ttw.MoonEclipsePoint)
+                        if (ttw.T2N & ttw.SunEclipsePoint)
                         {
                             _ptsSelected = (int[]) Utils.CopyArray((Array) _ptsSelected, new int[location + 1]);
                             _natalPtsSelectedValue =

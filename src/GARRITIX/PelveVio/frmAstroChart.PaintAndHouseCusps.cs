@@ -262,7 +262,7 @@ namespace GARRITIX.PelveVio
                 x[0] = astroChartCalcs.PlanetsPositionsOnce[planetAndFlagResult, 0, 0, 0];
                 x[1] = 0d;
                 double housePosition =
-                    NativeMethods.swe_house_pos(astroChartCalcs.AscmcOnce[2], dblLatDeg, eps, 80, ref x[0], serr);
+                    NativeMethods.swe_house_pos(astroChartCalcs.AscmcOnce[2], dblLatDeg, eps, Strings.Asc(strHouseSystem), ref x[0], serr);
                 astroChartCalcs.PlanetsPositionsOnce[planetAndFlagResult, 0, 0, 1] = housePosition;
                 planetAndFlagResult = checked(planetAndFlagResult + 1);
                 housePlanets = (astroChartCalcs.planets)checked((int)housePlanets + 1);

@@ -204,15 +204,12 @@ namespace GARRITIX.PelveVio
                     {
                         while (dr.Read())
                         {
-                            // _strStockTablename is assigned only inside this branch. With
-                            // _boolAddToList false, the data query below uses whatever table name
-                            // an earlier call left behind.
+                            _strStockTablename = Conversions.ToString(dr["StockTableName"]);
                             if (_boolAddToList)
                             {
                                 ChartNameToMatch = Conversions.ToString(dr["StockName"]);
                                 var astroChartLoad = new astroMain.astroChartLoad();
                                 astroChartLoad.ChartName = Conversions.ToString(dr["StockName"]);
-                                _strStockTablename = Conversions.ToString(dr["StockTableName"]);
                                 astroChartLoad.Type = "Financial";
                                 astroChartLoad.Record_ID = intRecordId;
                                 if (dr["AutoLoad"] is DBNull == false)

@@ -255,6 +255,8 @@ namespace GARRITIX.PelveVio
                 var SQLCommand = sqliteConn.CreateCommand();
                 SQLCommand.CommandText = "Update AstroChartsList set AutoLoad = " + Conversions.ToString(0);
                 SQLCommand.ExecuteNonQuery();
+                SQLCommand.CommandText = "Update StockChartList set AutoLoad = 0";
+                SQLCommand.ExecuteNonQuery();
                 SQLCommand.CommandText = "Update AstroChartsList set AutoLoad = @autoLoad where record_id = @recordId";
                 SQLCommand.Parameters.AddWithValue("@autoLoad", curLoad);
                 SQLCommand.Parameters.AddWithValue("@recordId", recordID);
@@ -290,6 +292,8 @@ namespace GARRITIX.PelveVio
             {
                 var SQLCommand = sqliteConn.CreateCommand();
                 SQLCommand.CommandText = "Update StockChartList set AutoLoad = " + Conversions.ToString(0);
+                SQLCommand.ExecuteNonQuery();
+                SQLCommand.CommandText = "Update AstroChartsList set AutoLoad = 0";
                 SQLCommand.ExecuteNonQuery();
                 SQLCommand.CommandText = "Update StockChartList set AutoLoad = @autoLoad where record_id = @recordId";
                 SQLCommand.Parameters.AddWithValue("@autoLoad", curLoad);
@@ -408,6 +412,7 @@ namespace GARRITIX.PelveVio
                     {
                         GetAstroChartDataFromDatabase(astroGlobals.AstroChartRecordId[0], 2);
                     }
+                    _boolAddToList = true;
                 }
             }
         }

@@ -193,11 +193,11 @@ namespace GARRITIX.PelveVio
             var mcon = new SQLiteConnection(astroGlobals.AcPersonalConnString);
             var cmd = new SQLiteCommand(sql, mcon);
             mcon.Open();
-            var dr = cmd.ExecuteReader();
             var xyz = new astroMain.astroDignities();
             IDataRecord record;
             try
             {
+                var dr = cmd.ExecuteReader();
                 if (dr.HasRows)
                 {
                     while (dr.Read())
