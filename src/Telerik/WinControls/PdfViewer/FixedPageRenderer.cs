@@ -247,6 +247,11 @@ namespace Telerik.WinControls.PdfViewer
             BrushRendererContext context = new BrushRendererContext();
             GraphicsPath gdiPath = this.ElementsRenderer.GetGeometry(path);
 
+            if (path.Fill != null)
+            {
+                GDI_FillPath(this.brushRenderer.RenderBrush(path.Fill, context), gdiPath, graphics);
+            }
+
             if (path.Stroke != null)
             {
                 double[] dashArray = path.StrokeDashArray.ToArray();
@@ -286,11 +291,6 @@ namespace Telerik.WinControls.PdfViewer
                       (float)path.StrokeThickness,
                       graphics);
                 }
-            }
-
-            if (path.Fill != null)
-            {
-                GDI_FillPath(this.brushRenderer.RenderBrush(path.Fill, context), gdiPath, graphics);
             }
 
             // The stack pop and the Graphics restore undo both changes made on entry.
