@@ -176,6 +176,10 @@ namespace Telerik.WinControls.PdfViewer
                 graphics.SmoothingMode = SmoothingMode.AntiAlias;
 
                 BrushRendererContext context = new BrushRendererContext();
+                if (glyph.IsFilled)
+                {
+                    GDI_FillPath(this.brushRenderer.RenderBrush(glyph.Fill, context), glyphPath, graphics);
+                }
                 if (glyph.IsStroked)
                 {
                     GDI_DrawPath(glyphPath,
@@ -183,12 +187,6 @@ namespace Telerik.WinControls.PdfViewer
                         PenAlignment.Center,
                         (float)glyph.StrokeThickness,
                         graphics);
-                }
-                // The fill is painted after the stroke, so it covers the inner half of a centred
-                // stroke.
-                if (glyph.IsFilled)
-                {
-                    GDI_FillPath(this.brushRenderer.RenderBrush(glyph.Fill, context), glyphPath, graphics);
                 }
 
                 graphics.SmoothingMode = prevSmothing;
